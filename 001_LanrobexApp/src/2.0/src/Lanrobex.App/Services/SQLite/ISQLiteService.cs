@@ -1,0 +1,9 @@
+namespace Lanrobex.App.Services.SQLite
+{
+    public interface ISQLiteService
+    {
+        Task<int> InitializeDBAsync();
+        Task PurgeDBContentAsync();
+        Task<bool> ExportDatabaseForDebugAsync();
+    }
+}

@@ -1,0 +1,9 @@
+namespace Lanrobex.App.Services.SQLiteAsyncConnectionSecure
+{
+    public interface ISQLiteConnectionSecureConfiguration
+    {
+        string DbPassword { get; }
+        string DbFilePath { get; }
+        string DbFileCopyPath { get; }
+    }
+}

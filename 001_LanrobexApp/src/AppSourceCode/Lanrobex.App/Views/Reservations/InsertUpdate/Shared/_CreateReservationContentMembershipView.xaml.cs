@@ -1,0 +1,5 @@
+namespace Lanrobex.App.Views.Reservations.InsertUpdate.Shared;
+
+public partial class _CreateReservationContentMembershipView
+{
+}

@@ -1,0 +1,58 @@
+using Lanrobex.App.DatabaseEntities.Base;
+using Lanrobex.Application.Responses.Reservation;
+
+namespace Lanrobex.App.DatabaseEntities.Reservation;
+
+public class RecurringAppointmentLevelEntity : BaseEntity
+{
+    public Guid RecurringAppointmentId { get; set; }
+    public Guid LevelId { get; set; }
+
+    /// <summary>
+    /// Converts the dto to an entity.
+    /// </summary>
+    /// <param name="dto">The dto.</param>
+    /// <returns></returns>
+    public static RecurringAppointmentLevelEntity ConvertToEntity(RecurringAppointmentLevelDto dto)
+    {
+        if (dto == null)
+        {
+            return null;
+        }
+
+        return new RecurringAppointmentLevelEntity()
+        {
+            RecurringAppointmentId = dto.RecurringAppointmentId,
+            LevelId = dto.LevelId,
+            Id = dto.Id,
+            IsDeleted = dto.IsDeleted,
+            IsEnabled = dto.IsEnabled,
+            CreationDate = dto.CreationDate,
+            HasPendingInsert = false,
+            HasPendingUpdate = false,
+        };
+    }
+        
+    /// <summary>
+    /// Converts the entity to a dto.
+    /// </summary>
+    /// <param name="entity">The entity.</param>
+    /// <returns></returns>
+    public static RecurringAppointmentLevelDto ConvertToDto(RecurringAppointmentLevelEntity entity)
+    {
+        if (entity == null)
+        {
+            return null;
+        }
+
+        return new RecurringAppointmentLevelDto()
+        {
+            RecurringAppointmentId = entity.RecurringAppointmentId,
+            LevelId = entity.LevelId,
+            Id = entity.Id,
+            IsDeleted = entity.IsDeleted,
+            IsEnabled = entity.IsEnabled,
+            CreationDate = entity.CreationDate,
+        };
+    }
+}

@@ -1,0 +1,62 @@
+using Lanrobex.App.DatabaseEntities.Base;
+using Lanrobex.Application.Responses.Reservation;
+
+namespace Lanrobex.App.DatabaseEntities.Reservation;
+
+public class RegularAppointmentActivityEntity : BaseEntity
+{
+    public Guid RegularAppointmentId { get; set; }
+    public Guid ActivityId { get; set; }
+
+    public int CostInUnit { get; set; }
+
+    /// <summary>
+    /// Converts the dto to an entity.
+    /// </summary>
+    /// <param name="dto">The dto.</param>
+    /// <returns></returns>
+    public static RegularAppointmentActivityEntity ConvertToEntity(RegularAppointmentActivityDto dto)
+    {
+        if (dto == null)
+        {
+            return null;
+        }
+
+        return new RegularAppointmentActivityEntity()
+        {
+            RegularAppointmentId = dto.RegularAppointmentId,
+            ActivityId = dto.ActivityId,
+            CostInUnit = dto.CostInUnit,
+            Id = dto.Id,
+            IsDeleted = dto.IsDeleted,
+            IsEnabled = dto.IsEnabled,
+            CreationDate = dto.CreationDate,
+            HasPendingInsert = false,
+            HasPendingUpdate = false,
+        };
+    }
+        
+    /// <summary>
+    /// Converts the entity to a dto.
+    /// </summary>
+    /// <param name="entity">The entity.</param>
+    /// <returns></returns>
+    public static RegularAppointmentActivityDto ConvertToDto(RegularAppointmentActivityEntity entity)
+    {
+        if (entity == null)
+        {
+            return null;
+        }
+
+        return new RegularAppointmentActivityDto()
+        {
+            ActivityId = entity.ActivityId,
+            CostInUnit = entity.CostInUnit,
+            RegularAppointmentId = entity.RegularAppointmentId,
+            Id = entity.Id,
+            IsDeleted = entity.IsDeleted,
+            IsEnabled = entity.IsEnabled,
+            CreationDate = entity.CreationDate,
+        };
+    }
+}

@@ -1,0 +1,26 @@
+using Lanrobex.App.Database.Base;
+using Lanrobex.App.DatabaseEntities.Reservation;
+using Lanrobex.Domain.Filters.Reservation;
+
+namespace Lanrobex.App.Database.Reservation;
+
+public class RecurringAppointmentActivityDao : BaseEntityDao<RecurringAppointmentActivityEntity>
+{
+
+    public async Task<List<RecurringAppointmentActivityEntity>> GetAllAsync(RecurringAppointmentActivityFilter filter)
+    {
+        var sqlQuery = $"SELECT * from {nameof(RecurringAppointmentActivityEntity)} WHERE 1=1 ";
+        if (filter != null)
+        {
+            sqlQuery += GetBaseFilter(filter);
+            if (filter.RecurringAppointmentId.HasValue)
+                sqlQuery += $@" AND RecurringAppointmentId = '{filter.RecurringAppointmentId.Value:D}'";
+            if (filter.RecurringAppointmentIds != null && filter.RecurringAppointmentIds.Count > 0)
+                sqlQuery += $@" AND RecurringAppointmentId in ('{string.Join("','", filter.RecurringAppointmentIds.Select(o => o.ToString("D")))}')";
+            if (filter.ActivityId.HasValue)
+                sqlQuery += $@" AND ActivityId = '{filter.ActivityId.Value:D}'";
+        }
+
+        return await Connection.QueryAsync<RecurringAppointmentActivityEntity>(sqlQuery);
+    }
+}

@@ -1,0 +1,24 @@
+using Lanrobex.App.Database.Base;
+using Lanrobex.App.DatabaseEntities.Reservation;
+using Lanrobex.Domain.Filters.Reservation;
+
+namespace Lanrobex.App.Database.Reservation;
+
+public class RecurringAppointmentExceptionDao : BaseEntityDao<RecurringAppointmentExceptionEntity>
+{
+
+    public async Task<List<RecurringAppointmentExceptionEntity>> GetAllAsync(RecurringAppointmentExceptionFilter filter)
+    {
+        var sqlQuery = $"SELECT * from {nameof(RecurringAppointmentExceptionEntity)} WHERE 1=1 ";
+        if (filter != null)
+        {
+            sqlQuery += GetBaseFilter(filter);
+            if (filter.RecurringAppointmentId.HasValue)
+                sqlQuery += $@" AND RecurringAppointmentId = '{filter.RecurringAppointmentId.Value:D}'";
+            if (filter.RecurringAppointmentIds != null && filter.RecurringAppointmentIds.Count > 0)
+                sqlQuery += $@" AND RecurringAppointmentId in ('{string.Join("','", filter.RecurringAppointmentIds.Select(o => o.ToString("D")))}')";
+        }
+
+        return await Connection.QueryAsync<RecurringAppointmentExceptionEntity>(sqlQuery);
+    }
+}

@@ -1,0 +1,25 @@
+using Lanrobex.App.Database.Base;
+using Lanrobex.App.DatabaseEntities.Reservation;
+using Lanrobex.Domain.Filters.Reservation;
+
+namespace Lanrobex.App.Database.Reservation;
+
+public class RecurringAppointmentLevelDao : BaseEntityDao<RecurringAppointmentLevelEntity>
+{
+    public async Task<List<RecurringAppointmentLevelEntity>> GetAllAsync(RecurringAppointmentLevelFilter filter)
+    {
+        var sqlQuery = $"SELECT * from {nameof(RecurringAppointmentLevelEntity)} WHERE 1=1 ";
+        if (filter != null)
+        {
+            sqlQuery += GetBaseFilter(filter);
+            if (filter.RecurringAppointmentId.HasValue)
+                sqlQuery += $@" AND RecurringAppointmentId = '{filter.RecurringAppointmentId.Value:D}'";
+            if (filter.RecurringAppointmentIds != null && filter.RecurringAppointmentIds.Count > 0)
+                sqlQuery += $@" AND RecurringAppointmentId in ('{string.Join("','", filter.RecurringAppointmentIds.Select(o => o.ToString("D")))}')";
+            if (filter.LevelId.HasValue)
+                sqlQuery += $@" AND LevelId = '{filter.LevelId.Value:D}'";
+        }
+
+        return await Connection.QueryAsync<RecurringAppointmentLevelEntity>(sqlQuery);
+    }
+}

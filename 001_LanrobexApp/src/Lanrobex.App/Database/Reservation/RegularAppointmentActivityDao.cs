@@ -1,0 +1,26 @@
+using Lanrobex.App.Database.Base;
+using Lanrobex.App.DatabaseEntities.Reservation;
+using Lanrobex.Domain.Filters.Reservation;
+
+namespace Lanrobex.App.Database.Reservation;
+
+public class RegularAppointmentActivityDao : BaseEntityDao<RegularAppointmentActivityEntity>
+{
+
+    public async Task<List<RegularAppointmentActivityEntity>> GetAllAsync(RegularAppointmentActivityFilter filter)
+    {
+        var sqlQuery = $"SELECT * from {nameof(RegularAppointmentActivityEntity)} WHERE 1=1 ";
+        if (filter != null)
+        {
+            sqlQuery += GetBaseFilter(filter);
+            if (filter.RegularAppointmentId.HasValue)
+                sqlQuery += $@" AND RegularAppointmentId = '{filter.RegularAppointmentId.Value:D}'";
+            if (filter.RegularAppointmentIds != null && filter.RegularAppointmentIds.Count > 0)
+                sqlQuery += $@" AND RegularAppointmentId in ('{string.Join("','", filter.RegularAppointmentIds.Select(o => o.ToString("D")))}')";
+            if (filter.ActivityId.HasValue)
+                sqlQuery += $@" AND ActivityId = '{filter.ActivityId.Value:D}'";
+        }
+
+        return await Connection.QueryAsync<RegularAppointmentActivityEntity>(sqlQuery);
+    }
+}

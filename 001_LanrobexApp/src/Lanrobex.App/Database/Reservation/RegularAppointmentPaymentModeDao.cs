@@ -1,0 +1,25 @@
+using Lanrobex.App.Database.Base;
+using Lanrobex.App.DatabaseEntities.Reservation;
+using Lanrobex.Domain.Filters.Reservation;
+
+namespace Lanrobex.App.Database.Reservation;
+
+public class RegularAppointmentPaymentModeDao : BaseEntityDao<RegularAppointmentPaymentModeEntity>
+{
+    public async Task<List<RegularAppointmentPaymentModeEntity>> GetAllAsync(RegularAppointmentPaymentModeFilter filter)
+    {
+        var sqlQuery = $"SELECT * from {nameof(RegularAppointmentPaymentModeEntity)} WHERE 1=1 ";
+        if (filter != null)
+        {
+            sqlQuery += GetBaseFilter(filter);
+            if (filter.RegularAppointmentId.HasValue)
+                sqlQuery += $@" AND RegularAppointmentId = '{filter.RegularAppointmentId.Value:D}'";
+            if (filter.RegularAppointmentIds != null && filter.RegularAppointmentIds.Count > 0)
+                sqlQuery += $@" AND RegularAppointmentId in ('{string.Join("','", filter.RegularAppointmentIds.Select(o => o.ToString("D")))}')";
+            if (filter.PaymentModeId.HasValue)
+                sqlQuery += $@" AND PaymentModeId = '{filter.PaymentModeId.Value:D}'";
+        }
+
+        return await Connection.QueryAsync<RegularAppointmentPaymentModeEntity>(sqlQuery);
+    }
+}

@@ -1,0 +1,8 @@
+using Lanrobex.App.Database.Base;
+using Lanrobex.App.DatabaseEntities;
+
+namespace Lanrobex.App.Database;
+
+public class UserSettingsDao:BaseDao<UserSettings>
+{
+}

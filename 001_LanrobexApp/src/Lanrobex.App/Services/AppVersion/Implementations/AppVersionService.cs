@@ -1,0 +1,79 @@
+using Lanrobex.App.Helpers;
+using Lanrobex.App.Services.Configuration;
+using Lanrobex.App.TinyIoC;
+using Lanrobex.Domain.Enum;
+using CommunityToolkit.Mvvm.Messaging;
+using Microsoft.Maui.ApplicationModel;
+
+namespace Lanrobex.App.Services.AppVersion;
+
+public class AppVersionService : IAppVersionService
+{
+    public AppVersionService()
+    {
+        WeakReferenceMessenger.Default.Register<ViewModels.Base.MessageKeys.ServerAppConfigurationChanged>(this, async (sender, message) =>
+        {
+            // Load version state
+            await InitAppVersionStateAsync();
+        });
+    }
+
+    private AppVersionState appVersionState = AppVersionState.UpToDate();
+    public AppVersionState AppVersionState
+    {
+        get
+        {
+            return appVersionState;
+        }
+        set
+        {
+            if (appVersionState != value)
+            {
+                AppVersionState oldState = appVersionState;
+                appVersionState = value;
+
+                var changedFeatureStatusMessage = new AppVersionStateChanged(oldState, value);
+                WeakReferenceMessenger.Default.Send(new ViewModels.Base.MessageKeys.AppVersionStateChangedMessage(changedFeatureStatusMessage));
+            }
+        }
+    }
+
+    public IConfigurationService ConfigurationService => IoC.Resolve<IConfigurationService>();
+
+    public async Task InitAppVersionStateAsync()
+    {
+        // Set state
+        AppVersionState = await CalculateVersionStateAsync();
+    }
+
+    private async Task<AppVersionState> CalculateVersionStateAsync()
+    {
+        // async load
+        var configurationService = await ConfigurationService.GetSavedServerAppConfigurationAsync();
+
+        var currentBuildNbr = AppInfo.BuildString;
+
+        AppVersionState appVersionState;
+        var lastSupportedBuildNumber = PlatformHelper.GetValue(configurationService.LastSupportedBuildNumberAndroid, configurationService.LastSupportedBuildNumberiOS, configurationService.LastSupportedBuildNumberWinUI, configurationService.LastSupportedBuildNumberMacCatalyst);
+        var lastWarningBuildNumber = PlatformHelper.GetValue(configurationService.LastWarningBuildNumberAndroid, configurationService.LastWarningBuildNumberiOS, configurationService.LastWarningBuildNumberWinUI, configurationService.LastWarningBuildNumberMacCatalyst);
+        var recommendedBuildNumber = PlatformHelper.GetValue(configurationService.RecommendedBuildNumberAndroid, configurationService.RecommendedBuildNumberiOS, configurationService.RecommendedBuildNumberWinUI, configurationService.RecommendedBuildNumberMacCatalyst);
+        if (!string.IsNullOrEmpty(lastSupportedBuildNumber) && lastSupportedBuildNumber.CompareTo(currentBuildNbr) > 0)
+        {
+            appVersionState = AppVersionState.NotSupportedAnymore();
+        }
+        else if (!string.IsNullOrEmpty(lastWarningBuildNumber) && (lastWarningBuildNumber.CompareTo(currentBuildNbr) >= 0))
+        {
+            appVersionState = AppVersionState.UpdateRecommended_WithWarning();
+        }
+        else if (!string.IsNullOrEmpty(recommendedBuildNumber) && recommendedBuildNumber.CompareTo(currentBuildNbr) > 0)
+        {
+            appVersionState = AppVersionState.UpdateRecommended();
+        }
+        else
+        {
+            appVersionState = AppVersionState.UpToDate();
+        }
+
+        return appVersionState;
+    }
+}

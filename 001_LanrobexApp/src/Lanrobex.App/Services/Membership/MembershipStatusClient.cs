@@ -1,0 +1,15 @@
+namespace Lanrobex.App.Services.Membership;
+
+using Lanrobex.Domain.Enum;
+
+public class MembershipStatusClient
+{
+	public string MembershipStatusDbCode
+	{
+		get => MembershipStatusEnum.GetDbCode();
+		set => MembershipStatusEnum = value.ConvertFromDbCode<Lanrobex.Domain.Enum.MembershipStatusEnum>();
+	}
+	
+	public Lanrobex.Domain.Enum.MembershipStatusEnum MembershipStatusEnum { get; set; }
+	public Guid ClientId { get; set; }
+}

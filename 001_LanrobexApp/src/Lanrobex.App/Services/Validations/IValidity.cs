@@ -1,0 +1,7 @@
+namespace Lanrobex.App.Services.Validations
+{
+    public interface IValidity
+    {
+        bool IsValid { get; set; }
+    }
+}

@@ -1,0 +1,29 @@
+using Lanrobex.Application.Responses.Reservation;
+using System;
+using System.ComponentModel.DataAnnotations;
+using Lanrobex.Application.Resources;
+
+namespace Lanrobex.App.Services.Validations
+{
+    public class IsNullableIntegerRule : IValidationRule<string>
+    {
+        public string ValidationMessage { get; set; }
+
+
+        public bool Check(string value)
+        {
+            if (String.IsNullOrEmpty(value))
+            {
+                return true;
+            }
+
+            if (!Int32.TryParse(value, out var intValue))
+            {
+                this.ValidationMessage = Resources_DataAnnotationValidation.Validation_InvalidValue;
+                return false;
+            }
+            
+            return true;
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using Lanrobex.App.ViewModels.Dashboard.TopReservationChart;
+
+namespace Lanrobex.App.Views.Dashboard.TopReservationChart;
+
+public partial class TopReservationChartView : ContentView
+{
+    public TopReservationChartViewModel ViewModel => BindingContext as TopReservationChartViewModel;
+    public TopReservationChartView()
+    {
+        InitializeComponent();
+    }
+}

@@ -1,0 +1,12 @@
+using Lanrobex.App.Controls.Inputs;
+
+namespace Lanrobex.App.Views.Planning.Detail;
+
+[XamlCompilation(XamlCompilationOptions.Compile)]
+public partial class _ScheduleReservationView : ContentView
+{
+    public _ScheduleReservationView()
+    {
+        InitializeComponent();
+    }
+}

@@ -1,0 +1,22 @@
+using Lanrobex.App.ViewModels.Planning.InsertUpdate;
+using Microsoft.Maui.Controls.Xaml;
+
+namespace Lanrobex.App.Views.Planning.InsertUpdate;
+
+[XamlCompilation(XamlCompilationOptions.Compile)]
+public partial class _EditAppointmentDateView : ContentView
+{
+	public _EditAppointmentDateView()
+	{
+		InitializeComponent();
+
+		if (BindingContext is EditAppointmentDateViewModel viewMode)
+		{
+			viewMode.IsRepeated = false;
+			viewMode.IsDateReadonly = false;
+
+			if (Switch != null) Switch.IsToggled = false;
+			if (btEdit != null) btEdit.IsEnabled = viewMode.IsDateReadonly;
+		}
+	}
+}

@@ -1,0 +1,19 @@
+using Lanrobex.App.ViewModels.Planning.List;
+using Lanrobex.App.Extensions;
+
+namespace Lanrobex.App.Views.Planning.List;
+
+public partial class PlanningConfigurationPage : ContentPage
+{
+    public PlanningConfigurationViewModel ViewModel => BindingContext as PlanningConfigurationViewModel;
+
+    public PlanningConfigurationPage()
+    {
+        InitializeComponent();
+
+        this.ExecuteWithTrackingOnFirstAppearance(async () =>
+        {
+            await ViewModel.InitializeAsync();
+        });
+    }
+}

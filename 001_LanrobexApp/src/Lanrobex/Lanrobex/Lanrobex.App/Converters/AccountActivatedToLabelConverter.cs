@@ -1,0 +1,22 @@
+using Lanrobex.Application.Extensions;
+using Lanrobex.Domain.Enum;
+using System.Globalization;
+
+namespace Lanrobex.App.Converters;
+
+public class AccountActivatedToLabelConverter : IValueConverter
+{
+    public object? Convert(object? value, Type targetType, object? parameter, CultureInfo culture)
+    {
+        if (value is AccountActivationStateEnum closedEnum)   
+            return closedEnum.GetLabel();       
+
+        return null;
+    }
+
+    public object ConvertBack( object? value, Type targetType, object? parameter, CultureInfo culture)
+    {
+        throw new NotImplementedException();
+    }
+
+}

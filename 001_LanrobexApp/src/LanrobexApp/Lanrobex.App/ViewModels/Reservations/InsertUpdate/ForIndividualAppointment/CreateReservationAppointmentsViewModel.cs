@@ -1,0 +1,144 @@
+using Lanrobex.App.DatabaseEntities.Client;
+using Lanrobex.App.DatabaseEntities.OrganisationData;
+using Lanrobex.App.DatabaseEntities.Reservation;
+using Lanrobex.App.Helpers;
+using Lanrobex.App.ViewModels.Base;
+using Lanrobex.App.ViewModels.Organisation.List;
+using Lanrobex.App.ViewModels.Planning.InsertUpdate;
+using Lanrobex.App.ViewModels.Reservations.InsertUpdate.Shared;
+using Lanrobex.Application.Helpers;
+using Lanrobex.Application.Requests.Reservation;
+using Lanrobex.Application.Resources;
+using Lanrobex.Application.Responses;
+using Lanrobex.Domain.Enum;
+
+namespace Lanrobex.App.ViewModels.Reservations.InsertUpdate.ForIndividualAppointment;
+
+public class CreateReservationAppointmentsViewModel : ViewModelBase
+{
+    public EditAppointmentDateViewModel DateViewModel
+    {
+        get => dateViewModel; 
+        set => SetProperty(ref dateViewModel, value);
+    }
+
+    private EditAppointmentDateViewModel dateViewModel = new();
+
+    public EditAppointmentNameColorViewModel NameColorViewModel
+    {
+        get => nameColorViewModel;
+        set => SetProperty(ref nameColorViewModel, value);
+    }
+
+    private EditAppointmentNameColorViewModel nameColorViewModel = new();
+
+    public EditAppointmentLocationViewModel LocationViewModel
+    {
+        get => locationViewModel;
+        set => SetProperty(ref locationViewModel, value);
+    }
+
+    private EditAppointmentLocationViewModel locationViewModel = new();
+
+    public bool CanGoNext => ValidateAll().Succeeded;
+
+    private CreateReservationContentChange ReservationContentChange;
+
+    public CreateReservationAppointmentsViewModel()
+    {
+    }
+
+    #region Functions
+
+    public async Task InitializeAsync(DateTime startDate, CreateReservationContentChange reservationContentChange)
+    {
+        ReservationContentChange = reservationContentChange ?? throw new ArgumentNullException(nameof(reservationContentChange));
+        await DateViewModel.InitializeAsync(
+            selectedDateTime: startDate, 
+            startTime: startDate.TimeOfDay, 
+            endTime: startDate.AddMinutes(60).TimeOfDay,
+            preventEarlierStartTime: false,
+            preventOverlapWithOwnerActivity: false,
+            preventNotWorkingDayTime: WarnOrPreventEnum.Disabled);
+
+        //prefill name
+        var defaultName = await GetSuggestedAppointmentName(reservationContentChange.ClientId);
+        
+        //prefill color
+        var lastAppointment = await ReservationService.GetLastUsedIndividualAppointmentAsync();
+        await NameColorViewModel.InitializeAsync(defaultName, ReservationService.ToScheduleColor(lastAppointment?.ScheduleColorHex));
+
+        //we prefill location
+        LocationEntity? location = await OrganisationDataService.FindLocationClientAsync();
+        await LocationViewModel.InitializeAsync(isLocationMandatory: true, clientId: reservationContentChange.ClientId,
+            locationId: location.Id);
+    }
+
+    public ResultDto ValidateAll()
+    {
+        var validationResult = DateViewModel.ValidateAll();
+        if (!validationResult.Succeeded) return validationResult;
+
+        validationResult = NameColorViewModel.ValidateAll();
+        if (!validationResult.Succeeded) return validationResult;
+
+        return ResultDto.Success();
+    }
+
+    private async Task<string?> GetSuggestedAppointmentName(Guid clientId)
+    {
+        var client = await ClientService.FindAsync(clientId);
+        var fullName = DisplayHelper.GetFullName(client.FirstName, client.LastName, null, 
+            DisplayHelper.FullNameTypeEnum.ByFirstName);
+        return string.IsNullOrEmpty(fullName) ? null : fullName;
+    }
+
+    public async Task<bool> AskToConfirmWarningAsync()
+    {
+        string? dateWarning;
+        if (DateViewModel.HasWarning(out dateWarning))
+        {
+            var answer = await DialogService.ShowModalOkCancelAsync(
+                Resources_Strings.Generic_Warning,
+                dateWarning,
+                okText: Resources_Strings.Generic_Understood,
+                image: ResourceHelper.GetImageSource("undraw_warning_re_eoyh.png")
+            );
+            if (answer != OKCancelEnum.OK) return false;
+        }
+
+        string? locationWarning;
+        if (LocationViewModel.HasWarning(out locationWarning))
+        {
+            var answer = await DialogService.ShowModalOkCancelAsync(
+                Resources_Strings.Generic_Warning,
+                locationWarning,
+                okText: Resources_Strings.Generic_Understood,
+                image: ResourceHelper.GetImageSource("undraw_notify_re_65on.png")
+            );
+            if (answer != OKCancelEnum.OK) return false;
+        }
+
+        return true;
+    }
+
+    public async Task<CreateIndividualAppointmentRequest> GetCreateIndividualAppointmentRequestAsync()
+    {
+        var request = await ReservationService.GetCreateIndividualAppointmentRequestAsync(
+            name: NameColorViewModel.Name!.Value!,
+            date: DateViewModel.StartDateTime!.Value!,
+            durationInMinutes: DateViewModel.GetDurationInMinutes()!,
+            locationId: LocationViewModel.Location?.Value.Id,
+            scheduleColorHex: NameColorViewModel.ScheduleColor.ToHex()!,
+            clientId: ReservationContentChange.ClientId,
+            dogId: ReservationContentChange.DogId,
+            activityId: ReservationContentChange.MembershipActivityId,
+            costInUnit: ReservationContentChange.CostInUnit,
+            price: ReservationContentChange.Price);
+        
+        return request;
+    }
+
+    #endregion
+
+}

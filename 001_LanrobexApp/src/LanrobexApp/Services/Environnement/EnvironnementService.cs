@@ -1,0 +1,13 @@
+using Lanrobex.Domain.Enum;
+
+namespace Lanrobex.App.Services.Environnement
+{
+    public class EnvironnementService : IEnvironnementService
+    {
+        public EnvironmentEnum Environnement => EnvironmentEnum.PREPROD;
+
+        public EnvironnementService()
+        {   
+        }
+    }
+}

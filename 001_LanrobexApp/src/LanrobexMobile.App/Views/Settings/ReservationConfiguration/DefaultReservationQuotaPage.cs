@@ -1,0 +1,19 @@
+using Lanrobex.App.Extensions;
+using Microsoft.Maui.Controls.Xaml;
+using BaseView = Microsoft.Maui.Controls.ContentPage;
+
+namespace Lanrobex.App.Views.Settings.ReservationConfiguration
+{
+
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class DefaultReservationQuotaPage : BaseView
+    {
+        private ViewModels.Settings.ReservationConfiguration.DefaultReservationQuotaViewModel ViewModel => BindingContext as ViewModels.Settings.ReservationConfiguration.DefaultReservationQuotaViewModel;
+
+        public DefaultReservationQuotaPage()
+        {
+            InitializeComponent();
+            this.ExecuteWithTrackingOnFirstAppearance(() => ViewModel.InitializeAsync());
+        }
+    }
+}

@@ -1,0 +1,5 @@
+namespace Lanrobex.App.Views.Dashboard.MemberReservationChart;
+
+public partial class MemberReservationChartView : ContentView
+{
+}

@@ -1,0 +1,332 @@
+using System;
+using System.Collections.Immutable;
+using System.Data.Common;
+using System.Diagnostics.CodeAnalysis;
+using System.Drawing;
+using System.Xml.Schema;
+using Microsoft.Maui;
+using Microsoft.Maui.Accessibility;
+using Microsoft.Maui.Animations;
+using Microsoft.Maui.ApplicationModel;
+using Microsoft.Maui.ApplicationModel.Communication;
+using Microsoft.Maui.ApplicationModel.DataTransfer;
+using Microsoft.Maui.Controls;
+using Microsoft.Maui.Controls.Internals;
+using Microsoft.Maui.Controls.PlatformConfiguration;
+using Microsoft.Maui.Controls.PlatformConfiguration.AndroidSpecific;
+using Microsoft.Maui.Controls.PlatformConfiguration.iOSSpecific;
+using Microsoft.Maui.Controls.Primitives;
+using Microsoft.Maui.Controls.Xaml;
+using Microsoft.Maui.Devices;
+using Microsoft.Maui.Devices.Sensors;
+using Microsoft.Maui.Dispatching;
+using Microsoft.Maui.Essentials;
+using Microsoft.Maui.Graphics;
+using Microsoft.Maui.Graphics.Text;
+using Microsoft.Maui.Handlers;
+using Microsoft.Maui.Layouts;
+using Microsoft.Maui.Media;
+using Microsoft.Maui.Storage;
+using Microsoft.Maui.Maps;
+using Color=Microsoft.Maui.Graphics.Color;
+using IImage=Microsoft.Maui.Graphics.IImage;
+using ListView=Microsoft.Maui.Controls.ListView;
+using DataTable=System.Data.DataTable;
+using DataTableReader=System.Data.DataTableReader;
+using System.Net.Http;
+using System.Net.Http.Headers;
+using System.Net.Http.Json;
+using System.Net.NetworkInformation;
+using System.Net.Security;
+using System.Net.Sockets;
+using System.Runtime.Serialization.Json;
+using System.Runtime.Versioning;
+using System.Security.Authentication;
+using System.Security.Cryptography;
+using System.Web;
+using System.Linq.Expressions;
+using CommunityToolkit.Maui.ImageSources;
+using CommunityToolkit.Maui.Markup;
+using CommunityToolkit.Mvvm.ComponentModel;
+using CommunityToolkit.Mvvm.Input;
+using LocalizationResourceManager.Maui;
+using Plugin.Fingerprint;
+using Plugin.Fingerprint.Abstractions;
+using Syncfusion.Maui.Buttons;
+using Syncfusion.Maui.Calendar;
+using Syncfusion.Maui.Core;
+using Syncfusion.Maui.DataSource;
+using Syncfusion.Maui.DataSource.Extensions;
+using Syncfusion.Maui.Graphics.Internals;
+using Syncfusion.Maui.GridCommon.ScrollAxis;
+using Syncfusion.Maui.Inputs;
+using Syncfusion.Maui.Internals.Popup.Helper;
+using Syncfusion.Maui.Picker;
+using Syncfusion.Maui.Popup;
+using Syncfusion.Maui.ProgressBar;
+using Syncfusion.Maui.Scheduler;
+using Syncfusion.Maui.Scheduler.Picker;
+using Syncfusion.Maui.Sliders;
+using SkiaSharp.Views.Maui;
+using SkiaSharp.Views.Maui.Controls;
+using Mopups.Extensions;
+using Mopups.Interfaces;
+using Mopups.Pages;
+using Lanrobex.Application.Infrastructure;
+using Lanrobex.Common;
+using Lanrobex.Common.BackgroundTask;
+using Lanrobex.Common.DateTime;
+using Lanrobex.Common.Helpers;
+using Lanrobex.Domain.Entities;
+using Lanrobex.Domain.Interfaces.Data.Services;
+using Lanrobex.Domain.Interfaces.External;
+using Lanrobex.Domain.Shared;
+using Lanrobex.Domain.Data.SqlDatabase;
+using Lanrobex.Infrastructure.Data.SqlDatabase;
+using Lanrobex.Application.External;
+using Lanrobex.Application.Features.Account.Commands;
+using Lanrobex.Application.Features.Account.Queries;
+using Lanrobex.Application.Features.Booking.Commands;
+using Lanrobex.Application.Features.Booking.Queries;
+using Lanrobex.Application.Features.Dashboard.Commands;
+using Lanrobex.Application.Features.Dashboard.Queries;
+using Lanrobex.App.Converters;
+using Lanrobex.App.Controls;
+using Lanrobex.App.Errors;
+using Lanrobex.App.Extensions;
+using Lanrobex.App.Helpers;
+using Lanrobex.App.Popups;
+using Lanrobex.App.Popups.Filters;
+using Lanrobex.App.Messages;
+using Lanrobex.App.Models;
+using Lanrobex.App.Providers;
+using Lanrobex.App.Resources.Local;
+using Lanrobex.App.Resources.Remote;
+using Lanrobex.App.Services.Background;
+using Lanrobex.App.Services.Connectivity;
+using Lanrobex.App.Themes;
+using Lanrobex.App.ViewModels.Closures.InsertUpdate;
+using Lanrobex.App.ViewModels.Closures;
+using Lanrobex.App.ViewModels.Closures.TechnicalObstacles;
+using Lanrobex.App.ViewModels.Planning.Calendar;
+using Lanrobex.App.ViewModels.Dashboard.QuickActions;
+using Lanrobex.App.ViewModels.Dashboard.RequestedSlots;
+using Lanrobex.App.ViewModels.Dashboard;
+using Lanrobex.App.ViewModels.Filters;
+using Lanrobex.App.ViewModels.Login.ChangePassword;
+using Lanrobex.App.ViewModels.Login;
+using Lanrobex.App.ViewModels.Main;
+using Lanrobex.App.ViewModels.Planning.List;
+using Lanrobex.App.ViewModels.Planning.ListSearch;
+using Lanrobex.App.ViewModels.Planning.Parameters.ClosureCategories;
+using Lanrobex.App.ViewModels.Planning.Parameters;
+using Lanrobex.App.ViewModels.Planning.Reservations;
+using Lanrobex.App.ViewModels.Planning.Statistics;
+using Lanrobex.App.ViewModels.Planning;
+using Lanrobex.App.ViewModels.Popup;
+using Lanrobex.App.ViewModels.Preferences;
+using Lanrobex.App.ViewModels.Reports.PerformanceReports;
+using Lanrobex.App.ViewModels.Reports.StatisticsTargets;
+using Lanrobex.App.ViewModels.Reports;
+using Lanrobex.App.Views.Additionals;
+using Lanrobex.App.Views.Closures.InsertUpdate;
+using Lanrobex.App.Views.Closures;
+using Lanrobex.App.Views.Closures.TechnicalObstacles;
+using Lanrobex.App.Views.Planning.Calendar;
+using Lanrobex.App.Views.Dashboard.QuickActions;
+using Lanrobex.App.Views.Dashboard.RequestedSlots;
+using Lanrobex.App.Views.Dashboard;
+using Lanrobex.App.Views.Filters;
+using Lanrobex.App.Views.Login.ChangePassword;
+using Lanrobex.App.Views.Login;
+using Lanrobex.App.Views.Main;
+using Lanrobex.App.Views.Planning.List;
+using Lanrobex.App.Views.Planning.ListSearch;
+using Lanrobex.App.Views.Planning.Parameters.ClosureCategories;
+using Lanrobex.App.Views.Planning.Parameters;
+using Lanrobex.App.Views.Planning.Reservations;
+using Lanrobex.App.Views.Planning.Statistics;
+using Lanrobex.App.Views.Planning;
+using Lanrobex.App.Views.Popup;
+using Lanrobex.App.Views.Preferences;
+using Lanrobex.App.Views.Reports.PerformanceReports;
+using Lanrobex.App.Views.Reports.StatisticsTargets;
+using Lanrobex.App.Views.Reports;
+using Lanrobex.App.Views.Shared;
+using Application=Microsoft.Maui.Controls.Application;
+namespace Lanrobex.App.Views.Closures.InsertUpdate;
+
+public partial class _CancelReservationStepView : ContentView
+{
+	private _CancelReservationStepView cancelReservationStepView;
+
+	public _CancelReservationStepView()
+	{
+		InitializeComponent();
+	}
+
+	private void InitializeComponent()
+	{
+		var nameScope = NameScope.GetNameScope(this) ?? new NameScope();
+		NameScope.SetNameScope(this, nameScope);
+		nameScope.RegisterName("cancelReservationStepView", this);
+		if (StyleId == null)
+			StyleId = "cancelReservationStepView";
+		cancelReservationStepView = this;
+
+		Resources.Add("ActionCancelReservationSingularPluralConverter", CreateSingularPluralConverter(
+			"ClosureCancelReservation_Actions_CancelReservationFormat_Singular",
+			"ClosureCancelReservation_Actions_CancelReservationFormat_Plural"));
+		Resources.Add("SelectedReservationCountSingularPluralConverter", CreateSingularPluralConverter(
+			"ClosureCancelReservation_SelectedReservationCountFormat_Singular",
+			"ClosureCancelReservation_SelectedReservationCountFormat_Plural"));
+		Resources.Add("SelectedAppointmentCountSingularPluralConverter", CreateSingularPluralConverter(
+			"ClosureCancelReservation_SelectedAppointmentCountFormat_Singular",
+			"ClosureCancelReservation_SelectedAppointmentCountFormat_Plural"));
+		Resources.Add("EqualConverter", new EqualConverter());
+
+		var root = new StackLayout { Spacing = 20 };
+
+		// Empty state and action choice
+		var actionsContent = new StackLayout { Spacing = 20 };
+
+		var emptyState = new StackLayout
+		{
+			HorizontalOptions = LayoutOptions.Center,
+			VerticalOptions = LayoutOptions.Center,
+			Padding = new Thickness(20)
+		};
+		emptyState.SetBinding(VisualElement.IsVisibleProperty, new Binding("AppointmentLists", converter: new CollectionToBoolInverseConverter()));
+
+		var emptyStateImage = new Image { Aspect = Microsoft.Maui.Aspect.AspectFit };
+		emptyStateImage.Source = ((IMarkupExtension<ImageSource>)new ImageResourceExtension { Source = "cancel_reservations_empty_state.png" }).ProvideValue(null);
+		emptyStateImage.Style = (Style)FindResource("HeaderImageStyle");
+		emptyStateImage.HorizontalOptions = LayoutOptions.FillAndExpand;
+		emptyState.Children.Add(emptyStateImage);
+
+		var emptyStateTitle = new Label();
+		emptyStateTitle.SetBinding(Label.TextProperty, Translate("ClosureCancelReservation_EmptyState_Title"));
+		emptyStateTitle.Style = (Style)FindResource("BigLabelStyle");
+		emptyStateTitle.HorizontalOptions = LayoutOptions.Center;
+		emptyStateTitle.HorizontalTextAlignment = Microsoft.Maui.TextAlignment.Center;
+		emptyState.Children.Add(emptyStateTitle);
+
+		var emptyStateDescription = new Label();
+		emptyStateDescription.SetBinding(Label.TextProperty, Translate("ClosureCancelReservation_EmptyState_Description"));
+		emptyStateDescription.HorizontalOptions = LayoutOptions.Center;
+		emptyStateDescription.HorizontalTextAlignment = Microsoft.Maui.TextAlignment.Center;
+		emptyState.Children.Add(emptyStateDescription);
+
+		actionsContent.Children.Add(emptyState);
+
+		var actionsGrid = new Grid();
+		actionsGrid.SetBinding(VisualElement.IsVisibleProperty, new Binding("AppointmentLists", converter: new CollectionToBoolConverter()));
+		actionsGrid.SetValue(RadioButtonGroup.GroupNameProperty, "Actions");
+		actionsGrid.SetBinding(RadioButtonGroup.SelectedValueProperty, new Binding("Action"));
+		actionsGrid.RowDefinitions = new RowDefinitionCollection(
+			new RowDefinition(GridLength.Auto),
+			new RowDefinition(GridLength.Auto),
+			new RowDefinition(GridLength.Auto),
+			new RowDefinition(GridLength.Auto));
+		actionsGrid.RowSpacing = 10;
+
+		var descriptionLabel = new Label();
+		descriptionLabel.SetValue(Grid.RowProperty, 0);
+		descriptionLabel.SetBinding(Label.TextProperty, Translate("ClosureCancelReservation_Description"));
+		descriptionLabel.Style = (Style)FindResource("TitleDescriptionLabelStyle");
+		actionsGrid.Children.Add(descriptionLabel);
+
+		actionsGrid.Children.Add(CreateActionRadio(1,
+			new Binding("ReservationCount", converter: (IValueConverter)FindResource("ActionCancelReservationSingularPluralConverter")),
+			"CancelAll"));
+		actionsGrid.Children.Add(CreateActionRadio(2, Translate("ClosureCancelReservation_Actions_KeepReservations"), "KeepAll"));
+		actionsGrid.Children.Add(CreateActionRadio(3, Translate("ClosureCancelReservation_Actions_LetMeChoose"), "LetMeChoose"));
+
+		actionsContent.Children.Add(actionsGrid);
+
+		var actionsCategory = new CategoryView();
+		actionsCategory.InnerContent = actionsContent;
+		root.Children.Add(actionsCategory);
+
+		// Individual choice of appointments
+		var selectionVisibility = new MultiBinding
+		{
+			Converter = (IMultiValueConverter)FindResource("AllTrueConverter")
+		};
+		selectionVisibility.Bindings.Add(new Binding("Action", converter: (IValueConverter)FindResource("EqualConverter"), converterParameter: "LetMeChoose"));
+		selectionVisibility.Bindings.Add(new Binding("AppointmentLists", converter: (IValueConverter)FindResource("CollectionToBoolConverter")));
+
+		var selectionCategory = new CategoryView();
+		selectionCategory.SetBinding(VisualElement.IsVisibleProperty, selectionVisibility);
+
+		var selectionContent = new StackLayout { Spacing = 10 };
+
+		var selectionSummary = new Label
+		{
+			Style = (Style)FindResource("ItemBodySubLabelStyle"),
+			HorizontalTextAlignment = Microsoft.Maui.TextAlignment.End
+		};
+
+		var subTextColor = (Color)FindResource("TextColorSub");
+		var summaryText = new FormattedString();
+
+		var appointmentCountSpan = new Span();
+		appointmentCountSpan.SetBinding(Span.TextProperty, new Binding("SelectedAppointmentCount", converter: (IValueConverter)FindResource("SelectedAppointmentCountSingularPluralConverter")));
+		appointmentCountSpan.TextColor = subTextColor;
+		summaryText.Spans.Add(appointmentCountSpan);
+
+		summaryText.Spans.Add(new Span { Text = " ", TextColor = subTextColor });
+		summaryText.Spans.Add(new Span { Text = "\uF178", FontFamily = "FA-S", TextColor = subTextColor });
+		summaryText.Spans.Add(new Span { Text = " ", TextColor = subTextColor });
+
+		var reservationCountSpan = new Span();
+		reservationCountSpan.SetBinding(Span.TextProperty, new Binding("SelectedReservationCount", converter: (IValueConverter)FindResource("SelectedReservationCountSingularPluralConverter")));
+		reservationCountSpan.TextColor = subTextColor;
+		summaryText.Spans.Add(reservationCountSpan);
+
+		selectionSummary.FormattedText = summaryText;
+		selectionContent.Children.Add(selectionSummary);
+
+		var appointmentLists = new StackLayout();
+		appointmentLists.SetBinding(BindableLayout.ItemsSourceProperty, new Binding("AppointmentLists"));
+		appointmentLists.Spacing = 20;
+		BindableLayout.SetItemTemplate(appointmentLists, new DataTemplate(LoadAppointmentListTemplate));
+		selectionContent.Children.Add(appointmentLists);
+
+		selectionCategory.InnerContent = selectionContent;
+		root.Children.Add(selectionCategory);
+
+		Content = root;
+	}
+
+	private static IntToStringFormatSingularPluralConverter CreateSingularPluralConverter(string singularKey, string pluralKey)
+	{
+		var converter = new IntToStringFormatSingularPluralConverter();
+		converter.SetBinding(IntToStringFormatSingularPluralConverter.SingularProperty, Translate(singularKey));
+		converter.SetBinding(IntToStringFormatSingularPluralConverter.PluralProperty, Translate(pluralKey));
+		return converter;
+	}
+
+	private static LabeledRadio CreateActionRadio(int row, BindingBase textBinding, string value)
+	{
+		var radio = new LabeledRadio();
+		radio.SetValue(Grid.RowProperty, row);
+		radio.SetBinding(LabeledRadio.TextProperty, textBinding);
+		radio.SetValue(LabeledRadio.IsRadioLeftProperty, true);
+		radio.SetValue(LabeledRadio.GroupNameProperty, "Actions");
+		radio.SetValue(LabeledRadio.ValueProperty, value);
+		return radio;
+	}
+
+	private static BindingBase Translate(string key)
+	{
+		return ((IMarkupExtension<BindingBase>)new TranslateExtension { Text = key }).ProvideValue(null);
+	}
+
+	private object FindResource(string key)
+	{
+		if (Resources.TryGetValue(key, out var value))
+			return value;
+		return Application.Current.Resources[key];
+	}
+}

@@ -1,0 +1,9 @@
+using Lanrobex.App.Database.Base;
+using Lanrobex.App.Database.Interface.Configuration;
+using Lanrobex.App.DatabaseEntities.Configuration;
+
+namespace Lanrobex.App.Database.Configuration;
+
+public class ServerAppConfigurationDao : BaseDao<ServerAppConfigurationEntity>
+{
+}

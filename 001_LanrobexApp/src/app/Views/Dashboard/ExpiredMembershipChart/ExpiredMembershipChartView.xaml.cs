@@ -1,0 +1,281 @@
+using Lanrobex.App.ViewModels.Dashboard.ExpiredMembershipChart;
+using Microsoft.Maui.Controls;
+
+namespace Lanrobex.App.Views.Dashboard.ExpiredMembershipChart;
+
+public partial class ExpiredMembershipChartView : Microsoft.Maui.Controls.ContentView
+{
+    public ExpiredMembershipChartView()
+    {
+        InitializeComponent();
+    }
+
+    private void InitializeComponent()
+    {
+        this.Resources = new Microsoft.Maui.Controls.ResourceDictionary();
+        this.Resources.MergedDictionaries.Add(new ResourceDictionaryForCharts());
+        this.Resources.Add("DateToEndedSinceXDayStringConverter", new Lanrobex.App.Converters.DateToEndedSinceXDayStringConverter());
+
+        this.Resources.Add("FrameColorConverter", new Lanrobex.App.Converters.BoolToColorConverter()
+        {
+            TrueColor = FindResource<Microsoft.Maui.Graphics.Color>("Color_ExpiredMembership_Chart"), FalseColor = FindResource<Microsoft.Maui.Graphics.Color>("Color_NoData_Chart")
+        } );
+
+        var cfv = new ChartFrameView();
+
+        cfv.SetBinding(
+            ChartFrameView.FrameBackgroundColorProperty,
+            new Binding("HasData", converter: (IValueConverter)Resources["FrameColorConverter"]));
+
+        cfv.SetBinding(
+            ChartFrameView.TitleProperty,
+            Translate("Dashboard_ExpiredMembership_Title"));
+
+        cfv.SetBinding(
+            ChartFrameView.DescriptionProperty,
+            Translate("Dashboard_ExpiredMembership_Description"));
+
+        var vsVertical = new Microsoft.Maui.Controls.VerticalStackLayout();
+        var hsContainer = new Microsoft.Maui.Controls.HorizontalStackLayout();
+        vsVertical.SetValue(Microsoft.Maui.Controls.StackBase.SpacingProperty, (double)10.0);
+        hsContainer.SetValue(Microsoft.Maui.Controls.StackBase.SpacingProperty, (double)5.0);
+
+        var legendBorder = new Microsoft.Maui.Controls.Border();
+        legendBorder.SetValue(
+            Microsoft.Maui.Controls.VisualElement.StyleProperty,
+            FindResource<Microsoft.Maui.Controls.Style>("LegendBorderStyle"));
+        legendBorder.SetValue(
+            Microsoft.Maui.Controls.View.HorizontalOptionsProperty,
+            Microsoft.Maui.Controls.LayoutOptions.Start);
+
+        var sfEffectsView = new Syncfusion.Maui.Core.SfEffectsView();
+        sfEffectsView.SetBinding(
+            Syncfusion.Maui.Core.SfEffectsView.TouchUpCommandProperty,
+            new Binding("EditStartDateCommand"));
+        sfEffectsView.SetValue(
+            Microsoft.Maui.Controls.View.HorizontalOptionsProperty,
+            Microsoft.Maui.Controls.LayoutOptions.Center);
+
+        var startDateLabel = new Microsoft.Maui.Controls.Label();
+        startDateLabel.SetBinding(
+            Microsoft.Maui.Controls.Label.TextProperty,
+            new Binding("StartDateItem.Label"));
+
+        startDateLabel.SetValue(
+            Microsoft.Maui.Controls.VisualElement.StyleProperty,
+            FindResource<Microsoft.Maui.Controls.Style>("LegendLabelWithBorderStyle"));
+        startDateLabel.SetValue(
+            Microsoft.Maui.Controls.Label.HorizontalTextAlignmentProperty,
+            Microsoft.Maui.TextAlignment.Start);
+        startDateLabel.SetValue(
+            Microsoft.Maui.Controls.View.HorizontalOptionsProperty,
+            Microsoft.Maui.Controls.LayoutOptions.Start);
+        sfEffectsView.SetValue(
+            Syncfusion.Maui.Core.SfContentView.ContentProperty,
+            (Microsoft.Maui.Controls.View)startDateLabel);
+
+
+        legendBorder.SetValue(
+            Microsoft.Maui.Controls.Border.ContentProperty,
+            (Microsoft.Maui.Controls.View)sfEffectsView);
+
+
+        hsContainer.Children.Add((Microsoft.Maui.Controls.View)legendBorder);
+
+        var startDateRangeLabel = new Microsoft.Maui.Controls.Label();
+        startDateRangeLabel.SetBinding(
+            Microsoft.Maui.Controls.Label.TextProperty,
+            new Binding("StartDateLabel"));
+
+        startDateRangeLabel.SetValue(
+            Microsoft.Maui.Controls.VisualElement.StyleProperty,
+            FindResource<Microsoft.Maui.Controls.Style>("LegendLabelDetailStyle"));
+        startDateRangeLabel.SetValue(
+            Microsoft.Maui.Controls.View.HorizontalOptionsProperty,
+            Microsoft.Maui.Controls.LayoutOptions.Start);
+
+
+        hsContainer.Children.Add((Microsoft.Maui.Controls.View)startDateRangeLabel);
+
+
+        vsVertical.Children.Add((Microsoft.Maui.Controls.View)hsContainer);
+
+        var vsData = new Microsoft.Maui.Controls.VerticalStackLayout();
+        vsData.SetValue(Microsoft.Maui.Controls.StackBase.SpacingProperty, (double)5.0);
+        vsData.SetBinding(
+            Microsoft.Maui.Controls.VisualElement.IsVisibleProperty,
+            new Binding("HasData"));
+
+        var vsContainer = new Microsoft.Maui.Controls.Grid();
+        vsContainer.SetValue(
+            Microsoft.Maui.Controls.Grid.RowDefinitionsProperty,
+            new Microsoft.Maui.Controls.RowDefinitionCollection() {
+                new Microsoft.Maui.Controls.RowDefinition()
+                {
+                    Height = (Microsoft.Maui.GridLength) Microsoft.Maui.GridLength.Auto } });
+        vsContainer.SetValue(
+            Microsoft.Maui.Controls.View.MarginProperty,
+            new Microsoft.Maui.Thickness(left: (double)0.0, top: (double)20.0, right: (double)0.0, bottom: (double)0.0));
+        vsContainer.SetValue(
+            Microsoft.Maui.Controls.Grid.ColumnDefinitionsProperty,
+            new Microsoft.Maui.Controls.ColumnDefinitionCollection() {
+                new Microsoft.Maui.Controls.ColumnDefinition()
+                {
+                    Width = (Microsoft.Maui.GridLength) new Microsoft.Maui.GridLength((double)16.0)},
+                new Microsoft.Maui.Controls.ColumnDefinition()
+                {
+                    Width = (Microsoft.Maui.GridLength) Microsoft.Maui.GridLength.Auto },
+                new Microsoft.Maui.Controls.ColumnDefinition()
+                {
+                    Width = (Microsoft.Maui.GridLength) new Microsoft.Maui.GridLength((double)16.0)},
+                new Microsoft.Maui.Controls.ColumnDefinition()
+                {
+                    Width = (Microsoft.Maui.GridLength) Microsoft.Maui.GridLength.Auto }});
+
+        var colorEllipseNumberOfDaysLeft = new Microsoft.Maui.Controls.Shapes.Ellipse();
+        colorEllipseNumberOfDaysLeft.SetValue(
+            Microsoft.Maui.Controls.Grid.RowProperty,
+            (int)0);
+        colorEllipseNumberOfDaysLeft.SetValue(
+            Microsoft.Maui.Controls.Grid.ColumnProperty,
+            (int)0);
+
+        colorEllipseNumberOfDaysLeft.SetValue(
+            Microsoft.Maui.Controls.VisualElement.StyleProperty,
+            FindResource<Microsoft.Maui.Controls.Style>("EllipseDayStyle"));
+
+        vsContainer.Children.Add((Microsoft.Maui.Controls.View)colorEllipseNumberOfDaysLeft);
+
+        var labelNumberOfDaysLeft = new Microsoft.Maui.Controls.Label();
+        labelNumberOfDaysLeft.SetValue(
+            Microsoft.Maui.Controls.Grid.RowProperty,
+            (int)0);
+        labelNumberOfDaysLeft.SetValue(
+            Microsoft.Maui.Controls.Grid.ColumnProperty,
+            (int)1);
+
+        labelNumberOfDaysLeft.SetBinding(
+            Microsoft.Maui.Controls.Label.TextProperty,
+            Translate("Dashboard_ExpiredMembership_SerieLabelNoDayLeft"));
+
+        labelNumberOfDaysLeft.SetValue(
+            Microsoft.Maui.Controls.VisualElement.StyleProperty,
+            FindResource<Microsoft.Maui.Controls.Style>("LegendLabelStyle"));
+        vsContainer.Children.Add((Microsoft.Maui.Controls.View)labelNumberOfDaysLeft);
+
+        var colorEllipseNumberOfUnitLeft = new Microsoft.Maui.Controls.Shapes.Ellipse();
+        colorEllipseNumberOfUnitLeft.SetValue(
+            Microsoft.Maui.Controls.Grid.RowProperty,
+            (int)0);
+        colorEllipseNumberOfUnitLeft.SetValue(
+            Microsoft.Maui.Controls.Grid.ColumnProperty,
+            (int)2);
+        colorEllipseNumberOfUnitLeft.SetValue(
+            Microsoft.Maui.Controls.VisualElement.StyleProperty,
+            FindResource<Microsoft.Maui.Controls.Style>("EllipseUnitStyle"));
+
+        vsContainer.Children.Add((Microsoft.Maui.Controls.View)colorEllipseNumberOfUnitLeft);
+
+        var labelNumberOfUnitLeft = new Microsoft.Maui.Controls.Label();
+        labelNumberOfUnitLeft.SetValue(
+            Microsoft.Maui.Controls.Grid.RowProperty,
+            (int)0);
+        labelNumberOfUnitLeft.SetValue(
+            Microsoft.Maui.Controls.Grid.ColumnProperty,
+            (int)3);
+
+        labelNumberOfUnitLeft.SetBinding(
+            Microsoft.Maui.Controls.Label.TextProperty,
+            Translate("Dashboard_ExpiredMembership_SerieLabelNoUnitLeft"));
+
+        labelNumberOfUnitLeft.SetValue(
+            Microsoft.Maui.Controls.VisualElement.StyleProperty,
+            FindResource<Microsoft.Maui.Controls.Style>("LegendLabelStyle"));
+        vsContainer.Children.Add((Microsoft.Maui.Controls.View)labelNumberOfUnitLeft);
+
+
+        vsData.Children.Add((Microsoft.Maui.Controls.View)vsContainer);
+
+        var bvlTable = new Microsoft.Maui.Controls.VerticalStackLayout();
+        bvlTable.SetBinding(
+            Microsoft.Maui.Controls.BindableLayout.ItemsSourceProperty,
+            new Binding("Details"));
+        bvlTable.SetValue(
+            Microsoft.Maui.Controls.View.MarginProperty,
+            new Microsoft.Maui.Thickness(left: (double)0.0, top: (double)20.0, right: (double)0.0, bottom: (double)0.0));
+        bvlTable.SetValue(
+            Microsoft.Maui.Controls.StackBase.SpacingProperty,
+            (double)5.0);
+
+        var dataTemplate = new Microsoft.Maui.Controls.DataTemplate();
+        dataTemplate.LoadTemplate = LoadDataTemplate;
+
+        bvlTable.SetValue(
+            Microsoft.Maui.Controls.BindableLayout.ItemTemplateProperty,
+            (Microsoft.Maui.Controls.DataTemplate)dataTemplate);
+
+        vsData.Children.Add((Microsoft.Maui.Controls.View)bvlTable);
+
+        var btnViewMore = new Microsoft.Maui.Controls.Button();
+        btnViewMore.SetBinding(
+            Microsoft.Maui.Controls.VisualElement.IsVisibleProperty,
+            new Binding("ShowViewMore"));
+        btnViewMore.SetBinding(
+            Microsoft.Maui.Controls.Button.TextProperty,
+            Translate("Generic_ViewMore"));
+        btnViewMore.SetValue(
+            Microsoft.Maui.Controls.VisualElement.StyleProperty,
+            FindResource<Microsoft.Maui.Controls.Style>("ButtonOutline"));
+        btnViewMore.SetBinding(
+            Microsoft.Maui.Controls.Button.CommandProperty,
+            new Binding("ViewMoreCommand"));
+        vsData.Children.Add((Microsoft.Maui.Controls.View)btnViewMore);
+
+        var gridContent = new Microsoft.Maui.Controls.Grid();
+        gridContent.Children.Add((Microsoft.Maui.Controls.View)vsData);
+
+        var vbNoData = new Microsoft.Maui.Controls.Border();
+        vbNoData.SetBinding(
+            Microsoft.Maui.Controls.VisualElement.IsVisibleProperty,
+            new Binding("HasData", converter: FindResource<IValueConverter>("InverseBoolConverter")));
+
+        vbNoData.SetValue(
+            Microsoft.Maui.Controls.VisualElement.StyleProperty,
+            FindResource<Microsoft.Maui.Controls.Style>("NoDataBorderStyle"));
+
+        var lblNoData = new Microsoft.Maui.Controls.Label();
+        lblNoData.SetBinding(
+            Microsoft.Maui.Controls.Label.TextProperty,
+            Translate("Generic_NoData"));
+
+        lblNoData.SetValue(
+            Microsoft.Maui.Controls.VisualElement.StyleProperty,
+            FindResource<Microsoft.Maui.Controls.Style>("NoDataLabelStyle"));
+        vbNoData.SetValue(
+            Microsoft.Maui.Controls.Border.ContentProperty,
+            (Microsoft.Maui.Controls.View)lblNoData);
+        gridContent.Children.Add((Microsoft.Maui.Controls.View)vbNoData);
+
+        vsVertical.Children.Add((Microsoft.Maui.Controls.View)gridContent);
+
+        cfv.InnerContent = vsVertical;
+
+        this.SetValue(
+            Microsoft.Maui.Controls.ContentView.ContentProperty,
+            (Microsoft.Maui.Controls.View)cfv);
+    }
+
+    private T FindResource<T>(string key)
+    {
+        if (this.Resources.TryGetValue(key, out var value))
+            return (T)value;
+
+        return (T)Microsoft.Maui.Controls.Application.Current!.Resources[key];
+    }
+
+    private static Microsoft.Maui.Controls.BindingBase Translate(string key)
+    {
+        var extension = new LocalizationResourceManager.Maui.TranslateExtension { Text = key };
+        return ((Microsoft.Maui.Controls.Xaml.IMarkupExtension<Microsoft.Maui.Controls.BindingBase>)extension).ProvideValue(null!);
+    }
+}

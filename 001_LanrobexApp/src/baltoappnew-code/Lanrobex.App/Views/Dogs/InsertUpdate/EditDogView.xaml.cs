@@ -1,0 +1,9 @@
+namespace Lanrobex.App.Views.Dogs.InsertUpdate;
+
+public partial class EditDogView : ContentView
+{
+	public EditDogView()
+	{
+		InitializeComponent();
+    }
+}

@@ -1,0 +1,17 @@
+using System.ComponentModel.DataAnnotations;
+using Resources = Lanrobex.Application.Resources.Resources_DataAnnotationValidation;
+namespace Lanrobex.Application.Requests.Reservation;
+
+public class CreateIndividualAppointmentRequest
+{
+    public CreateIndividualAppointmentRequest(CreateClientReservationRequest reservationRequest, RegularAppointmentChangeRequest regularAppointmentRequest)
+    {
+        ReservationRequest = reservationRequest;
+        RegularAppointmentRequest = regularAppointmentRequest;
+    }
+
+    [Required(ErrorMessageResourceType = typeof(Resources), ErrorMessageResourceName = nameof(Resources.RequiredAttribute_ValidationError))]
+    public CreateClientReservationRequest ReservationRequest { get; set; }
+    [Required(ErrorMessageResourceType = typeof(Resources), ErrorMessageResourceName = nameof(Resources.RequiredAttribute_ValidationError))]
+    public RegularAppointmentChangeRequest RegularAppointmentRequest { get; set; }
+}

@@ -1,0 +1,16 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel.DataAnnotations;
+using Resources = Lanrobex.Application.Resources.Resources_DataAnnotationValidation;
+namespace Lanrobex.Application.Requests.Reservation;
+
+public class CreateMultipleIndividualAppointmentsRequest
+{
+    public CreateMultipleIndividualAppointmentsRequest(List<CreateIndividualAppointmentRequest> createIndividualAppointmentRequests)
+    {
+        CreateIndividualAppointmentRequests = createIndividualAppointmentRequests ?? throw new ArgumentNullException(nameof(createIndividualAppointmentRequests));
+    }
+
+    [Required(ErrorMessageResourceType = typeof(Resources), ErrorMessageResourceName = nameof(Resources.RequiredAttribute_ValidationError))]
+    public List<CreateIndividualAppointmentRequest> CreateIndividualAppointmentRequests { get; set; }
+}

@@ -1,0 +1,10 @@
+using System;
+
+namespace Lanrobex.Application.Requests.Sync
+{
+    public class GetDataRequest
+    {
+        public string FrowRowVersion { get; set; }
+        public Guid UserId { get; set; }
+    }
+}

@@ -1,0 +1,19 @@
+using Lanrobex.Application.Resources;
+using System.ComponentModel.DataAnnotations;
+
+namespace Lanrobex.Application.Responses.OrganisationData;
+
+public class LevelDto : BaseDto
+{
+    public Guid Id { get; set; }
+    public Guid OrganisationId { get; set; }
+
+    [Display(Name = nameof(Resources_Strings.FieldLabel_Levels_Name), ResourceType = typeof(Resources_Strings))]
+    [Required(ErrorMessageResourceName = nameof(Resources_DataAnnotationValidation.RequiredAttribute_ValidationError), ErrorMessageResourceType = typeof(Resources_DataAnnotationValidation))]
+    public string Name { get; set; }
+    public int Rank { get; set; }
+    public bool IsDefaultPuppy { get; set; }
+    public bool IsDefaultAdult { get; set; }
+    public Guid OrganisationImageId { get; set; }
+
+}

@@ -1,0 +1,9 @@
+namespace Lanrobex.Domain.Enum;
+
+public enum SyncStateEnum
+{
+    Synchronizing,
+    NoPendingChanges,
+    HasPendingChanges,
+    Error,
+}

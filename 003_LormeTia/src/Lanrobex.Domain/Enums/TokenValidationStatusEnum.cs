@@ -1,0 +1,9 @@
+namespace Lanrobex.Domain.Enum;
+
+public enum TokenValidationStatusEnum
+{
+    Malformed,
+    Expired,
+    WrongUser,
+    WrongPurpose,
+}

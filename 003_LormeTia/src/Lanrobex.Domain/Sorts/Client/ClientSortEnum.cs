@@ -1,0 +1,7 @@
+namespace Lanrobex.Domain.Sorts.Client;
+
+public enum ClientSortEnum
+{
+    LastNameFirstName,
+    CreationDate
+}

@@ -1,0 +1,11 @@
+using Lanrobex.Domain.Exceptions;
+
+namespace Lanrobex.Domain.Enum;
+
+public enum AppointmentEditModeEnum
+{
+    ModifyRegularAppointment,
+    ModifyRecurringAppointment,
+    CreateNewInstanceOfRecurringAppointment,
+    CreateNewAppointment
+}

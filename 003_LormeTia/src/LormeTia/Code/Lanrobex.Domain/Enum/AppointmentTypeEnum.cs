@@ -1,0 +1,7 @@
+namespace Lanrobex.Domain.Enum;
+
+public enum AppointmentTypeEnum
+{
+    Regular,
+    Recurring
+}

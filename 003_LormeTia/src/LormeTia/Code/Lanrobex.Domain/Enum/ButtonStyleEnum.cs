@@ -1,0 +1,14 @@
+namespace Lanrobex.Domain.Enum;
+
+public enum ButtonStyleEnum
+{
+    Delete,
+
+    Normal,
+
+    Outlined,
+
+    Success,
+
+    Secondary,
+}

@@ -1,0 +1,10 @@
+namespace Lanrobex.Domain.Enum;
+
+public enum CivilityEnum
+{
+    [DbCode("Mr")]
+    Mr = 1,
+
+    [DbCode("Mrs")]
+    Mrs = 2,
+}

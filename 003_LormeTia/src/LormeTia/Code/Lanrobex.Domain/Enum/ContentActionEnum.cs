@@ -1,0 +1,10 @@
+namespace Lanrobex.Domain.Enum;
+
+public enum ContentActionEnum
+{
+    Updated,
+
+    Deleted,
+
+    Unchanged
+}

@@ -1,0 +1,12 @@
+namespace Lanrobex.Domain.Enum;
+
+public enum ContentActionExEnum
+{
+    Inserted,
+
+    Updated,
+
+    Deleted,
+
+    Unchanged
+}

@@ -1,0 +1,10 @@
+namespace Lanrobex.Domain.Enum;
+
+public enum InputVisibleEnum
+{
+    VisibleSingleLine,
+
+    VisibleMultiline,
+
+    NotVisible
+}

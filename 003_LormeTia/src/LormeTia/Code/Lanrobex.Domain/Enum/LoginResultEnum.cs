@@ -1,0 +1,10 @@
+namespace Lanrobex.Domain.Enum
+{
+    public enum LoginResultEnum
+    {
+        SUCCESS,
+        FORBIDDEN,
+        FAILED,
+        ERROR
+    }
+}

@@ -1,0 +1,16 @@
+namespace Lanrobex.Domain.Enum;
+
+public enum MembershipChangeTypeEnum
+{
+    NameChanged,
+
+    SuspendedOrActivated,
+
+    DurationChanged,
+
+    ActivityRemainingUnitCountChanged,
+
+    ActivityAdded,
+
+    ActivityRemoved
+}

@@ -1,0 +1,8 @@
+namespace Lanrobex.Domain.Enum;
+
+public enum OnExceptionActionEnum
+{
+    GoToLogin,
+    CloseApp,
+    Nothing,
+}

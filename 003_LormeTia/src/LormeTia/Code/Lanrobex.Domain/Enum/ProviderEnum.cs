@@ -1,0 +1,7 @@
+namespace Lanrobex.Domain.Enum;
+
+public enum ProviderEnum
+{
+    [DbCode("STRIPE")]
+    Stripe = 1,
+}

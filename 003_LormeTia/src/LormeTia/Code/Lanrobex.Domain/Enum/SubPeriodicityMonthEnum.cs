@@ -1,0 +1,11 @@
+namespace Lanrobex.Domain.Enum
+{
+    public enum SubPeriodicityMonthEnum
+    {
+        XOfMonth,
+
+        FirstOfMonth,
+
+        LastOfMonth
+    }
+}

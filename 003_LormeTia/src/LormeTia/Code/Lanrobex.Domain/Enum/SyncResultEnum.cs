@@ -1,0 +1,8 @@
+namespace Lanrobex.Domain.Enum;
+
+public enum SyncResultEnum
+{
+    Success,
+    ErrorGeneric,
+    ErrorUnauthorized
+}

@@ -1,0 +1,10 @@
+using Lanrobex.Domain.Filters;
+using System;
+
+namespace Lanrobex.Domain.Filters.Client;
+
+public class MembershipActivityHistoryFilter : BaseFilter
+{
+    public Guid? OrganisationId { get; set; }
+    public Guid? MembershipId { get; set; }
+}

@@ -1,0 +1,7 @@
+namespace Lanrobex.Domain.Sorts.Reservation;
+
+public enum RecurringAppointmentSortEnum
+{
+    None,
+    CreationDateDesc
+}
