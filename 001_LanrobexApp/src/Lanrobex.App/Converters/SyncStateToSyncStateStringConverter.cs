@@ -22,16 +22,16 @@ public class SyncStateToSyncStateStringConverter : IValueConverter
                 case SyncStateEnum.Error:
                     return "Error";
 
-                case SyncStateEnum.InProgress:
+                case SyncStateEnum.Synchronizing:
                     return "Synchronizing";
 
                 case SyncStateEnum.NoPendingChanges:
                     switch (syncState.SyncDelayLimitEnum)
                     {
-                        case SyncDelayLimitEnum.NoLimit:
+                        case SyncDelayLimitEnum.Valid:
                             return "NoPendingChanges_SyncLimitValid";
 
-                        case SyncDelayLimitEnum.Approaching:
+                        case SyncDelayLimitEnum.ValidAndApproachingLimit:
                             return "NoPendingChanges_SyncValidAndApproachingLimit";
                     }
 
@@ -40,10 +40,10 @@ public class SyncStateToSyncStateStringConverter : IValueConverter
                 case SyncStateEnum.HasPendingChanges:
                     switch (syncState.SyncDelayLimitEnum)
                     {
-                        case SyncDelayLimitEnum.NoLimit:
+                        case SyncDelayLimitEnum.Valid:
                             return "HasPendingChanges_SyncValid";
 
-                        case SyncDelayLimitEnum.Approaching:
+                        case SyncDelayLimitEnum.ValidAndApproachingLimit:
                             return "HasPendingChanges_SyncValidAndApproachingLimit";
                     }
 

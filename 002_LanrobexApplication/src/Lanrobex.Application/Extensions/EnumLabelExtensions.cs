@@ -24,7 +24,7 @@ public static class EnumLabelExtensions
         {
             EnvironmentEnum.Test => Resources.Resources_Strings.Environment_Test,
             EnvironmentEnum.Development => Resources.Resources_Strings.Environment_Development,
-            EnvironmentEnum.Prod => Resources.Resources_Strings.Environment_Production,
+            EnvironmentEnum.Production => Resources.Resources_Strings.Environment_Production,
             _ => throw new System.NotImplementedException($"Unexpected environment '{environment}'")
         };
         return label;
@@ -36,7 +36,7 @@ public static class EnumLabelExtensions
         string label =
             subscriptionLevel switch
             {
-                SubscriptionLanrobexLevelEnum.Pro => Resources.Resources_Strings.SubscriptionLevel_Pro,
+                SubscriptionLanrobexLevelEnum.PRO => Resources.Resources_Strings.SubscriptionLevel_Pro,
                 _ => throw new System.NotImplementedException($"Unexpected subscription level '{subscriptionLevel}'")
             };
         return label;
@@ -176,21 +176,21 @@ public static class EnumLabelExtensions
     {
         string label = periodicityEnum switch
         {
-            PeriodicityEnum.Weekly => Resources.Resources_Strings.Periodicity_EachWeek,
-            PeriodicityEnum.Every_2_Weeks => Resources.Resources_Strings.Periodicity_Each2Weeks,
-            PeriodicityEnum.Every_3_Weeks => Resources.Resources_Strings.Periodicity_Each3Weeks,
-            PeriodicityEnum.Every_4_Weeks => Resources.Resources_Strings.Periodicity_Each4Weeks,
-            PeriodicityEnum.Every_5_Weeks => Resources.Resources_Strings.Periodicity_Each5Weeks,
-            PeriodicityEnum.Every_6_Weeks => Resources.Resources_Strings.Periodicity_Each6Weeks,
-            PeriodicityEnum.Every_7_Weeks => Resources.Resources_Strings.Periodicity_Each7Weeks,
-            PeriodicityEnum.Every_8_Weeks => Resources.Resources_Strings.Periodicity_Each8Weeks,
-            PeriodicityEnum.Every_month => Resources.Resources_Strings.Periodicity_EachMonth,
-            PeriodicityEnum.Every_2_month => Resources.Resources_Strings.Periodicity_Each2Months,
-            PeriodicityEnum.Every_3_month => Resources.Resources_Strings.Periodicity_Each3Months,
-            PeriodicityEnum.Every_4_month => Resources.Resources_Strings.Periodicity_Each4Months,
-            PeriodicityEnum.Every_6_month => Resources.Resources_Strings.Periodicity_Each6Months,
-            PeriodicityEnum.Every_9_month => Resources.Resources_Strings.Periodicity_Each9Months,
-            PeriodicityEnum.Every_12_month => Resources.Resources_Strings.Periodicity_Each12Months,
+            PeriodicityEnum.EachWeek => Resources.Resources_Strings.Periodicity_EachWeek,
+            PeriodicityEnum.Each2Weeks => Resources.Resources_Strings.Periodicity_Each2Weeks,
+            PeriodicityEnum.Each3Weeks => Resources.Resources_Strings.Periodicity_Each3Weeks,
+            PeriodicityEnum.Each4Weeks => Resources.Resources_Strings.Periodicity_Each4Weeks,
+            PeriodicityEnum.Each5Weeks => Resources.Resources_Strings.Periodicity_Each5Weeks,
+            PeriodicityEnum.Each6Weeks => Resources.Resources_Strings.Periodicity_Each6Weeks,
+            PeriodicityEnum.Each7Weeks => Resources.Resources_Strings.Periodicity_Each7Weeks,
+            PeriodicityEnum.Each8Weeks => Resources.Resources_Strings.Periodicity_Each8Weeks,
+            PeriodicityEnum.EachMonth => Resources.Resources_Strings.Periodicity_EachMonth,
+            PeriodicityEnum.Each2Months => Resources.Resources_Strings.Periodicity_Each2Months,
+            PeriodicityEnum.Each3Months => Resources.Resources_Strings.Periodicity_Each3Months,
+            PeriodicityEnum.Each4Months => Resources.Resources_Strings.Periodicity_Each4Months,
+            PeriodicityEnum.Each6Months => Resources.Resources_Strings.Periodicity_Each6Months,
+            PeriodicityEnum.Each9Months => Resources.Resources_Strings.Periodicity_Each9Months,
+            PeriodicityEnum.Each12Months => Resources.Resources_Strings.Periodicity_Each12Months,
             _ => throw new System.NotImplementedException($"Unexpected PeriodicityEnum '{periodicityEnum}'")
         };
         return label;
@@ -214,8 +214,8 @@ public static class EnumLabelExtensions
     {
         string label = culture switch
         {
-            CultureEnum.Fr => Resources.Resources_Strings.Culture_Label_Fr,
-            CultureEnum.En => Resources.Resources_Strings.Culture_Label_En,
+            CultureEnum.fr => Resources.Resources_Strings.Culture_Label_Fr,
+            CultureEnum.en => Resources.Resources_Strings.Culture_Label_En,
             _ => throw new System.NotImplementedException($"Unexpected CultureEnum '{culture}'")
         };
         return label;
@@ -244,7 +244,7 @@ public static class EnumLabelExtensions
             {
                 ArticleHeaderTypeEnum.Image => Resources.Resources_Strings.EditArticle_HeaderType_Image,
                 ArticleHeaderTypeEnum.Video => Resources.Resources_Strings.EditArticle_HeaderType_Video,
-                ArticleHeaderTypeEnum.NoHeader => Resources.Resources_Strings.EditArticle_HeaderType_None,
+                ArticleHeaderTypeEnum.None => Resources.Resources_Strings.EditArticle_HeaderType_None,
                 _ => throw new System.NotImplementedException($"Unexpected ArticleHeaderTypeEnum '{headerType}'")
             };
         return label;

@@ -22,7 +22,7 @@ namespace Lanrobex.App.Services.Sync
 
         public static SyncState Error(string errorMessage)
         {
-            return new SyncState(SyncStateEnum.Validation, SyncDelayLimitEnum.Unspecified, DateTime.Now, errorMessage);
+            return new SyncState(SyncStateEnum.Error, SyncDelayLimitEnum.Valid, DateTime.Now, errorMessage);
         }
 
         public static SyncState HasPendingChanges(SyncDelayLimitEnum delayLimitEnum)
@@ -32,7 +32,7 @@ namespace Lanrobex.App.Services.Sync
 
         public static SyncState Synchronizing()
         {
-            return new SyncState(SyncStateEnum.Synchronizing, SyncDelayLimitEnum.Unspecified, DateTime.Now, null);
+            return new SyncState(SyncStateEnum.Synchronizing, SyncDelayLimitEnum.Valid, DateTime.Now, null);
         }
 
         public static SyncState NoPendingChanges(SyncDelayLimitEnum delayLimitEnum)

@@ -136,7 +136,7 @@ namespace Lanrobex.App.Services.SyncAutomate
 
             var lastSyncDate = syncInfo.LastSyncDate;
             //remove eventual error past date
-            if (SyncService.SyncState.SyncStateEnum == SyncStateEnum.Validation)
+            if (SyncService.SyncState.SyncStateEnum == SyncStateEnum.Error)
             {
                 lastSyncDate = SyncService.SyncState.Date;
             }

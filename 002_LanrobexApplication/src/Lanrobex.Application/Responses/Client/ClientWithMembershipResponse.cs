@@ -10,7 +10,7 @@ public class ClientWithMembershipResponse
                                                                 Client.LastName,
                                                                 null,
                                                                 DisplayHelper.FullNameTypeEnum.LastNameFirstName,
-                                                                MembershipStatus == MembershipStatusEnum.OutOfDate);
+                                                                MembershipStatus == MembershipStatusEnum.NoMembership);
 
     public ClientDto Client { get; set; }
     public MembershipStatusEnum MembershipStatus { get; set; }

@@ -185,8 +185,8 @@ namespace Lanrobex.App.ViewModels.Planning.Detail
                 var popupInputPlaceholder = Lanrobex.Application.Resources.Resources_Strings.PopupCancelReservation_ReasonPlaceholder;
                 var popupOKButtonText = Lanrobex.Application.Resources.Resources_Strings.Generic_Confirm;
                 var popupViewModel = PopupOkCancelWithControlsViewModel.BuildWithInput(popupTitle, popupContentMessage, popupIconImageSource,
-                    popupInputLabel, popupInputPlaceholder, selectorLabel: null, selectorPreCheck: true, 
-                    okButtonStyle: ButtonStyleEnum.Preferred, okButtonText: popupOKButtonText);
+                    popupInputLabel, popupInputPlaceholder,
+                    okButtonStyle: ButtonStyleEnum.Preferred, okText: popupOKButtonText);
                 
                 var popupAnswer = await DialogService.ShowModalOkCancelWithControlsAsync(popupViewModel);
                 if (popupAnswer != OKCancelEnum.OK)

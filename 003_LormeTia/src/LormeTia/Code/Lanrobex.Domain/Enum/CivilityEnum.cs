@@ -6,5 +6,5 @@ public enum CivilityEnum
     Mr = 1,
 
     [DbCode("Mrs")]
-    Mrs = 2,
+    Ms = 2,
 }

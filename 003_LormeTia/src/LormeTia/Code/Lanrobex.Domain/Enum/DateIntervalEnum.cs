@@ -2,9 +2,9 @@ namespace Lanrobex.Domain.Enum;
 
 public enum DateIntervalEnum
 {
-    ByDay,
+    Day,
 
-    ByWeek,
+    Week,
 
-    ByMonth
+    Month
 }

@@ -1,6 +1,7 @@
 using Lanrobex.Domain.Exceptions;
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Reflection;
 
 namespace Lanrobex.Domain.Enum;

@@ -3,11 +3,11 @@ namespace Lanrobex.Domain.Enum;
 public enum EnvironmentEnum
 {
     [DbCode("PRODUCTION")]
-    PRODUCTION = 1,
+    Production = 1,
 
     [DbCode("TEST")]
-    TEST = 2,
+    Test = 2,
 
     [DbCode("DEVELOPMENT")]
-    DEVELOPMENT = 3
+    Development = 3
 }

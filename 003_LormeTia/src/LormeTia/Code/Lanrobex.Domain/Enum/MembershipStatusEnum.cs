@@ -4,14 +4,14 @@ namespace Lanrobex.Domain.Enum;
 public enum MembershipStatusEnum
 {
     [DbCode("ONGOING")]
-    ONGOING,
+    Ongoing,
 
     [DbCode("SUSPENDED")]
-    SUSPENDED,
+    Suspended,
 
     [DbCode("COMPLETED")]
-    COMPLETED,
+    Completed,
 
     [DbCode("NO_MEMBERSHIP")]
-    NO_MEMBERSHIP
+    NoMembership
 }

@@ -52,10 +52,10 @@ namespace Lanrobex.App.ViewModels.Shared
             {
                 switch (CurrentState.SyncStateEnum)
                 {
-                    case SyncStateEnum.SynchronizingData:
+                    case SyncStateEnum.Synchronizing:
                         return App.CurrentApp.GetColorFromRessource("TextColor");
 
-                    case SyncStateEnum.Default:
+                    case SyncStateEnum.NoPendingChanges:
                         return App.CurrentApp.GetColorFromRessource("TextColor");
 
                     case SyncStateEnum.HasPendingChanges:
@@ -79,12 +79,12 @@ namespace Lanrobex.App.ViewModels.Shared
 
                 switch (CurrentState.SyncStateEnum)
                 {
-                    case SyncStateEnum.SynchronizingData:
+                    case SyncStateEnum.Synchronizing:
                         alpha = 0.12f;
                         color = App.CurrentApp.GetColorFromRessource("LightGrayColor");
                         break;
 
-                    case SyncStateEnum.Default:
+                    case SyncStateEnum.NoPendingChanges:
                         alpha = 0.12f;
                         color = App.CurrentApp.GetColorFromRessource("LightGrayColor");
                         break;
@@ -115,11 +115,11 @@ namespace Lanrobex.App.ViewModels.Shared
 
                 switch (CurrentState.SyncStateEnum)
                 {
-                    case SyncStateEnum.SynchronizingData:
+                    case SyncStateEnum.Synchronizing:
                         color = App.CurrentApp.GetColorFromRessource("TransparentColor");
                         break;
 
-                    case SyncStateEnum.Default:
+                    case SyncStateEnum.NoPendingChanges:
                         color = App.CurrentApp.GetColorFromRessource("TransparentColor");
                         break;
 
@@ -154,10 +154,10 @@ namespace Lanrobex.App.ViewModels.Shared
             {
                 switch (CurrentState.SyncStateEnum)
                 {
-                    case SyncStateEnum.SynchronizingData:
+                    case SyncStateEnum.Synchronizing:
                         return Resources_Strings.SyncCard_Synchronizing_Title;
 
-                    case SyncStateEnum.Default:
+                    case SyncStateEnum.NoPendingChanges:
                         return Resources_Strings.SyncCard_NoPendingChanges_Title;
 
                     case SyncStateEnum.HasPendingChanges:
@@ -178,10 +178,10 @@ namespace Lanrobex.App.ViewModels.Shared
             {
                 switch (CurrentState.SyncStateEnum)
                 {
-                    case SyncStateEnum.SynchronizingData:
+                    case SyncStateEnum.Synchronizing:
                         return Resources_Strings.SyncCard_Synchronizing_Message;
 
-                    case SyncStateEnum.Default:
+                    case SyncStateEnum.NoPendingChanges:
                         return Resources_Strings.SyncCard_NoPendingChanges_Message;
 
                     case SyncStateEnum.HasPendingChanges:
@@ -212,7 +212,7 @@ namespace Lanrobex.App.ViewModels.Shared
         {
             get
             {
-                return SyncService.SyncState.SyncStateEnum == SyncStateEnum.SynchronizingData || IsBusy;
+                return SyncService.SyncState.SyncStateEnum == SyncStateEnum.Synchronizing || IsBusy;
             }
         }
 

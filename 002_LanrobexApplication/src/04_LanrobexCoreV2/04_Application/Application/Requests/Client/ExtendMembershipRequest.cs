@@ -1,10 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
-using Resources = Lanrobex.Application.Resources.Resources_DataAnnotationValidation;
 using ResourcesStrings = Lanrobex.Application.Resources.Resources_Strings;
 
 namespace Lanrobex.Application.Requests.Client;
+using Resources = Lanrobex.Application.Resources.Resources_DataAnnotationValidation;
 
 public class ExtendMembershipRequest
 {

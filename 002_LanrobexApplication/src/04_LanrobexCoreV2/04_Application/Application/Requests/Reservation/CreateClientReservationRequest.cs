@@ -2,8 +2,8 @@ using System;
 using System.ComponentModel.DataAnnotations;
 using Lanrobex.Application.Responses.Reservation;
 using Lanrobex.Domain.Enum;
-using Resources = Lanrobex.Application.Resources.Resources_DataAnnotationValidation;
 namespace Lanrobex.Application.Requests.Reservation;
+using Resources = Lanrobex.Application.Resources.Resources_DataAnnotationValidation;
 
 public class CreateClientReservationRequest
 {

@@ -1,6 +1,6 @@
 using System.ComponentModel.DataAnnotations;
-using Resources = Lanrobex.Application.Resources.Resources_DataAnnotationValidation;
 namespace Lanrobex.Application.Requests.Reservation;
+using Resources = Lanrobex.Application.Resources.Resources_DataAnnotationValidation;
 
 public class CreateIndividualAppointmentRequest
 {

@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
-using Resources = Lanrobex.Application.Resources.Resources_DataAnnotationValidation;
 namespace Lanrobex.Application.Requests.Reservation;
+using Resources = Lanrobex.Application.Resources.Resources_DataAnnotationValidation;
 
 public class CreateMultipleIndividualAppointmentsRequest
 {

@@ -1,10 +1,10 @@
 using System;
 using System.ComponentModel.DataAnnotations;
-using Resources = Lanrobex.Application.Resources.Resources_DataAnnotationValidation;
 using ResourcesStrings = Lanrobex.Application.Resources.Resources_Strings;
 using Lanrobex.Domain.Enum;
 
 namespace Lanrobex.Application.Requests.Reservation;
+using Resources = Lanrobex.Application.Resources.Resources_DataAnnotationValidation;
 
 public class ReservationPendingProspectData
 {

@@ -1,7 +1,7 @@
 using System.ComponentModel.DataAnnotations;
-using Resources = Lanrobex.Application.Resources.Resources_DataAnnotationValidation;
 
 namespace Lanrobex.Application.Requests.Reservation;
+using Resources = Lanrobex.Application.Resources.Resources_DataAnnotationValidation;
 
 public class ValidateProspectReservationRequest
 {

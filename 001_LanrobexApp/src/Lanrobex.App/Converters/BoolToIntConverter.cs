@@ -1,0 +1,50 @@
+using System.Collections;
+using System.Globalization;
+using Lanrobex.App.Helpers;
+using Lanrobex.Application.Extensions;
+using Lanrobex.Application.Resources;
+using Lanrobex.Domain.Enum;
+
+namespace Lanrobex.App.Converters;
+
+/// <summary>
+/// Converts a bool to TrueValue or FalseValue.
+/// </summary>
+public class BoolToIntConverter : BindableObject, IMarkupExtension<IValueConverter>, IValueConverter
+{
+    public static readonly BindableProperty TrueValueProperty = BindableProperty.Create(nameof(TrueValue), typeof(int), typeof(BoolToIntConverter), 1);
+
+    public int TrueValue
+    {
+        get => (int)GetValue(TrueValueProperty);
+        set => SetValue(TrueValueProperty, value);
+    }
+
+    public static readonly BindableProperty FalseValueProperty = BindableProperty.Create(nameof(FalseValue), typeof(int), typeof(BoolToIntConverter), 0);
+
+    public int FalseValue
+    {
+        get => (int)GetValue(FalseValueProperty);
+        set => SetValue(FalseValueProperty, value);
+    }
+
+    public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+    {
+        return value is bool b && b ? TrueValue : FalseValue;
+    }
+
+    public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
+    {
+        throw new NotImplementedException();
+    }
+
+    public IValueConverter ProvideValue(IServiceProvider serviceProvider)
+    {
+        return this;
+    }
+
+    object IMarkupExtension.ProvideValue(IServiceProvider serviceProvider)
+    {
+        return ((IMarkupExtension<IValueConverter>)this).ProvideValue(serviceProvider);
+    }
+}

@@ -1,0 +1,28 @@
+using System.Collections;
+using System.Globalization;
+using Lanrobex.App.Helpers;
+using Lanrobex.Application.Extensions;
+using Lanrobex.Application.Resources;
+using Lanrobex.Domain.Enum;
+
+namespace Lanrobex.App.Converters;
+
+/// <summary>
+/// Converts a DateIntervalEnum to the chart axis interval (in units of the interval type).
+/// </summary>
+public class DateIntervalConverter : IValueConverter
+{
+    public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+    {
+        return value switch
+        {
+            DateIntervalEnum.Week => 7d,
+            _ => 1d,
+        };
+    }
+
+    public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
+    {
+        throw new NotImplementedException();
+    }
+}

@@ -1,0 +1,24 @@
+using System.Collections;
+using System.Globalization;
+using Lanrobex.App.Helpers;
+using Lanrobex.Application.Extensions;
+using Lanrobex.Application.Resources;
+using Lanrobex.Domain.Enum;
+
+namespace Lanrobex.App.Converters;
+
+/// <summary>
+/// Converts a date to its full date and time text.
+/// </summary>
+public class DateToStringFullConverter : IValueConverter
+{
+    public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+    {
+        return value is DateTime date ? date.ToString("f", culture) : null;
+    }
+
+    public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
+    {
+        throw new NotImplementedException();
+    }
+}

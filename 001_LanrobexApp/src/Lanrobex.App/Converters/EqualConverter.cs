@@ -1,0 +1,35 @@
+using System.Collections;
+using System.Globalization;
+using Lanrobex.App.Helpers;
+using Lanrobex.Application.Extensions;
+using Lanrobex.Application.Resources;
+using Lanrobex.Domain.Enum;
+
+namespace Lanrobex.App.Converters;
+
+/// <summary>
+/// True when the value equals the parameter.
+/// </summary>
+public class EqualConverter : IValueConverter
+{
+    public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+    {
+        return AreEqual(value, parameter);
+    }
+
+    internal static bool AreEqual(object value, object parameter)
+    {
+        if (value == null || parameter == null)
+            return value == parameter;
+
+        if (Equals(value, parameter))
+            return true;
+
+        return string.Equals(value.ToString(), parameter.ToString(), StringComparison.Ordinal);
+    }
+
+    public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
+    {
+        throw new NotImplementedException();
+    }
+}

@@ -1,0 +1,24 @@
+using System.Collections;
+using System.Globalization;
+using Lanrobex.App.Helpers;
+using Lanrobex.Application.Extensions;
+using Lanrobex.Application.Resources;
+using Lanrobex.Domain.Enum;
+
+namespace Lanrobex.App.Converters;
+
+/// <summary>
+/// True when the requirement is Required or Optional (the field is shown).
+/// </summary>
+public class RequirementToRequiredOrOptionalConverter : IValueConverter
+{
+    public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+    {
+        return value is RequirementEnum requirement && requirement != RequirementEnum.Prohibited;
+    }
+
+    public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
+    {
+        throw new NotImplementedException();
+    }
+}

@@ -1,0 +1,9 @@
+using Lanrobex.App.DatabaseEntities.OrganisationData;
+
+namespace Lanrobex.App.ViewModels
+{
+	public class ActivityCheckedItemViewModel : CheckedItemViewModel<ActivityEntity>
+	{
+		public ImageSource ImageSource { get; set; }
+	}
+}

@@ -1,0 +1,9 @@
+using Lanrobex.App.DatabaseEntities.OrganisationData;
+
+namespace Lanrobex.App.ViewModels
+{
+	public class LevelCheckedItemViewModel : CheckedItemViewModel<LevelEntity>
+	{
+		public ImageSource ImageSource { get; set; }
+	}
+}

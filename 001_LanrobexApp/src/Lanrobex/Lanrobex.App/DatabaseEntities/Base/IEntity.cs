@@ -1,0 +1,7 @@
+namespace Lanrobex.App.DatabaseEntities.Base
+{
+    public interface IEntity
+    {
+        Guid Id { get; set; }
+    }
+}

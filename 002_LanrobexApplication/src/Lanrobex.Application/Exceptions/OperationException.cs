@@ -1,0 +1,10 @@
+using System;
+
+namespace Lanrobex.Application.Exceptions;
+
+public class OperationException : Exception
+{
+    public OperationException(string message) : base(message)
+    {
+    }
+}

@@ -1,0 +1,10 @@
+using System;
+
+namespace Lanrobex.Application.Exceptions;
+
+public class UnexpectedResultException : Exception
+{
+    public UnexpectedResultException(string message) : base(message)
+    {
+    }
+}

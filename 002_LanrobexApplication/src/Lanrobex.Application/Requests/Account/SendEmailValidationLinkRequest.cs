@@ -1,0 +1,6 @@
+namespace Lanrobex.Application.Requests.Account;
+
+public class SendEmailValidationLinkRequest
+{
+    public Guid UserId { get; set; }
+}

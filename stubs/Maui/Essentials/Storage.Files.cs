@@ -1,0 +1,88 @@
+// Stand-in for the file types of Microsoft.Maui.Storage (MAUI Essentials): FileBase/FileResult/ReadOnlyFile name a
+// real file and open it; FilePicker answers as a user who cancels (null).
+namespace Microsoft.Maui.Storage
+{
+    public class FileBase
+    {
+        public FileBase(string fullPath)
+            : this(fullPath, null)
+        {
+        }
+
+        public FileBase(string fullPath, string contentType)
+        {
+            FullPath = fullPath ?? throw new ArgumentNullException(nameof(fullPath));
+            FileName = Path.GetFileName(fullPath);
+            ContentType = contentType ?? ContentTypeOf(fullPath);
+        }
+
+        public string FullPath { get; }
+
+        public string FileName { get; set; }
+
+        public string ContentType { get; set; }
+
+        public Task<Stream> OpenReadAsync() => Task.FromResult<Stream>(File.OpenRead(FullPath));
+
+        static string ContentTypeOf(string path) => Path.GetExtension(path).ToLowerInvariant() switch
+        {
+            ".csv" => "text/csv",
+            ".xlsx" => "application/vnd.openxmlformats-officedocument.spreadsheetml.sheet",
+            ".xls" => "application/vnd.ms-excel",
+            ".png" => "image/png",
+            ".jpg" or ".jpeg" => "image/jpeg",
+            _ => "application/octet-stream",
+        };
+    }
+
+    public class FileResult : FileBase
+    {
+        public FileResult(string fullPath)
+            : base(fullPath)
+        {
+        }
+
+        public FileResult(string fullPath, string contentType)
+            : base(fullPath, contentType)
+        {
+        }
+    }
+
+    public class ReadOnlyFile : FileBase
+    {
+        public ReadOnlyFile(string fullPath)
+            : base(fullPath)
+        {
+        }
+    }
+
+    public class FilePickerFileType
+    {
+        public FilePickerFileType(IDictionary<Microsoft.Maui.Devices.DevicePlatform, IEnumerable<string>> fileTypes)
+        {
+        }
+    }
+
+    public class PickOptions
+    {
+        public string PickerTitle { get; set; }
+
+        public FilePickerFileType FileTypes { get; set; }
+    }
+
+    public interface IFilePicker
+    {
+        Task<FileResult> PickAsync(PickOptions options = null);
+    }
+
+    public static class FilePicker
+    {
+        public static IFilePicker Default { get; } = new CancellingFilePicker();
+
+        /// <summary>No one is there to pick: the picker answers as a user who cancels.</summary>
+        sealed class CancellingFilePicker : IFilePicker
+        {
+            public Task<FileResult> PickAsync(PickOptions options = null) => Task.FromResult<FileResult>(null);
+        }
+    }
+}
