@@ -94,6 +94,7 @@ namespace Lanrobex.Stubs.XamlGenerator
 
         private readonly SourceProductionContext _spc;
         private readonly Compilation _compilation;
+        private readonly Dictionary<string, XDocument> _docs = new Dictionary<string, XDocument>(StringComparer.Ordinal);
         private Dictionary<string, List<INamedTypeSymbol>> _toolkitTypes;
         private Dictionary<string, List<INamedTypeSymbol>> _ownTypes;
 
@@ -127,6 +128,7 @@ namespace Lanrobex.Stubs.XamlGenerator
                     Report(Diags.NotXml, src.Path, null, src.Path, e.Message);
                     continue;
                 }
+                _docs[NormalisePath(src.Path)] = doc;
                 var cls = (string)doc.Root.Attribute(XName.Get("Class", XNs));
                 if (string.IsNullOrWhiteSpace(cls)) continue;
                 parsed.Add(new Parsed { Source = src, Doc = doc, ClassName = cls.Trim(), Weight = doc.Descendants().Count() });
@@ -319,20 +321,8 @@ namespace Lanrobex.Stubs.XamlGenerator
             Dictionary<XElement, string> named, StringBuilder body)
         {
             var path = p.Source.Path;
-            var items = prop.Elements().ToList();
-            // <X.Resources><ResourceDictionary>...</ResourceDictionary></X.Resources>
-            if (items.Count == 1 && items[0].Name.LocalName == "ResourceDictionary" && items[0].Attribute(XName.Get("Key", XNs)) == null)
-                items = items[0].Elements().ToList();
             var lines = new List<KeyValuePair<string, string>>();
-            foreach (var item in items)
-            {
-                if (ignorable.Contains(item.Name.NamespaceName) || item.Name.LocalName.Contains(".")) continue;
-                var key = (string)item.Attribute(XName.Get("Key", XNs));
-                if (key == null) continue;
-                var value = ResourceValue(p, item, named);
-                if (value == null) continue;
-                lines.Add(new KeyValuePair<string, string>(Literal(key), value));
-            }
+            CollectResources(path, prop, ignorable, named, lines, 0);
             if (lines.Count == 0) return;
 
             var resources = selfType == null ? null : FindMember(selfType, "Resources") as IPropertySymbol;
@@ -353,14 +343,91 @@ namespace Lanrobex.Stubs.XamlGenerator
             }
             if (resources.SetMethod != null && dictType is INamedTypeSymbol nd && HasDefaultCtor(nd))
                 body.Append("            if (this.Resources == null) this.Resources = new ").Append(Display(dictType)).AppendLine("();");
+            var merged = FindMember(dictType, "MergedDictionaries") as IPropertySymbol;
+            var canMerge = merged != null && AllMembers(merged.Type).OfType<IMethodSymbol>().Any(m => m.Name == "Add" && m.Parameters.Length == 1);
             foreach (var kv in lines)
             {
+                if (kv.Key == null)
+                {
+                    if (canMerge) body.Append("            this.Resources.MergedDictionaries.Add(").Append(kv.Value).AppendLine(");");
+                    continue;
+                }
                 if (hasIndexer) body.Append("            this.Resources[").Append(kv.Key).Append("] = ").Append(kv.Value).AppendLine(";");
                 else body.Append("            this.Resources.Add(").Append(kv.Key).Append(", ").Append(kv.Value).AppendLine(");");
             }
         }
 
-        private string ResourceValue(Parsed p, XElement item, Dictionary<XElement, string> named)
+        // Keyed items of a Resources property element or a ResourceDictionary element; dictionaries merged
+        // by Source (another .xaml of the project) come first, so that the file's own keys win.
+        private void CollectResources(string path, XElement container, HashSet<string> ignorable,
+            Dictionary<XElement, string> named, List<KeyValuePair<string, string>> lines, int depth)
+        {
+            var items = container.Elements().Where(e => !ignorable.Contains(e.Name.NamespaceName)).ToList();
+            // <X.Resources><ResourceDictionary>...</ResourceDictionary></X.Resources>
+            if (items.Count == 1 && items[0].Name.LocalName == "ResourceDictionary" && items[0].Attribute(XName.Get("Key", XNs)) == null)
+            {
+                CollectMerged(path, items[0], ignorable, lines, depth);
+                items = items[0].Elements().ToList();
+            }
+            foreach (var merged in items.Where(e => e.Name.LocalName == "ResourceDictionary.MergedDictionaries"))
+                foreach (var rd in merged.Elements())
+                    CollectMerged(path, rd, ignorable, lines, depth);
+            foreach (var item in items)
+            {
+                if (ignorable.Contains(item.Name.NamespaceName) || item.Name.LocalName.Contains(".")) continue;
+                var key = (string)item.Attribute(XName.Get("Key", XNs));
+                if (key == null) continue;
+                var value = ResourceValue(item, named);
+                if (value == null) continue;
+                lines.Add(new KeyValuePair<string, string>(Literal(key), value));
+            }
+        }
+
+        private void CollectMerged(string path, XElement rd, HashSet<string> ignorable, List<KeyValuePair<string, string>> lines, int depth)
+        {
+            var source = (string)rd.Attribute("Source");
+            if (rd.Name.LocalName != "ResourceDictionary" && !rd.HasElements && !rd.Attributes().Any(a => !a.IsNamespaceDeclaration))
+            {
+                // <prefix:SomeResourceDictionary /> : a dictionary class merged as a whole (key null marks it).
+                var t = ResolveType(rd.Name, rd);
+                if (t != null && HasDefaultCtor(t) && IsAccessible(t))
+                    lines.Add(new KeyValuePair<string, string>(null, "new " + Display(t) + "()"));
+                return;
+            }
+            if (string.IsNullOrWhiteSpace(source) || depth > 8) return;
+            var target = FindXaml(path, source.Trim());
+            if (target == null)
+            {
+                Report(Diags.Skipped, path, rd, path, $"merged ResourceDictionary Source '{source}' not found among the XAML files");
+                return;
+            }
+            CollectResources(path, target.Root, IgnorableNamespaces(target.Root), new Dictionary<XElement, string>(), lines, depth + 1);
+        }
+
+        private XDocument FindXaml(string fromPath, string source)
+        {
+            var rel = source.Split(';')[0].Replace('\\', '/');
+            var dir = NormalisePath(fromPath);
+            dir = dir.Substring(0, Math.Max(0, dir.LastIndexOf('/')));
+            if (!rel.StartsWith("/", StringComparison.Ordinal))
+            {
+                var parts = new List<string>(dir.Split('/'));
+                foreach (var part in rel.Split('/'))
+                {
+                    if (part == "..") { if (parts.Count > 0) parts.RemoveAt(parts.Count - 1); }
+                    else if (part != "." && part.Length > 0) parts.Add(part);
+                }
+                if (_docs.TryGetValue(string.Join("/", parts), out var doc)) return doc;
+            }
+            // Project-rooted ("/Resources/Styles/Colors.xaml") or not beside the file: the one XAML ending so.
+            var suffix = "/" + rel.TrimStart('/');
+            var matches = _docs.Keys.Where(k => k.EndsWith(suffix, StringComparison.OrdinalIgnoreCase)).ToList();
+            return matches.Count == 1 ? _docs[matches[0]] : null;
+        }
+
+        private static string NormalisePath(string path) => path.Replace('\\', '/');
+
+        private string ResourceValue(XElement item, Dictionary<XElement, string> named)
         {
             if (named.TryGetValue(item, out var field)) return field;
             var local = item.Name.LocalName;

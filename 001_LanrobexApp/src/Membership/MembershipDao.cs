@@ -2,11 +2,9 @@ using Lanrobex.App.Database.Base;
 using Lanrobex.App.DatabaseEntities.Client;
 using Lanrobex.App.Extensions;
 using Lanrobex.App.Services;
-using Lanrobex.Application.DatabaseEntities.Membership;
 using Lanrobex.Domain.Enum;
 using Lanrobex.Domain.Filters;
 using Lanrobex.Domain.Filters.Client;
-using Lanrobex.Domain.Filters.Membership;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -49,7 +47,7 @@ namespace Lanrobex.App.Database.Client
                                     break;
                                 }
                             case MembershipStatusEnum.Ongoing:
-                            case MembershipStatusEnum.Expired:
+                            case MembershipStatusEnum.Completed:
                                 {
                                     var existOrNotExistPart = status.Equals(MembershipStatusEnum.Ongoing) ? " EXISTS" : "NOT EXISTS";
 
@@ -147,7 +145,7 @@ CASE WHEN
 	WHEN
 	{SQL_CLIENT_ONGOING(tableAlias)}
 	THEN '{MembershipStatusEnum.Ongoing.GetDbCode()}'
-	ELSE '{MembershipStatusEnum.Expired.GetDbCode()}' 
+	ELSE '{MembershipStatusEnum.Completed.GetDbCode()}' 
 END AS '{nameof(Services.Membership.MembershipStatusClient.MembershipStatusDbCode)}'
 from {nameof(ClientEntity)} {tableAlias} 
 where {tableAlias}.Id in ('{string.Join("','", clientIds.Select(id => id.ToString("D")))}')";
@@ -167,7 +165,7 @@ where {tableAlias}.Id in ('{string.Join("','", clientIds.Select(id => id.ToStrin
         {
             var tableAlias = "client";
             StringBuilder sql = new StringBuilder($@"
-                select COUNT(*) as {nameof(Services.Client.CountById.Count)}
+                select COUNT(*) as {nameof(DatabaseEntities.CountById.Count)}
                 from {nameof(ClientEntity)} {tableAlias} 
                 where {tableAlias}.IsDeleted=0 ");
             if (isClientEnabled.HasValue)
@@ -192,7 +190,7 @@ where {tableAlias}.Id in ('{string.Join("','", clientIds.Select(id => id.ToStrin
                         sql.Append($" AND NOT ({SQL_CLIENT_SUSPENDED(tableAlias)}) ");
                         break;
                     }
-                case MembershipStatusEnum.Expired:
+                case MembershipStatusEnum.Completed:
                     {
                         sql.Append($" AND NOT ({SQL_CLIENT_NO_MEMBERSHIP(tableAlias)} OR \r\n                                            {SQL_CLIENT_SUSPENDED(tableAlias)} OR \r\n                                            {SQL_CLIENT_ONGOING(tableAlias)} ) ");
                         break;
@@ -240,7 +238,7 @@ where {tableAlias}.Id in ('{string.Join("','", clientIds.Select(id => id.ToStrin
                             and (membershipActivity.RemainingUnitCount is null OR membershipActivity.RemainingUnitCount > 0) ");
                         break;
                     case MembershipStatusEnum.NoMembership:
-                    case MembershipStatusEnum.Expired:
+                    case MembershipStatusEnum.Completed:
                         throw new ArgumentException($"MembershipStatusEnum '{membershipStatus}' is not supported");
                     default:
                         throw new NotImplementedException($"MembershipStatusEnum '{membershipStatus}' is not implemented.");
@@ -285,7 +283,7 @@ CASE
             AND membershipActivity.IsDeleted = 0
 			and (membershipActivity.RemainingUnitCount is null OR membershipActivity.RemainingUnitCount > 0)))
 	THEN '{MembershipStatusEnum.Ongoing.GetDbCode()}'
-	ELSE '{MembershipStatusEnum.Expired.GetDbCode()}' 
+	ELSE '{MembershipStatusEnum.Completed.GetDbCode()}' 
 END AS '{nameof(Services.Membership.MembershipStatus.MembershipStatusDbCode)}'
 from {nameof(MembershipEntity)} membership where membership.Id in ('{string.Join("','", membershipIds.Select(id => id.ToString("D")))}')";
             if (transaction == null)

@@ -41,8 +41,7 @@ namespace Microsoft.Maui.Controls
         public override object ConvertFrom(System.ComponentModel.ITypeDescriptorContext context, System.Globalization.CultureInfo culture, object value)
         {
             if (value is Color c) return new SolidColorBrush(c);
-            var converter = new ColorTypeConverter();
-            return new SolidColorBrush((Color)converter.ConvertFromInvariantString(value?.ToString()));
+            return new SolidColorBrush(Color.Parse(value?.ToString()));
         }
     }
 

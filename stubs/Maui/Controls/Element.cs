@@ -7,7 +7,7 @@ using Microsoft.Maui.Graphics;
 
 namespace Microsoft.Maui.Controls
 {
-    public abstract class Element : BindableObject, IElement, IElementController
+    public abstract partial class Element : BindableObject, IElement, IElementController
     {
         public static readonly BindableProperty AutomationIdProperty = BindableProperty.Create(nameof(AutomationId), typeof(string), typeof(Element));
         public static readonly BindableProperty ClassIdProperty = BindableProperty.Create(nameof(ClassId), typeof(string), typeof(Element));
@@ -41,6 +41,7 @@ namespace Microsoft.Maui.Controls
                 parent = value;
                 if (value != null && !HasOwnBindingContext)
                     SetInheritedBindingContext(this, value.BindingContext);
+                if (value != null) ApplyDynamicResources();
                 OnParentSet();
                 OnParentChanged();
             }
@@ -170,7 +171,7 @@ namespace Microsoft.Maui.Controls
                 for (var p = Parent; p != null; p = p.Parent)
                     if (p is NavigableElement ne && ne.GetValue(NavigationProperty) is INavigation pnav) return pnav;
                 nav = new NavigationProxy(this as Page);
-                SetValue(NavigationProperty, nav);
+                if (this is Page) SetValue(NavigationProperty, nav);
                 return nav;
             }
             internal set => SetValue(NavigationProperty, value);

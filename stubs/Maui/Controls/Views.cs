@@ -2,6 +2,7 @@
 // their properties are bindable values, their events are raised by the Send* methods or by the value changes MAUI raises them for.
 using System.Collections;
 using System.Windows.Input;
+using Microsoft.Maui.Dispatching;
 using Microsoft.Maui.Graphics;
 
 namespace Microsoft.Maui.Controls
@@ -317,7 +318,6 @@ namespace Microsoft.Maui.Controls
         public static readonly BindableProperty ReturnCommandProperty = BP.Create<ICommand>(nameof(ReturnCommand), typeof(Entry));
         public static readonly BindableProperty ReturnCommandParameterProperty = BP.Create<object>(nameof(ReturnCommandParameter), typeof(Entry));
         public static readonly BindableProperty ClearButtonVisibilityProperty = BP.Create<ClearButtonVisibility>(nameof(ClearButtonVisibility), typeof(Entry));
-        public static readonly BindableProperty IsTextPredictionEnabledPropertyEntry = IsTextPredictionEnabledProperty;
 
         public bool IsPassword { get => (bool)GetValue(IsPasswordProperty); set => SetValue(IsPasswordProperty, value); }
         public ReturnType ReturnType { get => (ReturnType)GetValue(ReturnTypeProperty); set => SetValue(ReturnTypeProperty, value); }

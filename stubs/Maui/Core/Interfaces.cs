@@ -40,7 +40,10 @@ namespace Microsoft.Maui
         IElementHandler GetHandler(Type type);
     }
 
-    public interface IApplication : IElement { }
+    public interface IApplication : IElement
+    {
+        IWindow CreateWindow(IActivationState activationState);
+    }
     public interface IWindow : IElement { }
     public interface ITextInput : IView { }
     public interface IEntry : ITextInput { }

@@ -79,7 +79,7 @@ namespace Lanrobex.App.Database.Base
 
         public async Task<List<T>> GetAllPendingChangesAsync()
            => await this.Connection.QueryAsync<T>(
-               $"select * from {typeof(T).Name} where {nameof(BaseEntity.HasPendingUpdate)}=1 OR {nameof(BaseEntity.HasPendingInsert)}=1 ORDER BY {nameof(Entity.CreationDate)}");
+               $"select * from {typeof(T).Name} where {nameof(BaseEntity.HasPendingUpdate)}=1 OR {nameof(BaseEntity.HasPendingInsert)}=1 ORDER BY {nameof(BaseEntity.CreationDate)}");
 
         protected virtual string GetBaseFilter(BaseFilter filter, string tableAlias = null)
         {

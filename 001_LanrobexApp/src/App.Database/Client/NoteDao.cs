@@ -14,8 +14,8 @@ namespace Lanrobex.App.Database.Client
 
             StringBuilder sqlStatement = new StringBuilder(
                 $@"SELECT {noteTableAlias}.* from {nameof(NoteEntity)} {noteTableAlias} 
-                   LEFT OUTER JOIN {nameof(Reservation.ReservationEntity)} reservation on reservation.Id = {noteTableAlias}.ReservationId
-                   LEFT OUTER JOIN {nameof(Appointment.RegularAppointmentEntity)} regularAppointment on regularAppointment.Id = reservation.RegularAppointmentId
+                   LEFT OUTER JOIN {nameof(DatabaseEntities.Reservation.ReservationEntity)} reservation on reservation.Id = {noteTableAlias}.ReservationId
+                   LEFT OUTER JOIN {nameof(DatabaseEntities.Reservation.RegularAppointmentEntity)} regularAppointment on regularAppointment.Id = reservation.RegularAppointmentId
                    WHERE 1=1 ");
 
             if (filter is not null)

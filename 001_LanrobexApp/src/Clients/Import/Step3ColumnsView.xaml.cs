@@ -4,7 +4,7 @@ using Syncfusion.Maui.ListView;
 using Syncfusion.Maui.ListView.Helpers;
 using Lanrobex.App.ViewModels.Base;
 using Lanrobex.App.ViewModels.Clients.Import;
-using static Lanrobex.App.ViewModels.Base.MessageKeys;
+using Lanrobex.App.ViewModels.Base.MessageKeys;
 
 namespace Lanrobex.App.Views.Clients.Import;
 

@@ -8,7 +8,6 @@ using Lanrobex.Domain.Enum;
 using Lanrobex.App.Database.Dashboard;
 using Lanrobex.App.DatabaseEntities.Dashboard;
 using Lanrobex.Application.Resources;
-using Lanrobex.App.Database.General;
 using Lanrobex.Application.Extensions;
 
 namespace Lanrobex.App.Services.Dashboard
@@ -152,10 +151,10 @@ namespace Lanrobex.App.Services.Dashboard
                     .Cast<MembershipStatusEnum>()
                     .OrderBy(status => status switch 
                     {
-                        MembershipStatusEnum.Unpaid => 1,
-                        MembershipStatusEnum.Valid => 2,
+                        MembershipStatusEnum.NoMembership => 1,
+                        MembershipStatusEnum.Ongoing => 2,
                         MembershipStatusEnum.Suspended => 3,
-                        MembershipStatusEnum.Expired => 4,
+                        MembershipStatusEnum.Completed => 4,
                         _ => throw new NotImplementedException($"Unexpeted membershipStatus '{status}'")
                     });
             foreach (var membershipStatus in serieMembershipStatusWithoutNotAssociated)

@@ -47,6 +47,12 @@ public static class AppStringExtensions
         return StringToHighlightFormattedStringConverter.ReplaceHighlight(value, searchText, out containsHighlight);
     }
 
+    // The text as a regular expression matching it literally
+    public static string EscapeForRegexReplace(this string value)
+    {
+        return System.Text.RegularExpressions.Regex.Escape(value ?? string.Empty);
+    }
+
     public static T ConvertFromDbCode<T>(this string code) where T : struct
     {
         return Lanrobex.Domain.Enum.EnumExtensions.ConvertFromDbCode<T>(code);

@@ -39,6 +39,7 @@ using Lanrobex.Application.Interfaces.Services;
 using Lanrobex.Application.Services;
 using Lanrobex.App.Services.Subscription;
 using Lanrobex.App.Services.Premium;
+using Lanrobex.App.Models.Configuration;
 
 namespace Lanrobex.App.TinyIoC
 {
@@ -102,6 +103,9 @@ namespace Lanrobex.App.TinyIoC
 
             container.Register<IDashboardService, DashboardService>();
             container.Register<IClosureService, ClosureService>();
+
+            // Static configuration of the environment the app is built for (MauiProgram resolves it)
+            container.Register<IStaticAppConfiguration, IStaticAppConfiguration>(container.Resolve<IConfigurationService>().GetStaticAppConfiguration());
         }
 
         public static void RegisterSingleton<TInterface, T>() where TInterface : class where T : class, TInterface

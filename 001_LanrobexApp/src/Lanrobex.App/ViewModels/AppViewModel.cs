@@ -66,7 +66,7 @@ namespace Lanrobex.App.ViewModels
             {
                 if (IsVersionNotSupportedAnymore)
                 {
-                    await DialogService.ShowPopupErrorAsync(Resources_Strings.Generic_ErrorTitle, Resources_Strings.Generic_ErrorMessage, OnExceptionActionEnum.AbortApp);
+                    await DialogService.ShowPopupErrorAsync(Resources_Strings.Generic_ErrorTitle, Resources_Strings.Generic_ErrorMessage, OnExceptionActionEnum.CloseApp);
                     return;
                 }
 

@@ -4,7 +4,7 @@ namespace Lanrobex.App.Services.ReservationService
 {
     public class EditAppointmentResult
     {
-        public ContentActionExEnum ActionPerformed { get; private set; } = ContentActionExEnum.None;
+        public ContentActionExEnum ActionPerformed { get; private set; } = ContentActionExEnum.Unchanged;
         public List<EditAppointmentData> InsertedOrUpdatedData { get; private set; }
 
         public void ChangeResult(ContentActionExEnum actionPerformed, List<EditAppointmentData> insertedOrUpdatedData)

@@ -27,8 +27,8 @@ public partial class _PopUpExceptionView : PopupPage
 
         PopUpTitle = title;
         PopUpBody = body;
-        BackToLogin = okAction == OnExceptionActionEnum.BackToLoginPage;
-        DoNothing = okAction == OnExceptionActionEnum.DoNothing;
+        BackToLogin = okAction == OnExceptionActionEnum.GoToLogin;
+        DoNothing = okAction == OnExceptionActionEnum.Nothing;
         CloseApp = okAction == OnExceptionActionEnum.CloseApp;
     }
 

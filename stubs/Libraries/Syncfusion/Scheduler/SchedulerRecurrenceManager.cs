@@ -1,5 +1,9 @@
 // Stand-in for Syncfusion.Maui.Scheduler.SchedulerRecurrenceManager (not served here). The recurrence work is done
 // for real: occurrences of an iCalendar RRULE are expanded by Ical.Net; RRULEs are written and read as RFC 5545 text.
+using Microsoft.Maui;
+using Microsoft.Maui.Controls;
+using Microsoft.Maui.Graphics;
+using Microsoft.Maui.Hosting;
 using System.Collections;
 using System.Globalization;
 using Ical.Net.CalendarComponents;
@@ -104,7 +108,7 @@ namespace Syncfusion.Maui.Scheduler
             switch (recurrenceInfo.RecurrenceRange)
             {
                 case SchedulerRecurrenceRange.EndDate:
-                    parts.Add("UNTIL=" + recurrenceInfo.EndDate.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
+                    parts.Add("UNTIL=" + recurrenceInfo.EndDate.Date.ToString("yyyyMMdd'T'235959", CultureInfo.InvariantCulture));
                     break;
                 case SchedulerRecurrenceRange.Count:
                     parts.Add("COUNT=" + recurrenceInfo.RecurrenceCount.ToString(CultureInfo.InvariantCulture));

@@ -1,8 +1,7 @@
-using Lanrobex.App.Views.Identity;
+using Lanrobex.App.Views.Authentication;
 using Lanrobex.App.Views.Shared;
-using Lanrobex.App.Views.Shell;
-using Lanrobex.App.Views.Tabs.Planning;
-using Lanrobex.Application.ViewContracts.Identity;
+using Lanrobex.App.Views.Planning.List;
+using Lanrobex.App.ViewModels.Authentication;
 using Microsoft.Maui.Dispatching;
 using Microsoft.Maui.Storage;
 using Mopups.Pages;
@@ -15,7 +14,7 @@ public class NavigationService : INavigationService
     public Task GoToLoginWithoutFingerprintAsync()
     {
         return GoToAsync(
-            $"//{nameof(LoginPage)}?{nameof(LoginPageParam.ShowFingerprintOnStartupParam)}={false}");
+            $"//{nameof(LoginPage)}?{nameof(LoginViewModel.ShowFingerprintOnStartupParam)}={false}");
     }
 
     public Task GoToPlanningPageAsync()

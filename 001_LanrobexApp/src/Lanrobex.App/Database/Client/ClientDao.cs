@@ -1,7 +1,7 @@
 using System.Text;
 using Lanrobex.App.Database.Base;
 using Lanrobex.App.DatabaseEntities.Client;
-using Lanrobex.App.DatabaseEntities.User;
+using Lanrobex.App.DatabaseEntities.Account;
 using Lanrobex.Domain.Filters.Client;
 using Lanrobex.Domain.Sorts.Client;
 
@@ -9,7 +9,7 @@ namespace Lanrobex.App.Database.Client;
 
 public class ClientDao : BaseEntityDao<ClientEntity>
 {
-    public async Task<List<ClientEntity>> GetAllAsync(ClientFilter filter, ClientSortEnum sort = ClientSortEnum.LastName, int maxResultCount = 0)
+    public async Task<List<ClientEntity>> GetAllAsync(ClientFilter filter, ClientSortEnum sort = ClientSortEnum.LastNameFirstName, int maxResultCount = 0)
     {
         const string clientTableAlias = "client";
         var parameters = new List<object>();
@@ -159,7 +159,7 @@ public class ClientDao : BaseEntityDao<ClientEntity>
     {
         switch (sort)
         {
-            case ClientSortEnum.LastName:
+            case ClientSortEnum.LastNameFirstName:
                 return $"LastName, FirstName";
 
             case ClientSortEnum.CreationDate:

@@ -1,5 +1,6 @@
 using Lanrobex.App.DatabaseEntities.Dog;
 using Lanrobex.App.Database.Base;
+using Lanrobex.Domain.Sorts.Dog;
 using Lanrobex.Domain.Filters.Dog;
 using Lanrobex.App.Services.SQLiteAsyncConnectionSecure;
 using SQLite;
@@ -34,7 +35,7 @@ public class DogDao : BaseEntityDao<DogEntity>
         return transaction.Query<DogEntity>(sql);
     }
 
-    public async Task<List<DogEntity>> GetAllAsync(DogFilter filter, int maxResultCount = 0)
+    public async Task<List<DogEntity>> GetAllAsync(DogFilter filter, DogSortEnum sort = DogSortEnum.NameAsc, int maxResultCount = 0)
     {
         var sql = $"SELECT dog.* from {DogEntity.DbName} dog INNER JOIN ClientEntity client ON dog.ClientIdOwner = client.Id WHERE 1=1 ";
         if (filter != null)
@@ -99,7 +100,9 @@ public class DogDao : BaseEntityDao<DogEntity>
             }
         }
 
-        sql += @$" ORDER BY dog.Name COLLATE NOCASE ASC ";
+        sql += sort == DogSortEnum.CreationDate_Descending
+            ? " ORDER BY dog.CreationDate DESC "
+            : @$" ORDER BY dog.Name COLLATE NOCASE ASC ";
         if (maxResultCount > 0)
         {
             sql += $" LIMIT {maxResultCount} ";

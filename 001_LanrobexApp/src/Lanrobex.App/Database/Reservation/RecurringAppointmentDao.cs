@@ -1,7 +1,6 @@
 using Lanrobex.App.Database.Base;
 using Lanrobex.App.DatabaseEntities.Reservation;
 using Lanrobex.App.Extensions;
-using Lanrobex.Domain.Contracts.DataAccess.Reservation;
 using Lanrobex.Domain.Filters.Reservation;
 using Lanrobex.Domain.Sorts.Reservation;
 using SQLite;
@@ -10,7 +9,7 @@ namespace Lanrobex.App.Database.Reservation;
 
 public class RecurringAppointmentDao : BaseEntityDao<RecurringAppointmentEntity>
 {
-    public async Task<List<RecurringAppointmentEntity>> GetAllAsync(RecurringAppointmentFilter filter, SQLiteConnection transaction = null, RecurringAppointmentSortEnum sort = RecurringAppointmentSortEnum.Undefined, int maxResultCount = 0)
+    public async Task<List<RecurringAppointmentEntity>> GetAllAsync(RecurringAppointmentFilter filter, SQLiteConnection transaction = null, RecurringAppointmentSortEnum sort = RecurringAppointmentSortEnum.None, int maxResultCount = 0)
     {
         var parameters = new List<object>();
 
@@ -62,7 +61,7 @@ public class RecurringAppointmentDao : BaseEntityDao<RecurringAppointmentEntity>
         }
 
         //Ordering
-        if (sort == RecurringAppointmentSortEnum.LastCreation)
+        if (sort == RecurringAppointmentSortEnum.CreationDateDesc)
             sqlQuery += " ORDER BY CreationDate DESC ";
 
         //Limit result count

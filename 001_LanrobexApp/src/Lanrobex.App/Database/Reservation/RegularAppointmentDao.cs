@@ -9,7 +9,7 @@ namespace Lanrobex.App.Database.Reservation;
 
 public class RegularAppointmentDao : BaseEntityDao<RegularAppointmentEntity>
 {
-    public async Task<List<RegularAppointmentEntity>> GetAllAsync(RegularAppointmentFilter filter, SQLiteConnection transaction = null, RegularAppointmentSortEnum sort = RegularAppointmentSortEnum.Undefined, int maxResultCount = 0)
+    public async Task<List<RegularAppointmentEntity>> GetAllAsync(RegularAppointmentFilter filter, SQLiteConnection transaction = null, RegularAppointmentSortEnum sort = RegularAppointmentSortEnum.None, int maxResultCount = 0)
     {
         var parameters = new List<object>();
 
@@ -72,7 +72,7 @@ public class RegularAppointmentDao : BaseEntityDao<RegularAppointmentEntity>
         }
 
         //Ordering
-        if (sort == RegularAppointmentSortEnum.LastCreation)
+        if (sort == RegularAppointmentSortEnum.CreationDateDesc)
             sqlQuery += " ORDER BY CreationDate DESC ";
 
         //Limit result count

@@ -9,6 +9,9 @@ namespace Lanrobex.App.DatabaseEntities.Dog;
 [DebuggerDisplay("{Name}")]
 public class DogEntity : BaseEntity
 {
+    // Name of the table of this entity
+    public const string DbName = nameof(DogEntity);
+
     [Indexed]
     public Guid ClientIdOwner { get; set; }
     public GenderEnum? GenderEnum { get; set; }

@@ -5,6 +5,9 @@ namespace Lanrobex.App.DatabaseEntities.Dog;
 
 public class DogLevelEntity : BaseEntity
 {
+    // Name of the table of this entity
+    public const string DbName = nameof(DogLevelEntity);
+
     public Guid DogId { get; set; }
     public Guid LevelId { get; set; }
     public DateTime ObtainedDate { get; set; }

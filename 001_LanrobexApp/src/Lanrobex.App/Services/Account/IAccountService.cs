@@ -70,7 +70,7 @@ public interface IAccountService
     /// <param name="organisationId">The ID of the organisation.</param>
     /// <param name="transaction">The SQLite connection transaction.</param>
     /// <returns>A task that represents the asynchronous operation. The task result contains the organisation entity.</returns>
-    Task<OrganisationEntity> GetSavedOrganisationEntityAsync(Guid organisationId, SQLite.SQLiteConnection transaction = null);
+    Task<OrganisationEntity> GetSavedOrganisationEntityAsync(Guid organisationId, global::SQLite.SQLiteConnection transaction = null);
 
     /// <summary>
     /// Retrieves the saved organisation entity asynchronously.

@@ -17,7 +17,7 @@ public interface IClientService
     /// <param name="sort">The sorting criteria to apply on the clients.</param>
     /// <param name="maxResultCount">The maximum number of results to return.</param>
     /// <returns>A list of client entities that match the specified filter and sorting criteria.</returns>
-    Task<List<ClientEntity>> GetAllAsync(ClientFilter filter, ClientSortEnum sort = ClientSortEnum.NameAscending, int maxResultCount = 0);
+    Task<List<ClientEntity>> GetAllAsync(ClientFilter filter, ClientSortEnum sort = ClientSortEnum.LastNameFirstName, int maxResultCount = 0);
 
     /// <summary>
     /// Retrieves all clients with ongoing membership asynchronously.

@@ -10,7 +10,6 @@ using Lanrobex.App.Services.WebService;
 using Lanrobex.App.TinyIoC;
 using Lanrobex.App.ViewModels.Base.MessageKeys;
 using Lanrobex.App.ViewModels.Shared;
-using Lanrobex.App.Views.Shared.Popups;
 using Lanrobex.Application.Extensions;
 using Lanrobex.Application.Resources;
 using Lanrobex.Application.Responses;
@@ -42,7 +41,7 @@ public class ConfigurationService : IConfigurationService
         {
             EnvironmentEnum.Production => new ProductionConfiguration(),
             EnvironmentEnum.Test => new TestConfiguration(),
-            EnvironmentEnum.Dev => new DevConfiguration(),
+            EnvironmentEnum.Development => new DevConfiguration(),
             _ => throw new NotImplementedException($"Unexpected environnement {environnement}"),
         };
     }
@@ -92,7 +91,7 @@ public class ConfigurationService : IConfigurationService
             new(Resources_Strings.Generic_OK),
         };
 
-        string result = await dialogService.ShowModalMultipleButtonsAsync(
+        object result = await dialogService.ShowModalMultipleButtonsAsync(
             Resources_Strings.AppInfo_Title,
             sb.ToString(),
             buttons);

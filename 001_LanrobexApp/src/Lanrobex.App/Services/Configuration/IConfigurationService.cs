@@ -29,7 +29,7 @@ public interface IConfigurationService
     /// <param name="newAppConfiguration">The new app configuration to save.</param>
     /// <param name="transaction">The transaction (optional).</param>
     /// <returns>A task representing the asynchronous operation.</returns>
-    Task<bool> SaveServerAppConfigurationAsync(ServerAppConfigurationDto newAppConfiguration, SQLite.SQLiteConnection transaction = null);
+    Task<bool> SaveServerAppConfigurationAsync(ServerAppConfigurationDto newAppConfiguration, global::SQLite.SQLiteConnection transaction = null);
 
     /// <summary>
     /// Notifies the server app configuration changed asynchronously.
@@ -80,13 +80,13 @@ public interface IConfigurationService
     /// </summary>
     /// <param name="loginToken">An optional login token that will be appended to the redirect tutorials URI and the forgot password URI.</param>
     /// <returns>A task that represents the asynchronous operation. The task result is a tuple containing the retrieved Uris for the redirect tutorials and the forgot password page.</returns>
-    Task<(string redirectTutorials, string forgotPassword)> GetUrlsAsync(string loginToken = null);
+    Task<(string officialWebsiteString, string reservationWebsiteString)> GetUrlsAsync(string loginToken = null);
 
     ///<summary>
     /// Asynchronously retrieves the HTMLs of the redirect tutorials and forgot password pages.
     /// </summary>
     /// <returns>A task that represents the asynchronous operation. The task result is a tuple containing the retrieved HTMLs for the redirect tutorials and the forgot password page.</returns>
-    Task<(string redirectTutorials, string forgotPassword)> GetHtmlsAsync();
+    Task<(string officialWebsiteString, string reservationWebsiteString)> GetHtmlsAsync();
 
     /// <summary>
     /// Asynchronously retrieves the image source for a Lanrobex URL.

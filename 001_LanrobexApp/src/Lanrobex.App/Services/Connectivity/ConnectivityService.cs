@@ -26,8 +26,8 @@ public class ConnectivityService : IConnectivityService
             await IoC.Resolve<IDialogService>().ShowModalOkAsync(
                 Resources_Strings.Generic_Offline,
                 Resources_Strings.Generic_FeatureOnlyAvailableOnline,
-                icon: Helpers.ResourceHelper.GetImageSource("fogg_fatal_error_3.png"),
-                iconTintColorKey: ButtonStyleEnum.Danger);
+                imageSource: Helpers.ResourceHelper.GetImageSource("fogg_fatal_error_3.png"),
+                okStyleEnum: ButtonStyleEnum.Delete);
             return false;
         }
 

@@ -27,7 +27,7 @@ public class DialogService : IDialogService
             title: title,
             message: message,
             okText: buttonLabel,
-            okStyleEnum: ButtonStyleEnum.TwoButtons,
+            okStyleEnum: ButtonStyleEnum.Normal,
             closeOnBackPressed: true);
 
     public void ShowSnackBar(string message)
@@ -89,7 +89,7 @@ public class DialogService : IDialogService
         string okText = default,
         string cancelText = default,
         ImageSource imageSource = default,
-        ButtonStyleEnum okStyleEnum = ButtonStyleEnum.TwoButtons,
+        ButtonStyleEnum okStyleEnum = ButtonStyleEnum.Normal,
         StackOrientation buttonPanelOrientation = StackOrientation.Horizontal,
         bool cancelOnBackgroundOrBackButtonPressed = true,
         double? imageWidth = default,
@@ -121,7 +121,7 @@ public class DialogService : IDialogService
         Func<Task> okAction = default,
         string okText = default,
         ImageSource imageSource = default,
-        ButtonStyleEnum okStyleEnum = ButtonStyleEnum.TwoButtons,
+        ButtonStyleEnum okStyleEnum = ButtonStyleEnum.Normal,
         bool closeOnBackPressed = true,
         double? imageWidth = default,
         double? imageHeight = default)
@@ -155,7 +155,7 @@ public class DialogService : IDialogService
             string cancelText = default,
             ImageSource bannerSource = default,
         ImageSource subImageSource = default,
-            ButtonStyleEnum okStyleEnum = ButtonStyleEnum.TwoButtons)
+            ButtonStyleEnum okStyleEnum = ButtonStyleEnum.Normal)
     {
         var popupOkCancel = new _PopupOkCancelWithBanner(
             title: title,
@@ -200,7 +200,7 @@ public class DialogService : IDialogService
     public async Task ShowPopupErrorAsync(
         string title,
         string message,
-        OnExceptionActionEnum action = OnExceptionActionEnum.SendToSentry)
+        OnExceptionActionEnum action = OnExceptionActionEnum.Nothing)
         => await NavigationService.PushPopupAsync(
             new _PopUpExceptionView(
                 title,

@@ -39,7 +39,7 @@ public interface IDialogService
     /// <param name="imageWidth">The width of the image.</param>
     /// <param name="imageHeight">The height of the image.</param>
     /// <returns>The task result contains the result of the modal dialog.</returns>
-    Task<OKCancelEnum> ShowModalOkCancelAsync(string title, string message, Func<Task> okAction = null, Func<Task> cancelAction = null, string okText = null, string cancelText = null, ImageSource imageSource = null, ButtonStyleEnum okStyleEnum = ButtonStyleEnum.Primary, StackOrientation buttonPanelOrientation = StackOrientation.Horizontal, bool cancelOnBackgroundOrBackButtonPressed = true, double? imageWidth = null, double? imageHeight = null);
+    Task<OKCancelEnum> ShowModalOkCancelAsync(string title, string message, Func<Task> okAction = null, Func<Task> cancelAction = null, string okText = null, string cancelText = null, ImageSource imageSource = null, ButtonStyleEnum okStyleEnum = ButtonStyleEnum.Normal, StackOrientation buttonPanelOrientation = StackOrientation.Horizontal, bool cancelOnBackgroundOrBackButtonPressed = true, double? imageWidth = null, double? imageHeight = null);
 
     /// <summary>
     /// Shows a popup with an OK button just like a popup Ok Cancel, and executes the specified action before closing.
@@ -51,7 +51,7 @@ public interface IDialogService
     /// <param name="imageSource">The image to be displayed in the popup.</param>
     /// <param name="okStyleEnum">The style enum for the OK button.</param>
     /// <returns>A task representing the asynchronous operation.</returns>
-    Task ShowModalOkAsync(string title, string message, Func<Task> okAction = null, string okText = null, ImageSource imageSource = null, ButtonStyleEnum okStyleEnum = ButtonStyleEnum.Primary, bool closeOnBackPressed = true, double? imageWidth = null, double? imageHeight = null);
+    Task ShowModalOkAsync(string title, string message, Func<Task> okAction = null, string okText = null, ImageSource imageSource = null, ButtonStyleEnum okStyleEnum = ButtonStyleEnum.Normal, bool closeOnBackPressed = true, double? imageWidth = null, double? imageHeight = null);
 
     /// <summary>
     /// Shows a popup with a component accepting banner image source and sub image source.
@@ -66,7 +66,7 @@ public interface IDialogService
     /// <param name="subImageSource">The sub banner to be displayed in the popup.</param>
     /// <param name="okStyleEnum">The style enum for the OK button.</param>
     /// <returns>A task representing the asynchronous operation.</returns>
-    Task<OKCancelEnum> ShowModalOkCancelWithBannerAsync(string title, string message, Func<Task> okAction = null, Func<Task> cancelAction = null, string okText = null, string cancelText = null, ImageSource bannerSource = null, ImageSource subImageSource = null, ButtonStyleEnum okStyleEnum = ButtonStyleEnum.Primary);
+    Task<OKCancelEnum> ShowModalOkCancelWithBannerAsync(string title, string message, Func<Task> okAction = null, Func<Task> cancelAction = null, string okText = null, string cancelText = null, ImageSource bannerSource = null, ImageSource subImageSource = null, ButtonStyleEnum okStyleEnum = ButtonStyleEnum.Normal);
 
     /// <summary>
     /// Shows a modal dialog with "OK" and "Cancel" buttons along with custom controls inside a content view.

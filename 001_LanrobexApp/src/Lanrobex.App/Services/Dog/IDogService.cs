@@ -1,5 +1,6 @@
 using Lanrobex.App.DatabaseEntities.Dog;
 using Lanrobex.App.ViewModels.Shared;
+using Lanrobex.Domain.Sorts.Dog;
 using Lanrobex.Domain.Filters.Dog;
 using SQLite;
 
@@ -171,7 +172,8 @@ public interface IDogService
     /// Retrieves all dog entities from the database based on the specified filter.
     ///</summary>
     ///<param name="filter">The filter to apply.</param>
+    ///<param name="sort">The order of the dogs.</param>
     ///<param name="maxResultCount">The maximum number of results to return. Default is 0 (unlimited).</param>
     ///<returns>A list of dog entities that match the filter.</returns>
-    Task<List<DogEntity>> GetAllAsync(DogFilter filter, int maxResultCount = 0);
+    Task<List<DogEntity>> GetAllAsync(DogFilter filter, DogSortEnum sort = DogSortEnum.NameAsc, int maxResultCount = 0);
 }

@@ -15,7 +15,7 @@ public interface IExceptionService
     /// <param name="showBackToLogin">Indicates whether to show the "Back to login" button.</param>
     /// <param name="exceptionToLog">The exception to log.</param>
     /// <returns>A task representing the asynchronous operation.</returns>
-    Task LogAndShowPopupErrorAsync(string message, string title, bool showBackToLogin = false, Exception exceptionToLog = null, CrashCategoryEnum crashCategory = CrashCategoryEnum.Unknow);
+    Task LogAndShowPopupErrorAsync(string message, string title, bool showBackToLogin = false, Exception exceptionToLog = null, CrashCategoryEnum crashCategory = CrashCategoryEnum.UNCAUGHT);
 
     /// <summary>
     /// Logs an error and displays it in a snack bar.
@@ -23,7 +23,7 @@ public interface IExceptionService
     /// <param name="message">The error message.</param>
     /// <param name="exceptionToLog">The exception to log.</param>
     /// <returns>A task representing the asynchronous operation.</returns>
-    Task LogAndShowSnackBarAsync(string message, Exception exceptionToLog = null, CrashCategoryEnum crashCategory = CrashCategoryEnum.Unknow);
+    Task LogAndShowSnackBarAsync(string message, Exception exceptionToLog = null, CrashCategoryEnum crashCategory = CrashCategoryEnum.UNCAUGHT);
 
     /// <summary>
     /// Handles an exception and displays a popup error message.

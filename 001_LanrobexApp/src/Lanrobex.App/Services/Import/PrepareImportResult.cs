@@ -94,7 +94,7 @@ public class PrepareImportResult : ImportResult
                     CreateMemberships.AddIfNotNull(item.Membership);
 
                     if (item.MembershipActivities.Any(membershipActivity =>
-                            membershipActivity.Item2.ImportCondition != ImportMembershipActivityCondition.Always))
+                            membershipActivity.Item2.ImportCondition != ImportMembershipActivityConditionEnum.Always))
                     {
                         throw new UnexpectedResultException($"New clients should always create membership activities with condition = Always");
                     }

@@ -3,8 +3,6 @@ using Lanrobex.App.Database.OrganisationData;
 using Lanrobex.App.DatabaseEntities;
 using Lanrobex.App.DatabaseEntities.Client;
 using Lanrobex.App.DatabaseEntities.OrganisationData;
-using Lanrobex.App.Services.Management.Import;
-using Lanrobex.App.Services.Membership.Export;
 using Lanrobex.App.Services.SQLiteAsyncConnectionSecure;
 using Lanrobex.App.Services.Sync;
 using Lanrobex.App.Services.WebService;
@@ -71,7 +69,7 @@ public class MembershipService : IMembershipService
         MembershipFilter filter = new()
         {
             IncludeDeleted = false,
-            MembershipStatuses = new MembershipStatusesFilter(validityStartDate.Date, new List<MembershipStatusEnum> { MembershipStatusEnum.Current, MembershipStatusEnum.Suspended })
+            MembershipStatuses = new MembershipStatusesFilter(validityStartDate.Date, new List<MembershipStatusEnum> { MembershipStatusEnum.Ongoing, MembershipStatusEnum.Suspended })
         };
 
         List<MembershipEntity> ongoingMemberships = await GetAllAsync(filter);
@@ -198,7 +196,7 @@ public class MembershipService : IMembershipService
     {
         if (membership == null)
         {
-            return MembershipStatusEnum.Prospect;
+            return MembershipStatusEnum.NoMembership;
         }
 
         if (!membership.IsEnabled)
@@ -210,16 +208,16 @@ public class MembershipService : IMembershipService
         {
             if (membership.EndDate.Value < dateReference.Date)
             {
-                return MembershipStatusEnum.Expired;
+                return MembershipStatusEnum.Completed;
             }
         }
 
         if (membershipActivities.All(memberShipActivity => memberShipActivity.RemainingUnitCount.HasValue && !(memberShipActivity.RemainingUnitCount.Value > 0)))
         {
-            return MembershipStatusEnum.Expired;
+            return MembershipStatusEnum.Completed;
         }
 
-        return MembershipStatusEnum.Current;
+        return MembershipStatusEnum.Ongoing;
     }
 
     public async Task<MembershipStatusEnum> CalculateMembershipStatusEnumByClientAsync(Guid clientId)
@@ -265,12 +263,12 @@ public class MembershipService : IMembershipService
     {
         switch (membershipStatus)
         {
-            case MembershipStatusEnum.Current:
+            case MembershipStatusEnum.Ongoing:
             case MembershipStatusEnum.Suspended:
-                return ClientTypeEnum.Member;
-            case MembershipStatusEnum.Expired:
-                return ClientTypeEnum.Expired;
-            case MembershipStatusEnum.Prospect:
+                return ClientTypeEnum.ActiveClient;
+            case MembershipStatusEnum.Completed:
+                return ClientTypeEnum.InactiveClient;
+            case MembershipStatusEnum.NoMembership:
                 return ClientTypeEnum.Prospect;
             default:
                 throw new NotImplementedException($"Unexpected MembershipStatusEnum '{membershipStatus}'");
@@ -386,7 +384,7 @@ public class MembershipService : IMembershipService
 
     public bool IsProspect(MembershipStatusEnum membershipStatusEnum)
     {
-        return membershipStatusEnum == MembershipStatusEnum.Prospect;
+        return membershipStatusEnum == MembershipStatusEnum.NoMembership;
     }
 
     public int? GetMaxAppointmentCount(Guid? membershipActivityId, int costInUnit, int? remainingUnitCount)
@@ -423,7 +421,7 @@ public class MembershipService : IMembershipService
         DateTime atDate = DateTime.Today;
         List<MembershipEntity> activeMemberships = await GetAllAsync(new MembershipFilter
         {
-            MembershipStatuses = new MembershipStatusesFilter(atDate, [MembershipStatusEnum.Current]),
+            MembershipStatuses = new MembershipStatusesFilter(atDate, [MembershipStatusEnum.Ongoing]),
             ClientId = clientId
         }).ConfigureAwait(false);
 

@@ -1,6 +1,7 @@
 namespace Lanrobex.App.Services.Membership;
 
 using Lanrobex.Domain.Enum;
+using Lanrobex.Application.Extensions;
 
 public class MembershipStatusClient
 {

@@ -33,7 +33,7 @@ public class NavigationOnWebService : INavigationOnWebService
 				Resources_Strings.PopupGoToWebSite_ContactMessage,
 				ResourceHelper.GetImageSource("internet.png"),
 				Resources_Strings.Generic_GoThere,
-				ButtonStyleEnum.flat,
+				ButtonStyleEnum.Outlined,
 				false,
 				Resources_Strings.Generic_DoNotDisplayAnymore);
 
@@ -83,7 +83,7 @@ public class NavigationOnWebService : INavigationOnWebService
     public async Task GoToOrganisationConnectionWithAutoLogin()
     {
         var response = await AuthentificationService.TryPrepareLoginPasswordlessOnlineAsync();
-		var url = (await ConfigurationService.GetUrlsAsync(response?.LoginToken)).urlConnection;
+		var url = (await ConfigurationService.GetUrlsAsync(response?.LoginToken)).officialWebsiteString;
 
 		await OpenUrlService.OpenUrlAsync(url);
     }

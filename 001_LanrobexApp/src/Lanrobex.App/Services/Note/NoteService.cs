@@ -15,7 +15,7 @@ public class NoteService : INoteService
 
     public async Task DeleteNotesAsync(List<Guid> noteIdToDelete)
     {
-        await new NoteDao().DeleteAllAsync(noteIdToDelete);
+        await new NoteDao().DeleteAllAsync(noteIdToDelete, true);
     }
 
     public async Task<NoteEntity> FindAsync(Guid noteId)
@@ -25,7 +25,7 @@ public class NoteService : INoteService
 
     public async Task<List<NoteEntity>> GetAllAsync(NoteFilter filter, int maxResultCount = 0)
     {
-        return await new NoteDao().GetAllAsync(filter, maxResult: maxResultCount);
+        return await new NoteDao().GetAllAsync(filter, maxResultCount: maxResultCount);
     }
 
     public Task<List<NoteEntity>> GetAllReservationNotesAsync(Guid reservationId)

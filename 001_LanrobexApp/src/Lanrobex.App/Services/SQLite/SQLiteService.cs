@@ -30,17 +30,17 @@ namespace Lanrobex.App.Services.SQLite
         {
             try
             {
-                await loggerService.DebugAsync("Start database initialization", CrashCategoryEnum.Local);                //** This method create all field that are not presents and all tables that are not present
+                await loggerService.DebugAsync("Start database initialization", CrashCategoryEnum.DATABASE);                //** This method create all field that are not presents and all tables that are not present
                 int currentVersion = await Updater.UpgradeDatabaseToLatestAsync(connection);
 
-                await loggerService.DebugAsync($"Database initialization completed with success (current version : {currentVersion})", CrashCategoryEnum.Local);
+                await loggerService.DebugAsync($"Database initialization completed with success (current version : {currentVersion})", CrashCategoryEnum.DATABASE);
 
                 return currentVersion;
             }
 
             catch (Exception ex)
             {
-                await loggerService.DebugAsync($"Plantage {ex}", CrashCategoryEnum.Local);
+                await loggerService.DebugAsync($"Plantage {ex}", CrashCategoryEnum.DATABASE);
                 throw;
             }
         }

@@ -22,7 +22,6 @@ using Lanrobex.App.Services.Configuration;
 using Lanrobex.App.Helpers;
 using Lanrobex.App.TinyIoC;
 using Lanrobex.App.DatabaseEntities.Configuration;
-using Lanrobex.App.ViewModels.MainShell.Planning;
 using Lanrobex.App.ViewModels.Settings;
 using Lanrobex.App.Views.Settings;
 using Lanrobex.Domain.Enum;
@@ -157,7 +156,7 @@ namespace Lanrobex.App.Services.Startup
 
                 if (await this.AuthentificationService.IsLoggedAsync() && accountConnected != null && (connectedUser?.UserId == accountConnected?.UserId))
                 {
-                    await this.NavigateAfterLoginStep4_DataLoading(DataLoadingActionEnum.QuickSyncIfNecessary);
+                    await this.NavigateAfterLoginStep4_DataLoading(DataLoadingActionEnum.SyncIfDelaysAreElapsed);
                 }
                 else
                 {
@@ -175,7 +174,7 @@ namespace Lanrobex.App.Services.Startup
         {
             WeakReferenceMessenger.Default.Register<ShowPopupError>(this, (sender, message) =>
             {
-                _ = DialogService.ShowPopupErrorAsync(message.Value.Title, message.Value.Message, OnExceptionActionEnum.NotifyAuto);
+                _ = DialogService.ShowPopupErrorAsync(message.Value.Title, message.Value.Message, OnExceptionActionEnum.Nothing);
             });
             WeakReferenceMessenger.Default.Register<ShowPopupBadRole>(this, (sender, message) =>
             {
@@ -185,7 +184,7 @@ namespace Lanrobex.App.Services.Startup
             {
                 switch (message.Value)
                 {
-                    case WebViewContentEnum.CguAccessAndNotifs:
+                    case WebViewContentEnum.TermsValidation:
                         await UserSettingsService.ValidateCguAsync(DateTime.Now);
                         await NavigateAfterLogin_Step2ChooseUser();
                         break;
@@ -205,7 +204,7 @@ namespace Lanrobex.App.Services.Startup
             var serverApp = await this.ConfigurationService.GetSavedServerAppConfigurationAsync();
             if (await this.UserSettingsService.ShouldShowCguValidationPageAsync(serverApp.ModificationDateTerms))
             {
-                var webViewPage = $"//WebViewPage?WebViewContentEnumId={(int)WebViewContentEnum.CguAccessAndNotifs}";
+                var webViewPage = $"//WebViewPage?WebViewContentEnumId={(int)WebViewContentEnum.TermsValidation}";
                 await this.NavigationService.GoToAsync(webViewPage);
             }
             else
@@ -217,7 +216,7 @@ namespace Lanrobex.App.Services.Startup
         public async Task NavigateAfterLogin_Step2ChooseUser()
         {
             var user = await AuthentificationService.GetSavedConnectedUserInfoAsync();
-            if (user.Role == RoleEnum.DataManager)
+            if (user.Role == RoleEnum.Administrator)
             {
                 await NavigationService.GoToAsync("//UserSelectorPage");
             }
@@ -235,7 +234,7 @@ namespace Lanrobex.App.Services.Startup
             }
             else
             {
-                await NavigateAfterLoginStep4_DataLoading(DataLoadingActionEnum.QuickSync);
+                await NavigateAfterLoginStep4_DataLoading(DataLoadingActionEnum.LoadAccountAndSync);
             }
         }
 
@@ -253,7 +252,7 @@ namespace Lanrobex.App.Services.Startup
                 ResultDto result;
                 switch (action)
                 {
-                    case DataLoadingActionEnum.QuickSyncIfNecessary:
+                    case DataLoadingActionEnum.SyncIfDelaysAreElapsed:
                         var serverApp = await ConfigurationService.GetSavedServerAppConfigurationAsync();
                         if (serverApp == null)
                             throw new ApplicationDataException("No serverApp configuration found.");
@@ -268,7 +267,7 @@ namespace Lanrobex.App.Services.Startup
                         }
 
                         break;
-                    case DataLoadingActionEnum.QuickSync:
+                    case DataLoadingActionEnum.LoadAccountAndSync:
                         result = await LoadAccountAndSync();
                         if (result.Succeeded)
                         {
@@ -369,18 +368,18 @@ namespace Lanrobex.App.Services.Startup
         private async Task<bool> TryHandleCurrentAppLinkAsync()
         {
             if (App.CurrentApp.AppLinkUri != null &&
-                App.CurrentApp.AppLinkExecutionState == AppLinkExecutionStateEnum.ReceivedAndWaitingExecution)
+                App.CurrentApp.AppLinkExecutionState == AppLinkExecutionStateEnum.Ready)
             {
-                App.CurrentApp.AppLinkExecutionState = AppLinkExecutionStateEnum.RunningExecution;
+                App.CurrentApp.AppLinkExecutionState = AppLinkExecutionStateEnum.Executing;
 
                 var handled = await AppLinkService.HandleAppLinkAsync(App.CurrentApp.AppLinkUri);
                 if (handled)
                 {
-                    App.CurrentApp.AppLinkExecutionState = AppLinkExecutionStateEnum.Executed;
+                    App.CurrentApp.AppLinkExecutionState = AppLinkExecutionStateEnum.ExecutedHandled;
                     return true;
                 }
 
-                App.CurrentApp.AppLinkExecutionState = AppLinkExecutionStateEnum.ExecutionFailed;
+                App.CurrentApp.AppLinkExecutionState = AppLinkExecutionStateEnum.ExecutedNotHandled;
             }
 
             return false;

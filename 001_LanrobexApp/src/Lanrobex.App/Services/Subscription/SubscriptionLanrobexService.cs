@@ -31,7 +31,7 @@ namespace Lanrobex.App.Services.Subscription
                 StatusEnums = new List<SubscriptionLanrobexStatusEnum>()
                 {
                     SubscriptionLanrobexStatusEnum.Active,
-                    SubscriptionLanrobexStatusEnum.Trialling,
+                    SubscriptionLanrobexStatusEnum.Trialing,
                     SubscriptionLanrobexStatusEnum.IncompleteExpired
                 }
             };

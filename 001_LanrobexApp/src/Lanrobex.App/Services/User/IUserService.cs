@@ -5,7 +5,7 @@ namespace Lanrobex.App.Services.User
 {
     public interface IUserService
     {
-        Task<List<UserEntity>> FindAllAsync(IEnumerable<Guid> guids, SQLite.SQLiteConnection transaction = null);
+        Task<List<UserEntity>> FindAllAsync(IEnumerable<Guid> guids, global::SQLite.SQLiteConnection transaction = null);
         Task<List<UserEntity>> GetAllAsync(UserFilter filter);
         Task<bool> IsAccountActivated(Guid? userId);
     }

@@ -6,7 +6,6 @@ using System;
 using System.Collections.Generic;
 using System.Net.Http;
 using System.Threading.Tasks;
-using Model = Lanrobex.Domain.Entities.Account;
 
 namespace Lanrobex.App.Services.User
 {
@@ -17,7 +16,7 @@ namespace Lanrobex.App.Services.User
             return await new UserDao().GetAllAsync(filter);
         }
 
-        public async Task<List<UserEntity>> FindAllAsync(IEnumerable<Guid> guids, SQLite.SQLiteConnection transaction = default)
+        public async Task<List<UserEntity>> FindAllAsync(IEnumerable<Guid> guids, global::SQLite.SQLiteConnection transaction = default)
         {
             return await new UserDao().FindAllAsync(guids, transaction);
         }

@@ -7,7 +7,6 @@ using Lanrobex.Application.Responses;
 using Lanrobex.Application.Responses.Account;
 using Lanrobex.Application.Responses.Payment;
 using Lanrobex.Application.Responses.Sync;
-using Lanrobex.Application.Responses.Sync.LastSyncDate;
 using Newtonsoft.Json;
 using System;
 using System.Threading.Tasks;

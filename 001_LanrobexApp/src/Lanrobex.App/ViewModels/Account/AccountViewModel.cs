@@ -11,6 +11,8 @@ using Lanrobex.Application.Requests.Account;
 using Lanrobex.Application.Resources;
 using System.ComponentModel.DataAnnotations;
 using System.Windows.Input;
+using CommunityToolkit.Mvvm.Input;
+using Lanrobex.App.ViewModels.Base;
 
 namespace Lanrobex.App.ViewModels.Account;
 
@@ -309,7 +311,7 @@ public class AccountViewModel : ViewModelBase
             var accountResult = await AccountService.GetAccountOnlineAsync(accountEntity.UserId);
             if (!accountResult.Succeeded)
             {
-                await DialogService.ShowPopupErrorAsync(Resources_Strings.Generic_ErrorMessage, Resources_Strings.Generic_ErrorTitle, Domain.Enum.OnExceptionActionEnum.NavigateBack);
+                await DialogService.ShowPopupErrorAsync(Resources_Strings.Generic_ErrorMessage, Resources_Strings.Generic_ErrorTitle, Domain.Enum.OnExceptionActionEnum.Nothing);
                 return;
             }
             var account = accountResult.Data;
@@ -346,13 +348,13 @@ public class AccountViewModel : ViewModelBase
             if (result.Succeeded)
             {
                 await DialogService.ShowModalOkAsync(Resources_Strings.DeleteAccount_Completed,
-                            Resources_Strings.DeleteAccount_CompletedMessage, null, null, null, Domain.Enum.ButtonStyleEnum.Green, true);
+                            Resources_Strings.DeleteAccount_CompletedMessage, null, null, null, Domain.Enum.ButtonStyleEnum.Success, true);
                 await AuthentificationService.LogoutAsync();
                 await NavigationService.GoToLoginWithoutFingerprintAsync();
             }
             else
             {
-                await DialogService.ShowPopupErrorAsync(Resources_Strings.Generic_Error,Resources_Strings.DeleteAccountForbidden_DeletionFalied, Domain.Enum.OnExceptionActionEnum.NavigateBack);
+                await DialogService.ShowPopupErrorAsync(Resources_Strings.Generic_Error,Resources_Strings.DeleteAccountForbidden_DeletionFalied, Domain.Enum.OnExceptionActionEnum.Nothing);
             }
         }
         finally { IsBusy = false; }

@@ -1,10 +1,8 @@
 using Lanrobex.App.DatabaseEntities.Account;
 using Lanrobex.App.DatabaseEntities.OrganisationData;
 using Lanrobex.App.Helpers;
-using Lanrobex.App.Services.Interfaces;
 using Lanrobex.App.Services.Validations;
 using Lanrobex.App.ViewModels.Base;
-using Lanrobex.App.ViewModels.Myself;
 using Lanrobex.Application.Helpers;
 using Lanrobex.Application.Requests.Account;
 using Lanrobex.Application.Resources;
@@ -65,7 +63,7 @@ public class OrganisationViewModel : ViewModelBase
     /// <summary>
     /// The result of this view model. Read it after pop to know if Changed.
     /// </summary>
-    public ChangedEnum Result { get; set; } = ChangedEnum.NotChanged;
+    public ChangedEnum Result { get; set; } = ChangedEnum.Unchanged;
 
     public OrganisationEntity Organisation { get; set; }
 
@@ -322,7 +320,7 @@ public class OrganisationViewModel : ViewModelBase
 
             var cultures = EnumExtensions.ListFromEnum((CultureEnum cultureEnum) => new CultureTextViewModel(cultureEnum, cultureEnum.GetLabel())).ToList();
             CultureTextViewModel? initialCultureTextViewModel = cultures.FirstOrDefault(culture => culture.Value == organisation.PreferedCultureEnum);
-            initialCultureTextViewModel ??= cultures.First(culture => culture.Value == CultureEnum.en_US);
+            initialCultureTextViewModel ??= cultures.First(culture => culture.Value == CultureEnum.en);
             Cultures = cultures;
             Culture = initialCultureTextViewModel;
 

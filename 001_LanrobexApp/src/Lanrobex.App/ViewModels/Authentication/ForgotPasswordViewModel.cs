@@ -122,7 +122,7 @@ public class ForgotPasswordViewModel : ViewModelBase
             {
                 Email = this.email.Value,
                 CaptchaToken = "CAPTCHA_TOKEN_PLACEHOLDER",
-                RequestOrigin = RequestOriginEnum.ClientMobile,
+                RequestOrigin = RequestOriginEnum.MOBILE_LANROBEX,
                 OriginOrganisationId = null,
             };
 

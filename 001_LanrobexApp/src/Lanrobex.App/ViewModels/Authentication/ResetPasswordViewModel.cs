@@ -2,6 +2,9 @@ using Lanrobex.App.Services.Validations;
 using Lanrobex.Application.Requests.Account;
 using System.ComponentModel.DataAnnotations;
 using System.Windows.Input;
+using CommunityToolkit.Mvvm.Input;
+using Lanrobex.App.ViewModels.Base;
+using Lanrobex.Application.Resources;
 
 namespace Lanrobex.App.ViewModels.Authentication;
 

@@ -1,3 +1,7 @@
+using CommunityToolkit.Mvvm.Input;
+using Lanrobex.App.ViewModels.Base;
+using Lanrobex.Application.Resources;
+using System.Windows.Input;
 namespace Lanrobex.App.ViewModels.Authentication;
 
 public class UserSelectorViewModel : ViewModelBase

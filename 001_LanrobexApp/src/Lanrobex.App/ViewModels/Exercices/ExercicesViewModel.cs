@@ -34,7 +34,7 @@ public class ExercicesViewModel : ViewModelBase
 			return new AsyncRelayCommand(async () =>
 			{
 				await DialogService.ShowModalOkAsync("Beauty", "Clicked !", okButtonLabel: null, imageSource: null,
-					okButtonStyleEnum: ButtonStyleEnum.Primary);
+					okButtonStyleEnum: ButtonStyleEnum.Normal);
 			});
 		}
 	}

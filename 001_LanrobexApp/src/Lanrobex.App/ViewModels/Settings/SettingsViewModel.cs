@@ -120,7 +120,7 @@ public class SettingsViewModel : ViewModelBase
         try
         {
             var changed = await NavigationService.PushWithResultAsync<ChangedEnum>(new ActivityListPage());
-            if (changed == ChangedEnum.Updated) await InitializeAsync();
+            if (changed == ChangedEnum.Changed) await InitializeAsync();
         }
         catch (Exception exception)
         {
@@ -136,7 +136,7 @@ public class SettingsViewModel : ViewModelBase
         try
         {
             var changed = await NavigationService.PushWithResultAsync<ChangedEnum>(new LevelListPage());
-            if (changed == ChangedEnum.Updated) await InitializeAsync();
+            if (changed == ChangedEnum.Changed) await InitializeAsync();
         }
         catch (Exception exception)
         {
@@ -152,7 +152,7 @@ public class SettingsViewModel : ViewModelBase
         try
         {
             var changed = await NavigationService.PushWithResultAsync<ChangedEnum>(new LocationListPage());
-            if (changed == ChangedEnum.Updated) await InitializeAsync();
+            if (changed == ChangedEnum.Changed) await InitializeAsync();
         }
         catch (Exception exception)
         {
@@ -168,7 +168,7 @@ public class SettingsViewModel : ViewModelBase
         try
         {
             var changed = await NavigationService.PushWithResultAsync<ChangedEnum>(new OfferListPage());
-            if (changed == ChangedEnum.Updated) await InitializeAsync();
+            if (changed == ChangedEnum.Changed) await InitializeAsync();
         }
         catch (Exception exception)
         {
@@ -185,7 +185,7 @@ public class SettingsViewModel : ViewModelBase
         {
             var changed =
                 await NavigationService.PushWithResultAsync<ChangedEnum>(new PaymentModeListPage());
-            if (changed == ChangedEnum.Updated) await InitializeAsync();
+            if (changed == ChangedEnum.Changed) await InitializeAsync();
         }
         catch (Exception exception)
         {

@@ -8,7 +8,7 @@ namespace Lanrobex.App.ViewModels.Shared;
 /// </summary>
 public class PopupButtonViewModel : ViewModelBase
 {
-    public PopupButtonViewModel(string text, object value = null, ButtonStyleEnum buttonStyle = ButtonStyleEnum.Primary)
+    public PopupButtonViewModel(string text, object value = null, ButtonStyleEnum buttonStyle = ButtonStyleEnum.Normal)
     {
         Text = text;
         Value = value;

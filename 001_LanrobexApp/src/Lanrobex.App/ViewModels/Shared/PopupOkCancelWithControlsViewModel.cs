@@ -110,7 +110,7 @@ public class PopupOkCancelWithControlsViewModel : ViewModelBase
     /// </summary>
     public static PopupOkCancelWithControlsViewModel BuildWithInput(string title, string message, ImageSource imageSource,
         string inputHeaderText, string inputPlaceHolder, string inputValue = null, bool inputIsRequired = false, Keyboard inputKeyboard = null,
-        string okText = null, ButtonStyleEnum okButtonStyle = ButtonStyleEnum.Primary,
+        string okText = null, ButtonStyleEnum okButtonStyle = ButtonStyleEnum.Normal,
         Func<PopupOkCancelWithControlsViewModel, ResultDto> validate = null)
     {
         var viewModel = Build(title, message, imageSource, okText, okButtonStyle);

@@ -48,7 +48,7 @@ public partial class ExercicesPage : ContentPage
             null,
             null,
             ResourceHelper.GetImageSource("undraw_departing_re_mlq3.png"),
-            ButtonStyleEnum.Standard);
+            ButtonStyleEnum.Normal);
 
         await DialogService.ShowModalOkAsync("You have clicked", $"You have clicked the button {okcancel}",
             null,

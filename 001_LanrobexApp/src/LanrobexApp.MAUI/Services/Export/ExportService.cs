@@ -48,7 +48,7 @@ public class ExportService : IExportService
     {
         var extension = format switch
         {
-            ExportFormatEnum.Excel => "xlsx",
+            ExportFormatEnum.Xlsx => "xlsx",
             ExportFormatEnum.Csv => "csv",
             _ => throw new NotImplementedException($"Unexpected format '{format}'")
         };
@@ -78,7 +78,7 @@ public class ExportService : IExportService
         using var fileStream = new FileStream(filePath, FileMode.Create, FileAccess.ReadWrite);
         switch (format)
         {
-            case ExportFormatEnum.Excel:
+            case ExportFormatEnum.Xlsx:
                 workbook.SaveAs(fileStream);
                 break;
             case ExportFormatEnum.Csv:

@@ -4,7 +4,7 @@ namespace Lanrobex.App.Services.Environnement
 {
     public class EnvironnementService : IEnvironnementService
     {
-        public EnvironmentEnum Environnement => EnvironmentEnum.PREPROD;
+        public EnvironmentEnum Environnement => EnvironmentEnum.Development;
 
         public EnvironnementService()
         {   

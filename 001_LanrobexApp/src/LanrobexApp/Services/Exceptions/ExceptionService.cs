@@ -2,7 +2,6 @@ using Lanrobex.Application.Resources;
 using Lanrobex.App.Services.Analytics;
 using Lanrobex.App.Services.Connectivity;
 using Lanrobex.App.Services.Dialog;
-using Lanrobex.App.Services.ErrorHandling;
 using Lanrobex.App.Services.Logger;
 using Lanrobex.App.Exceptions;
 using Lanrobex.App.Services.WebService;
@@ -19,7 +18,7 @@ namespace Lanrobex.App.Services.Exceptions
         {
         }
         
-        public async Task LogAndShowSnackBarAsync(string message, Exception? exceptionToLog = null, CrashCategoryEnum crashCategory = CrashCategoryEnum.APPLICATION)
+        public async Task LogAndShowSnackBarAsync(string message, Exception? exceptionToLog = null, CrashCategoryEnum crashCategory = CrashCategoryEnum.UNCAUGHT)
         {
             if (exceptionToLog != null)
             {
@@ -30,7 +29,7 @@ namespace Lanrobex.App.Services.Exceptions
             IoC.Resolve<IDialogService>().ShowSnackBar(message); 
         }
 
-        public async Task LogAndShowPopupErrorAsync(string message, string title, bool showBackToLogin = false, Exception? exceptionToLog = null, CrashCategoryEnum crashCategory = CrashCategoryEnum.APPLICATION)
+        public async Task LogAndShowPopupErrorAsync(string message, string title, bool showBackToLogin = false, Exception? exceptionToLog = null, CrashCategoryEnum crashCategory = CrashCategoryEnum.UNCAUGHT)
         {
             if (exceptionToLog != null)
             {
@@ -39,7 +38,7 @@ namespace Lanrobex.App.Services.Exceptions
             }
 
             await IoC.Resolve<IAnalyticsService>().TrackPageOpenedAsync("PopupException");
-            await IoC.Resolve<IDialogService>().ShowPopupErrorAsync(title, message, showBackToLogin ? OnExceptionActionEnum.LOGOUT : OnExceptionActionEnum.HIDE);
+            await IoC.Resolve<IDialogService>().ShowPopupErrorAsync(title, message, showBackToLogin ? OnExceptionActionEnum.GoToLogin : OnExceptionActionEnum.Nothing);
 
         }
 

@@ -5,7 +5,6 @@ using Lanrobex.App.DatabaseEntities.Client;
 using Lanrobex.App.DatabaseEntities.Dog;
 using Lanrobex.App.DatabaseEntities.OrganisationData;
 using Lanrobex.App.DatabaseEntities.ReferenceData;
-using Lanrobex.App.DatabaseEntities.ScheduledCourseManagement;
 using Lanrobex.App.Exceptions;
 using Lanrobex.App.Extensions;
 using Lanrobex.App.Services.Account;
@@ -112,13 +111,13 @@ namespace Lanrobex.App.Services.Import
             }
             catch (ImportResultException rex)
             {
-                await IoC.Resolve<ILoggerService>().ReportErrorAsync(rex, CrashCategoryEnum.Import);
+                await IoC.Resolve<ILoggerService>().ReportErrorAsync(rex, CrashCategoryEnum.WARNING);
 
                 return rex.Result;
             }
             catch (Exception ex)
             {
-                await IoC.Resolve<ILoggerService>().ReportErrorAsync(ex, CrashCategoryEnum.Import);
+                await IoC.Resolve<ILoggerService>().ReportErrorAsync(ex, CrashCategoryEnum.WARNING);
 
                 return ImportResult.Fail(Resources_Strings.Import_Error_ProcessingFileError);
             }
@@ -512,7 +511,7 @@ namespace Lanrobex.App.Services.Import
 
                     var organisation = await accountService.GetSavedAccountOrganisationAsync();
 
-                    var allClients = await clientService.GetAllAsync(new ClientFilter { IncludeDeleted = false }, ClientSortEnum.None); 
+                    var allClients = await clientService.GetAllAsync(new ClientFilter { IncludeDeleted = false }, ClientSortEnum.LastNameFirstName); 
                     var allDogs = await dogService.GetAllAsync(new DogFilter {IncludeDeleted = false});
                     var allMemberships = await membershipService.GetAllAsync(new MembershipFilter { IncludeDeleted = false});
 
@@ -775,9 +774,9 @@ namespace Lanrobex.App.Services.Import
 
                 var importCondition = found
                         ? membershipActivityToUse.RemainingUnitCount != importActivity.UnitCount
-                            ? ImportMembershipActivityConditionEnum.ValueDiffers
+                            ? ImportMembershipActivityConditionEnum.IfUpdateUnitCountConfirmed
                             : (ImportMembershipActivityConditionEnum?)null // membership activity is already imported, no change
-                        : ImportMembershipActivityConditionEnum.ValueNotFound;
+                        : ImportMembershipActivityConditionEnum.Always;
 
                 if (importCondition.HasValue)
                 {
@@ -1213,7 +1212,7 @@ namespace Lanrobex.App.Services.Import
                     await membershipDao.InsertOrReplaceAllAsync(prepareImportResult.UpdateMemberships, transaction);
                     await membershipDao.InsertOrReplaceAllAsync(prepareImportResult.UpdateMembershipsInsert, transaction);
                     
-                    Func<(MembershipActivityEntity MembershipActivity, ImportMembershipActivityInfo MembershipActivityInfo), bool> isMembershipActivityValid = pair => pair.MembershipActivityInfo.ImportCondition == ImportMembershipActivityConditionEnum.ValueNotFound || (pair.MembershipActivityInfo.ImportCondition == ImportMembershipActivityConditionEnum.ValueDiffers && importOptions.IsUpdateUnitCountConfirmed);
+                    Func<(MembershipActivityEntity MembershipActivity, ImportMembershipActivityInfo MembershipActivityInfo), bool> isMembershipActivityValid = pair => pair.MembershipActivityInfo.ImportCondition == ImportMembershipActivityConditionEnum.Always || (pair.MembershipActivityInfo.ImportCondition == ImportMembershipActivityConditionEnum.IfUpdateUnitCountConfirmed && importOptions.IsUpdateUnitCountConfirmed);
                     var membershipActivities = prepareImportResult.UpdateMembershipActivitiesInsertUpdate.Where(isMembershipActivityValid).Select(pair => pair.MembershipActivity).ToList();
                     
                     await membershipActivityDao.InsertOrReplaceAllAsync(membershipActivities, transaction);

@@ -44,7 +44,7 @@ public class NoteItemViewModel : ViewModelBase
                 NotePage page = new(new UpdateNoteParameter(NoteId));
                 ContentActionExEnum result = await NavigationService.PushWithResultAsync<ContentActionExEnum>(page, true);
 
-                if (result != ContentActionExEnum.Cancelled)
+                if (result != ContentActionExEnum.Unchanged)
                 {
                     await (OnNoteChangedHandler?.Invoke(NoteId) ?? Task.CompletedTask);
                 }
@@ -99,7 +99,7 @@ public class NoteItemViewModel : ViewModelBase
 
         switch (readIndicatorDisplay)
         {
-            case IconDisplayEnum.OnlyIcon:
+            case IconDisplayEnum.IconOnly:
             {
                 if (note.IsReadByClient)
                 {
@@ -118,7 +118,7 @@ public class NoteItemViewModel : ViewModelBase
 
                 break;
             }
-            case IconDisplayEnum.WithText:
+            case IconDisplayEnum.IconAndDescription:
             {
                 if (note.IsReadByClient)
                 {

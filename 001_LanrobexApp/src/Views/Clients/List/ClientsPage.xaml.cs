@@ -67,7 +67,7 @@ public partial class ClientsPage : ContentPage, IInvalidatablePage
         }
         catch (Exception e)
         {
-            await IoC.Resolve<ILoggerService>().ReportErrorAsync(e, CrashCategoryEnum.PageLoad);
+            await IoC.Resolve<ILoggerService>().ReportErrorAsync(e, CrashCategoryEnum.UI);
         }
     });
 

@@ -24,7 +24,7 @@ public partial class DogsPage : IInvalidatablePage
 		}
 		catch (Exception e)
 		{
-			await IoC.Resolve<ILoggerService>().ReportErrorAsync(e, CrashCategoryEnum.ViewBuild);
+			await IoC.Resolve<ILoggerService>().ReportErrorAsync(e, CrashCategoryEnum.UI);
 		}
 	});
 

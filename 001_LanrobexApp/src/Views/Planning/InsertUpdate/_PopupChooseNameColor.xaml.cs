@@ -15,7 +15,7 @@ public partial class _PopupChooseNameColor : Mopups.Pages.PopupPage
 {
     TaskCompletionSource<OKCancelEnum> _taskCompletionSource;
     public Task<OKCancelEnum> PopupClosedTask => _taskCompletionSource.Task;
-    public OKCancelEnum Result { get; private set; } = OKCancelEnum.Cancelled;
+    public OKCancelEnum Result { get; private set; } = OKCancelEnum.Cancel;
     public EditAppointmentNameColorViewModel ViewModel => this.BindingContext as EditAppointmentNameColorViewModel;
     public _PopupChooseNameColor(EditAppointmentNameColorViewModel viewModel)
     {
@@ -54,7 +54,7 @@ public partial class _PopupChooseNameColor : Mopups.Pages.PopupPage
             {
                 try
                 {
-                    Result = OKCancelEnum.Cancelled;
+                    Result = OKCancelEnum.Cancel;
                     await IoC.Resolve<INavigationService>().PopAllPopupsAsync(true);
                 }
                 catch (Exception exc)

@@ -36,7 +36,7 @@ public partial class EditMessagePage : ContentPage, IAwaitablePage<ChangedEnum>
 			Title            = VM?.Title,
 			Text             = VM?.Text,
 			Attachments      = attachmentsJson,
-			Changed          = VM?.Changed ?? Domain.Enum.ChangedEnum.none,
+			Changed          = VM?.Changed ?? Domain.Enum.ChangedEnum.Unchanged,
 			ConnectedMeeting = VM?.ConnectedLinkId,
 			ConnectedDataset = VM?.DatasetId is { } ds ? ds.ToString() : null
 		};

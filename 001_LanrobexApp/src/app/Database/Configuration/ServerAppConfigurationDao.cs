@@ -1,5 +1,4 @@
 using Lanrobex.App.Database.Base;
-using Lanrobex.App.Database.Interface.Configuration;
 using Lanrobex.App.DatabaseEntities.Configuration;
 
 namespace Lanrobex.App.Database.Configuration;

@@ -1,5 +1,4 @@
 using Lanrobex.App.Database.Base;
-using Lanrobex.App.Database.Interface.Dashboard;
 using Lanrobex.App.DatabaseEntities.Dashboard;
 
 namespace Lanrobex.App.Database.Dashboard;

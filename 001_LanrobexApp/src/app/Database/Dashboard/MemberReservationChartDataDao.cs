@@ -1,4 +1,3 @@
-using Lanrobex.App.Database.Interface.Dashboard;
 using Lanrobex.App.DatabaseEntities.Dashboard;
 using Lanrobex.Domain.Enum;
 using System;

@@ -1,4 +1,3 @@
-using Lanrobex.App.Database.Interface.Dashboard;
 using Lanrobex.App.DatabaseEntities.Dashboard;
 using Lanrobex.App.Extensions;
 using Lanrobex.Domain.Enum;

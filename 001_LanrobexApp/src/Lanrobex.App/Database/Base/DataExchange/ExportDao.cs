@@ -1,5 +1,6 @@
 using Lanrobex.App.DatabaseEntities.Export;
 using Lanrobex.App.Extensions;
+using Lanrobex.App.Helpers;
 using Lanrobex.App.Services.SQLiteAsyncConnectionSecure;
 using Lanrobex.Application.Extensions;
 using Lanrobex.Application.Helpers;

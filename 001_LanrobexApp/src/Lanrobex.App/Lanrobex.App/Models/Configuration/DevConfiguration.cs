@@ -10,7 +10,8 @@ public class DevConfiguration : IStaticAppConfiguration
     public bool AcceptInvalidCertificates => true;
     public int HttpTimeOutDuration => 300000;
 
-    public string WebServiceURL { get => "http://192.168.1.22:5000"; }
+    // The development server: LANROBEX_WEBSERVICE_URL when set, otherwise the server on this machine
+    public string WebServiceURL { get => Environment.GetEnvironmentVariable("LANROBEX_WEBSERVICE_URL") ?? "http://127.0.0.1:5000"; }
     public int DelaiBetweenHomePageRefreshInMinutes => 20;
     public string SentryDsn => "<SENTRY_DSN>";
 

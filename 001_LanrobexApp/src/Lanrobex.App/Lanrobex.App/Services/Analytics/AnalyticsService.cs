@@ -25,7 +25,7 @@ public class AnalyticsService : IAnalyticsService
 
     public async Task TrackGoToPricingClickedAsync()
     {
-        await TrackEventAsync(AnalyticEventEnum.PricingButtonClicked, null);
+        await TrackEventAsync(AnalyticEventEnum.GoToPricing, null);
     }
 
     public async Task TrackApplicationStartedAsync()

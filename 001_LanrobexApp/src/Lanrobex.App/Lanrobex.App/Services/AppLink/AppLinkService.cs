@@ -26,7 +26,7 @@ public class AppLinkService : IAppLinkService
 
         if (!string.IsNullOrWhiteSpace(segmentValues[0]) || !CultureEnumHelper.IsKnownCultureName(segmentValues[1], true) || segmentValues[2].ToUpper() != "cross".ToUpper())
         {
-            await IoC.Resolve<ILoggerService>().DebugAsync($"Cannot process AppLink because format is unexpected. URI = '{GetLoggableUri(uri)}'", CrashCategoryEnum.FunctionalError);
+            await IoC.Resolve<ILoggerService>().DebugAsync($"Cannot process AppLink because format is unexpected. URI = '{GetLoggableUri(uri)}'", CrashCategoryEnum.APPLINK);
             return false;
         }
 
@@ -58,7 +58,7 @@ public class AppLinkService : IAppLinkService
 
         if (!result.Succeeded)
         {
-            await IoC.Resolve<ILoggerService>().DebugAsync($"{result.Message}. URI = '{GetLoggableUri(uri)}'", CrashCategoryEnum.FunctionalError);
+            await IoC.Resolve<ILoggerService>().DebugAsync($"{result.Message}. URI = '{GetLoggableUri(uri)}'", CrashCategoryEnum.APPLINK);
         }
 
         return handled;

@@ -20,12 +20,12 @@ public class AppVersionState
 
     public static AppVersionState UpdateRecommended_WithWarning()
     {
-        return new AppVersionState(AppVersionStateEnum.UpdateRecommendedWithWarning, DateTime.Now);
+        return new AppVersionState(AppVersionStateEnum.UpdateRecommended_WithWarning, DateTime.Now);
     }
 
     public static AppVersionState NotSupportedAnymore()
     {
-        return new AppVersionState(AppVersionStateEnum.NotSupporterAnymore, DateTime.Now);
+        return new AppVersionState(AppVersionStateEnum.NotSupportedAnymore, DateTime.Now);
     }
 
     public static AppVersionState UpToDate()

@@ -56,7 +56,7 @@ public class AuthentificationService : IAuthentificationService
             Email = login,
             Password = password,
             OriginOrganisationId = null,
-            RequestOrigin = RequestOriginEnum.FromApp
+            RequestOrigin = RequestOriginEnum.MOBILE_LANROBEX
         };
 
         IWebService webService = IoC.Resolve<IWebService>();
@@ -86,14 +86,14 @@ public class AuthentificationService : IAuthentificationService
         var connectedUser = response.Result ?? throw new ApplicationException(Resources_Strings.Generic_NullResult);
 
         // Check if user is blocked
-        if (connectedUser.Token == JwtTokenSpecialValueEnum.AccountBlocked.GetDbCode())
+        if (connectedUser.Token == JwtTokenSpecialValueEnum.USR_BLOCKED.GetDbCode())
         {
             await Microsoft.Maui.Controls.Application.Current.MainPage.DisplayAlert(Resources_Strings.Login_ConnexionRefused, Resources_Strings.Login_AccountBlocked, Resources_Strings.Generic_OK);
             return false;
         }
 
         // Check if customer connected with a Dog Trainer account, which is not allowed
-        if (connectedUser.Role == RoleEnum.DogTrainer)
+        if (connectedUser.Role == RoleEnum.Trainer)
         {
             TitleMessageContent titleMessageContent = new(Resources_Strings.Login_ConnexionRefused, Resources_Strings.Login_AppForDogTrainer);
             WeakReferenceMessenger.Default.Send(new ShowPopupBadRole(titleMessageContent));
@@ -110,7 +110,7 @@ public class AuthentificationService : IAuthentificationService
             Password = request.Password,
             JwtToken = connectedUser.Token,
             UserIdConnected = connectedUser.UserId,
-            UserId = connectedUser.Role == RoleEnum.Customer ? connectedUser.UserId : (currentConnectedUser != null && currentConnectedUser.UserIdConnected == connectedUser.UserId ? currentConnectedUser.UserId : connectedUser.UserId),
+            UserId = connectedUser.Role == RoleEnum.Client ? connectedUser.UserId : (currentConnectedUser != null && currentConnectedUser.UserIdConnected == connectedUser.UserId ? currentConnectedUser.UserId : connectedUser.UserId),
             Role = connectedUser.Role
         });
         if (!success)

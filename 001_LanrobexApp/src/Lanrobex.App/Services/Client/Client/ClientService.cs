@@ -23,7 +23,7 @@ public class ClientService : IClientService
     public ISyncService SyncService => IoC.Resolve<ISyncService>();
     public IDogService DogService => IoC.Resolve<IDogService>();
 
-    public async Task<List<ClientEntity>> GetAllAsync(ClientFilter filter, ClientSortEnum sort = ClientSortEnum.Alphabetical, int maxResultCount = 0)
+    public async Task<List<ClientEntity>> GetAllAsync(ClientFilter filter, ClientSortEnum sort = ClientSortEnum.LastNameFirstName, int maxResultCount = 0)
     {
         var clientDao = new ClientDao();
         return await clientDao.GetAllAsync(filter, sort, maxResultCount);
@@ -56,8 +56,8 @@ public class ClientService : IClientService
     public async Task SaveAsync(ClientChange clientChange, DogChange dogChange, MembershipChange membershipChange)
     {
         await SyncService.ExecuteAndPushOfflineFeature(
-            online: () => SaveLocallyAsync(clientChange, dogChange, membershipChange),
-            offline: () => SaveLocallyAsync(clientChange?.ClearPendingChanges(), dogChange?.ClearPendingChanges(), membershipChange?.ClearPendingChanges()));
+            () => SaveLocallyAsync(clientChange, dogChange, membershipChange),
+            () => SaveLocallyAsync(clientChange?.ClearPendingChanges(), dogChange?.ClearPendingChanges(), membershipChange?.ClearPendingChanges()));
     }
 
     private async Task SaveLocallyAsync(ClientChange clientChange, DogChange dogChange, MembershipChange membershipChange)
@@ -84,8 +84,8 @@ public class ClientService : IClientService
     public async Task SaveAsync(ClientChange clientChange)
     {
         await SyncService.ExecuteAndPushOfflineFeature(
-            online: () => SaveLocallyAsync(clientChange),
-            offline: () => SaveLocallyAsync(clientChange.ClearPendingChanges()));
+            () => SaveLocallyAsync(clientChange),
+            () => SaveLocallyAsync(clientChange.ClearPendingChanges()));
     }
 
     private async Task SaveLocallyAsync(ClientChange clientChange)

@@ -4,6 +4,7 @@ using Lanrobex.App.Services.Sync;
 using Lanrobex.App.ViewModels.Clients.List;
 using Lanrobex.App.ViewModels.Closures.InsertUpdate;
 using Lanrobex.App.ViewModels.Dogs.List;
+using Lanrobex.Domain.Enum;
 using Lanrobex.Domain.Models;
 
 // Messages exchanged through the WeakReferenceMessenger (with or without a MessageToken).
@@ -117,7 +118,10 @@ public class OnLogoutCompleted { }
 
 public class UnauthorizedAccess { }
 
-public class WebViewValidated { }
+public class WebViewValidated : ValueChangedMessage<WebViewContentEnum>
+{
+    public WebViewValidated(WebViewContentEnum value) : base(value) { }
+}
 
 public class OnFlyoutBehaviorChanged { }
 

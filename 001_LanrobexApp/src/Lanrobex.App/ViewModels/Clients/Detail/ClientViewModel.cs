@@ -188,7 +188,7 @@ namespace Lanrobex.App.ViewModels.Clients.Detail
             set => SetProperty(ref accountActivationState, value);
         }
 
-        public ContentActionEnum ContentActionResult { get; private set; } = ContentActionEnum.NotChanged;
+        public ContentActionEnum ContentActionResult { get; private set; } = ContentActionEnum.Unchanged;
 
         private DateTime? endDate;
         public DateTime? EndDate
@@ -252,7 +252,7 @@ namespace Lanrobex.App.ViewModels.Clients.Detail
                         null, null,
                         Resources_Strings.Generic_Archive, Resources_Strings.Generic_Cancel,
                         ResourceHelper.GetImageSource(ResourceHelper.ArchiveIcon),
-                        ButtonStyleEnum.Primary)
+                        ButtonStyleEnum.Normal)
                         :
                         await DialogService.ShowModalOkCancelAsync(
                         Resources_Strings.Client_ConfirmEnableTitle,
@@ -260,9 +260,9 @@ namespace Lanrobex.App.ViewModels.Clients.Detail
                         null, null,
                         Resources_Strings.Generic_Unachive, Resources_Strings.Generic_Cancel,
                         ResourceHelper.GetImageSource(ResourceHelper.ArchiveUndoIcon),
-                        ButtonStyleEnum.Primary);
+                        ButtonStyleEnum.Normal);
 
-                    if (okCancelResult == OKCancelEnum.Ok)
+                    if (okCancelResult == OKCancelEnum.OK)
                     {
                         if (!await ClientService.UpdateIsEnabledAsync(ClientId, !IsEnabled, true))
                         {
@@ -291,9 +291,9 @@ namespace Lanrobex.App.ViewModels.Clients.Detail
                         null, null,
                         Resources_Strings.Generic_Delete, Resources_Strings.Generic_Cancel,
                         ResourceHelper.GetImageSource(ResourceHelper.DeleteIcon),
-                        ButtonStyleEnum.Alert);
+                        ButtonStyleEnum.Delete);
 
-                    if (okCancelResult == OKCancelEnum.Ok)
+                    if (okCancelResult == OKCancelEnum.OK)
                     {
                         if (!await ClientService.DeleteWithChildrenAsync(ClientId, true))
                         {
@@ -318,7 +318,7 @@ namespace Lanrobex.App.ViewModels.Clients.Detail
                 {
                     var editClientPage = new EditClientPage(ClientId);
                     var editResult = await NavigationService.PushWithResultAsync<OKCancelEnum>(editClientPage);
-                    if (editResult == OKCancelEnum.Ok)
+                    if (editResult == OKCancelEnum.OK)
                     {
                         ContentActionResult = ContentActionEnum.Updated;
                         await InitializeAsync(ClientId);
@@ -374,7 +374,7 @@ namespace Lanrobex.App.ViewModels.Clients.Detail
                 {
                     var editDogPage = new EditDogPage(ClientId);
                     var addResult = await NavigationService.PushWithResultAsync<OKCancelEnum>(editDogPage);
-                    if (addResult == OKCancelEnum.Ok)
+                    if (addResult == OKCancelEnum.OK)
                     {
                         await InitializeDogsAsync();
                         ContentActionResult = ContentActionEnum.Updated;
@@ -558,7 +558,7 @@ namespace Lanrobex.App.ViewModels.Clients.Detail
                     var shoppingListPage = new ShoppingListPage(ClientId);
                     var addResult = await NavigationService.PushWithResultAsync<OKCancelEnum>(shoppingListPage);
 
-                    if (addResult == OKCancelEnum.Ok)
+                    if (addResult == OKCancelEnum.OK)
                     {
                         await InitializeMembershipsAsync();
                         ContentActionResult = ContentActionEnum.Updated;
@@ -584,7 +584,7 @@ namespace Lanrobex.App.ViewModels.Clients.Detail
                     var notePage = new NotePage(new InsertNoteOnClientParameter(ClientId));
                     var insertResult = await NavigationService.PushWithResultAsync<ContentActionExEnum>(notePage);
 
-                    if (insertResult != ContentActionExEnum.NotChanged)
+                    if (insertResult != ContentActionExEnum.Unchanged)
                     {
                         await InitializeNotesAsync();
                         ContentActionResult = ContentActionEnum.Updated;
@@ -660,7 +660,7 @@ namespace Lanrobex.App.ViewModels.Clients.Detail
 
         private async Task InitializeNotesAsync()
         {
-            var noteItemViewModels = await NoteListViewModel.BuildNoteItemsAsync(ClientId, IconDisplayEnum.Paperclip, async _ =>
+            var noteItemViewModels = await NoteListViewModel.BuildNoteItemsAsync(ClientId, IconDisplayEnum.IconOnly, async _ =>
             {
                 await InitializeNotesAsync();
                 ContentActionResult = ContentActionEnum.Updated;
@@ -681,7 +681,7 @@ namespace Lanrobex.App.ViewModels.Clients.Detail
             var membershipStatusClient = await MembershipService.CalculateMembershipStatusByClientAsync(ClientId);
             MembershipStatus = membershipStatusClient.MembershipStatusEnum;
 
-            var membershipViewModels = await MembershipItemViewModel.BuildMembershipItemsAsync(ClientId, [MembershipStatusEnum.PreSale, MembershipStatusEnum.Active]);
+            var membershipViewModels = await MembershipItemViewModel.BuildMembershipItemsAsync(ClientId, [MembershipStatusEnum.Ongoing, MembershipStatusEnum.Ongoing]);
             membershipViewModels.ForEach(membershipViewModel =>
             {
                 membershipViewModel.ClickedCommand = new AsyncRelayCommand(async () =>
@@ -692,7 +692,7 @@ namespace Lanrobex.App.ViewModels.Clients.Detail
                     {
                         var membershipDetailPage = new Views.Memberships.Detail.MembershipDetailPage(membershipViewModel.MembershipId);
                         var membershipDetailResult = await NavigationService.PushWithResultAsync<ContentActionEnum>(membershipDetailPage);
-                        if (membershipDetailResult != ContentActionEnum.NotChanged)
+                        if (membershipDetailResult != ContentActionEnum.Unchanged)
                         {
                             await InitializeMembershipsAsync();
                             ContentActionResult = ContentActionEnum.Updated;
@@ -716,7 +716,7 @@ namespace Lanrobex.App.ViewModels.Clients.Detail
             {
                 ClientId = ClientId,
                 IncludeDeleted = false,
-                MembershipStatuses = new Domain.Filters.Client.MembershipStatusesFilter(DateTime.Today, [MembershipStatusEnum.Expired])
+                MembershipStatuses = new Domain.Filters.Client.MembershipStatusesFilter(DateTime.Today, [MembershipStatusEnum.Completed])
             }, top: 1)).FirstOrDefault();
 
             counterLastMemberships += membershipViewModels.Count;

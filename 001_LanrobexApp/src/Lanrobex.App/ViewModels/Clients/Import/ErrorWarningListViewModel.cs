@@ -94,7 +94,7 @@ namespace Lanrobex.App.ViewModels.Clients.Import
         {
             try
             {
-                Result = OKCancelEnum.Ok;
+                Result = OKCancelEnum.OK;
                 await NavigationService.PopAsync();
             }
             catch (Exception err)

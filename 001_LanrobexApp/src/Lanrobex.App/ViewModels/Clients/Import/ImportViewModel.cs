@@ -30,7 +30,7 @@ namespace Lanrobex.App.ViewModels.Clients.Import
             Step3ColumnsViewModel = new Step3ColumnsViewModel();
             Step4OptionsViewModel = new Step4OptionsViewModel();
 
-            WeakReferenceMessenger.Default.Register<MessageKeys.OnImportValidFileChoosen, MessageToken>(this, Step2FileViewModel.MessageToken, (sender, message) =>
+            WeakReferenceMessenger.Default.Register<Base.MessageKeys.OnImportValidFileChoosen, MessageToken>(this, Step2FileViewModel.MessageToken, (sender, message) =>
             {
                 CommandHelper.Execute(GoToNextCommand);
             });
@@ -83,7 +83,7 @@ namespace Lanrobex.App.ViewModels.Clients.Import
                         if (prepareImportResult.ErrorWarnings.Count > 0)
                         {
                             var result = await ErrorWarningListPage.ShowAsync(Resources_Strings.Import_Warning, prepareImportResult.ErrorWarnings, ErrorWarningListViewModel.ButtonsEnum.PreviousNext);
-                            if (result != OKCancelEnum.Ok)
+                            if (result != OKCancelEnum.OK)
 								return;
 						}
                     }
@@ -91,7 +91,7 @@ namespace Lanrobex.App.ViewModels.Clients.Import
 					if (CurrentStep == 4)
                     {
                         await ImportAsync();
-                        Result = OKCancelEnum.Ok;
+                        Result = OKCancelEnum.OK;
                         await NavigationService.PopAsync();
                     }
                     else
@@ -138,7 +138,7 @@ namespace Lanrobex.App.ViewModels.Clients.Import
                 });
 
 				await DialogService.ShowModalOkAsync(Resources_Strings.Import_Step4_CompletedTitle, Resources_Strings.Import_Step4_CompletedMessage, null, Resources_Strings.Import_Step4_CompletedButtonText,
-                    ResourceHelper.GetImageSource("undraw_team_page_re_cffb_changed.png"), ButtonStyleEnum.Light);
+                    ResourceHelper.GetImageSource("undraw_team_page_re_cffb_changed.png"), ButtonStyleEnum.Outlined);
             }
             finally
             {

@@ -110,7 +110,7 @@ namespace Lanrobex.App.ViewModels.Clients.Import
 					{
 						if (e.PropertyName == nameof(item.SelectedFileColumn))
 						{
-							WeakReferenceMessenger.Default.Send(new MessageKeys.CategoryLabelChanged(item.CategoryName), MessageToken);
+							WeakReferenceMessenger.Default.Send(new Base.MessageKeys.CategoryLabelChanged(item.CategoryName), MessageToken);
 						}
 					};
 					items.Add(item);
@@ -118,7 +118,7 @@ namespace Lanrobex.App.ViewModels.Clients.Import
 				Items = items;
 
 				// Use this in CS pages to render properly
-				WeakReferenceMessenger.Default.Send(new MessageKeys.ItemsSourceChanged(), MessageToken);
+				WeakReferenceMessenger.Default.Send(new Base.MessageKeys.ItemsSourceChanged(), MessageToken);
 			}
 			finally
 			{

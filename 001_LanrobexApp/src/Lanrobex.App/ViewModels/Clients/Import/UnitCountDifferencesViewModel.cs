@@ -36,7 +36,7 @@ namespace Lanrobex.App.ViewModels.Clients.Import
 
             var items = new List<UnitCountDifferencesItemViewModel>();
 
-            foreach (var (importedMembershipActivity, info) in importResult.UpdateMembershipActivitiesInsertUpdate.Where(pair => pair.Item2.ImportCondition == ImportMembershipActivityConditionEnum.RemainingUnitCountLessThanImportRemainingUnitCount).ToList())
+            foreach (var (importedMembershipActivity, info) in importResult.UpdateMembershipActivitiesInsertUpdate.Where(pair => pair.Item2.ImportCondition == ImportMembershipActivityConditionEnum.IfUpdateUnitCountConfirmed).ToList())
             {
                 var currentMembershipActivity = await membershipService.FindMembershipActivityAsync(importedMembershipActivity.Id);
                 var membership = await membershipService.FindAsync(importedMembershipActivity.MembershipId);

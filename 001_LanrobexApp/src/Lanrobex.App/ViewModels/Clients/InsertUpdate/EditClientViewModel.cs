@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
-using Lanrobex.App.Resources;
 using Lanrobex.App.Services.Configuration;
 using Lanrobex.App.ViewModels.Base;
 using Lanrobex.App.Views.Settings.OrganisationFieldConfiguration;
@@ -12,7 +11,6 @@ using Lanrobex.Application.Extensions;
 using Lanrobex.Application.Helpers;
 using Lanrobex.Application.Resources;
 using Lanrobex.Domain.Enum;
-using CommunityToolkit.Diagnostics;
 using CommunityToolkit.Mvvm.Input;
 
 namespace Lanrobex.App.ViewModels.Clients.InsertUpdate

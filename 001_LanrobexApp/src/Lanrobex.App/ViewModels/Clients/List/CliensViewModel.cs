@@ -17,7 +17,6 @@ using Lanrobex.Application.Exceptions;
 using Lanrobex.Application.Extensions;
 using Lanrobex.Application.Helpers;
 using Lanrobex.Domain.Enum;
-using Lanrobex.Domain.ExtensionsMethods;
 using Lanrobex.Domain.Filters.Client;
 using Microsoft.Maui.Controls;
 using CommunityToolkit.Mvvm.Input;
@@ -66,13 +65,13 @@ public class ClientsViewModel : ViewModelBase
 
     public async Task ApplyContentActionResultAsync(ContentActionEnum contentActionResult, ClientItemViewModel clientItemViewModel)
     {
-        if (contentActionResult == ContentActionEnum.Delete)
+        if (contentActionResult == ContentActionEnum.Deleted)
         {
             AllFilteredClient.Remove(clientItemViewModel);
             Clients.Remove(clientItemViewModel);
             OnPropertyChanged(nameof(ClientCount));
         }
-        else if (contentActionResult == ContentActionEnum.UpdateRefresh)
+        else if (contentActionResult == ContentActionEnum.Updated)
         {
             ClientEntity entity = await ClientService.FindAsync(clientItemViewModel.Id);
             List<Lanrobex.App.DatabaseEntities.Dog.DogEntity> dogs = await DogService.GetAllByClientIdAsync(clientItemViewModel.Id);

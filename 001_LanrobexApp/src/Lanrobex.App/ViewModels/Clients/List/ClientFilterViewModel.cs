@@ -1,5 +1,4 @@
 using Lanrobex.App.Helpers;
-using Lanrobex.App.Services.Manager;
 using Lanrobex.App.Services.OrganisationDataService;
 using Lanrobex.App.Services.Validations;
 using Lanrobex.App.ViewModels.Base;

@@ -156,7 +156,7 @@ namespace Lanrobex.App.ViewModels.Clients.List
             { SetProperty(ref membershipStatusLabel, value); }
         }
 
-        MembershipStatusEnum membershipStatus = MembershipStatusEnum.None;
+        MembershipStatusEnum membershipStatus = MembershipStatusEnum.NoMembership;
         public MembershipStatusEnum MembershipStatus
         {
             get { return membershipStatus; }

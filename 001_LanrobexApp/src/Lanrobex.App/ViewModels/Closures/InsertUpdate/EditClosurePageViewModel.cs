@@ -31,7 +31,7 @@ public class EditClosurePageViewModel : ViewModelBase
     }
     public bool IsInsert => !ClosureId.HasValue;
 
-    public OKCancelEnum Result = OKCancelEnum.DISCARD;
+    public OKCancelEnum Result = OKCancelEnum.Cancel;
 
     public int currentStep = 1;
     public int CurrentStep

@@ -51,7 +51,7 @@ namespace Lanrobex.App.ViewModels.Closures.InsertUpdate
         {
             get
             {
-                (string startDateFull, string endDateFull) = App.Helpers.DateTimeRangeHelper.GetDateFullLabels(closureRange);
+                (string startDateFull, string endDateFull) = Helpers.DateTimeRangeHelper.GetDateFullLabels(closureRange);
                 return string.Format(IsInsert
                                     ? Application.Resources.Resources_Strings.ClosureSummary_Description_DurationInsert_Format
                                     : Application.Resources.Resources_Strings.ClosureSummary_Description_DurationUpdateFormat,

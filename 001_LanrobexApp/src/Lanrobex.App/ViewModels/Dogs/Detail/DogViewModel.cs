@@ -244,7 +244,7 @@ public class DogViewModel : ViewModelBase
     #endregion
 
     #region Result properties
-    public ContentActionEnum ContentActionResult { get; private set; } = ContentActionEnum.NothingDone;
+    public ContentActionEnum ContentActionResult { get; private set; } = ContentActionEnum.Unchanged;
     #endregion
 
     public DogViewModel()
@@ -373,7 +373,7 @@ public class DogViewModel : ViewModelBase
 
         await DogService.SaveAsync(entity);
 
-        ContentActionResult = ContentActionEnum.Saved;
+        ContentActionResult = ContentActionEnum.Updated;
         // Show snack bar : Saved
         DialogService.ShowSnackBar(Resources_Strings.Generic_Saved);
     }
@@ -382,7 +382,7 @@ public class DogViewModel : ViewModelBase
     {
         await DogService.SaveDogLevelAsync(dogLevelEntity);
 
-        ContentActionResult = ContentActionEnum.Saved;
+        ContentActionResult = ContentActionEnum.Updated;
         if (showSnackBarSaved)
         {
             // Show snack bar : Saved
@@ -417,7 +417,7 @@ public class DogViewModel : ViewModelBase
                 DialogService.ShowSnackBar(Resources_Strings.Error_CannotUpdateIsEnabled);
                 return;
             }
-            ContentActionResult = ContentActionEnum.Saved;
+            ContentActionResult = ContentActionEnum.Updated;
             IsEnabled = !IsEnabled;
         }
         catch (Exception ex)
@@ -430,7 +430,7 @@ public class DogViewModel : ViewModelBase
     {
         try
         {
-            if (await DialogService.ShowModalOkCancelAsync(Resources_Strings.Dog_ConfirmDeleteTitle, Resources_Strings.Dog_ConfirmDeleteMessage, null, null, Resources_Strings.Generic_Delete, Resources_Strings.Generic_Cancel, optionButtonStyle: Domain.Enum.ButtonStyleEnum.Primary, iconImageSource: ResourceHelper.GetImageSource("delete.png")) != Domain.Enum.OKCancelEnum.OK)
+            if (await DialogService.ShowModalOkCancelAsync(Resources_Strings.Dog_ConfirmDeleteTitle, Resources_Strings.Dog_ConfirmDeleteMessage, null, null, Resources_Strings.Generic_Delete, Resources_Strings.Generic_Cancel, optionButtonStyle: Domain.Enum.ButtonStyleEnum.Normal, iconImageSource: ResourceHelper.GetImageSource("delete.png")) != Domain.Enum.OKCancelEnum.OK)
             {
                 return;
             }
@@ -460,7 +460,7 @@ public class DogViewModel : ViewModelBase
             var result = await NavigationService.PushWithResultAsync<OKCancelEnum>(page);
             if (result == OKCancelEnum.OK)
             {
-                ContentActionResult = ContentActionEnum.Saved;
+                ContentActionResult = ContentActionEnum.Updated;
                 await InitializeAsync(DogId);
             }
         }
@@ -483,12 +483,12 @@ public class DogViewModel : ViewModelBase
                 await NavigationService.PopAsync(true);
                 return;
             }
-            if (result == ContentActionEnum.Saved)
+            if (result == ContentActionEnum.Updated)
             {
                 // Refresh client data
                 await InitializeClientAsync();
 
-                ContentActionResult = ContentActionEnum.Saved;
+                ContentActionResult = ContentActionEnum.Updated;
                 return;
             }
         }

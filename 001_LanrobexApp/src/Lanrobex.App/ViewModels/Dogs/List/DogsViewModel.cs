@@ -55,11 +55,11 @@ public class DogsViewModel : ViewModelBase
 
     public async Task ApplyContentActionResultAsync(ContentActionEnum contentActionResult, DogItemViewModel dogItemViewModel)
     {
-        if (contentActionResult == ContentActionEnum.Update)
+        if (contentActionResult == ContentActionEnum.Updated)
         {
             var dog = await DogService.FindAsync(dogItemViewModel.Id);
             var client = await ClientService.FindAsync(dog.ClientIdOwner);
-            if (client == null) contentActionResult = ContentActionEnum.Delete;
+            if (client == null) contentActionResult = ContentActionEnum.Deleted;
             else
             {
                 var breed = dog.BreedId.HasValue ? await ReferenceDataService.FindBreedAsync(dog.BreedId.Value) : null;
@@ -76,7 +76,7 @@ public class DogsViewModel : ViewModelBase
 
             }
         }
-        if (contentActionResult == ContentActionEnum.Delete)
+        if (contentActionResult == ContentActionEnum.Deleted)
         {
             AllFilteredDogs.Remove(dogItemViewModel);
             Dogs.Remove(dogItemViewModel);
@@ -371,7 +371,7 @@ public class DogsViewModel : ViewModelBase
 
         var dogEntities = await DogService.GetAllAsync(Filter, DogSortEnum.NameAsc);
         var breeds= await ReferenceDataService.GetAllBreedsAsync();
-        var clients = await ClientService.GetAllAsync(new ClientFilter() { IncludeDeleted = false }, ClientSortEnum.NameAsc);
+        var clients = await ClientService.GetAllAsync(new ClientFilter() { IncludeDeleted = false }, ClientSortEnum.LastNameFirstName);
         
         var dogLevels = await DogService.FindAllDogLevelAsync(dogEntities.Select(dog => dog.CurrentDogLevelId));
         var levels = await OrganisationDataService.FindAllLevelsAsync(dogLevels.Select(dogLevel => dogLevel.LevelId).Distinct());

@@ -101,7 +101,7 @@ public class MembershipDetailViewModel : ViewModelBase
 		set => SetProperty(ref isOnline, value);
 	}
 
-	public ContentActionEnum ContentActionResult { get; private set; } = ContentActionEnum.Undefined;
+	public ContentActionEnum ContentActionResult { get; private set; } = ContentActionEnum.Unchanged;
 	public ObservableCollection<MembershipActivityItemViewModel> membershipActivities = [];
 	public ObservableCollection<MembershipHistoryItemViewModel> membershipHistories = [];
 
@@ -147,14 +147,14 @@ public class MembershipDetailViewModel : ViewModelBase
 							okButtonLabel: Resources_Strings.Generic_Suspend,
 							cancelButtonLabel: Resources_Strings.Generic_Cancel,
 							imageSource: ResourceHelper.GetImageSource("suspend.png"),
-							okButtonStyleEnum: ButtonStyleEnum.Primary)
+							okButtonStyleEnum: ButtonStyleEnum.Normal)
 						: await DialogService.ShowModalOkCancelAsync(
 							title: Resources_Strings.MembershipDetail_ConfirmSuspendCancelTitle,
 							message: Resources_Strings.MembershipDetail_ConfirmSuspendCancelMessage,
 							okButtonLabel: Resources_Strings.Generic_SuspendCancel,
 							cancelButtonLabel: Resources_Strings.Generic_Cancel,
 							imageSource: ResourceHelper.GetImageSource("resume.png"),
-							okButtonStyleEnum: ButtonStyleEnum.Primary);
+							okButtonStyleEnum: ButtonStyleEnum.Normal);
 
 					if (okCancel == OKCancelEnum.OK)
 					{
@@ -181,7 +181,7 @@ public class MembershipDetailViewModel : ViewModelBase
 							}
 
 							MembershipStatus = (await MembershipService.CalculateMembershipStatusByMembershipAsync(MembershipId)).MembershipStatusEnum;
-							ContentActionResult = ContentActionEnum.Modified;
+							ContentActionResult = ContentActionEnum.Updated;
 							IsEnabled = !IsEnabled;
 						}
 						finally
@@ -226,7 +226,7 @@ public class MembershipDetailViewModel : ViewModelBase
 							message: canDeleteOnlineResult.Message,
 							okButtonLabel: null,
 							imageSource: ResourceHelper.GetImageSource("undraw_notify_re_65on.png"),
-							okButtonStyleEnum: ButtonStyleEnum.Primary);
+							okButtonStyleEnum: ButtonStyleEnum.Normal);
 						return;
 					}
 
@@ -236,7 +236,7 @@ public class MembershipDetailViewModel : ViewModelBase
 							okButtonLabel: Resources_Strings.Generic_Delete,
 							cancelButtonLabel: Resources_Strings.Generic_Cancel,
 							imageSource: ResourceHelper.GetImageSource("delete.png"),
-							okButtonStyleEnum: ButtonStyleEnum.Danger) == OKCancelEnum.OK)
+							okButtonStyleEnum: ButtonStyleEnum.Delete) == OKCancelEnum.OK)
 					{
 						IsBusy = true;
 						try
@@ -294,7 +294,7 @@ public class MembershipDetailViewModel : ViewModelBase
 
 					if (actionResult == OKCancelEnum.OK)
 					{
-						ContentActionResult = ContentActionEnum.Modified;
+						ContentActionResult = ContentActionEnum.Updated;
 						await InitializeAsync(MembershipId);
 					}
 					else

@@ -80,7 +80,7 @@ namespace Lanrobex.App.ViewModels.Memberships.Extend
         {
             try
             {
-                Result = OKCancelEnum.CANCEL;
+                Result = OKCancelEnum.Cancel;
 
                 await NavigationService.PopAsync();
             }
@@ -146,7 +146,7 @@ namespace Lanrobex.App.ViewModels.Memberships.Extend
 
         private List<ExtendMembershipsItemViewModel> items = [];
 
-        public OKCancelEnum Result = OKCancelEnum.CANCEL;
+        public OKCancelEnum Result = OKCancelEnum.Cancel;
 
         private int notExtendableMembershipCount;
         private string? membershipsDescription;

@@ -77,7 +77,7 @@ public class EditMembershipPageViewModel : ViewModelBase
                           title: Resources_Strings.Generic_SaveFailed,
                           message: saveResult.Message,
                           image: ResourceHelper.GetImageSource(@"fogg_fatal_error_3.png"),
-                          buttonStyle: ButtonStyleEnum.Error,
+                          buttonStyle: ButtonStyleEnum.Delete,
                           bodyRequiresMarkdown: true);
             }
 

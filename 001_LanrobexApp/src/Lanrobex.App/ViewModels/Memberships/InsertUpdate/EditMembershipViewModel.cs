@@ -322,7 +322,7 @@ namespace Lanrobex.App.ViewModels.Memberships.InsertUpdate
         {
             if (!IsEnabled)
             {
-                return MembershipStatusEnum.Cancelled;
+                return MembershipStatusEnum.Suspended;
             }
 
             //first check Date
@@ -331,17 +331,17 @@ namespace Lanrobex.App.ViewModels.Memberships.InsertUpdate
                 DateTime endDate = EndDate.Value.Value;
                 if (endDate < DateTime.Now)
                 {
-                    return MembershipStatusEnum.Expired;
+                    return MembershipStatusEnum.Completed;
                 }
             }
 
             //else
             if (MemberShipActivities.All((memberShipActivity) => memberShipActivity.HasLimitedUnits && (memberShipActivity.RemainingUnitCountAsInt <= 0)))
             {
-                return MembershipStatusEnum.Expired;
+                return MembershipStatusEnum.Completed;
             }
 
-            return MembershipStatusEnum.Valid;
+            return MembershipStatusEnum.Ongoing;
         }
 
         public async Task<MembershipChange> GetMembershipChangeAsync(Guid clientId)

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using Lanrobex.App.DatabaseEntities.OrganisationData;
-using Lanrobex.App.Helpers.PageNavigation;
 using Lanrobex.App.Services.Membership;
 using Lanrobex.App.ViewModels.Base;
 using Lanrobex.App.ViewModels.Memberships.InsertUpdate;
@@ -67,7 +66,7 @@ public class ShoppingItemViewModel : ViewModelBase
         set
         {
             SetProperty(ref isSelected, value);
-            WeakReferenceMessenger.Default.Send<MessageKeys.SelectionChanged, MessageToken>(MessageToken);
+            WeakReferenceMessenger.Default.Send<Base.MessageKeys.SelectionChanged, MessageToken>(MessageToken);
         }
     }
 

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using Lanrobex.App.Helpers;
-using Lanrobex.App.Services.DialogService;
 using Lanrobex.App.Services.Membership;
 using Lanrobex.App.ViewModels.Base;
 using Lanrobex.Application.Responses;

@@ -18,7 +18,7 @@ public class ShoppingListViewModel : ViewModelBase
     public ObservableCollection<ShoppingItemViewModel> ShoppingItems { get => shoppingItems; set => SetProperty(ref shoppingItems, value); }
 
     // Data (returned when page is popped)
-    public ChangedEnum Result = ChangedEnum.DataUnchanged;
+    public ChangedEnum Result = ChangedEnum.Unchanged;
 
     // Constructor
     public ShoppingListViewModel() : base()

@@ -5,7 +5,6 @@ using Lanrobex.Application.Responses;
 using Lanrobex.Domain.Enum;
 using CommunityToolkit.Mvvm.Input;
 using Syncfusion.Maui.Scheduler;
-using Lanrobex.App.Resources;
 using Lanrobex.Application.Resources;
 using System.Windows.Input;
 
@@ -47,7 +46,7 @@ public class EditAppointmentRepetitionViewModel : ViewModelBase
         => SchedulerRecurrenceInfo.GetRepeatText(StartDate, Resources_Strings.EditAppointment_DoNotRepeat, DayOfWeekLabelLength);
 
     public bool ShouldAnswerIsRepeated
-        => EditMode == AppointmentEditModeEnum.EditSingle;
+        => EditMode == AppointmentEditModeEnum.ModifyRegularAppointment;
 
     bool hasAnsweredIsRepeated;
     public bool HasAnsweredIsRepeated

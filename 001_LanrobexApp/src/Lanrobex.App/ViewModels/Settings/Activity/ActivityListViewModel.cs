@@ -19,7 +19,7 @@ public class ActivityListViewModel : ViewModelBase
     }
     
     
-    public ChangedEnum Result { get; private set; } = ChangedEnum.NoChanged;
+    public ChangedEnum Result { get; private set; } = ChangedEnum.Unchanged;
     
     public ICommand ActivitySelectedCommand => new AsyncRelayCommand<ActivityItemViewModel>(async item =>
     {
@@ -51,9 +51,9 @@ public class ActivityListViewModel : ViewModelBase
         var page = new ActivityPage(activityId);
         var result = await NavigationService.PushWithResultAsync<ContentActionExEnum>(page);
         
-        if(result != ContentActionExEnum.Cancel)
+        if(result != ContentActionExEnum.Unchanged)
         {
-            Result = ChangedEnum.OneOrMoreDataChanged;
+            Result = ChangedEnum.Changed;
             await InitializeAsync();
         }
     }

@@ -49,7 +49,7 @@ public class ActivityViewModel : ViewModelBase
     
     
     
-    public ContentActionExEnum Result { get; private set; } = ContentActionExEnum.Cancel;
+    public ContentActionExEnum Result { get; private set; } = ContentActionExEnum.Unchanged;
     
     public ICommand SaveCommand => new AsyncRelayCommand(async () =>
     {
@@ -92,13 +92,13 @@ public class ActivityViewModel : ViewModelBase
             if (!saveResult.Succeeded)
             {
                 await DialogService.ShowModalOkAsync(Resources_Strings.Generic_SaveFailed, saveResult.Message, null
-                    , null, ResourceHelper.GetImageSource("fogg_fatal_error_3.png"), ButtonStyleEnum.OnlyConfirmation, true);
+                    , null, ResourceHelper.GetImageSource("fogg_fatal_error_3.png"), ButtonStyleEnum.Normal, true);
                 return;
             }
             
             this.ResultActivityId =  activityEntity.Id;
 
-            Result = IsInsert ? ContentActionExEnum.Add : ContentActionExEnum.Edit;
+            Result = IsInsert ? ContentActionExEnum.Inserted : ContentActionExEnum.Updated;
             await NavigationService.PopAsync(true);
         }
         catch (Exception ex)
@@ -132,7 +132,7 @@ public class ActivityViewModel : ViewModelBase
                     null,
                     null,
                     ResourceHelper.GetImageSource("undraw_notify_re_65on.png"),
-                    ButtonStyleEnum.OnlyConfirmation,
+                    ButtonStyleEnum.Normal,
                     true);
                 return;
             }
@@ -140,7 +140,7 @@ public class ActivityViewModel : ViewModelBase
             
             var userConfirm = await DialogService.ShowModalOkCancelAsync(Resources_Strings.Activity_ConfirmDeleteTitle,
                 Resources_Strings.Activity_ConfirmDeleteMessage, null, null, Resources_Strings.Generic_Delete, Resources_Strings.Generic_Cancel,
-                ResourceHelper.GetImageSource("delete.png"),ButtonStyleEnum.DestructiveAndCancel
+                ResourceHelper.GetImageSource("delete.png"),ButtonStyleEnum.Delete
                 );
             
             if(userConfirm == OKCancelEnum.OK)
@@ -155,7 +155,7 @@ public class ActivityViewModel : ViewModelBase
                 }
                 
                 this.ResultActivityId = ActivityId.Value;
-                Result = ContentActionExEnum.Delete;
+                Result = ContentActionExEnum.Deleted;
                 await NavigationService.PopAsync(true);
             }
         }
@@ -186,7 +186,7 @@ public class ActivityViewModel : ViewModelBase
                 userConfirm = await DialogService.ShowModalOkCancelAsync(Resources_Strings.Activity_ConfirmDisableTitle,
                     Resources_Strings.Activity_ConfirmDisableMessage, null, null, Resources_Strings.Generic_Archive,
                     Resources_Strings.Generic_Cancel,
-                    ResourceHelper.GetImageSource("archive.png"),ButtonStyleEnum.OnlyConfirmation
+                    ResourceHelper.GetImageSource("archive.png"),ButtonStyleEnum.Normal
                 );
             }
             else
@@ -194,7 +194,7 @@ public class ActivityViewModel : ViewModelBase
                 userConfirm = await DialogService.ShowModalOkCancelAsync(Resources_Strings.Activity_ConfirmEnableTitle,
                     Resources_Strings.Activity_ConfirmEnableMessage, null, null, Resources_Strings.Generic_Unachive,
                     Resources_Strings.Generic_Cancel,
-                    ResourceHelper.GetImageSource("archive_undo.png"),ButtonStyleEnum.OnlyConfirmation
+                    ResourceHelper.GetImageSource("archive_undo.png"),ButtonStyleEnum.Normal
                 );
             }
             if(userConfirm == OKCancelEnum.OK)
@@ -210,7 +210,7 @@ public class ActivityViewModel : ViewModelBase
                 
                 this.ResultActivityId = ActivityId.Value;
 
-                Result = ContentActionExEnum.Edit;
+                Result = ContentActionExEnum.Updated;
                 IsEnabled = !IsEnabled;
                 
             }

@@ -20,7 +20,7 @@ public class ClosureMessageListViewModel : ViewModelBase
 {
     #region Properties
 
-    public ChangedEnum Result { get; private set; } = ChangedEnum.No;
+    public ChangedEnum Result { get; private set; } = ChangedEnum.Unchanged;
 
     public List<Guid> ResultClosureReasonIdsOfChangedClosureMessages = new List<Guid>();
 
@@ -58,9 +58,9 @@ public class ClosureMessageListViewModel : ViewModelBase
         var page = new ClosureMessagePage(closureReasonId);
 
         var result = await NavigationService.PushWithResultAsync<ContentActionExEnum>(page, true);
-        if(result != ContentActionExEnum.Cancelled)
+        if(result != ContentActionExEnum.Unchanged)
         {
-            Result = ChangedEnum.Yes;
+            Result = ChangedEnum.Changed;
 
             ResultClosureReasonIdsOfChangedClosureMessages.AddIfNotExists(closureReasonId);
 

@@ -52,7 +52,7 @@ public class ClosureMessageViewModel : ViewModelBase
         }
     }
     
-    public ContentActionExEnum Result { get; private set; } = ContentActionExEnum.Cancel;
+    public ContentActionExEnum Result { get; private set; } = ContentActionExEnum.Unchanged;
     
     public ICommand SaveCommand => new AsyncRelayCommand(async () =>
     {
@@ -95,11 +95,11 @@ public class ClosureMessageViewModel : ViewModelBase
             if (!saveResult)
             {
                 await DialogService.ShowModalOkAsync(Resources_Strings.Generic_SaveFailed, Resources_Strings.Generic_ErrorMessage, null
-                    , null, ResourceHelper.GetImageSource("fogg_fatal_error_3.png"), ButtonStyleEnum.OnlyConfirmation, true);
+                    , null, ResourceHelper.GetImageSource("fogg_fatal_error_3.png"), ButtonStyleEnum.Normal, true);
                 return;
             }
 
-            Result = ClosureMessageId != null ? ContentActionExEnum.Edit : ContentActionExEnum.Add;
+            Result = ClosureMessageId != null ? ContentActionExEnum.Updated : ContentActionExEnum.Inserted;
             await NavigationService.PopAsync(true);
         }
         catch (Exception ex)

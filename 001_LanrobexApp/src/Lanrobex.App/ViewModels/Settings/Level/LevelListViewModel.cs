@@ -74,14 +74,14 @@ public class LevelListViewModel : ViewModelBase
         var page = new LevelPage(levelId);
 
         var result = await NavigationService.PushWithResultAsync<ContentActionExEnum>(page, true);
-        if(result != ContentActionExEnum.Cancelled)
+        if(result != ContentActionExEnum.Unchanged)
         {
-            Result = ChangedEnum.Yes;
+            Result = ChangedEnum.Changed;
             await InitializeAsync();
         }
     }
 
-    public ChangedEnum Result { get; private set; } = ChangedEnum.No;
+    public ChangedEnum Result { get; private set; } = ChangedEnum.Unchanged;
     #endregion
 
     #region Fields

@@ -26,7 +26,7 @@ public class LevelViewModel : ViewModelBase
 {
     #region Properties
 
-    public ContentActionExEnum Result { get; private set; } = ContentActionExEnum.Cancelled;
+    public ContentActionExEnum Result { get; private set; } = ContentActionExEnum.Unchanged;
 
     public bool IsInsert
     {
@@ -103,7 +103,7 @@ public class LevelViewModel : ViewModelBase
                 {
                     try
                     {
-                        var page = new OrganisationImageListPage(Resources_Strings.Level_SelectImageTitle, ImageContentTypeEnum.IconLevel, OrganisationImageId);
+                        var page = new OrganisationImageListPage(Resources_Strings.Level_SelectImageTitle, ImageContentTypeEnum.DogLevel, OrganisationImageId);
                         var result = await NavigationService.PushWithResultAsync<OKCancelEnum>(page, true);
                         if (result == OKCancelEnum.OK)
                         {
@@ -152,7 +152,7 @@ public class LevelViewModel : ViewModelBase
                         Resources_Strings.Generic_Information,
                         Resources_Strings.Level_RankTooltip,
                         imageSource: ResourceHelper.GetImageSource("sort.png"),
-                        buttonStyle: ButtonStyleEnum.Warning);
+                        buttonStyle: ButtonStyleEnum.Delete);
                     }
                     catch (Exception exception)
                     {
@@ -219,7 +219,7 @@ public class LevelViewModel : ViewModelBase
                             return;
                         }
 
-                        Result = IsInsert ? ContentActionExEnum.Saved : ContentActionExEnum.Updated;
+                        Result = IsInsert ? ContentActionExEnum.Inserted : ContentActionExEnum.Updated;
                         await NavigationService.PopAsync();
                     }
                     catch (Exception exception)
@@ -267,7 +267,7 @@ public class LevelViewModel : ViewModelBase
                                                                                       okLabel: Resources_Strings.Generic_Delete,
                                                                                       cancelLabel: Resources_Strings.Generic_Cancel,
                                                                                       imageSource: ResourceHelper.GetImageSource("delete.png"),
-                                                                                      buttonStyle: ButtonStyleEnum.Danger);
+                                                                                      buttonStyle: ButtonStyleEnum.Delete);
                         if (dialogResult == OKCancelEnum.OK)
                         {
                             ResultDto result = await OrganisationDataService.DeleteLevelOnlineAsync((Guid)LevelId);
@@ -328,7 +328,7 @@ public class LevelViewModel : ViewModelBase
                                                                                       okLabel: IsEnabled ? Resources_Strings.Generic_Archive : Resources_Strings.Generic_Unachive,
                                                                                       cancelLabel: Resources_Strings.Generic_Cancel,
                                                                                       imageSource: IsEnabled ? ResourceHelper.GetImageSource("archive.png") : ResourceHelper.GetImageSource("archive_undo.png"),
-                                                                                      buttonStyle: ButtonStyleEnum.Warning);
+                                                                                      buttonStyle: ButtonStyleEnum.Delete);
                         if (dialogResult == OKCancelEnum.OK)
                         {
                             ResultDto result = await OrganisationDataService.UpdateLevelIsEnabledOnlineAsync((Guid)LevelId, !IsEnabled);
@@ -435,7 +435,7 @@ public class LevelViewModel : ViewModelBase
             }
             else
             {
-                var filter = new OrganisationImageFilter() { IncludeDeleted = false, ImageContentTypeEnum = ImageContentTypeEnum.IconLevel };
+                var filter = new OrganisationImageFilter() { IncludeDeleted = false, ImageContentTypeEnum = ImageContentTypeEnum.DogLevel };
                 var image = (await OrganisationDataService.GetAllOrganisationImageAsync(filter)).OrderBy(image => image.DescriptionEn).First();
                 OrganisationImageId = image.Id;
                 ImageSource = ImageHelper.Base64ToImageSource(image.ImageBase64);

@@ -3,7 +3,6 @@ using CommunityToolkit.Mvvm.Input;
 using Lanrobex.App.Services.Validations;
 using System.ComponentModel.DataAnnotations;
 using Lanrobex.Application.Responses.OrganisationData;
-using Lanrobex.App.Services.Confirm;
 using Lanrobex.App.TinyIoC;
 using Lanrobex.App.Services.Analytics;
 using Lanrobex.App.Views.Settings.Location;

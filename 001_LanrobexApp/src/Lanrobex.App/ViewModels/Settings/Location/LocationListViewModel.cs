@@ -1,7 +1,6 @@
 using System.Collections.ObjectModel;
 using System.Windows.Input;
 using Lanrobex.App.Services.Analytics;
-using Lanrobex.App.Services.Confirm;
 using Lanrobex.App.TinyIoC;
 using Lanrobex.App.ViewModels.Base;
 using Lanrobex.App.Views.Settings.Location;
@@ -24,7 +23,7 @@ public class LocationListViewModel : ViewModelBase
         get => locations;
         set => SetProperty(ref locations, value);
     }
-    public ChangedEnum Result { get; private set; } = ChangedEnum.Canceled;
+    public ChangedEnum Result { get; private set; } = ChangedEnum.Unchanged;
     public LocationListViewModel()
     {
 
@@ -108,7 +107,7 @@ public class LocationListViewModel : ViewModelBase
     {
         var contentPage = new LocationPage(locationId);
         var result = await NavigationService.PushWithResultAsync<ContentActionExEnum>(contentPage, true);
-        if (result != ContentActionExEnum.Canceled)
+        if (result != ContentActionExEnum.Unchanged)
         {
             Result = ChangedEnum.Changed;
             await InitializeAsync();

@@ -18,7 +18,7 @@ public class LocationViewModel : ViewModelBase
 {
 
     private Guid? LocationId;
-    public ContentActionExEnum Result { get; private set; } = ContentActionExEnum.Canceled;
+    public ContentActionExEnum Result { get; private set; } = ContentActionExEnum.Unchanged;
 
     private bool isInsert;
     public bool IsInsert
@@ -148,7 +148,7 @@ public class LocationViewModel : ViewModelBase
                     buttonOkText: Resources_Strings.Generic_Delete,
                     buttonCancelText: Resources_Strings.Generic_Cancel,
                     image: ResourceHelper.GetImageSource("delete.png"),
-                    buttonStyle: ButtonStyleEnum.Danger);
+                    buttonStyle: ButtonStyleEnum.Delete);
 
                 if (response == OKCancelEnum.OK)
                 {

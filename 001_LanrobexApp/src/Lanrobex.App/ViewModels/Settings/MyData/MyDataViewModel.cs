@@ -1,10 +1,8 @@
 using Lanrobex.App.Services.Export;
-using Lanrobex.App.Services.Sqlite;
 using Lanrobex.App.ViewModels.Base;
 using Lanrobex.Domain.Enum;
 using Lanrobex.Application.Exceptions;
 using CommunityToolkit.Mvvm.Input;
-using Lanrobex.App.Services.Confirm;
 using System.Windows.Input;
 using Lanrobex.App.Services.Connectivity;
 using Lanrobex.App.DatabaseEntities.Account;
@@ -196,7 +194,7 @@ public class MyDataViewModel : ViewModelBase
                 Resources_Strings.MyData_ClearLocalDataConfirmTitle,
                 Resources_Strings.MyData_ClearLocalDataConfirmText,
                 buttonOkText: Resources_Strings.MyData_ClearLocalDataConfirmButtonText,
-                buttonStyle: ButtonStyleEnum.Danger);
+                buttonStyle: ButtonStyleEnum.Delete);
             if (respone != OKCancelEnum.OK)
             {
                 return;

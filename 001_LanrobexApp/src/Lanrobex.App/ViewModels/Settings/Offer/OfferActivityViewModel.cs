@@ -2,6 +2,8 @@ using Lanrobex.App.Converters;
 using Lanrobex.App.DatabaseEntities.Configuration;
 using Lanrobex.App.Services.Validations;
 using CommunityToolkit.Mvvm.Input;
+using Lanrobex.App.ViewModels.Base;
+using System.Windows.Input;
 
 namespace Lanrobex.App.ViewModels.Settings.Offer;
 

@@ -2,6 +2,7 @@ using Lanrobex.App.Converters;
 using Lanrobex.App.DatabaseEntities.Configuration;
 using Lanrobex.Application.Resources;
 using CommunityToolkit.Mvvm.Input;
+using Lanrobex.App.ViewModels.Base;
 
 namespace Lanrobex.App.ViewModels.Settings.Offer;
 

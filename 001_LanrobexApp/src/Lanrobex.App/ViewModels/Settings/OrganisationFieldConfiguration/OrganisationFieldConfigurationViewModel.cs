@@ -1,3 +1,4 @@
+using Lanrobex.App.ViewModels.Base;
 namespace Lanrobex.App.ViewModels.Settings.OrganisationFieldConfiguration;
 
 public class OrganisationFieldConfigurationViewModel : ViewModelBase

@@ -3,6 +3,8 @@ using Lanrobex.App.DatabaseEntities.Configuration;
 using Lanrobex.Application.Resources;
 using Lanrobex.Domain.Enum;
 using CommunityToolkit.Mvvm.Input;
+using Lanrobex.App.ViewModels.Base;
+using System.Windows.Input;
 
 namespace Lanrobex.App.ViewModels.Settings.OrganisationFieldConfiguration;
 

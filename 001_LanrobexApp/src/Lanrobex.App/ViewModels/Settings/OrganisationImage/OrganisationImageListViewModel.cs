@@ -10,6 +10,8 @@ using System.Collections.ObjectModel;
 using CommunityToolkit.Mvvm.Input;
 using Lanrobex.App.Converters;
 using Lanrobex.App.Services.Exceptions;
+using Lanrobex.App.ViewModels.Base;
+using System.Windows.Input;
 
 namespace Lanrobex.App.ViewModels.Settings.OrganisationImage
 {

@@ -1,6 +1,5 @@
 using Lanrobex.App.DatabaseEntities.OrganisationData;
 using Lanrobex.App.Helpers;
-using Lanrobex.App.Services.ExceptionManager;
 using Lanrobex.App.Services.Navigation;
 using Lanrobex.App.ViewModels.Base;
 using Lanrobex.App.Views.Settings.PaymentMode;
@@ -50,14 +49,14 @@ public class PaymentModeListViewModel : ViewModelBase
     {
         var page = new PaymentModePage(paymentModeId);
         var result = await NavigationService.PushWithResultAsync<ContentActionExEnum>(page);
-        if (result != ContentActionExEnum.None)
+        if (result != ContentActionExEnum.Unchanged)
         {
             Result = ChangedEnum.Changed;
             await InitializeAsync();
         }
     }
 
-    public ChangedEnum Result { get; private set; } = ChangedEnum.NotChanged;
+    public ChangedEnum Result { get; private set; } = ChangedEnum.Unchanged;
 
     public async Task InitializeAsync()
     {

@@ -1,5 +1,4 @@
 using Lanrobex.App.Services.Validations;
-using Lanrobex.App.Services.RestClient;
 using Lanrobex.App.Services.RestClient.Online;
 using Lanrobex.Application.Exceptions;
 using Lanrobex.Application.Responses;
@@ -8,7 +7,6 @@ using Lanrobex.Application.Resources;
 using Lanrobex.Domain.Enum;
 using Lanrobex.Application.Responses.OrganisationData;
 using Lanrobex.App.Helpers;
-using Lanrobex.App.Services.ExceptionManager;
 using Lanrobex.App.Services.Dialog;
 using CommunityToolkit.Mvvm.Input;
 using System.ComponentModel.DataAnnotations;
@@ -120,11 +118,11 @@ public class PaymentModeViewModel : ViewModelBase
                    null,
                    null,
                    ResourceHelper.GetImageSource("fogg_fatal_error_3.png"),
-                   ButtonStyleEnum.OneButton,
+                   ButtonStyleEnum.Normal,
                    true);
                 return;
             }
-            Result = IsInsert ? ContentActionExEnum.Create : ContentActionExEnum.Update;
+            Result = IsInsert ? ContentActionExEnum.Inserted : ContentActionExEnum.Updated;
             
             await NavigationService.PopAsync();
         }
@@ -164,12 +162,12 @@ public class PaymentModeViewModel : ViewModelBase
                      null,
                      null,
                      ResourceHelper.GetImageSource("fogg_fatal_error_3.png"),
-                     ButtonStyleEnum.OneButton,
+                     ButtonStyleEnum.Normal,
                      true);
                     return;
                 }
 
-                Result = ContentActionExEnum.Delete;
+                Result = ContentActionExEnum.Deleted;
                 
                 await NavigationService.PopAsync();
             }
@@ -199,7 +197,7 @@ public class PaymentModeViewModel : ViewModelBase
                    Resources_Strings.Generic_Archive,
                    Resources_Strings.Generic_Cancel,
                    ResourceHelper.GetImageSource("archive.png"),
-                   ButtonStyleEnum.OneButton)
+                   ButtonStyleEnum.Normal)
                 : await DialogService.ShowModalOkCancelAsync(
                    Resources_Strings.PaymentMode_ConfirmEnableTitle,
                    Resources_Strings.PaymentMode_ConfirmEnableMessage,
@@ -208,7 +206,7 @@ public class PaymentModeViewModel : ViewModelBase
                    Resources_Strings.Generic_Unachive,
                    Resources_Strings.Generic_Cancel,
                    ResourceHelper.GetImageSource("archive_undo.png"),
-                   ButtonStyleEnum.OneButton);
+                   ButtonStyleEnum.Normal);
             if (response == OKCancelEnum.OK)
             {
                 var result = await this.OrganisationDataService.UpdatePaymentModeIsEnabledOnlineAsync(PaymentModeId.Value, !this.IsEnabled);
@@ -219,7 +217,7 @@ public class PaymentModeViewModel : ViewModelBase
                     return;
                 }
 
-                Result = ContentActionExEnum.Update;
+                Result = ContentActionExEnum.Updated;
                 
                 this.IsEnabled = !this.IsEnabled;
             }
@@ -234,7 +232,7 @@ public class PaymentModeViewModel : ViewModelBase
         }
     });
 
-    public ContentActionExEnum Result { get; private set; } = ContentActionExEnum.None;
+    public ContentActionExEnum Result { get; private set; } = ContentActionExEnum.Unchanged;
 
     public PaymentModeViewModel()
     {

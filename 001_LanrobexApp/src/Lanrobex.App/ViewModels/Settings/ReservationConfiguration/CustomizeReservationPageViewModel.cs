@@ -11,7 +11,7 @@ namespace Lanrobex.App.ViewModels.Settings.ReservationConfiguration;
 public class CustomizeReservationPageViewModel : ViewModelBase
 {
     #region public properties
-    public ChangedEnum Result { get; private set; } = ChangedEnum.NONE;
+    public ChangedEnum Result { get; private set; } = ChangedEnum.Unchanged;
 
     private bool showLevelsToClients = true;
     public bool ShowLevelsToClients
@@ -105,11 +105,11 @@ public class CustomizeReservationPageViewModel : ViewModelBase
                 result.Message,
                 null, null,
                 ResourceHelper.GetImageSource("fogg_fatal_error_3.png"),
-                ButtonStyleEnum.Single);
+                ButtonStyleEnum.Normal);
             return false;
         }
 
-        Result = ChangedEnum.CHANGED;
+        Result = ChangedEnum.Changed;
 
         return true;
     }

@@ -4,7 +4,6 @@ using Lanrobex.App.Services.Validations;
 using Lanrobex.App.ViewModels.Base;
 using Lanrobex.Application.Resources;
 using Lanrobex.Application.Services;
-using Lanrobex.Helpers;
 using Lanrobex.App.Helpers;
 using Lanrobex.Domain.Enum;
 using CommunityToolkit.Mvvm.Input;
@@ -97,17 +96,17 @@ public class DefaultReservationDelayViewModel : ViewModelBase
                 result.Message,
                 null, null,
                 ResourceHelper.GetImageSource("fogg_fatal_error_3.png"),
-                ButtonStyleEnum.Single);
+                ButtonStyleEnum.Normal);
             return false;
         }
 
-        Result = ChangedEnum.CHANGED;
+        Result = ChangedEnum.Changed;
 
         return true;
     }
 
     #region validate
-    public ChangedEnum Result { get; private set; } = ChangedEnum.NONE;
+    public ChangedEnum Result { get; private set; } = ChangedEnum.Unchanged;
 
     public ICommand SaveCommand => new AsyncRelayCommand(async () =>
     {

@@ -16,7 +16,7 @@ public class ReservationConfigurationViewModel : ViewModelBase
     #endregion private properties
 
     #region public properties
-    public ChangedEnum Result { get; private set; } = ChangedEnum.NONE;
+    public ChangedEnum Result { get; private set; } = ChangedEnum.Unchanged;
     public string ReservationConfiguration_Integration_Description => string.Format(Resources_Strings.ReservationConfiguration_Integration_DescriptionFormat, Resources_Strings.ApplicationName);
 
     public bool IsReservationEnabled
@@ -181,11 +181,11 @@ public class ReservationConfigurationViewModel : ViewModelBase
                 result.Message,
                 null, null,
                 ResourceHelper.GetImageSource("fogg_fatal_error_3.png"),
-                ButtonStyleEnum.Single);
+                ButtonStyleEnum.Normal);
             return false;
         }
 
-        Result = ChangedEnum.CHANGED;
+        Result = ChangedEnum.Changed;
 
         return true;
     }

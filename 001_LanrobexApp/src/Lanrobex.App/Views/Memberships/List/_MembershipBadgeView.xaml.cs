@@ -9,7 +9,7 @@ public partial class _MembershipBadgeView : ContentView
 {
     public static readonly BindableProperty MembershipStatusProperty = BindableProperty.Create(
         nameof(MembershipStatus), typeof(MembershipStatusEnum), typeof(_MembershipBadgeView),
-        MembershipStatusEnum.Unknown, BindingMode.OneWay);
+        MembershipStatusEnum.NoMembership, BindingMode.OneWay);
 
     public static readonly BindableProperty MembershipStatusLabelProperty = BindableProperty.Create(
         nameof(MembershipStatusLabel), typeof(string), typeof(_MembershipBadgeView), string.Empty, BindingMode.OneWay);

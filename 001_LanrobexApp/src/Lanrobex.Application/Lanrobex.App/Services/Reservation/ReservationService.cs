@@ -204,10 +204,10 @@ public class ReservationService : IReservationService
     {
         switch (appointmentType)
         {
-            case AppointmentTypeEnum.RegularAppointment:
+            case AppointmentTypeEnum.Regular:
                 return await FindRegularAppointmentAsync(appointmentId);
 
-            case AppointmentTypeEnum.RecurringAppointment:
+            case AppointmentTypeEnum.Recurring:
                 return await FindRecurringAppointmentAsync(appointmentId);
 
             default:
@@ -341,7 +341,7 @@ public class ReservationService : IReservationService
     {
         switch (appointmentType)
         {
-            case AppointmentTypeEnum.RegularAppointment:
+            case AppointmentTypeEnum.Regular:
                 {
                     var regularAppointment = await FindRegularAppointmentAsync(appointmentId);
                     var regularAppointmentActivities = await new RegularAppointmentActivityDao().GetAllAsync(new RegularAppointmentActivityFilter
@@ -362,7 +362,7 @@ public class ReservationService : IReservationService
                     return ReservationServiceHelper.BuildAppointmentFromRegular(regularAppointment, regularAppointmentActivities, regularAppointmentLevels, regularAppointmentPaymentModes);
                 }
 
-            case AppointmentTypeEnum.RecurringAppointment:
+            case AppointmentTypeEnum.Recurring:
                 {
                     var recurringAppointment = await FindRecurringAppointmentAsync(appointmentId);
                     var recurringAppointmentActivities = await new RecurringAppointmentActivityDao().GetAllAsync(new RecurringAppointmentActivityFilter
@@ -419,7 +419,7 @@ public class ReservationService : IReservationService
     {
         switch (appointmentType)
         {
-            case AppointmentTypeEnum.RegularAppointment:
+            case AppointmentTypeEnum.Regular:
                 return await GetIndividualReservationAsync(appointmentId);
 
             default:
@@ -487,7 +487,7 @@ public class ReservationService : IReservationService
     {
         var regularAppointmentFilter = new RegularAppointmentFilter(appointmentBaseFilter);
         var regularAppointmentDao = new RegularAppointmentDao();
-        var regularAppointments = await regularAppointmentDao.GetAllAsync(regularAppointmentFilter, null, RegularAppointmentSortEnum.LastStartDateLocalCreated, maxResultCount: 1);
+        var regularAppointments = await regularAppointmentDao.GetAllAsync(regularAppointmentFilter, null, RegularAppointmentSortEnum.CreationDateDesc, maxResultCount: 1);
         var firstRegularAppointment = regularAppointments.FirstOrDefault();
         if (firstRegularAppointment != null)
         {
@@ -496,7 +496,7 @@ public class ReservationService : IReservationService
 
         var recurringAppointmentFilter = new RecurringAppointmentFilter(appointmentBaseFilter);
         var recurringAppointmentDao = new RecurringAppointmentDao();
-        var recurringAppointments = await recurringAppointmentDao.GetAllAsync(recurringAppointmentFilter, null, RecurringAppointmentSortEnum.LastStartDateLocalCreated, maxResultCount: 1);
+        var recurringAppointments = await recurringAppointmentDao.GetAllAsync(recurringAppointmentFilter, null, RecurringAppointmentSortEnum.CreationDateDesc, maxResultCount: 1);
         var firstRecurringAppointment = recurringAppointments.FirstOrDefault();
         return firstRecurringAppointment;
     }
@@ -528,8 +528,8 @@ public class ReservationService : IReservationService
     {
         var savedAccountEntity = await AccountService.GetSavedAccountEntityAsync();
         var regularAppointmentId = Guid.NewGuid();
-        var appointmentInfo = new AppointmentInfoDto(AppointmentTypeEnum.RegularAppointment, regularAppointmentId, startDate);
-        var createClientReservationRequest = new CreateClientReservationRequest(appointmentInfo, clientId, dogId, membershipActivityId, costInUnit, price, ReservationChannelEnum.App);
+        var appointmentInfo = new AppointmentInfoDto(AppointmentTypeEnum.Regular, regularAppointmentId, startDate);
+        var createClientReservationRequest = new CreateClientReservationRequest(appointmentInfo, clientId, dogId, membershipActivityId, costInUnit, price, ReservationChannelEnum.DogTrainerApp);
         var regularAppointmentEntity = new RegularAppointmentEntity
         {
             Id = regularAppointmentId,
@@ -589,7 +589,7 @@ public class ReservationService : IReservationService
         {
             throw new ArgumentNullException(nameof(recurringAppointment));
         }
-        if (recurringAppointment.AppointmentType != AppointmentTypeEnum.RecurringAppointment)
+        if (recurringAppointment.AppointmentType != AppointmentTypeEnum.Recurring)
         {
             throw new ArgumentException("given appointment should be a recurring appointment.", nameof(recurringAppointment));
         }
@@ -619,10 +619,10 @@ public class ReservationService : IReservationService
 
     public List<ScheduleAppointmentViewModel> GetAppointmentsAtDate(DateTime selectedDate, IEnumerable<ScheduleAppointmentViewModel> appointments)
     {
-        var filteredAppointments = appointments.Where(appointment => (appointment.AppointmentOrClosure.IsAppointment() && appointment.AppointmentOrClosure.AsAppointment().StartDate.Date == selectedDate.Date && appointment.AppointmentOrClosure.AsAppointment().AppointmentType == AppointmentTypeEnum.RegularAppointment) || (appointment.AppointmentOrClosure.IsClosure() && appointment.StartTime.Date == selectedDate.Date))
+        var filteredAppointments = appointments.Where(appointment => (appointment.AppointmentOrClosure.IsAppointment() && appointment.AppointmentOrClosure.AsAppointment().StartDate.Date == selectedDate.Date && appointment.AppointmentOrClosure.AsAppointment().AppointmentType == AppointmentTypeEnum.Regular) || (appointment.AppointmentOrClosure.IsClosure() && appointment.StartTime.Date == selectedDate.Date))
                 .ToList();
 
-        foreach (var recurringAppointment in appointments.Where(appointment => appointment.AppointmentOrClosure.IsAppointment() && appointment.AppointmentOrClosure.AsAppointment().AppointmentType == AppointmentTypeEnum.RecurringAppointment).ToList())
+        foreach (var recurringAppointment in appointments.Where(appointment => appointment.AppointmentOrClosure.IsAppointment() && appointment.AppointmentOrClosure.AsAppointment().AppointmentType == AppointmentTypeEnum.Recurring).ToList())
         {
             if (recurringAppointment.AllRecurrenceExceptionDates != null && recurringAppointment.AllRecurrenceExceptionDates.Any(exceptionDate => exceptionDate.Date == selectedDate.Date))
             {
@@ -632,7 +632,7 @@ public class ReservationService : IReservationService
             if (appointments.Any(appointment =>
                 appointment.RecurrenceId == recurringAppointment.Id &&
                 appointment.AppointmentOrClosure.IsAppointment() &&
-                appointment.AppointmentOrClosure.AsAppointment().AppointmentType == AppointmentTypeEnum.RegularAppointment &&
+                appointment.AppointmentOrClosure.AsAppointment().AppointmentType == AppointmentTypeEnum.Regular &&
                 appointment.AppointmentOrClosure.AsAppointment().RecurringAppointmentDate?.Date == selectedDate.Date))
             {
                 continue;

@@ -1,10 +1,8 @@
 using System.Windows.Input;
 using Lanrobex.App.DatabaseEntities.Client;
 using Lanrobex.App.DatabaseEntities.Reservation;
-using Lanrobex.App.DatabaseEntities.Secretary;
 using Lanrobex.App.Services.Client;
 using Lanrobex.App.Services.Reservation;
-using Lanrobex.App.Services.Secretary;
 using Lanrobex.App.TinyIoC;
 using Lanrobex.App.ViewModels.Base;
 using Lanrobex.App.Views.Notes.Detail;
@@ -102,7 +100,7 @@ namespace Lanrobex.App.ViewModels.Planning.Detail
                 var result = await NavigationService.PushWithResultAsync<ContentActionExEnum>(page, true);
                 
                 // Process result
-                if (result != ContentActionExEnum.None)
+                if (result != ContentActionExEnum.Unchanged)
                 {
                     await ReloadAsync();
                 }
@@ -134,7 +132,7 @@ namespace Lanrobex.App.ViewModels.Planning.Detail
             var regularAppointmentEntity = await this.ReservationService.FindRegularAppointmentAsync(this.RegularAppointmentId);
             this.IsAppointmentCanceled = regularAppointmentEntity.IsCanceled;
             
-            var reservations = await ReservationsGroupViewModel.GetReservationsAsync(AppointmentTypeEnum.Individual, this.RegularAppointmentId, this.OnClientClickedHandler, this.OnNoteChangedAsync);
+            var reservations = await ReservationsGroupViewModel.GetReservationsAsync(AppointmentTypeEnum.Regular, this.RegularAppointmentId, this.OnClientClickedHandler, this.OnNoteChangedAsync);
             if (reservations.Count > 1)
             {
                 throw new UnexpectedResultException($"More than 1 reservation has been found on RegularAppointment with Id='{this.RegularAppointmentId}'. It is unexpected from an individual appointment.");

@@ -27,7 +27,6 @@ using Lanrobex.App.Views.Notes.Detail;
 using Lanrobex.App.Views.Reservations.InsertUpdate.ForExistingAppointment;
 using Lanrobex.App.Views.Shared.Messaging;
 using Lanrobex.Application.Exceptions;
-using Lanrobex.Application.Filters;
 using Lanrobex.Application.Helpers;
 using Lanrobex.Application.Interfaces.Services;
 using Lanrobex.Application.Requests.Reservation;
@@ -40,7 +39,6 @@ using Microsoft.Maui.Controls;
 using AppointmentBaseEntity = Lanrobex.App.DatabaseEntities.Reservation.AppointmentBaseEntity;
 using Lanrobex.App.Helpers;
 using Microsoft.Maui.Controls.Shapes;
-using SelectorWithMicrochipViewModel = Lanrobex.App.ViewModels.Shared.SelectorWithMicrochipViewModel;
 
 namespace Lanrobex.App.ViewModels.Planning.Detail
 {
@@ -186,7 +184,7 @@ namespace Lanrobex.App.ViewModels.Planning.Detail
                 var popupOKButtonText = Lanrobex.Application.Resources.Resources_Strings.Generic_Confirm;
                 var popupViewModel = PopupOkCancelWithControlsViewModel.BuildWithInput(popupTitle, popupContentMessage, popupIconImageSource,
                     popupInputLabel, popupInputPlaceholder,
-                    okButtonStyle: ButtonStyleEnum.Preferred, okText: popupOKButtonText);
+                    okButtonStyle: ButtonStyleEnum.Normal, okText: popupOKButtonText);
                 
                 var popupAnswer = await DialogService.ShowModalOkCancelWithControlsAsync(popupViewModel);
                 if (popupAnswer != OKCancelEnum.OK)
@@ -246,7 +244,7 @@ namespace Lanrobex.App.ViewModels.Planning.Detail
                 var result = await NavigationService.PushWithResultAsync<ContentActionExEnum>(page, true);
                 
                 // Process result
-                if (result != ContentActionExEnum.None)
+                if (result != ContentActionExEnum.Unchanged)
                 {
                     await this.InitializeAsync(this.AppointmentType, this.AppointmentId, this.InstanceDate, this.OnClientClickedHandler);
                 }
@@ -299,7 +297,7 @@ namespace Lanrobex.App.ViewModels.Planning.Detail
                 return new List<ScheduleReservationViewModel>();
             }
             
-            if (appointmentType != AppointmentTypeEnum.Individual)
+            if (appointmentType != AppointmentTypeEnum.Regular)
             {
                 // For now in planning only have individual case
                 throw new NotImplementedException($"Unexpected appointmentType '{appointmentType}'");

@@ -188,7 +188,7 @@ namespace Lanrobex.App.ViewModels.Tutorial
                 var client = (await ClientService.GetAllAsync(new ClientFilter()
                 {
                     IncludeDeleted = true
-                }, ClientSortEnum.LastNameAsc, 1)).FirstOrDefault();
+                }, ClientSortEnum.LastNameFirstName, 1)).FirstOrDefault();
 
                 // Membership type
                 var membership = (await MembershipService.GetAllAsync(new MembershipFilter()

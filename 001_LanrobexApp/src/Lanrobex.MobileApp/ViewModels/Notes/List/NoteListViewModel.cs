@@ -15,7 +15,7 @@ public class NoteListViewModel : ViewModelBase
 {
     private Guid ClientId { get; set; }
 
-    public ChangedEnum Result { get; set; } = ChangedEnum.NoChange;
+    public ChangedEnum Result { get; set; } = ChangedEnum.Unchanged;
 
     #region Notes
 
@@ -63,7 +63,7 @@ public class NoteListViewModel : ViewModelBase
 
         try
         {
-            List<NoteItemViewModel> notes = await BuildNoteItemsAsync(ClientId, IconDisplayEnum.WithText, onNoteChanged: async (noteId) => {
+            List<NoteItemViewModel> notes = await BuildNoteItemsAsync(ClientId, IconDisplayEnum.IconAndDescription, onNoteChanged: async (noteId) => {
                 await InitializeNotesAsync();
                 Result = ChangedEnum.Changed;
             });

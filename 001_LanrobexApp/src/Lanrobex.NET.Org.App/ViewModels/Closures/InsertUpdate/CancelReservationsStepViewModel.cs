@@ -87,7 +87,7 @@ namespace Lanrobex.App.ViewModels.Closures.InsertUpdate
                 {
                     continue;
                 }
-                if (appointmentEntity.AppointmentType != AppointmentTypeEnum.RegularSession)
+                if (appointmentEntity.AppointmentType != AppointmentTypeEnum.Regular)
                 {
                     throw new ApplicationDataException($"Only regular appointments are expected to have reservations. But {appointmentOrClosure.ReservationCount} reservation(s) were found in the appointment with Id='{appointmentEntity.Id}' of type '{appointmentEntity.AppointmentType}'");
                 }
@@ -138,13 +138,13 @@ namespace Lanrobex.App.ViewModels.Closures.InsertUpdate
                 Action_KeepAll => new(),
                 Action_CancelAll => this.AppointmentLists
                     .SelectMany(list => list)
-                    .Where(selectableAppointment => selectableAppointment.ScheduleAppointmentViewModel.AppointmentOrClosure.IsAppointment() && selectableAppointment.ScheduleAppointmentViewModel.AppointmentOrClosure.AsAppointment().AppointmentType == AppointmentTypeEnum.RegularSession)
+                    .Where(selectableAppointment => selectableAppointment.ScheduleAppointmentViewModel.AppointmentOrClosure.IsAppointment() && selectableAppointment.ScheduleAppointmentViewModel.AppointmentOrClosure.AsAppointment().AppointmentType == AppointmentTypeEnum.Regular)
                     .Where(selectableAppointment => this.Action != Action_LetMeChoose || selectableAppointment.IsSelected)
                     .Select(selectableAppointment => selectableAppointment.ScheduleAppointmentViewModel.AppointmentOrClosure.AsAppointment().Id)
                     .ToList(),
                 Action_LetMeChoose => this.AppointmentLists
                     .SelectMany(list => list)
-                    .Where(selectableAppointment => selectableAppointment.ScheduleAppointmentViewModel.AppointmentOrClosure.IsAppointment() && selectableAppointment.ScheduleAppointmentViewModel.AppointmentOrClosure.AsAppointment().AppointmentType == AppointmentTypeEnum.RegularSession)
+                    .Where(selectableAppointment => selectableAppointment.ScheduleAppointmentViewModel.AppointmentOrClosure.IsAppointment() && selectableAppointment.ScheduleAppointmentViewModel.AppointmentOrClosure.AsAppointment().AppointmentType == AppointmentTypeEnum.Regular)
                     .Where(selectableAppointment => this.Action != Action_LetMeChoose || selectableAppointment.IsSelected)
                     .Select(selectableAppointment => selectableAppointment.ScheduleAppointmentViewModel.AppointmentOrClosure.AsAppointment().Id)
                     .ToList(),

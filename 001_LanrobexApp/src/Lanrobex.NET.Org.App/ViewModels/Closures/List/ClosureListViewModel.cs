@@ -19,7 +19,7 @@ namespace Lanrobex.App.ViewModels.Closures.List
 {
     public class ClosureListViewModel : ViewModelBase
     {
-        public ChangedEnum Result { get; private set; } = ChangedEnum.NoChanges;
+        public ChangedEnum Result { get; private set; } = ChangedEnum.Unchanged;
 
         private ObservableCollection<ClosureItemViewModel> closures = new ObservableCollection<ClosureItemViewModel>();
         public ObservableCollection<ClosureItemViewModel> Closures
@@ -106,7 +106,7 @@ namespace Lanrobex.App.ViewModels.Closures.List
                 var allClients = await this.ClientService.GetAllClientsWithOngoingMembershipAsync();
                 var editMessagePage = new Views.Shared.Messaging.EditMessagePage(allClients.Select(client => client.Id).ToList(), suggestedMessage);
                 var result = await this.NavigationService.PushWithResultAsync(editMessagePage);
-                if (result != ChangedEnum.NoChanges)
+                if (result != ChangedEnum.Unchanged)
                 {
                     // Only remember on backend server that we just sent messages to members concerned by closures
                     // if we were able to properly send the email.

@@ -21,9 +21,9 @@ public class AccountActivatedToTextColorConverter : IValueConverter
     {
         return accountActivationStateEnum switch
         {
-            AccountActivationStateEnum.FreeTrial => notActivatedColor,
-            AccountActivationStateEnum.Subscribed => activedColor,
-            AccountActivationStateEnum.Freemium => notActivatedColor,
+            AccountActivationStateEnum.NotActivated => notActivatedColor,
+            AccountActivationStateEnum.Activated => activedColor,
+            AccountActivationStateEnum.CannotActivate => notActivatedColor,
             _ => throw new NotImplementedException($"Unexpected accountActivationStateEnum '{accountActivationStateEnum}'")
         };
     }

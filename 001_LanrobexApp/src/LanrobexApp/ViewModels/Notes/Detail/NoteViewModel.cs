@@ -179,7 +179,7 @@ public class NoteViewModel : ViewModelBase
             await NoteService.SaveAsync(noteEntities);
 
             ResultNoteIds = noteEntities.Select(noteEntity => noteEntity.Id).ToList();
-            Result = IsInsert ? ContentActionExEnum.NewSingleItem : ContentActionExEnum.UpdatedSingleItem;
+            Result = IsInsert ? ContentActionExEnum.Inserted : ContentActionExEnum.Updated;
 
             await NavigationService.PopAsync();
         }
@@ -209,7 +209,7 @@ public class NoteViewModel : ViewModelBase
             await NoteService.DeleteNotesAsync(noteIdsToDelete);
 
             ResultNoteIds = noteIdsToDelete;
-            Result = ContentActionExEnum.DeletedSingleItem;
+            Result = ContentActionExEnum.Deleted;
 
             await NavigationService.PopAsync();
         }
@@ -233,7 +233,7 @@ public class NoteViewModel : ViewModelBase
     /// </summary>
     public List<Guid> ResultNoteIds { get; private set; } = new();
 
-    public ContentActionExEnum Result { get; private set; } = ContentActionExEnum.NoActionSingleItem;
+    public ContentActionExEnum Result { get; private set; } = ContentActionExEnum.Unchanged;
 
     #endregion Results
     #region Constructors
@@ -343,7 +343,7 @@ public class NoteViewModel : ViewModelBase
             new()
             {
                 new(Resources_Strings.Notes_ChooseUpdateSingleMultipleMessage_UpdateMultiple,
-                    SingleMultipleEnum.Multiple, ButtonStyleEnum.Accent),
+                    SingleMultipleEnum.Multiple, ButtonStyleEnum.Normal),
                 new(Resources_Strings.Notes_ChooseUpdateSingleMultipleMessage_UpdateSingle,
                     SingleMultipleEnum.Single, ButtonStyleEnum.Secondary)
             },
@@ -376,7 +376,7 @@ public class NoteViewModel : ViewModelBase
                                 new(Resources_Strings.Notes_ChooseDeleteSingleMultipleMessage_DeleteMultiple,
                                     SingleMultipleEnum.Multiple, ButtonStyleEnum.Secondary),
                                 new(Resources_Strings.Notes_ChooseDeleteSingleMultipleMessage_DeleteSingle,
-                                    SingleMultipleEnum.Single, ButtonStyleEnum.Primary)
+                                    SingleMultipleEnum.Single, ButtonStyleEnum.Normal)
                             },
                             ResourceHelper.GetImageSource("delete.png"),
                             true);

@@ -1,5 +1,4 @@
 using SQLite;
-using Microsoft.Maui.Essentials;
 using Microsoft.Maui.Storage;
 
 namespace Lanrobex.App.Services.SQLiteAsyncConnectionSecure;

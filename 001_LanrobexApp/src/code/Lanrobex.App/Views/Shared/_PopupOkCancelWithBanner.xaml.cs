@@ -139,7 +139,7 @@ public partial class _PopupOkCancelWithBanner : PopupPage
         Func<Task> okAction = null, Func<Task> cancelAction = null,
         string okText = null, string cancelText = null,
         ImageSource bannerSource = null, ImageSource subImageSource = null,
-        ButtonStyleEnum okStyleEnum = ButtonStyleEnum.Primary)
+        ButtonStyleEnum okStyleEnum = ButtonStyleEnum.Normal)
     {
         InitializeComponent();
 

@@ -3,11 +3,13 @@ using Lanrobex.App.Database.OrganisationData;
 using Lanrobex.App.DatabaseEntities.Dog;
 using Lanrobex.App.DatabaseEntities.OrganisationData;
 using Lanrobex.App.Extensions;
+using Lanrobex.Application.Extensions;
 using Lanrobex.App.Helpers;
 using Lanrobex.App.Services.Premium;
 using Lanrobex.App.Services.Sync;
 using Lanrobex.App.TinyIoC;
 using Lanrobex.App.ViewModels.Shared;
+using Lanrobex.Domain.Sorts.Dog;
 using Lanrobex.Domain.Filters.Dog;
 using SQLite;
 using Lanrobex.App.Services.SQLiteAsyncConnectionSecure;
@@ -28,10 +30,10 @@ namespace Lanrobex.App.Services.Dog
             return new DogDao().FindAllAsync(dogIds);
         }
 
-        public async Task<List<DogEntity>> GetAllAsync(DogFilter filter, int maxResultCount = 0)
+        public async Task<List<DogEntity>> GetAllAsync(DogFilter filter, DogSortEnum sort = DogSortEnum.NameAsc, int maxResultCount = 0)
         {
             return await new DogDao()
-                .GetAllAsync(filter, maxResultCount);
+                .GetAllAsync(filter, sort, maxResultCount);
         }
         
         public async Task<List<DogEntity>> GetAllByClientIdAsync(Guid clientId, bool includeDisabled, bool includeDeleted = false, SQLiteConnection transaction = null)
@@ -65,8 +67,8 @@ namespace Lanrobex.App.Services.Dog
         public Task SaveAsync(DogEntity dog)
         {
             return SyncService.ExecuteAndPushOfflineFeature(
-                saveFeature: () => SaveLocallyAsync(dog),
-                rollBackFeature: () => SaveLocallyAsync(dog.ClearPendingChanges()));
+                () => SaveLocallyAsync(dog),
+                () => SaveLocallyAsync(dog.ClearPendingChanges()));
         }
 
         private Task SaveLocallyAsync(DogEntity dog)
@@ -78,8 +80,8 @@ namespace Lanrobex.App.Services.Dog
         public Task SaveAsync(DogChange dogChange)
         {
             return SyncService.ExecuteAndPushOfflineFeature(
-                saveFeature: () => SaveLocallyAsync(dogChange),
-                rollBackFeature: () => SaveLocallyAsync(dogChange.ClearPendingChanges()));
+                () => SaveLocallyAsync(dogChange),
+                () => SaveLocallyAsync(dogChange.ClearPendingChanges()));
         }
 
         private async Task SaveLocallyAsync(DogChange dogChange)
@@ -178,8 +180,8 @@ namespace Lanrobex.App.Services.Dog
         public Task SaveDogLevelAsync(DogLevelEntity dogLevel)
         {
             return SyncService.ExecuteAndPushOfflineFeature(
-                saveFeature: () => SaveDogLevelLocallyAsync(dogLevel),
-                rollBackFeature: () => SaveDogLevelLocallyAsync(dogLevel.ClearPendingChanges()));
+                () => SaveDogLevelLocallyAsync(dogLevel),
+                () => SaveDogLevelLocallyAsync(dogLevel.ClearPendingChanges()));
         }
 
         private Task SaveDogLevelLocallyAsync(DogLevelEntity dogLevel)

@@ -4,7 +4,7 @@ namespace Lanrobex.App.Views.Dashboard.ExpiringMembershipChart {
         
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Maui.Controls.SourceGen", "1.0.0.0")]
         private void InitializeComponent() {
-            global::Lanrobex.App.Views.Dashboard.ExpiringMembershipChart.ResourceDictionaryForCharts __resourceDictionary1 = new global::Lanrobex.App.Views.Dashboard.ExpiringMembershipChart.ResourceDictionaryForCharts();
+            global::Lanrobex.App.Views.Dashboard.ResourceDictionaryForCharts __resourceDictionary1 = new global::Lanrobex.App.Views.Dashboard.ResourceDictionaryForCharts();
             global::Lanrobex.App.Converters.DateToRemainingDayStringConverter __converter0 = new global::Lanrobex.App.Converters.DateToRemainingDayStringConverter();
             global::Lanrobex.App.Converters.IntToRemainingUnitStringConverter __converter1 = new global::Lanrobex.App.Converters.IntToRemainingUnitStringConverter();
             global::Lanrobex.App.Converters.BoolToColorConverter __converter5 = new global::Lanrobex.App.Converters.BoolToColorConverter();

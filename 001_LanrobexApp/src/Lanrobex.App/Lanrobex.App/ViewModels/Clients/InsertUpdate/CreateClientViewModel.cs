@@ -85,7 +85,7 @@ public class CreateClientViewModel : ViewModelBase
                         cancelTxt: Resources_Strings.Generic_Interrupt,
                         okTxt: Resources_Strings.Generic_Resume);
 
-                    if (messageBoxResult == OKCancelEnum.Ok)
+                    if (messageBoxResult == OKCancelEnum.OK)
                     {
                         await NavigationService.PopAsync();
                         return;
@@ -124,7 +124,7 @@ public class CreateClientViewModel : ViewModelBase
                 if (CurrentStep == 4)
                 {
                     Guid clientId = await SaveAllAsync();
-                    Result = OKCancelEnum.Ok;
+                    Result = OKCancelEnum.OK;
                     ClientIdResult = clientId;
                     await NavigationService.PopAsync();
                     return;

@@ -54,7 +54,7 @@ public class EditClientPageViewModel : ViewModelBase
                 }
 
                 await SaveAsync();
-                Result = OKCancelEnum.Ok;
+                Result = OKCancelEnum.OK;
                 await NavigationService.PopAsync();
             }
             catch (Exception ex)

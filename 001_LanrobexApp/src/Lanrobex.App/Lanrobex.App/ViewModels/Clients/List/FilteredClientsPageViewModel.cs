@@ -105,7 +105,7 @@ public class FilteredClientsPageViewModel : ViewModelBase
             {
                 ContentActionEnum? contentAction = await ClientsViewModel.TryOpenClientPageAsync(clientItemViewModel);
 
-                if (contentAction != null && contentAction != ContentActionEnum.Blocked)
+                if (contentAction != null && contentAction != ContentActionEnum.Unchanged)
                     Result = ChangedEnum.Changed;
             }
             catch (Exception ex)

@@ -1,6 +1,5 @@
 using System.Collections.ObjectModel;
 using Lanrobex.App.DatabaseEntities.Account;
-using Lanrobex.App.DatabaseEntities.AppConfiguration;
 using Lanrobex.App.DatabaseEntities.Dog;
 using Lanrobex.App.Services.Validations;
 using Lanrobex.App.ViewModels.Shared;
@@ -16,8 +15,6 @@ using Lanrobex.App.Helpers;
 using CommunityToolkit.Mvvm.Input;
 using Lanrobex.App.Services.ReservationService;
 using Lanrobex.Domain.Filters.Client;
-using Lanrobex.Domain.Filters.Organisation;
-using Lanrobex.Application.Responses.Reservation.Admin;
 using Lanrobex.Application.Extensions;
 using Lanrobex.Application.Services;
 using Lanrobex.Application.Exceptions;
@@ -83,7 +80,7 @@ namespace Lanrobex.App.ViewModels.Reservations.InsertUpdate.Shared
 
         private bool hasMissingDogWarning = false;
         public bool HasMissingDogWarning { get => hasMissingDogWarning; set => SetProperty(ref hasMissingDogWarning, value); }
-        private RequirementEnum dogRequirementEnum = RequirementEnum.Mandatory;
+        private RequirementEnum dogRequirementEnum = RequirementEnum.Required;
         public RequirementEnum DogRequirementEnum
         {
             get => dogRequirementEnum;
@@ -187,11 +184,11 @@ namespace Lanrobex.App.ViewModels.Reservations.InsertUpdate.Shared
                     (usableMembershipActivity, appointment) = await FindUsableMembershipActivityAsync(clientId, appointmentInfo);
                 }
 
-                DogRequirementEnum = appointment == null ? RequirementEnum.Optionnal : (appointment.IsDogRequired ? RequirementEnum.Mandatory : RequirementEnum.Hidden);
+                DogRequirementEnum = appointment == null ? RequirementEnum.Optional : (appointment.IsDogRequired ? RequirementEnum.Required : RequirementEnum.Prohibited);
 
                 List<DogEntity> dogEntities = await DogService.GetAllByClientIdAsync(clientId);
                 List<AvatarItemWithTextViewModel> dogViewModels = (await DogService.ToAvatarItemsWithText(dogEntities)).ToList();
-                if (DogRequirementEnum == RequirementEnum.Optionnal)
+                if (DogRequirementEnum == RequirementEnum.Optional)
                 {
                     dogViewModels.Add(new AvatarItemWithTextViewModel(NoDogId, null, string.Empty, Application.Resources.Resources_Strings.CreateReservation_Step2_NoDog));
                 }
@@ -236,7 +233,7 @@ namespace Lanrobex.App.ViewModels.Reservations.InsertUpdate.Shared
                 preferedPrice = appointment.PriceForProspects.GetValueOrDefault();
                 return true;
             }
-            if (appointment != null && clientType == ClientTypeEnum.Inactive && appointment.IsReservableByInactiveClients)
+            if (appointment != null && clientType == ClientTypeEnum.InactiveClient && appointment.IsReservableByInactiveClients)
             {
                 preferedPrice = appointment.PriceForInactiveClients.GetValueOrDefault();
                 return true;
@@ -260,7 +257,7 @@ namespace Lanrobex.App.ViewModels.Reservations.InsertUpdate.Shared
 
         private async Task<List<ReservationMembershipViewModel>> BuildMembershipsAsync(Guid clientId)
         {
-            var memberships = await MembershipService.GetAllAsync(new MembershipFilter { ClientId = clientId, IncludeDeleted = false, MembershipStatuses = new MembershipStatusesFilter(DateTime.Today, [MembershipStatusEnum.Future, MembershipStatusEnum.InProgress]) });
+            var memberships = await MembershipService.GetAllAsync(new MembershipFilter { ClientId = clientId, IncludeDeleted = false, MembershipStatuses = new MembershipStatusesFilter(DateTime.Today, [MembershipStatusEnum.Ongoing, MembershipStatusEnum.Ongoing]) });
             LazyGetter<DatabaseEntities.OrganisationData.ActivityEntity, Guid> activityGetter = new LazyGetter<DatabaseEntities.OrganisationData.ActivityEntity, Guid>(async activityId => await OrganisationDataService.FindActivityAsync(activityId));
             var membershipViewModels = new List<ReservationMembershipViewModel>();
             foreach (var membership in memberships.OrderBy(o => o.Name))
@@ -311,7 +308,7 @@ namespace Lanrobex.App.ViewModels.Reservations.InsertUpdate.Shared
         #region Validation methods
         public ResultDto ValidateAll()
         {
-            if (DogRequirementEnum is RequirementEnum.Mandatory or RequirementEnum.Optionnal)
+            if (DogRequirementEnum is RequirementEnum.Required or RequirementEnum.Optional)
             { // Checks for a dog if it is mandatory.
               // Assume no dog has been selected if optional dog option is selected
                 if (SelectedDog is null)
@@ -344,7 +341,7 @@ namespace Lanrobex.App.ViewModels.Reservations.InsertUpdate.Shared
 
         public CreateReservationContentChange GetReservationContentChanges()
         {
-            return new CreateReservationContentChange(ClientId, GetSelectedDogId(), GetMembershipActivity(), GetCostInUnit(), GetPrice(), ReservationChannelEnum.Mobile);
+            return new CreateReservationContentChange(ClientId, GetSelectedDogId(), GetMembershipActivity(), GetCostInUnit(), GetPrice(), ReservationChannelEnum.DogTrainerApp);
         }
 
         public Guid? GetSelectedDogId()

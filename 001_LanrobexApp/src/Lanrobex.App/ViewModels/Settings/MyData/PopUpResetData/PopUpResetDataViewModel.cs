@@ -1,7 +1,6 @@
 using System.Windows.Input;
 using Lanrobex.App.DatabaseEntities.Account;
 using Lanrobex.Application.Resources;
-using Lanrobex.App.Services.Confirm;
 using Lanrobex.App.Services.Validations;
 using Lanrobex.App.ViewModels.Base;
 using Lanrobex.Domain.Enum;

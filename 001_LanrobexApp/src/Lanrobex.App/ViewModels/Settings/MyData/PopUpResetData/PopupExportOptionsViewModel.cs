@@ -1,7 +1,6 @@
 using System.Windows.Input;
 using Lanrobex.App.DatabaseEntities.Account;
 using Lanrobex.Application.Resources;
-using Lanrobex.App.Services.Confirm;
 using Lanrobex.App.Services.Validations;
 using Lanrobex.App.ViewModels.Base;
 using Lanrobex.App.Views.Settings.MyData;
@@ -75,7 +74,7 @@ public class PopupExportOptionsViewModel : ViewModelBase
         }
         if (SelectedFormat == Format_Excel)
         {
-            return (ExportFormatEnum.Excel, IncludeDisabledClients);
+            return (ExportFormatEnum.Xlsx, IncludeDisabledClients);
         }
         throw new InvalidOperationException("Unknown export format selected.");
     }

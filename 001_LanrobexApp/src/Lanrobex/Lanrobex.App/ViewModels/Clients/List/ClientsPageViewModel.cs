@@ -220,7 +220,7 @@ public partial class ClientsPageViewModel : ViewModelBase
                     : Resources_Strings.Client_ConfirmDeleteMessage,
                 new List<PopupButtonViewModel>() {
                     new  PopupButtonViewModel(Resources_Strings.Generic_PreferToArchive, ArchiveDeleteEnum.Archive, ButtonStyleEnum.Secondary),
-                    new  PopupButtonViewModel(Resources_Strings.Generic_DeleteAnyway, ArchiveDeleteEnum.Delete, ButtonStyleEnum.Danger)},
+                    new  PopupButtonViewModel(Resources_Strings.Generic_DeleteAnyway, ArchiveDeleteEnum.Delete, ButtonStyleEnum.Delete)},
                 ResourceHelper.GetImageSource("delete.png"), true);
 
             switch (archiveDelete)

@@ -1,6 +1,5 @@
 using System.Windows.Input;
 using Lanrobex.App.DatabaseEntities.OrganisationData;
-using Lanrobex.App.Services.AccountService;
 using Lanrobex.App.Services.OrganisationDataService;
 using Lanrobex.App.Services.ReferenceDataService;
 using Lanrobex.App.Services.Validations;
@@ -143,7 +142,7 @@ public class EditClosureStepViewModel : ViewModelBase
 
                     var result = await NavigationService.PushWithResultAsync<Domain.Enum.ChangedEnum>(page);
 
-                    if (result == Domain.Enum.ChangedEnum.OK && ClosureReason is not null && page.ResultClosureReasonIdsOfChangedClosureMessages.Contains(ClosureReason.Value.Id))
+                    if (result == Domain.Enum.ChangedEnum.Changed && ClosureReason is not null && page.ResultClosureReasonIdsOfChangedClosureMessages.Contains(ClosureReason.Value.Id))
                         await RebuildMessageAsync();
                 }
                 catch (Exception ex)

@@ -4,7 +4,6 @@ using Lanrobex.App.Services.Dashboard.Datas;
 using Lanrobex.App.Services.Dashboard.Parameters;
 using Lanrobex.App.ViewModels.Base;
 using Lanrobex.App.ViewModels.Base.MessageKeys;
-using Lanrobex.App.ViewModels.Clients.Search;
 using Lanrobex.App.ViewModels.Shared;
 using Lanrobex.App.Views.Clients.Detail;
 using Lanrobex.App.Views.Dashboard.ExpiringMembershipChart;
@@ -58,12 +57,12 @@ public class ExpiringMembershipChartViewModel : ViewModelBase
       {
          PopupOkCancelWithControlsViewModel viewModel = PopupOkCancelWithControlsViewModel.BuildWithInput(null, null, null, null,
             Resources_Strings.Dashboard_ExpiringMembership_CountPlaceholder, MaxRemainingUnitCount.ToString(), false, Keyboard.Numeric,
-            Resources_Strings.Generic_OK, ButtonStyleEnum.Primary, (vm) =>
+            Resources_Strings.Generic_OK, ButtonStyleEnum.Normal, (vm) =>
             {
                return int.TryParse(vm.Input.Value, out int value) && value >= 0 ? ResultDto.Success() : ResultDto.Fail(Resources_DataAnnotationValidation.Validation_InvalidValue, 1);
             });
 
-         if (await DialogService.ShowModalOkCancelWithControlsAsync(viewModel) is not OKCancelEnum.Ok)
+         if (await DialogService.ShowModalOkCancelWithControlsAsync(viewModel) is not OKCancelEnum.OK)
          {
             return;
          }
@@ -83,12 +82,12 @@ public class ExpiringMembershipChartViewModel : ViewModelBase
       {
          PopupOkCancelWithControlsViewModel viewModel = PopupOkCancelWithControlsViewModel.BuildWithInput(null, null, null, null,
             Resources_Strings.Dashboard_ExpiringMembership_CountPlaceholder, MaxRemainingDayCount.ToString(), false, Keyboard.Numeric,
-            Resources_Strings.Generic_OK, ButtonStyleEnum.Primary, (vm) =>
+            Resources_Strings.Generic_OK, ButtonStyleEnum.Normal, (vm) =>
             {
                return int.TryParse(vm.Input.Value, out int value) && value >= 0 ? ResultDto.Success() : ResultDto.Fail(Resources_DataAnnotationValidation.Validation_InvalidValue, 1);
             });
 
-         if (await DialogService.ShowModalOkCancelWithControlsAsync(viewModel) is not OKCancelEnum.Ok)
+         if (await DialogService.ShowModalOkCancelWithControlsAsync(viewModel) is not OKCancelEnum.OK)
          {
             return;
          }
@@ -108,7 +107,7 @@ public class ExpiringMembershipChartViewModel : ViewModelBase
       {
          ClientPage clientPage = new ClientPage(expiredMembership.ClientId);
          
-         if (await NavigationService.PushWithResultAsync<ContentActionEnum>(clientPage) is not ContentActionEnum.None)
+         if (await NavigationService.PushWithResultAsync<ContentActionEnum>(clientPage) is not ContentActionEnum.Unchanged)
          {
             WeakReferenceMessenger.Default.Send(new ChartDataChanged(), MessageToken);
          }

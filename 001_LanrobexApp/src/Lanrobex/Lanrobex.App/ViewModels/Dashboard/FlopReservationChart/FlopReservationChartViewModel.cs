@@ -88,7 +88,7 @@ public class FlopReservationChartViewModel : ViewModelBase
       {
          ClientPage clientPage = new ClientPage(flopReservation.ClientId);
          
-         if (await NavigationService.PushWithResultAsync<ContentActionEnum>(clientPage) is not ContentActionEnum.None)
+         if (await NavigationService.PushWithResultAsync<ContentActionEnum>(clientPage) is not ContentActionEnum.Unchanged)
          {
             WeakReferenceMessenger.Default.Send(new ChartDataChanged(), MessageToken);
          }
@@ -124,7 +124,7 @@ public class FlopReservationChartViewModel : ViewModelBase
 
          await NavigationService.PushPopupAsync(popup);
 
-         if (await popup.PopupClosedTask is OKCancelEnum.Ok)
+         if (await popup.PopupClosedTask is OKCancelEnum.OK)
          {
             StartDateItem = viewModel.SelectedItem;
             await ReloadChartAsync();

@@ -2,6 +2,7 @@ using Lanrobex.App.DatabaseEntities;
 using Lanrobex.App.ViewModels.Base;
 using Lanrobex.Domain.Enum;
 using System.Windows.Input;
+using CommunityToolkit.Mvvm.Input;
 
 namespace Lanrobex.App.ViewModels.Authentication;
 
@@ -52,6 +53,6 @@ public class LoginSecurityViewModel : ViewModelBase
         userSettings.IsFingerprintShownOnStartup = IsFingerprintShownOnStartup;
         userSettings.WasLoginSecurityPageShown = true;
         await UserSettingsService.UpdateAsync(userSettings);
-        await StartupService.NavigateAfterLoginStep4_DataLoading(DataLoadingActionEnum.RefreshDataIfRequired);
+        await StartupService.NavigateAfterLoginStep4_DataLoading(DataLoadingActionEnum.SyncIfDelaysAreElapsed);
     }
 }

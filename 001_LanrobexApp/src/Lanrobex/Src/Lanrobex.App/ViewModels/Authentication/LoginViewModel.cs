@@ -7,6 +7,9 @@ using Lanrobex.Domain.Enum;
 using Plugin.Fingerprint;
 using Plugin.Fingerprint.Abstractions;
 using System.Windows.Input;
+using CommunityToolkit.Mvvm.Input;
+using Lanrobex.App.TinyIoC;
+using System.ComponentModel.DataAnnotations;
 
 namespace Lanrobex.App.ViewModels.Authentication;
 
@@ -288,7 +291,7 @@ public class LoginViewModel : ViewModelBase
 
             var allowConnection = allowConnectionResponse.Result;
 
-            if (allowConnection.AllowConnectionCode == AllowConnexionEnum.Yes.GetDbCode())
+            if (allowConnection.AllowConnectionCode == AllowConnexionEnum.Available.GetDbCode())
             {
                 if (await AuthentificationService.LoginAsync(login, password, isFingerprint))
                     await StartupService.NavigateAfterLogin_Step1CguValidation();
@@ -300,7 +303,7 @@ public class LoginViewModel : ViewModelBase
             string messagePopup;
             string okButtonText;
 
-            if (allowConnection.AllowConnectionCode == AllowConnexionEnum.NoMaintenance.GetDbCode())
+            if (allowConnection.AllowConnectionCode == AllowConnexionEnum.Maintenance.GetDbCode())
             {
                 titlePopup = Resources_Strings.AllowConnexion_MaintenanceTitle;
                 messagePopup = Resources_Strings.AllowConnexion_MaintenanceLabel;

@@ -2,6 +2,7 @@ using Lanrobex.App.ViewModels.Base;
 using Lanrobex.App.Views;
 using Lanrobex.Application.Requests.Account;
 using System.Windows.Input;
+using CommunityToolkit.Mvvm.Input;
 
 namespace Lanrobex.App.ViewModels.Authentication;
 

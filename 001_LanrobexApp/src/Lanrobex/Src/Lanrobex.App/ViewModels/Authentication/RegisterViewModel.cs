@@ -6,6 +6,8 @@ using Lanrobex.App.Views;
 using Lanrobex.Application.Requests.Account;
 using Lanrobex.Domain.Enum;
 using System.Windows.Input;
+using CommunityToolkit.Mvvm.Input;
+using System.ComponentModel.DataAnnotations;
 
 namespace Lanrobex.App.ViewModels.Authentication;
 
@@ -148,7 +150,7 @@ public class RegisterViewModel : ViewModelBase
                 }
             }
 
-            await DialogService.ShowPopupErrorAsync(Application.Resources.Resources_Strings.Register_ErrorTitle, registerResult.Message, OnExceptionActionEnum.DoNothing);
+            await DialogService.ShowPopupErrorAsync(Application.Resources.Resources_Strings.Register_ErrorTitle, registerResult.Message, OnExceptionActionEnum.Nothing);
             return false;
         }
         catch (Exception ex)

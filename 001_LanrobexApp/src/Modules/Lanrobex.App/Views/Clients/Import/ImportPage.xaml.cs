@@ -66,7 +66,7 @@ public partial class ImportPage : ContentPage, IAwaitablePage<OKCancelEnum>
 
 		GoNextTriggered += (sender, args) =>
 		{
-			result = OKCancelEnum.Ok;
+			result = OKCancelEnum.OK;
 			tcs.TrySetResult(result);
 		};
 

@@ -47,13 +47,13 @@ namespace Lanrobex.App.ViewModels.Settings.Offer
         {
             OfferPage offerPage = new(offerId);
             ContentActionExEnum result = await NavigationService.PushWithResultAsync<ContentActionExEnum>(offerPage, true);
-            if(result != ContentActionExEnum.None)
+            if(result != ContentActionExEnum.Unchanged)
             {
-                Result = ChangedEnum.None;
+                Result = ChangedEnum.Unchanged;
                 await InitializeAsync();
             }
         }
-        public ChangedEnum Result { get; private set; } = ChangedEnum.NoChange;
+        public ChangedEnum Result { get; private set; } = ChangedEnum.Unchanged;
 
         public OfferListViewModel()
         {

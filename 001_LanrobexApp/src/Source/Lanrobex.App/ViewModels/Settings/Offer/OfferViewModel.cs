@@ -56,7 +56,7 @@ namespace Lanrobex.App.ViewModels.Settings.Offer
             get => this.showActions;
             set => SetProperty(ref this.showActions, value);
         }
-        public ContentActionExEnum Result { get; private set; } = ContentActionExEnum.None;
+        public ContentActionExEnum Result { get; private set; } = ContentActionExEnum.Unchanged;
 
         private ObservableCollection<DurationViewModel> allDurations = new();
         public ObservableCollection<DurationViewModel> AllDurations
@@ -99,7 +99,7 @@ namespace Lanrobex.App.ViewModels.Settings.Offer
                         null,
                         null,
                         null,
-                        ButtonStyleEnum.OKOnly);
+                        ButtonStyleEnum.Normal);
                     return;
                 }
 
@@ -187,11 +187,11 @@ namespace Lanrobex.App.ViewModels.Settings.Offer
                         null,
                         null,
                         ResourceHelper.GetImageSource("fogg_fatal_error_3.png"),
-                        ButtonStyleEnum.OKOnly);
+                        ButtonStyleEnum.Normal);
                     return;
                 }
 
-                Result = IsInsert ? ContentActionExEnum.Insert : ContentActionExEnum.Update;
+                Result = IsInsert ? ContentActionExEnum.Inserted : ContentActionExEnum.Updated;
                 await this.NavigationService.PopAsync();
             }
             catch (Exception ex)
@@ -232,7 +232,7 @@ namespace Lanrobex.App.ViewModels.Settings.Offer
                         this.DialogService.ShowSnackBar(Resources_Strings.Error_CannotDelete + " : " + deleteResult.Message);
                         return;
                     }
-                    Result = ContentActionExEnum.Delete;
+                    Result = ContentActionExEnum.Deleted;
                     await NavigationService.PopAsync();
                 }
             }
@@ -265,7 +265,7 @@ namespace Lanrobex.App.ViewModels.Settings.Offer
                     Resources_Strings.Generic_Archive,
                     Resources_Strings.Generic_Cancel,
                     imageSource: ResourceHelper.GetImageSource("archive.png"),
-                    ButtonStyleEnum.OKOnly) :
+                    ButtonStyleEnum.Normal) :
                     await this.DialogService.ShowModalOkCancelAsync(
                     Resources_Strings.Offer_ConfirmEnableTitle,
                     Resources_Strings.Offer_ConfirmEnableMessage,
@@ -274,7 +274,7 @@ namespace Lanrobex.App.ViewModels.Settings.Offer
                     Resources_Strings.Generic_Unachive,
                     Resources_Strings.Generic_Cancel,
                     imageSource: ResourceHelper.GetImageSource("archive_undo.png"),
-                    ButtonStyleEnum.OKOnly);
+                    ButtonStyleEnum.Normal);
 
                 if (result == OKCancelEnum.OK)
                 {
@@ -284,7 +284,7 @@ namespace Lanrobex.App.ViewModels.Settings.Offer
                         this.DialogService.ShowSnackBar(Resources_Strings.Error_CannotUpdateIsEnabled + " : " + updateArchiveResult.Message);
                         return;
                     }
-                    Result = ContentActionExEnum.Update;
+                    Result = ContentActionExEnum.Updated;
                     IsEnabled = !IsEnabled;
                 }
             }

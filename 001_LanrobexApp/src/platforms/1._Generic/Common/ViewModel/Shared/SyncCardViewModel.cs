@@ -1,10 +1,7 @@
 using Lanrobex.App.Services;
-using Lanrobex.App.Services.Database;
 using Lanrobex.App.Services.Dialog;
-using Lanrobex.App.Services.Exception;
 using Lanrobex.App.Services.Navigation;
 using Lanrobex.App.Services.Sync;
-using Lanrobex.App.Shared;
 using Lanrobex.App.ViewModels.Base;
 using Lanrobex.App.ViewModels.Base.MessageKeys;
 using Lanrobex.Application.Extensions;
@@ -277,7 +274,7 @@ namespace Lanrobex.App.ViewModels.Shared
             {
                 if (this.CurrentState.SyncStateEnum == SyncStateEnum.Error)
                 {
-                    await base.DialogService.ShowPopupErrorAsync(Resources_Strings.Sync_ErrorTitle, this.CurrentState.ErrorMessage, OnExceptionActionEnum.AbortApp);
+                    await base.DialogService.ShowPopupErrorAsync(Resources_Strings.Sync_ErrorTitle, this.CurrentState.ErrorMessage, OnExceptionActionEnum.CloseApp);
                 }
             }
             catch (Exception exc)

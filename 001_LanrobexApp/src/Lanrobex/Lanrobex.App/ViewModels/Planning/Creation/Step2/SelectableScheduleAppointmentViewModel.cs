@@ -1,5 +1,3 @@
-using Lanrobex.App.DatabaseEntities.OrganisationData.Enums;
-using Lanrobex.App.Resources;
 using Lanrobex.App.ViewModels.Base;
 using Lanrobex.App.ViewModels.Base.MessageKeys;
 using Lanrobex.App.ViewModels.Planning.List;

@@ -3,7 +3,6 @@ using Lanrobex.App.DatabaseEntities.OrganisationData;
 using Lanrobex.App.DatabaseEntities.Reservation;
 using Lanrobex.App.Helpers;
 using Lanrobex.App.ViewModels.Base;
-using Lanrobex.App.ViewModels.Organisation.List;
 using Lanrobex.App.ViewModels.Planning.InsertUpdate;
 using Lanrobex.App.ViewModels.Reservations.InsertUpdate.Shared;
 using Lanrobex.Application.Helpers;
@@ -59,7 +58,7 @@ public class CreateReservationAppointmentsViewModel : ViewModelBase
             endTime: startDate.AddMinutes(60).TimeOfDay,
             preventEarlierStartTime: false,
             preventOverlapWithOwnerActivity: false,
-            preventNotWorkingDayTime: WarnOrPreventEnum.Disabled);
+            preventNotWorkingDayTime: WarnOrPreventEnum.Warn);
 
         //prefill name
         var defaultName = await GetSuggestedAppointmentName(reservationContentChange.ClientId);

@@ -78,7 +78,7 @@ namespace Lanrobex.App.ViewModels.Appointments.Detail
         private bool isIndividual;
         public bool IsIndividual { get => isIndividual; set { SetProperty(ref isIndividual, value); OnPropertyChanged(nameof(CanUncancel)); } }
 
-        public ContentActionExEnum ContentActionExResult { get; private set; } = ContentActionExEnum.None;
+        public ContentActionExEnum ContentActionExResult { get; private set; } = ContentActionExEnum.Unchanged;
 
         // Clients reservations
         private ReservationsGroupViewModel reservationsGroupViewModel = new ReservationsGroupViewModel();
@@ -267,7 +267,7 @@ namespace Lanrobex.App.ViewModels.Appointments.Detail
             AppointmentTypeEnum result = IsRecurringAppointmentAvailable ? AppointmentTypeEnum.Recurring : AppointmentTypeEnum.Regular;
             var (appointmentId, startDateTime) = await GetAppointmentDataAsync(result);
 
-            return new EditAppointmentParameters(AppointmentEditModeEnum.Duplicate, result, appointmentId, startDateTime);
+            return new EditAppointmentParameters(AppointmentEditModeEnum.CreateNewAppointment, result, appointmentId, startDateTime);
         }
 
         private async Task<EditAppointmentParameters?> AskEditParametersAsync()
@@ -277,8 +277,8 @@ namespace Lanrobex.App.ViewModels.Appointments.Detail
             {
                 var result = (AppointmentTypeEnum?)await this.DialogService.ShowModalMultipleButtonsAsync(Resources_Strings.Appointment_PopupModify_Title, string.Format(Resources_Strings.Appointment_PopupModify_TextFormat, InstanceDate.ToDateTimeHourMinuteString()), new List<PopupButtonViewModel>
                 {
-                    new PopupButtonViewModel(Resources_Strings.Appointment_PopupModify_RecurringButtonText, AppointmentTypeEnum.Recurring, Domain.Enum.ButtonStyleEnum.Default),
-                    new PopupButtonViewModel(Resources_Strings.Appointment_PopupModify_RegularButtonText, AppointmentTypeEnum.Regular, Domain.Enum.ButtonStyleEnum.Primary)
+                    new PopupButtonViewModel(Resources_Strings.Appointment_PopupModify_RecurringButtonText, AppointmentTypeEnum.Recurring, Domain.Enum.ButtonStyleEnum.Normal),
+                    new PopupButtonViewModel(Resources_Strings.Appointment_PopupModify_RegularButtonText, AppointmentTypeEnum.Regular, Domain.Enum.ButtonStyleEnum.Normal)
                 }, ResourceHelper.GetImageSource("repeat_exclamation.png"));
 
                 if (result == null)
@@ -294,12 +294,12 @@ namespace Lanrobex.App.ViewModels.Appointments.Detail
                             if (this.Appointment!.AppointmentType == AppointmentTypeEnum.Recurring)
                             {
                                 // click appointment id is recurring: user wants the regular appointment id (from the instance date).
-                                return new EditAppointmentParameters(AppointmentEditModeEnum.UpdateRecurringInstance, this.Appointment.AppointmentType, this.Appointment.Id, this.InstanceDate);
+                                return new EditAppointmentParameters(AppointmentEditModeEnum.CreateNewInstanceOfRecurringAppointment, this.Appointment.AppointmentType, this.Appointment.Id, this.InstanceDate);
                             }
                             else if (this.Appointment!.AppointmentType == AppointmentTypeEnum.Regular)
                             {
                                 // click appointment id is regular (individual appointment): user wants the regular appointment id.
-                                return new EditAppointmentParameters(AppointmentEditModeEnum.Update, this.Appointment.AppointmentType, this.Appointment.Id, this.Appointment.StartDate);
+                                return new EditAppointmentParameters(AppointmentEditModeEnum.ModifyRegularAppointment, this.Appointment.AppointmentType, this.Appointment.Id, this.Appointment.StartDate);
                             }
                             break;
                         }
@@ -309,7 +309,7 @@ namespace Lanrobex.App.ViewModels.Appointments.Detail
                             if (this.Appointment!.AppointmentType == AppointmentTypeEnum.Recurring)
                             {
                                 // click appointment id is recurring: user wants the recurring appointment id.
-                                return new EditAppointmentParameters(AppointmentEditModeEnum.UpdateRecurring, this.Appointment.AppointmentType, this.Appointment.Id, this.Appointment.StartDate);
+                                return new EditAppointmentParameters(AppointmentEditModeEnum.ModifyRecurringAppointment, this.Appointment.AppointmentType, this.Appointment.Id, this.Appointment.StartDate);
                             }
                             else if (this.Appointment!.AppointmentType == AppointmentTypeEnum.Regular)
                             {
@@ -326,7 +326,7 @@ namespace Lanrobex.App.ViewModels.Appointments.Detail
                                     throw new UnexpectedResultException($"Cannot find recurring appointment with Id = '{this.Appointment.RecurringAppointmentId.Value}'");
                                 }
 
-                                return new EditAppointmentParameters(AppointmentEditModeEnum.UpdateRecurring, AppointmentTypeEnum.Recurring, this.Appointment.RecurringAppointmentId.Value, recurringAppointment.StartDate);
+                                return new EditAppointmentParameters(AppointmentEditModeEnum.ModifyRecurringAppointment, AppointmentTypeEnum.Recurring, this.Appointment.RecurringAppointmentId.Value, recurringAppointment.StartDate);
                             }
                             break;
                         }
@@ -336,7 +336,7 @@ namespace Lanrobex.App.ViewModels.Appointments.Detail
             }
             else
             {
-                return new EditAppointmentParameters(AppointmentEditModeEnum.Update, this.Appointment.AppointmentType, this.Appointment.Id, this.Appointment.StartDate);
+                return new EditAppointmentParameters(AppointmentEditModeEnum.ModifyRegularAppointment, this.Appointment.AppointmentType, this.Appointment.Id, this.Appointment.StartDate);
             }
         }
 
@@ -366,7 +366,7 @@ namespace Lanrobex.App.ViewModels.Appointments.Detail
                 var page = new EditAppointmentPage(parameters.EditMode, parameters.AppointmentType, parameters.AppointmentId, parameters.StartDate);
                 var result = await this.NavigationService.PushWithResultAsync<EditAppointmentResult>(page, true);
 
-                if (result.ActionPerformed != ContentActionExEnum.None)
+                if (result.ActionPerformed != ContentActionExEnum.Unchanged)
                 {
                     this.ContentActionExResult = result.ActionPerformed;
 
@@ -412,7 +412,7 @@ namespace Lanrobex.App.ViewModels.Appointments.Detail
                     inputIsRequired: true,
                     inputKeyboard: Keyboard.Default,
                     okText: Resources_Strings.Generic_Confirm,
-                    okButtonStyle: ButtonStyleEnum.Default);
+                    okButtonStyle: ButtonStyleEnum.Normal);
 
                 OKCancelEnum result = await this.DialogService.ShowModalOkCancelWithControlsAsync(viewModel);
 
@@ -509,7 +509,7 @@ namespace Lanrobex.App.ViewModels.Appointments.Detail
                 var page = new EditAppointmentPage(parameters.EditMode, parameters.AppointmentType, parameters.AppointmentId, parameters.StartDate);
                 var result = await this.NavigationService.PushWithResultAsync<EditAppointmentResult>(page, true);
 
-                if (result.ActionPerformed != ContentActionExEnum.None)
+                if (result.ActionPerformed != ContentActionExEnum.Unchanged)
                 {
                     this.ContentActionExResult = result.ActionPerformed;
 
@@ -607,7 +607,7 @@ namespace Lanrobex.App.ViewModels.Appointments.Detail
                     object resultObject = await this.DialogService.ShowModalMultipleButtonsAsync(Resources_Strings.Appointment_ConfirmDeleteTitle, Resources_Strings.Appointment_ConfirmDeleteMessage + Environment.NewLine + Environment.NewLine + string.Format(Resources_Strings.Appointment_PopupDelete_TextFormat, this.InstanceDate.ToDateTimeHourMinuteString()), new List<PopupButtonViewModel>
                     {
                         new PopupButtonViewModel(Resources_Strings.Appointment_PopupDelete_RecurringButtonText,  AppointmentTypeEnum.Recurring),
-                        new PopupButtonViewModel(Resources_Strings.Appointment_PopupDelete_RegularButtonText, AppointmentTypeEnum.Regular,  Domain.Enum.ButtonStyleEnum.Primary)
+                        new PopupButtonViewModel(Resources_Strings.Appointment_PopupDelete_RegularButtonText, AppointmentTypeEnum.Regular,  Domain.Enum.ButtonStyleEnum.Normal)
                     }, ResourceHelper.GetImageSource("delete.png"));
 
                     result = (AppointmentTypeEnum?)resultObject;
@@ -659,7 +659,7 @@ namespace Lanrobex.App.ViewModels.Appointments.Detail
                 var page = new ClientPage(reservationVm.ClientId);
                 var result = await this.NavigationService.PushWithResultAsync<ContentActionEnum>(page, true);
 
-                if (result != ContentActionEnum.None)
+                if (result != ContentActionEnum.Unchanged)
                 {
                     await this.InitializeReservationsAsync();
                 }

@@ -14,6 +14,6 @@ public class NotesRemindedViewModel : ViewModelBase
     {
         if (notes is null) throw new ArgumentNullException(nameof(notes));
 
-        Notes = new ObservableCollection<NoteItemViewModel>(notes.Select(note => new NoteItemViewModel(note, IconDisplayEnum.Material, onNoteChangedHandler)));
+        Notes = new ObservableCollection<NoteItemViewModel>(notes.Select(note => new NoteItemViewModel(note, IconDisplayEnum.IconOnly, onNoteChangedHandler)));
     }
 }

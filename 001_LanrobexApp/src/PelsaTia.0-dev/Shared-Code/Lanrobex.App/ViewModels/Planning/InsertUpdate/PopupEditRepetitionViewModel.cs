@@ -96,16 +96,16 @@ public class PopupEditRepetitionViewModel : ViewModelBase
     public bool ShowPeriodicity => IsRepeated;
 
     // SelectedPeriodicity is monthly
-    public bool ShowSubPeriodicityMonth => IsRepeated && SelectedPeriodicity?.Value is >= PeriodicityEnum.Monthly and <= PeriodicityEnum.Monthly12;
+    public bool ShowSubPeriodicityMonth => IsRepeated && SelectedPeriodicity?.Value is >= PeriodicityEnum.EachMonth and <= PeriodicityEnum.Each12Months;
 
-    // SelectedSubPeriodicityMonth is SubPeriodicityMonthEnum.Day
-    public bool ShowDayOfMonth => IsRepeated && ShowSubPeriodicityMonth && SelectedSubPeriodicityMonth?.Value == SubPeriodicityMonthEnum.Day;
+    // SelectedSubPeriodicityMonth is SubPeriodicityMonthEnum.XOfMonth
+    public bool ShowDayOfMonth => IsRepeated && ShowSubPeriodicityMonth && SelectedSubPeriodicityMonth?.Value == SubPeriodicityMonthEnum.XOfMonth;
 
-    // SelectedSubPeriodicityMonth is SubPeriodicityMonthEnum.Week or SubPeriodicityMonthEnum.LastWeek
-    public bool ShowSingleDaysOfWeek => IsRepeated && ShowSubPeriodicityMonth && SelectedSubPeriodicityMonth is { Value: SubPeriodicityMonthEnum.Week or SubPeriodicityMonthEnum.LastWeek };
+    // SelectedSubPeriodicityMonth is SubPeriodicityMonthEnum.FirstOfMonth or SubPeriodicityMonthEnum.LastOfMonth
+    public bool ShowSingleDaysOfWeek => IsRepeated && ShowSubPeriodicityMonth && SelectedSubPeriodicityMonth is { Value: SubPeriodicityMonthEnum.FirstOfMonth or SubPeriodicityMonthEnum.LastOfMonth };
 
     // SelectedPeriodicity is weekly
-    public bool ShowMultipleDaysOfWeek => IsRepeated && SelectedPeriodicity?.Value is >= PeriodicityEnum.Weekly and <= PeriodicityEnum.Weekly8;
+    public bool ShowMultipleDaysOfWeek => IsRepeated && SelectedPeriodicity?.Value is >= PeriodicityEnum.EachWeek and <= PeriodicityEnum.Each8Weeks;
 
     private ValidatableString dayOfMonth = new(true);
     public ValidatableString DayOfMonth
@@ -339,9 +339,9 @@ public class PopupEditRepetitionViewModel : ViewModelBase
         {
             return SelectedSubPeriodicityMonth.Value switch
             {
-                SubPeriodicityMonthEnum.Day => 0, // nullable (default : 0) 0 : Every, 1 : First, 2 : Second, 3 : Third, 4 : Fourth, -1 : Last
-                SubPeriodicityMonthEnum.Week => 1,
-                SubPeriodicityMonthEnum.LastWeek => -1,
+                SubPeriodicityMonthEnum.XOfMonth => 0, // nullable (default : 0) 0 : Every, 1 : First, 2 : Second, 3 : Third, 4 : Fourth, -1 : Last
+                SubPeriodicityMonthEnum.FirstOfMonth => 1,
+                SubPeriodicityMonthEnum.LastOfMonth => -1,
                 _ => throw new NotImplementedException($"Unexpected SelectedSubPeriodicityMonth value '{SelectedSubPeriodicityMonth.Value}'"),
             };
         }
@@ -379,21 +379,21 @@ public class PopupEditRepetitionViewModel : ViewModelBase
     {
         return SelectedPeriodicity.Value switch
         {
-            PeriodicityEnum.Weekly => (SchedulerRecurrenceType.Weekly, 1),
-            PeriodicityEnum.Weekly2 => (SchedulerRecurrenceType.Weekly, 2),
-            PeriodicityEnum.Weekly3 => (SchedulerRecurrenceType.Weekly, 3),
-            PeriodicityEnum.Weekly4 => (SchedulerRecurrenceType.Weekly, 4),
-            PeriodicityEnum.Weekly5 => (SchedulerRecurrenceType.Weekly, 5),
-            PeriodicityEnum.Weekly6 => (SchedulerRecurrenceType.Weekly, 6),
-            PeriodicityEnum.Weekly7 => (SchedulerRecurrenceType.Weekly, 7),
-            PeriodicityEnum.Weekly8 => (SchedulerRecurrenceType.Weekly, 8),
-            PeriodicityEnum.Monthly => (SchedulerRecurrenceType.Monthly, 1),
-            PeriodicityEnum.Monthly2 => (SchedulerRecurrenceType.Monthly, 2),
-            PeriodicityEnum.Monthly3 => (SchedulerRecurrenceType.Monthly, 3),
-            PeriodicityEnum.Monthly4 => (SchedulerRecurrenceType.Monthly, 4),
-            PeriodicityEnum.Monthly6 => (SchedulerRecurrenceType.Monthly, 6),
-            PeriodicityEnum.Monthly9 => (SchedulerRecurrenceType.Monthly, 9),
-            PeriodicityEnum.Monthly12 => (SchedulerRecurrenceType.Monthly, 12),
+            PeriodicityEnum.EachWeek => (SchedulerRecurrenceType.Weekly, 1),
+            PeriodicityEnum.Each2Weeks => (SchedulerRecurrenceType.Weekly, 2),
+            PeriodicityEnum.Each3Weeks => (SchedulerRecurrenceType.Weekly, 3),
+            PeriodicityEnum.Each4Weeks => (SchedulerRecurrenceType.Weekly, 4),
+            PeriodicityEnum.Each5Weeks => (SchedulerRecurrenceType.Weekly, 5),
+            PeriodicityEnum.Each6Weeks => (SchedulerRecurrenceType.Weekly, 6),
+            PeriodicityEnum.Each7Weeks => (SchedulerRecurrenceType.Weekly, 7),
+            PeriodicityEnum.Each8Weeks => (SchedulerRecurrenceType.Weekly, 8),
+            PeriodicityEnum.EachMonth => (SchedulerRecurrenceType.Monthly, 1),
+            PeriodicityEnum.Each2Months => (SchedulerRecurrenceType.Monthly, 2),
+            PeriodicityEnum.Each3Months => (SchedulerRecurrenceType.Monthly, 3),
+            PeriodicityEnum.Each4Months => (SchedulerRecurrenceType.Monthly, 4),
+            PeriodicityEnum.Each6Months => (SchedulerRecurrenceType.Monthly, 6),
+            PeriodicityEnum.Each9Months => (SchedulerRecurrenceType.Monthly, 9),
+            PeriodicityEnum.Each12Months => (SchedulerRecurrenceType.Monthly, 12),
             _ => throw new NotImplementedException($"Unexpected PeriodicityEnum '{SelectedPeriodicity.Value}'"),
         };
     }

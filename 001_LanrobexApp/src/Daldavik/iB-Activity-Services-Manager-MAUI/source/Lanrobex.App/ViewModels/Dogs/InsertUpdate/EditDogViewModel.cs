@@ -672,7 +672,7 @@ namespace Lanrobex.App.ViewModels.Dogs.InsertUpdate
                 this.Origins = Enum.GetValues(typeof(OriginEnum))
                   .Cast<OriginEnum>()
                   .Select(originEnum => OriginViewModel.ConvertFrom(originEnum))
-                  .OrderBy(vm => vm.OriginEnum == OriginEnum.None)
+                  .OrderBy(vm => vm.OriginEnum == OriginEnum.Other)
                   .ThenBy(vm => vm.Name)
                   .ToList();
             }
@@ -863,7 +863,7 @@ namespace Lanrobex.App.ViewModels.Dogs.InsertUpdate
                         DescriptionEn = null,
                         DescriptionFr = null,
                         ImageBase64 = photoBase64,
-                        ImageContentTypeEnum = ImageContentTypeEnum.JPEG,
+                        ImageContentTypeEnum = ImageContentTypeEnum.DogPhoto,
                         OrganisationId = organisationId,
                         AllowUpdate = true,
                         HasPendingInsert = true,

@@ -1,4 +1,3 @@
-using Lanrobex.App.Services.Exception;
 using Lanrobex.App.ViewModels.Base;
 using Lanrobex.App.ViewModels.Base.MessageKeys;
 using Lanrobex.Application.Resources;
@@ -164,7 +163,7 @@ namespace Lanrobex.App.ViewModels.Shared.Time
                     return;
                 }
 
-                Result = OKCancelEnum.Ok;
+                Result = OKCancelEnum.OK;
                 await NavigationService.PopAllPopupsAsync(true);
             }
             catch (Exception exc)

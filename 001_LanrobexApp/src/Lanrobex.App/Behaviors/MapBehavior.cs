@@ -1,0 +1,39 @@
+using Microsoft.Maui.Controls.Maps;
+using Microsoft.Maui.Maps;
+
+namespace Lanrobex.App.Behaviors;
+
+/// <summary>
+/// Moves the map to MoveToMapSpan each time it changes.
+/// </summary>
+public class MapBehavior : Behavior<Map>
+{
+    public static readonly BindableProperty MoveToMapSpanProperty = BindableProperty.Create(nameof(MoveToMapSpan), typeof(MapSpan), typeof(MapBehavior), default(MapSpan), BindingMode.OneWay, propertyChanged: (bindable, oldValue, newValue) => ((MapBehavior)bindable).MoveToRegion());
+
+    public MapSpan MoveToMapSpan
+    {
+        get => (MapSpan)GetValue(MoveToMapSpanProperty);
+        set => SetValue(MoveToMapSpanProperty, value);
+    }
+
+    private Map map;
+
+    protected override void OnAttachedTo(Map bindable)
+    {
+        base.OnAttachedTo(bindable);
+        map = bindable;
+        MoveToRegion();
+    }
+
+    protected override void OnDetachingFrom(Map bindable)
+    {
+        base.OnDetachingFrom(bindable);
+        map = null;
+    }
+
+    private void MoveToRegion()
+    {
+        if (map != null && MoveToMapSpan != null)
+            map.MoveToRegion(MoveToMapSpan);
+    }
+}

@@ -1,0 +1,8 @@
+namespace Lanrobex.App.Controls;
+
+/// <summary>
+/// The search bar of the app.
+/// </summary>
+public class CustomSearchBar : SearchBar
+{
+}

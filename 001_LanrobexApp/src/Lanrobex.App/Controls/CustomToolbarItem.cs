@@ -1,0 +1,8 @@
+namespace Lanrobex.App.Controls;
+
+/// <summary>
+/// The toolbar item of the app.
+/// </summary>
+public class CustomToolbarItem : ToolbarItem
+{
+}

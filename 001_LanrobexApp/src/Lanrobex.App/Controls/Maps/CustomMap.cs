@@ -1,0 +1,10 @@
+using Microsoft.Maui.Controls.Maps;
+
+namespace Lanrobex.App.Controls.Maps;
+
+/// <summary>
+/// The map of the app, showing a pin per item of ItemsSource.
+/// </summary>
+public class CustomMap : Map
+{
+}

@@ -1,0 +1,7 @@
+namespace Lanrobex.Domain.Sorts.Dog;
+
+public enum DogSortEnum
+{
+    NameAsc,
+    CreationDate_Descending
+}
