@@ -363,18 +363,23 @@ namespace Lanrobex.Stubs.XamlGenerator
             Dictionary<XElement, string> named, List<KeyValuePair<string, string>> lines, int depth)
         {
             var items = container.Elements().Where(e => !ignorable.Contains(e.Name.NamespaceName)).ToList();
-            // <X.Resources><ResourceDictionary>...</ResourceDictionary></X.Resources>
-            if (items.Count == 1 && items[0].Name.LocalName == "ResourceDictionary" && items[0].Attribute(XName.Get("Key", XNs)) == null)
-            {
-                CollectMerged(path, items[0], ignorable, lines, depth);
-                items = items[0].Elements().ToList();
-            }
-            foreach (var merged in items.Where(e => e.Name.LocalName == "ResourceDictionary.MergedDictionaries"))
-                foreach (var rd in merged.Elements())
-                    CollectMerged(path, rd, ignorable, lines, depth);
+            // First what is merged: <ResourceDictionary.MergedDictionaries>, and keyless <ResourceDictionary>
+            // children (<X.Resources><ResourceDictionary>...</ResourceDictionary></X.Resources>, or one merged by Source).
             foreach (var item in items)
             {
-                if (ignorable.Contains(item.Name.NamespaceName) || item.Name.LocalName.Contains(".")) continue;
+                var local = item.Name.LocalName;
+                if (local == "ResourceDictionary.MergedDictionaries")
+                    foreach (var rd in item.Elements()) CollectMerged(path, rd, ignorable, lines, depth);
+                else if (local == "ResourceDictionary" && item.Attribute(XName.Get("Key", XNs)) == null && depth < 8)
+                {
+                    if (item.Attribute("Source") != null) CollectMerged(path, item, ignorable, lines, depth);
+                    CollectResources(path, item, ignorable, named, lines, depth + 1);
+                }
+            }
+            // Then the keyed items, so that they win over merged ones.
+            foreach (var item in items)
+            {
+                if (item.Name.LocalName.Contains(".")) continue;
                 var key = (string)item.Attribute(XName.Get("Key", XNs));
                 if (key == null) continue;
                 var value = ResourceValue(item, named);
@@ -394,7 +399,13 @@ namespace Lanrobex.Stubs.XamlGenerator
                     lines.Add(new KeyValuePair<string, string>(null, "new " + Display(t) + "()"));
                 return;
             }
-            if (string.IsNullOrWhiteSpace(source) || depth > 8) return;
+            if (depth > 8) return;
+            if (string.IsNullOrWhiteSpace(source))
+            {
+                // an inline <ResourceDictionary> among the merged ones
+                if (rd.Name.LocalName == "ResourceDictionary") CollectResources(path, rd, ignorable, new Dictionary<XElement, string>(), lines, depth + 1);
+                return;
+            }
             var target = FindXaml(path, source.Trim());
             if (target == null)
             {

@@ -54,11 +54,14 @@ namespace LocalizationResourceManager.Maui
     {
         public string Text { get; set; }
 
+        public string StringFormat { get; set; }
+
         public BindingBase ProvideValue(IServiceProvider serviceProvider) => new Binding
         {
             Mode = BindingMode.OneWay,
             Path = $"[{Text}]",
             Source = LocalizationResourceManager.Current,
+            StringFormat = StringFormat,
         };
 
         object IMarkupExtension.ProvideValue(IServiceProvider serviceProvider) => ProvideValue(serviceProvider);

@@ -44,13 +44,33 @@ namespace Microsoft.Maui.ApplicationModel
         public static void BeginInvokeOnMainThread(Action action) => action();
     }
 
+    public interface IAppInfo
+    {
+        string Name { get; }
+
+        string VersionString { get; }
+
+        string BuildString { get; }
+    }
+
     public static class AppInfo
     {
-        public static string Name => "Lanrobex";
+        public static IAppInfo Current { get; } = new LanrobexAppInfo();
 
-        public static string VersionString => "1.0.0";
+        public static string Name => Current.Name;
 
-        public static string BuildString => "1";
+        public static string VersionString => Current.VersionString;
+
+        public static string BuildString => Current.BuildString;
+
+        sealed class LanrobexAppInfo : IAppInfo
+        {
+            public string Name => "Lanrobex";
+
+            public string VersionString => "1.0.0";
+
+            public string BuildString => "1";
+        }
     }
 
     public static class VersionTracking

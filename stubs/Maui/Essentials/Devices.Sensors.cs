@@ -3,6 +3,15 @@ namespace Microsoft.Maui.Devices.Sensors
 {
     public class Location
     {
+        public Location(double latitude, double longitude)
+        {
+            Latitude = latitude;
+            Longitude = longitude;
+        }
+
+        public double Latitude { get; set; }
+
+        public double Longitude { get; set; }
     }
 
     public interface IGeocoding

@@ -78,6 +78,8 @@ namespace Microsoft.Maui.Devices
     {
         public static IDeviceDisplay Current { get; } = new FixedDeviceDisplay();
 
+        public static DisplayInfo MainDisplayInfo => Current.MainDisplayInfo;
+
         /// <summary>A 1080x2340 pixel phone screen at density 2.75 that never rotates.</summary>
         sealed class FixedDeviceDisplay : IDeviceDisplay
         {

@@ -22,9 +22,9 @@ public static class PageExtension
     private static readonly ConditionalWeakTable<Page, Func<Task>> invalidatedAppearanceActions = new();
 
     /// <summary>
-    /// Tracks the page opening and executes <paramref name="action"/> the first time the page appears.
+    /// Tracks the page opening and executes <paramref name="execute"/> the first time the page appears.
     /// </summary>
-    public static void ExecuteWithTrackingOnFirstAppearance(this Page page, Func<Task> action, string trackingPageName = null)
+    public static void ExecuteWithTrackingOnFirstAppearance(this Page page, Func<Task> execute, string trackingPageName = null)
     {
         bool hasAppeared = false;
 
@@ -33,16 +33,16 @@ public static class PageExtension
             if (hasAppeared) { return; }
             hasAppeared = true;
 
-            await ExecuteWithTrackingAsync(page, action, trackingPageName);
+            await ExecuteWithTrackingAsync(page, execute, trackingPageName);
         };
     }
 
     /// <summary>
-    /// Tracks the page opening and executes <paramref name="action"/> each time the page appears.
+    /// Tracks the page opening and executes <paramref name="execute"/> each time the page appears.
     /// </summary>
-    public static void ExecuteWithTrackingOnEachAppearance(this Page page, Func<Task> action, string trackingPageName = null)
+    public static void ExecuteWithTrackingOnEachAppearance(this Page page, Func<Task> execute, string trackingPageName = null)
     {
-        page.Appearing += async (sender, e) => await ExecuteWithTrackingAsync(page, action, trackingPageName);
+        page.Appearing += async (sender, e) => await ExecuteWithTrackingAsync(page, execute, trackingPageName);
     }
 
     private static async Task ExecuteWithTrackingAsync(Page page, Func<Task> action, string trackingPageName)

@@ -3,6 +3,7 @@ using Lanrobex.App.DatabaseEntities.Dog;
 using Lanrobex.App.Services.Import.Types;
 using Lanrobex.Application.Exceptions;
 using Lanrobex.Application.Extensions;
+using Lanrobex.Domain.Enum;
 
 namespace Lanrobex.App.Services.Import;
 

@@ -58,13 +58,15 @@ namespace Lanrobex.App.Services.Validations
             }
         }
 
-        public ValidatableObject(T value = default, bool autoValidateOnValueChanged = false)
+        public ValidatableObject(T value = default, bool autoValidateOnValueChanged = false, bool required = false)
         {
             _isValid = true;
             _errors = new List<string>();
             _validations = new List<IValidationRule<T>>();
             _value = value;
             _autoValidateOnValueChanged = autoValidateOnValueChanged;
+            if (required)
+                _validations.Add(typeof(T) == typeof(string) ? new IsNotNullOrEmptyRule<T>() : new IsNotNullRule<T>());
         }
 
         public bool Validate()

@@ -18,12 +18,12 @@ namespace Lanrobex.App.Services.Validations
             }
         }
 
-        public ValidatableString(bool convertEmptyToNull = true, bool autoValidateOnValueChanged = false) : this(null, convertEmptyToNull, autoValidateOnValueChanged)
+        public ValidatableString(bool convertEmptyToNull = true, bool autoValidateOnValueChanged = false, bool required = false) : this(null, convertEmptyToNull, autoValidateOnValueChanged, required)
         {
         }
 
-        public ValidatableString(string value, bool convertEmptyToNull = true, bool autoValidateOnValueChanged = false) :
-            base(value == String.Empty && convertEmptyToNull ? null : value, autoValidateOnValueChanged)
+        public ValidatableString(string value, bool convertEmptyToNull = true, bool autoValidateOnValueChanged = false, bool required = false) :
+            base(value == String.Empty && convertEmptyToNull ? null : value, autoValidateOnValueChanged, required)
         {
             this.ConvertEmptyToNull = convertEmptyToNull;
         }

@@ -33,7 +33,7 @@ public class ExercicesViewModel : ViewModelBase
 		{
 			return new AsyncRelayCommand(async () =>
 			{
-				await DialogService.ShowModalOkAsync("Beauty", "Clicked !", okButtonLabel: null, imageSource: null,
+				await DialogService.ShowModalOkAsync("Beauty", "Clicked !", okText: null, imageSource: null,
 					okButtonStyleEnum: ButtonStyleEnum.Normal);
 			});
 		}

@@ -1213,7 +1213,7 @@ namespace Lanrobex.App.Services.Import
                     await membershipDao.InsertOrReplaceAllAsync(prepareImportResult.UpdateMembershipsInsert, transaction);
                     
                     Func<(MembershipActivityEntity MembershipActivity, ImportMembershipActivityInfo MembershipActivityInfo), bool> isMembershipActivityValid = pair => pair.MembershipActivityInfo.ImportCondition == ImportMembershipActivityConditionEnum.Always || (pair.MembershipActivityInfo.ImportCondition == ImportMembershipActivityConditionEnum.IfUpdateUnitCountConfirmed && importOptions.IsUpdateUnitCountConfirmed);
-                    var membershipActivities = prepareImportResult.UpdateMembershipActivitiesInsertUpdate.Where(isMembershipActivityValid).Select(pair => pair.MembershipActivity).ToList();
+                    var membershipActivities = prepareImportResult.UpdateMembershipActivitiesInsertUpdate.Where(isMembershipActivityValid).Select(pair => pair.Item1).ToList();
                     
                     await membershipActivityDao.InsertOrReplaceAllAsync(membershipActivities, transaction);
                 }

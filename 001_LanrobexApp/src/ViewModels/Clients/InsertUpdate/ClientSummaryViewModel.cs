@@ -86,7 +86,7 @@ public class ClientSummaryViewModel : ViewModelBase
         set => SetProperty(ref phone2, value);
     }
 
-    public string FullName => DisplayHelper.GetFullName(FirstName, LastName, CivilityEnum, FullNameTypeEnum.FirstnameThenLastname);
+    public string FullName => DisplayHelper.GetFullName(FirstName, LastName, CivilityEnum, FullNameTypeEnum.FirstNameLastName);
 
     #endregion
 }

@@ -717,7 +717,7 @@ namespace Lanrobex.App.ViewModels.Clients.Detail
                 ClientId = ClientId,
                 IncludeDeleted = false,
                 MembershipStatuses = new Domain.Filters.Client.MembershipStatusesFilter(DateTime.Today, [MembershipStatusEnum.Completed])
-            }, top: 1)).FirstOrDefault();
+            }, maxResultCount: 1)).FirstOrDefault();
 
             counterLastMemberships += membershipViewModels.Count;
             if (currentMembershipEntity is not null)

@@ -479,7 +479,7 @@ namespace Lanrobex.App.ViewModels.Clients.InsertUpdate
             {
                 var page = new OrganisationFieldConfigurationsPage("Clients");
 
-                if (await NavigationService.PushWithResultAsync<OKCancelEnum>(page, first: true) == OKCancelEnum.OK)
+                if (await NavigationService.PushWithResultAsync<OKCancelEnum>(page, true) == OKCancelEnum.OK)
                 {
                     await RefreshFieldVisibilityAsync();
                 }

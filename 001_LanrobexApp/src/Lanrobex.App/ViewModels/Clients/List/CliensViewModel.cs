@@ -74,7 +74,7 @@ public class ClientsViewModel : ViewModelBase
         else if (contentActionResult == ContentActionEnum.Updated)
         {
             ClientEntity entity = await ClientService.FindAsync(clientItemViewModel.Id);
-            List<Lanrobex.App.DatabaseEntities.Dog.DogEntity> dogs = await DogService.GetAllByClientIdAsync(clientItemViewModel.Id);
+            List<Lanrobex.App.DatabaseEntities.Dog.DogEntity> dogs = await DogService.GetAllByClientIdAsync(clientItemViewModel.Id, true);
             MembershipStatusClient membershipStatus = await MembershipService.CalculateMembershipStatusByClientAsync(clientItemViewModel.Id);
             bool isLocked = false;
             FillItemViewModel(clientItemViewModel, entity, dogs, membershipStatus, isLocked, clientItemViewModel.IsAccountActivated);
@@ -86,7 +86,7 @@ public class ClientsViewModel : ViewModelBase
         ClientItemViewModel clientItemViewModel = new();
 
         ClientEntity client = await ClientService.FindAsync(clientId);
-        List<Lanrobex.App.DatabaseEntities.Dog.DogEntity> dogs = await DogService.GetAllByClientIdAsync(clientId);
+        List<Lanrobex.App.DatabaseEntities.Dog.DogEntity> dogs = await DogService.GetAllByClientIdAsync(clientId, true);
         MembershipStatusClient membershipStatus = await MembershipService.CalculateMembershipStatusByClientAsync(clientId);
 
         LockedClientsReport lockedClients = await PremiumService.GetLockedClientsAsync();
@@ -384,7 +384,7 @@ public class ClientsViewModel : ViewModelBase
         List<Guid> clientsIds = clientEntities.Select(entity => entity.Id).ToList();
 
         LockedClientsReport lockedClients = await PremiumService.GetLockedClientsAsync();
-        List<DogEntity> dogs = (await DogService.GetAllByClientIdsAsync(clientsIds)).ToList();
+        List<DogEntity> dogs = (await DogService.GetAllByClientIdsAsync(clientsIds, true)).ToList();
         List<MembershipStatusClient> membershipStatus = await MembershipService.CalculateAllMembershipStatusByClientsAsync(clientsIds);
         List<UserEntity> users = await UserService.FindAllAsync(clientEntities.Where(client => client.UserId.HasValue).Select(client => client.UserId.Value));
 

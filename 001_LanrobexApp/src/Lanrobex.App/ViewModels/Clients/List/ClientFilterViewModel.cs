@@ -118,7 +118,7 @@ namespace Lanrobex.App.ViewModels.Clients.List
                 SetProperty(ref selectedMaxRemainingDayValue, value);
             }
         }
-        ValidatableString otherRemainingUnitCount = new(isRequired: true);
+        ValidatableString otherRemainingUnitCount = new(required: true);
         public ValidatableString OtherMaxRemainingUnitCount
         {
             get { return otherRemainingUnitCount; }
@@ -127,7 +127,7 @@ namespace Lanrobex.App.ViewModels.Clients.List
                 SetProperty(ref otherRemainingUnitCount, value);
             }
         }
-        ValidatableString maxRemainingDayCount = new(isRequired: true);
+        ValidatableString maxRemainingDayCount = new(required: true);
         public ValidatableString OtherMaxRemainingDayCount
         {
             get { return maxRemainingDayCount; }

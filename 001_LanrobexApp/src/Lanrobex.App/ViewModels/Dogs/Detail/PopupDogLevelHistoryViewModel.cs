@@ -61,7 +61,7 @@ public class PopupDogLevelHistoryViewModel : ViewModelBase
     public async Task InitializeAsync(Guid dogId)
     {
         DogEntity dog = await DogService.FindAsync(dogId);
-        List<DogLevelEntity> dogLevels = await DogService.GetAllDogLevelsByDogIdAsync(dogId);
+        List<DogLevelEntity> dogLevels = await DogService.GetAllDogLevelsByDogIdAsync(dogId, true);
         List<LevelEntity> levels = await OrganisationDataService.FindAllLevelsAsync(dogLevels.Select(dogLevel => dogLevel.LevelId));
         List<OrganisationImageEntity> organisationLevelImages = await OrganisationDataService.FindAllOrganisationImagesAsync(levels.Select(level => level.OrganisationImageId).Distinct());
         List<DogLevelHistoryViewModel> result = [];

@@ -144,14 +144,14 @@ public class MembershipDetailViewModel : ViewModelBase
 						? await DialogService.ShowModalOkCancelAsync(
 							title: Resources_Strings.MembershipDetail_ConfirmSuspendTitle,
 							message: Resources_Strings.MembershipDetail_ConfirmSuspendMessage,
-							okButtonLabel: Resources_Strings.Generic_Suspend,
+							okText: Resources_Strings.Generic_Suspend,
 							cancelButtonLabel: Resources_Strings.Generic_Cancel,
 							imageSource: ResourceHelper.GetImageSource("suspend.png"),
 							okButtonStyleEnum: ButtonStyleEnum.Normal)
 						: await DialogService.ShowModalOkCancelAsync(
 							title: Resources_Strings.MembershipDetail_ConfirmSuspendCancelTitle,
 							message: Resources_Strings.MembershipDetail_ConfirmSuspendCancelMessage,
-							okButtonLabel: Resources_Strings.Generic_SuspendCancel,
+							okText: Resources_Strings.Generic_SuspendCancel,
 							cancelButtonLabel: Resources_Strings.Generic_Cancel,
 							imageSource: ResourceHelper.GetImageSource("resume.png"),
 							okButtonStyleEnum: ButtonStyleEnum.Normal);
@@ -224,7 +224,7 @@ public class MembershipDetailViewModel : ViewModelBase
 						await DialogService.ShowModalOkAsync(
 							title: Resources_Strings.Generic_DeleteForbidden,
 							message: canDeleteOnlineResult.Message,
-							okButtonLabel: null,
+							okText: null,
 							imageSource: ResourceHelper.GetImageSource("undraw_notify_re_65on.png"),
 							okButtonStyleEnum: ButtonStyleEnum.Normal);
 						return;
@@ -233,7 +233,7 @@ public class MembershipDetailViewModel : ViewModelBase
 					if (await DialogService.ShowModalOkCancelAsync(
 							title: Resources_Strings.Membership_ConfirmDeleteTitle,
 							message: Resources_Strings.Membership_ConfirmDeleteMessage,
-							okButtonLabel: Resources_Strings.Generic_Delete,
+							okText: Resources_Strings.Generic_Delete,
 							cancelButtonLabel: Resources_Strings.Generic_Cancel,
 							imageSource: ResourceHelper.GetImageSource("delete.png"),
 							okButtonStyleEnum: ButtonStyleEnum.Delete) == OKCancelEnum.OK)
@@ -259,7 +259,7 @@ public class MembershipDetailViewModel : ViewModelBase
 							}
 
 							ContentActionResult = ContentActionEnum.Deleted;
-							await NavigationService.PopAsync(isAnimated: true);
+							await NavigationService.PopAsync(animated: true);
 						}
 						finally
 						{

@@ -1,6 +1,5 @@
 using Lanrobex.App.DatabaseEntities.Client;
 using Lanrobex.App.Helpers;
-using Lanrobex.App.Services.Service.Memberships;
 using Lanrobex.App.Services.Validations;
 using Lanrobex.App.ViewModels.Base;
 using Lanrobex.Application.Requests.Client;
@@ -116,7 +115,7 @@ namespace Lanrobex.App.ViewModels.Memberships.Extend
                         : Resources_Strings.ExtendMemberships_ConfirmMessage2Format_Singular,
                         extensionDurationInDays)
                     + Resources_Strings.ExtendMemberships_ConfirmMessage3;
-                var confirmResult = await DialogService.ShowModalOkCancelAsync(Resources_Strings.ExtendMemberships_ConfirmTitle, confirmMessage, imageSource: ResourceHelper.GetImageSource("expand_membership_illustration.png"), okButtonText: Resources_Strings.ExtendMemberships_ConfirmButtonText);
+                var confirmResult = await DialogService.ShowModalOkCancelAsync(Resources_Strings.ExtendMemberships_ConfirmTitle, confirmMessage, imageSource: ResourceHelper.GetImageSource("expand_membership_illustration.png"), okText: Resources_Strings.ExtendMemberships_ConfirmButtonText);
                 if (confirmResult != OKCancelEnum.OK)
                 {
                     return;

@@ -73,7 +73,7 @@ public class EditMembershipActivityViewModel : ViewModelBase
             if (await DialogService.ShowModalOkCancelAsync(
                    title: Resources_Strings.EditMembership_ConfirmDeleteActivityTitle,
                    message: Resources_Strings.EditMembership_ConfirmDeleteActivityMessage,
-                   okButtonText: Resources_Strings.Generic_Delete,
+                   okText: Resources_Strings.Generic_Delete,
                    cancelButtonText: Resources_Strings.Generic_Cancel,
                    okImage: ResourceHelper.GetImageSource(@"delete.png")) == OKCancelEnum.OK)
             {

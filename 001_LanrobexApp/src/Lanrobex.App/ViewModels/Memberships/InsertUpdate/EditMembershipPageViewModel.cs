@@ -1,5 +1,4 @@
 using Lanrobex.App.Helpers;
-using Lanrobex.App.Pages.Memberships.List;
 using Lanrobex.App.Services.Membership;
 using Lanrobex.App.ViewModels.Base;
 using Lanrobex.Application.Exceptions;
@@ -76,7 +75,7 @@ public class EditMembershipPageViewModel : ViewModelBase
                 await DialogService.ShowModalOkAsync(
                           title: Resources_Strings.Generic_SaveFailed,
                           message: saveResult.Message,
-                          image: ResourceHelper.GetImageSource(@"fogg_fatal_error_3.png"),
+                          imageSource: ResourceHelper.GetImageSource(@"fogg_fatal_error_3.png"),
                           buttonStyle: ButtonStyleEnum.Delete,
                           bodyRequiresMarkdown: true);
             }

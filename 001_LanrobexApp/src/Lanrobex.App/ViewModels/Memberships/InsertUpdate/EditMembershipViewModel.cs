@@ -27,12 +27,12 @@ namespace Lanrobex.App.ViewModels.Memberships.InsertUpdate
     /// </summary>
     public class EditMembershipViewModel : ViewModelBase
     {
-        private ValidatableString name = new ValidatableString(requiredField: true);
+        private ValidatableString name = new ValidatableString(required: true);
         private ValidatableObject<DateTime?> startDate = new ValidatableObject<DateTime?>();
         private ValidatableObject<DateTime?> endDate = new ValidatableObject<DateTime?>();
         private bool hasValidityLimit;
         private ObservableCollection<EditMembershipActivityViewModel> memberShipActivities = new ObservableCollection<EditMembershipActivityViewModel>();
-        private ValidatableString message = new ValidatableString(requiredField: true);
+        private ValidatableString message = new ValidatableString(required: true);
         private bool showFieldMessage;
         private bool isEnabled = true; //Always default to true
         private Guid? offerId; //based on the offerId

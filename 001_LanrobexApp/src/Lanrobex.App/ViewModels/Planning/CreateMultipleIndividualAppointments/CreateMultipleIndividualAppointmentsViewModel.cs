@@ -157,7 +157,7 @@ public class CreateMultipleIndividualAppointmentsViewModel : ViewModelBase
                 title: Resources_Strings.Generic_Confirm,
                 message: message, 
                 okText: Resources_Strings.Generic_Confirm,
-                buttonStyle: ButtonStyleEnum.Normal,
+                okStyleEnum: ButtonStyleEnum.Normal,
                 isDismissable: true);
             if (result != OKCancelEnum.OK)
             {
@@ -172,7 +172,7 @@ public class CreateMultipleIndividualAppointmentsViewModel : ViewModelBase
                     title: Resources_Strings.Error_OperationFailed,
                     message: successDto.Message,
                     imageSource: ResourceHelper.GetImageSource("fogg_fatal_error_3.png"),
-                    buttonStyle: ButtonStyleEnum.Normal);
+                    okStyleEnum: ButtonStyleEnum.Normal);
                 return;
             }
 

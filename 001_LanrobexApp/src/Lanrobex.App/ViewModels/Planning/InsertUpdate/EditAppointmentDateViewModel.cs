@@ -22,7 +22,7 @@ public class EditAppointmentDateViewModel : ViewModelBase
     private bool isDateReadonly;
     public bool IsDateReadonly { get => isDateReadonly; set => SetProperty(ref isDateReadonly, value); }
 
-    private ValidatableObject<DateTime?> startDate = new(default, autoValidate: false);
+    private ValidatableObject<DateTime?> startDate = new(default, autoValidateOnValueChanged: false);
     public ValidatableObject<DateTime?> StartDate => startDate;
 
     public DateTime? StartDateTime => StartDate.Value?.Date.Add(StartTime);

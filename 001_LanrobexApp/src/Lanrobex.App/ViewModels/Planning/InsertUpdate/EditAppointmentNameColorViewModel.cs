@@ -8,7 +8,6 @@ using Lanrobex.Application.Responses;
 using Lanrobex.Domain.Enum;
 using System.Windows.Input;
 using Lanrobex.Application.Resources;
-using Lanrobex.App.Views._Popups.AddressSelection;
 using Microsoft.Maui.Graphics;
 using CommunityToolkit.Mvvm.Input;
 using Syncfusion.Maui.Scheduler;

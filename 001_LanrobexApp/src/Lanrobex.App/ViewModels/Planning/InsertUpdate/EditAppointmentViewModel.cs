@@ -248,7 +248,7 @@ public class EditAppointmentViewModel : ViewModelBase
             {
                 var appointmentPaymentMode = appointment?.AppointmentPaymentModes?.FirstOrDefault(o => o.PaymentModeId == paymentMode.Id);
                 var item = new EditAppointmentPaymentModeViewModel(appointment?.AppointmentType ?? AppointmentTypeEnum.Regular, appointmentPaymentMode?.Id, appointment?.Id,
-                    paymentMode.Id, paymentMode.Name, paymentMode.Instructions, appointmentPaymentMode != null);
+                    paymentMode.Id, paymentMode.Name, paymentMode.PaymentInstructions, appointmentPaymentMode != null);
                 item.PropertyChanged += OnItemCheckedChanged;
                 return item;
             }));

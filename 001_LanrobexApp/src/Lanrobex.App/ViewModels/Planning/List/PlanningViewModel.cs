@@ -192,7 +192,7 @@ namespace Lanrobex.App.ViewModels.Planning.List
             foreach (var closure in closures)
             {
                 var closureReason = await referenceDataService.FindClosureReasonAsync(closure.ClosureReasonId);
-                items.Add(new ScheduleAppointmentViewModel(closure, closureReason?.Name));
+                items.Add(new ScheduleAppointmentViewModel(closure, closureReason?.GetLabel()));
             }
 
             return items.OrderBy(item => item.StartTime).ToList();

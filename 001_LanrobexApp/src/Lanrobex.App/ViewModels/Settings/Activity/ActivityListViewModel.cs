@@ -1,3 +1,4 @@
+using Lanrobex.Application;
 using System.Collections.ObjectModel;
 using System.Windows.Input;
 using Lanrobex.App.DatabaseEntities.OrganisationData;

@@ -152,7 +152,7 @@ public class LevelViewModel : ViewModelBase
                         Resources_Strings.Generic_Information,
                         Resources_Strings.Level_RankTooltip,
                         imageSource: ResourceHelper.GetImageSource("sort.png"),
-                        buttonStyle: ButtonStyleEnum.Delete);
+                        okStyleEnum: ButtonStyleEnum.Delete);
                     }
                     catch (Exception exception)
                     {
@@ -264,7 +264,7 @@ public class LevelViewModel : ViewModelBase
 
                         var dialogResult = await DialogService.ShowModalOkCancelAsync(Resources_Strings.Level_ConfirmDeleteTitle,
                                                                                       Resources_Strings.Level_ConfirmDeleteMessage,
-                                                                                      okLabel: Resources_Strings.Generic_Delete,
+                                                                                      okText: Resources_Strings.Generic_Delete,
                                                                                       cancelLabel: Resources_Strings.Generic_Cancel,
                                                                                       imageSource: ResourceHelper.GetImageSource("delete.png"),
                                                                                       buttonStyle: ButtonStyleEnum.Delete);
@@ -325,7 +325,7 @@ public class LevelViewModel : ViewModelBase
 
                         var dialogResult = await DialogService.ShowModalOkCancelAsync(IsEnabled ? Resources_Strings.Level_ConfirmDisableTitle : Resources_Strings.Level_ConfirmEnableTitle,
                                                                                       IsEnabled ? Resources_Strings.Level_ConfirmDisableMessage : Resources_Strings.Level_ConfirmEnableMessage, 
-                                                                                      okLabel: IsEnabled ? Resources_Strings.Generic_Archive : Resources_Strings.Generic_Unachive,
+                                                                                      okText: IsEnabled ? Resources_Strings.Generic_Archive : Resources_Strings.Generic_Unachive,
                                                                                       cancelLabel: Resources_Strings.Generic_Cancel,
                                                                                       imageSource: IsEnabled ? ResourceHelper.GetImageSource("archive.png") : ResourceHelper.GetImageSource("archive_undo.png"),
                                                                                       buttonStyle: ButtonStyleEnum.Delete);

@@ -110,7 +110,7 @@ public class LocationViewModel : ViewModelBase
                     await DialogService.ShowModalOkAsync(
                         Resources_Strings.Generic_SaveFailed,
                         result.Message,
-                        image: ResourceHelper.GetImageSource("fogg_fatal_error_3.png"));
+                        imageSource: ResourceHelper.GetImageSource("fogg_fatal_error_3.png"));
                     return;
                 }
 
@@ -145,7 +145,7 @@ public class LocationViewModel : ViewModelBase
                 var response = await DialogService.ShowModalOkCancelAsync(
                     Resources_Strings.Location_ConfirmDeleteTitle,
                     Resources_Strings.Location_ConfirmDeleteMessage,
-                    buttonOkText: Resources_Strings.Generic_Delete,
+                    okText: Resources_Strings.Generic_Delete,
                     buttonCancelText: Resources_Strings.Generic_Cancel,
                     image: ResourceHelper.GetImageSource("delete.png"),
                     buttonStyle: ButtonStyleEnum.Delete);
@@ -158,7 +158,7 @@ public class LocationViewModel : ViewModelBase
                         await DialogService.ShowModalOkAsync(
                             Resources_Strings.Generic_DeleteForbidden,
                             result.Message,
-                            image: ResourceHelper.GetImageSource("fogg_fatal_error_3.png"));
+                            imageSource: ResourceHelper.GetImageSource("fogg_fatal_error_3.png"));
                         return;
                     }
 
@@ -195,7 +195,7 @@ public class LocationViewModel : ViewModelBase
                 response = await DialogService.ShowModalOkCancelAsync(
                     Resources_Strings.Location_ConfirmDisableTitle,
                     Resources_Strings.Location_ConfirmDisableMessage,
-                    buttonOkText: Resources_Strings.Generic_Archive,
+                    okText: Resources_Strings.Generic_Archive,
                     buttonCancelText: Resources_Strings.Generic_Cancel,
                     image: ResourceHelper.GetImageSource("archive.png"));
             }
@@ -204,7 +204,7 @@ public class LocationViewModel : ViewModelBase
                 response = await DialogService.ShowModalOkCancelAsync(
                     Resources_Strings.Location_ConfirmEnableTitle,
                     Resources_Strings.Location_ConfirmEnableMessage,
-                    buttonOkText: Resources_Strings.Generic_Unachive,
+                    okText: Resources_Strings.Generic_Unachive,
                     buttonCancelText: Resources_Strings.Generic_Cancel,
                     image: ResourceHelper.GetImageSource("archive_undo.png"));
             }

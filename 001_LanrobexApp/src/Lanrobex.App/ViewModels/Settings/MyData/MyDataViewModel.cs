@@ -193,7 +193,7 @@ public class MyDataViewModel : ViewModelBase
             var respone = await DialogService.ShowModalOkCancelAsync(
                 Resources_Strings.MyData_ClearLocalDataConfirmTitle,
                 Resources_Strings.MyData_ClearLocalDataConfirmText,
-                buttonOkText: Resources_Strings.MyData_ClearLocalDataConfirmButtonText,
+                okText: Resources_Strings.MyData_ClearLocalDataConfirmButtonText,
                 buttonStyle: ButtonStyleEnum.Delete);
             if (respone != OKCancelEnum.OK)
             {

@@ -26,21 +26,21 @@ public class PaymentModeViewModel : ViewModelBase
         set => SetProperty(ref isInsert, value);
     }
 
-    private ValidatableString remark = new(checkIsNotEmpty: true);
+    private ValidatableString remark = new(required: true);
     public ValidatableString Remark
     {
         get => remark;
         set => SetProperty(ref remark, value);
     }
 
-    private ValidatableString paymentInstructions = new(checkIsNotEmpty: true);
+    private ValidatableString paymentInstructions = new(required: true);
     public ValidatableString PaymentInstructions
     {
         get => paymentInstructions;
         set => SetProperty(ref paymentInstructions, value);
     }
 
-    private ValidatableString name = new(checkIsNotEmpty: true);
+    private ValidatableString name = new(required: true);
     public ValidatableString Name
     {
         get => name;

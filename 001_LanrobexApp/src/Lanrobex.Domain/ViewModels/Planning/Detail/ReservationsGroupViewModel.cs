@@ -9,7 +9,6 @@ using Lanrobex.App.DatabaseEntities.Dog;
 using Lanrobex.App.DatabaseEntities.OrganisationData;
 using Lanrobex.App.DatabaseEntities.Reservation;
 using Lanrobex.App.Extensions;
-using Lanrobex.App.Models.Custom.Package;
 using Lanrobex.App.Services.Client;
 using Lanrobex.App.Services.Dog;
 using Lanrobex.App.Services.Membership;
@@ -205,7 +204,7 @@ namespace Lanrobex.App.ViewModels.Planning.Detail
                 if (!result.Succeeded)
                 {
                     await DialogService.ShowModalOkAsync(Lanrobex.Application.Resources.Resources_Strings.Appointment_Error_CancelReservation, 
-                        result.Message, iconImageSource: ResourceHelper.GetImageSource("fogg_fatal_error_3.png"));
+                        result.Message, imageSource: ResourceHelper.GetImageSource("fogg_fatal_error_3.png"));
                     return;
                 }
 

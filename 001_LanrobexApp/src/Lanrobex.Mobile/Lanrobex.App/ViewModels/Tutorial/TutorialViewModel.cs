@@ -195,7 +195,7 @@ namespace Lanrobex.App.ViewModels.Tutorial
                 {
                     IncludeDeleted = true,
                     OrganisationId = organisation.Id
-                }, NumberToTake: 1)).FirstOrDefault();
+                }, maxResultCount: 1)).FirstOrDefault();
 
                 // Appointment individual
                 var individualAppointment = (await ReservationService.GetAllAppointmentBaseAsync(new AppointmentBaseFilter()
@@ -203,7 +203,7 @@ namespace Lanrobex.App.ViewModels.Tutorial
                     IncludeDeleted = true,
                     OrganisationId = organisation.Id,
                     IsIndividual = true
-                }, NumberToTake: 1)).FirstOrDefault();
+                }, maxResultCount: 1)).FirstOrDefault();
 
                 // Appointment group
                 var appointment = (await ReservationService.GetAllAppointmentBaseAsync(new AppointmentBaseFilter()
@@ -211,7 +211,7 @@ namespace Lanrobex.App.ViewModels.Tutorial
                     IncludeDeleted = true,
                     OrganisationId = organisation.Id,
                     IsIndividual = false
-                }, NumberToTake: 1)).FirstOrDefault();
+                }, maxResultCount: 1)).FirstOrDefault();
 
                 // Is tutorial completed
                 IsOrganisationCompleted = !String.IsNullOrEmpty(organisation.Name);

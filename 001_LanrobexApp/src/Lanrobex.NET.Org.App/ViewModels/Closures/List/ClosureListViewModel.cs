@@ -169,7 +169,7 @@ namespace Lanrobex.App.ViewModels.Closures.List
                 var okCancel = await this.DialogService.ShowModalOkCancelAsync(
                     Resources_Strings.ClosureList_ConfirmDeleteTitle,
                     string.Format(Resources_Strings.ClosureList_ConfirmDeleteMessageFormat, item.StartDateTimeString, item.EndDateTimeString),
-                    buttonOk: Resources_Strings.Generic_Delete,
+                    okText: Resources_Strings.Generic_Delete,
                     buttonCancel: Resources_Strings.Generic_Cancel,
                     icon: ResourceHelper.GetImageSource("delete.png"));
                 if (okCancel == OKCancelEnum.OK)

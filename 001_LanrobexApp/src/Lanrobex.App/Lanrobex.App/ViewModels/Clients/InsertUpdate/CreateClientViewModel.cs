@@ -82,7 +82,7 @@ public class CreateClientViewModel : ViewModelBase
                     var messageBoxResult = await DialogService.ShowModalOkCancelAsync(
                         title: Resources_Strings.CreateClient_Discard_Title,
                         message: Resources_Strings.CreateClient_Discard_Message,
-                        cancelTxt: Resources_Strings.Generic_Interrupt,
+                        cancelText: Resources_Strings.Generic_Interrupt,
                         okTxt: Resources_Strings.Generic_Resume);
 
                     if (messageBoxResult == OKCancelEnum.OK)

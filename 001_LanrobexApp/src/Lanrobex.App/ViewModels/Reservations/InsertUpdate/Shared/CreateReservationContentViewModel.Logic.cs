@@ -143,7 +143,7 @@ namespace Lanrobex.App.ViewModels.Reservations.InsertUpdate.Shared
         });
         public ICommand ShowCostInUnitInfoCommand => new AsyncRelayCommand(async () =>
         {
-            await DialogService.ShowModalOkAsync(Application.Resources.Resources_Strings.Generic_Information, Application.Resources.Resources_Strings.CreateReservation_CostInUnitInfo, icon: Helpers.ResourceHelper.GetImageSource("icon_info.png"), actionOkStyle: ButtonStyleEnum.Secondary, dismissOnBackgroundTap: true);
+            await DialogService.ShowModalOkAsync(Application.Resources.Resources_Strings.Generic_Information, Application.Resources.Resources_Strings.CreateReservation_CostInUnitInfo, imageSource: Helpers.ResourceHelper.GetImageSource("icon_info.png"), actionOkStyle: ButtonStyleEnum.Secondary, dismissOnBackgroundTap: true);
         });
         #endregion
 
@@ -186,7 +186,7 @@ namespace Lanrobex.App.ViewModels.Reservations.InsertUpdate.Shared
 
                 DogRequirementEnum = appointment == null ? RequirementEnum.Optional : (appointment.IsDogRequired ? RequirementEnum.Required : RequirementEnum.Prohibited);
 
-                List<DogEntity> dogEntities = await DogService.GetAllByClientIdAsync(clientId);
+                List<DogEntity> dogEntities = await DogService.GetAllByClientIdAsync(clientId, true);
                 List<AvatarItemWithTextViewModel> dogViewModels = (await DogService.ToAvatarItemsWithText(dogEntities)).ToList();
                 if (DogRequirementEnum == RequirementEnum.Optional)
                 {

@@ -17,7 +17,7 @@ public class PopUpResetDataViewModel : ViewModelBase
     }
     public ResetDataResultEnum ResultEnum;
     public string MyData_ResetDataConfirmationPhrase => string.Format(Resources_Strings.MyData_ResetDataConfirmationPhraseFormat, Resources_Strings.MyData_ResetDataConfirmWord);
-    public ValidatableString confirmationPhrase = new(notEmpty: true, nullIsValid: false);
+    public ValidatableString confirmationPhrase = new(required: true);
 
     public ValidatableString ConfirmationPhrase
     {

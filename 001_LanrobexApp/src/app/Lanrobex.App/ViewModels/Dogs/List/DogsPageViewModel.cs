@@ -133,7 +133,7 @@ namespace Lanrobex.App.ViewModels.Dogs.List
                 var dogsEnabled = selectedDogsItems.Where(dog => dog.IsEnabled).ToList();
                 if (!dogsEnabled.Any())
                 {
-                    await DialogService.ShowModalOkAsync(Resources_Strings.Dogs_NoDogsToDisableTitle, Resources_Strings.Dogs_NoDogsToDisableMessage, imageSource: ResourceHelper.GetImageSource("undraw_notify_re_65on.png"), buttonsStyle: ButtonStyleEnum.Normal, hasBorder: true);
+                    await DialogService.ShowModalOkAsync(Resources_Strings.Dogs_NoDogsToDisableTitle, Resources_Strings.Dogs_NoDogsToDisableMessage, imageSource: ResourceHelper.GetImageSource("undraw_notify_re_65on.png"), okStyleEnum: ButtonStyleEnum.Normal, hasBorder: true);
                     return;
                 }
 
@@ -142,7 +142,7 @@ namespace Lanrobex.App.ViewModels.Dogs.List
                         selectedDogsItems.Count > 1 ? Resources_Strings.Dogs_ConfirmDisableMessage : Resources_Strings.Dog_ConfirmDisableMessage,
                         okText: Resources_Strings.Generic_Archive,
                         cancelText: Resources_Strings.Generic_Cancel,
-                        imageSource: ResourceHelper.GetImageSource("archive.png"), buttonsStyle: ButtonStyleEnum.Normal) == OKCancelEnum.OK)
+                        imageSource: ResourceHelper.GetImageSource("archive.png"), okStyleEnum: ButtonStyleEnum.Normal) == OKCancelEnum.OK)
                 {
                     var isSuccessfull = await DogService.UpdateIsEnabledAsync(dogsEnabled.Select(dogItem => dogItem.Id), false);
                     if (!isSuccessfull)

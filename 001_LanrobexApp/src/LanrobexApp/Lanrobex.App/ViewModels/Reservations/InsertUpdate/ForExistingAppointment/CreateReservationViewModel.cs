@@ -139,7 +139,7 @@ public class CreateReservationViewModel : ViewModelBase
                         await DialogService.ShowModalOkAsync(
                             Resources_Strings.CreateReservation_SaveFailed,
                             saveResult.Message,
-                            image: ResourceHelper.GetImageSource("fogg_fatal_error_3.png"));
+                            imageSource: ResourceHelper.GetImageSource("fogg_fatal_error_3.png"));
                         return;
                     }
 
@@ -223,13 +223,13 @@ public class CreateReservationViewModel : ViewModelBase
     {
         var reservationContentChange = ReservationContentViewModel.GetReservationContentChanges();
         var request = new CreateClientReservationRequest(
-            baseAppointment: AppointmentInfo.ConvertToDto(),
+            appointmentInfo: AppointmentInfo.ConvertToDto(),
             clientId: reservationContentChange.ClientId,
             dogId: reservationContentChange.DogId,
-            activityId: reservationContentChange.MembershipActivityId,
-            salePrice: reservationContentChange.CostInUnit, 
-            unitPrice: reservationContentChange.Price, 
-            channel: reservationContentChange.ReservationChannel);
+            membershipActivityId: reservationContentChange.MembershipActivityId,
+            costInUnit: reservationContentChange.CostInUnit, 
+            price: reservationContentChange.Price, 
+            reservationChannel: reservationContentChange.ReservationChannel);
         
         var createResult = await ReservationService.CreateClientReservationOnlineAsync( request);
 

@@ -57,7 +57,7 @@ public class CreateReservationAndIndividualAppointmentViewModel : ViewModelBase
 
     public string SelectedClientFullName => StringToHighlightFormattedStringConverter.ClearHighlight(SelectClientViewModel?.SelectedClient?.FullName);
 
-    public CreateIndividualAppointmentResult Result = new CreateIndividualAppointmentResult(OKCancelEnum.Cancel);
+    public CreateIndividualAppointmentResult Result = new CreateIndividualAppointmentResult(OKCancelEnum.Cancel, null);
 
     public CreateReservationAndIndividualAppointmentViewModel()
     {
@@ -152,7 +152,7 @@ public class CreateReservationAndIndividualAppointmentViewModel : ViewModelBase
                         await DialogService.ShowModalOkAsync(
                             Resources_Strings.CreateReservation_SaveFailed,
                             saveResult.Message,
-                            image: ResourceHelper.GetImageSource("fogg_fatal_error_3.png"));
+                            imageSource: ResourceHelper.GetImageSource("fogg_fatal_error_3.png"));
                         return;
                     }
 

@@ -53,24 +53,24 @@ public class CreateReservationAppointmentsViewModel : ViewModelBase
     {
         ReservationContentChange = reservationContentChange ?? throw new ArgumentNullException(nameof(reservationContentChange));
         await DateViewModel.InitializeAsync(
-            selectedDateTime: startDate, 
+            startDate: startDate, 
             startTime: startDate.TimeOfDay, 
             endTime: startDate.AddMinutes(60).TimeOfDay,
-            preventEarlierStartTime: false,
-            preventOverlapWithOwnerActivity: false,
-            preventNotWorkingDayTime: WarnOrPreventEnum.Warn);
+            isDateReadonly: false,
+            isRepeated: false,
+            behaviorWhenStartingDuringClosure: WarnOrPreventEnum.Warn);
 
         //prefill name
         var defaultName = await GetSuggestedAppointmentName(reservationContentChange.ClientId);
         
         //prefill color
         var lastAppointment = await ReservationService.GetLastUsedIndividualAppointmentAsync();
-        await NameColorViewModel.InitializeAsync(defaultName, ReservationService.ToScheduleColor(lastAppointment?.ScheduleColorHex));
+        await NameColorViewModel.InitializeAsync(defaultName, ReservationService.ToScheduleColor(lastAppointment?.ScheduleColorHex), false);
 
         //we prefill location
         LocationEntity? location = await OrganisationDataService.FindLocationClientAsync();
-        await LocationViewModel.InitializeAsync(isLocationMandatory: true, clientId: reservationContentChange.ClientId,
-            locationId: location.Id);
+        await LocationViewModel.InitializeAsync(showLocationClient: true, clientId: reservationContentChange.ClientId,
+            selectedLocationId: location.Id, isVisibleWarningLocationVisibleByClients: false);
     }
 
     public ResultDto ValidateAll()
@@ -88,7 +88,7 @@ public class CreateReservationAppointmentsViewModel : ViewModelBase
     {
         var client = await ClientService.FindAsync(clientId);
         var fullName = DisplayHelper.GetFullName(client.FirstName, client.LastName, null, 
-            DisplayHelper.FullNameTypeEnum.ByFirstName);
+            DisplayHelper.FullNameTypeEnum.FirstNameLastName);
         return string.IsNullOrEmpty(fullName) ? null : fullName;
     }
 
@@ -101,7 +101,7 @@ public class CreateReservationAppointmentsViewModel : ViewModelBase
                 Resources_Strings.Generic_Warning,
                 dateWarning,
                 okText: Resources_Strings.Generic_Understood,
-                image: ResourceHelper.GetImageSource("undraw_warning_re_eoyh.png")
+                imageSource: ResourceHelper.GetImageSource("undraw_warning_re_eoyh.png")
             );
             if (answer != OKCancelEnum.OK) return false;
         }
@@ -113,7 +113,7 @@ public class CreateReservationAppointmentsViewModel : ViewModelBase
                 Resources_Strings.Generic_Warning,
                 locationWarning,
                 okText: Resources_Strings.Generic_Understood,
-                image: ResourceHelper.GetImageSource("undraw_notify_re_65on.png")
+                imageSource: ResourceHelper.GetImageSource("undraw_notify_re_65on.png")
             );
             if (answer != OKCancelEnum.OK) return false;
         }
@@ -125,13 +125,13 @@ public class CreateReservationAppointmentsViewModel : ViewModelBase
     {
         var request = await ReservationService.GetCreateIndividualAppointmentRequestAsync(
             name: NameColorViewModel.Name!.Value!,
-            date: DateViewModel.StartDateTime!.Value!,
+            startDate: DateViewModel.StartDateTime!.Value!,
             durationInMinutes: DateViewModel.GetDurationInMinutes()!,
             locationId: LocationViewModel.Location?.Value.Id,
             scheduleColorHex: NameColorViewModel.ScheduleColor.ToHex()!,
             clientId: ReservationContentChange.ClientId,
             dogId: ReservationContentChange.DogId,
-            activityId: ReservationContentChange.MembershipActivityId,
+            membershipActivityId: ReservationContentChange.MembershipActivityId,
             costInUnit: ReservationContentChange.CostInUnit,
             price: ReservationContentChange.Price);
         

@@ -433,7 +433,7 @@ namespace Lanrobex.App.ViewModels.Appointments.Detail
 
                 if (!response.Succeeded)
                 {
-                    await this.DialogService.ShowModalOkAsync(Resources_Strings.Appointment_Error_CancelReservation, response.Message, okImageSource: ResourceHelper.GetImageSource("fogg_fatal_error_3.png"));
+                    await this.DialogService.ShowModalOkAsync(Resources_Strings.Appointment_Error_CancelReservation, response.Message, imageSource: ResourceHelper.GetImageSource("fogg_fatal_error_3.png"));
                     return;
                 }
 
@@ -462,7 +462,7 @@ namespace Lanrobex.App.ViewModels.Appointments.Detail
                     Resources_Strings.Appointment_UncancelCourse_Title,
                     Resources_Strings.Appointment_UncancelCourse_Message,
                     okText: Resources_Strings.Appointment_UncancelCourseOkText,
-                    okImageSource: ResourceHelper.GetImageSource("archive_undo.png"));
+                    imageSource: ResourceHelper.GetImageSource("archive_undo.png"));
 
                 if (result != OKCancelEnum.OK)
                 {
@@ -478,7 +478,7 @@ namespace Lanrobex.App.ViewModels.Appointments.Detail
 
                 if (! response.Succeeded)
                 {
-                    await this.DialogService.ShowModalOkAsync(Resources_Strings.Appointment_Error_UncancelReservation, response.Message, okImageSource: ResourceHelper.GetImageSource("fogg_fatal_error_3.png"));
+                    await this.DialogService.ShowModalOkAsync(Resources_Strings.Appointment_Error_UncancelReservation, response.Message, imageSource: ResourceHelper.GetImageSource("fogg_fatal_error_3.png"));
                     return;
                 }
 
@@ -584,7 +584,7 @@ namespace Lanrobex.App.ViewModels.Appointments.Detail
 
                 if (!response.Succeeded)
                 {
-                    await this.DialogService.ShowModalOkAsync(Resources_Strings.Error_CannotDeleteTitle, response.Message, okImageSource: ResourceHelper.GetImageSource("fogg_fatal_error_3.png"));
+                    await this.DialogService.ShowModalOkAsync(Resources_Strings.Error_CannotDeleteTitle, response.Message, imageSource: ResourceHelper.GetImageSource("fogg_fatal_error_3.png"));
                     return;
                 }
 
@@ -615,7 +615,7 @@ namespace Lanrobex.App.ViewModels.Appointments.Detail
             }
             else
             {
-                OKCancelEnum modalOkCancelResult = await this.DialogService.ShowModalOkCancelAsync(Resources_Strings.Appointment_ConfirmDeleteTitle, Resources_Strings.Appointment_ConfirmDeleteMessage, okImageSource: ResourceHelper.GetImageSource("delete.png"), okText: Resources_Strings.Generic_Delete);
+                OKCancelEnum modalOkCancelResult = await this.DialogService.ShowModalOkCancelAsync(Resources_Strings.Appointment_ConfirmDeleteTitle, Resources_Strings.Appointment_ConfirmDeleteMessage, imageSource: ResourceHelper.GetImageSource("delete.png"), okText: Resources_Strings.Generic_Delete);
                 if (modalOkCancelResult == OKCancelEnum.OK)
                 {
                     result = AppointmentTypeEnum.Regular;

@@ -126,7 +126,7 @@ public class PopupEditRepetitionViewModel : ViewModelBase
         {
             Result = OKCancelEnum.Cancel;
 
-            await NavigationService.PopAllPopupsAsync(animated: true);
+            await NavigationService.PopAllPopupsAsync(animate: true);
         }
         catch (Exception exc)
         {
@@ -147,7 +147,7 @@ public class PopupEditRepetitionViewModel : ViewModelBase
             }
 
             Result = OKCancelEnum.OK;
-            await NavigationService.PopAllPopupsAsync(animated: true);
+            await NavigationService.PopAllPopupsAsync(animate: true);
         }
         catch (Exception exc)
         {

@@ -157,7 +157,7 @@ namespace Lanrobex.App.ViewModels.Dogs.InsertUpdate
             try
             {
                 var page = new OrganisationFieldConfigurationsPage("Dogs");
-                var dialogResult = await this.NavigationService.PushWithResultAsync<OKCancelEnum>(page, showNavigationBar: true);
+                var dialogResult = await this.NavigationService.PushWithResultAsync<OKCancelEnum>(page, true);
                 if (dialogResult == OKCancelEnum.OK)
                 {
                     // Refresh field visibility after configuration changes
