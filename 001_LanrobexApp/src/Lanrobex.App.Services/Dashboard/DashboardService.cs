@@ -17,9 +17,9 @@ namespace Lanrobex.App.Services.Dashboard
         public async Task<ReservationChartData> CalculateReservationChartAsync(ReservationChartParameter parameter)
         {
             var dao = new ReservationChartDataDao();
-            var serieActiveActiveParameter = new ReservationSerieParameter(parameter.OrganisationId, parameter.StartDate, parameter.EndDate, parameter.DateIntervalEnum, areClientEnabled: false);
+            var serieActiveActiveParameter = new ReservationSerieParameter(parameter.OrganisationId, parameter.StartDate, parameter.EndDate, parameter.DateIntervalEnum, isCanceled: false);
             var serieActiveData = await dao.GetDataAsync(serieActiveActiveParameter);
-            var serieNotActiveParameter = new ReservationSerieParameter(parameter.OrganisationId, parameter.StartDate, parameter.EndDate, parameter.DateIntervalEnum, areClientEnabled: true);
+            var serieNotActiveParameter = new ReservationSerieParameter(parameter.OrganisationId, parameter.StartDate, parameter.EndDate, parameter.DateIntervalEnum, isCanceled: true);
             var serieNotActiveData = await dao.GetDataAsync(serieNotActiveParameter);
             var (minDate, maxDate) = GetMinMaxPeriodStartDates(serieActiveData, serieNotActiveData);
             AddZerosToSerie(serieActiveData, minDate, maxDate, parameter.DateIntervalEnum);
@@ -103,7 +103,7 @@ namespace Lanrobex.App.Services.Dashboard
                     expiredCalcMembership.MembershipId,
                     membership.Name,
                     client.Id,
-                    DisplayHelper.GetFullName(client.FirstName, client.LastName, fullNameType: DisplayHelper.FullNameTypeEnum.FirstNameLastName),
+                    DisplayHelper.GetFullName(client.FirstName, client.LastName, typeEnum: DisplayHelper.FullNameTypeEnum.FirstNameLastName),
                     expiredCalcMembership.MembershipActualEndDate!.Value,
                     expiredCalcMembership.MembershipEndDate != null && expiredCalcMembership.MembershipEndDate <= expiredCalcMembership.MembershipActualEndDate,
                     expiredCalcMembership.AllUnitsUsedEndDate != null));
@@ -122,7 +122,7 @@ namespace Lanrobex.App.Services.Dashboard
             {
                 var reservationCount = topReservationEntities.Key;
                 serie.Add(new TopReservationData(medelNext,
-                    topReservationEntities.Select(topReservation => DisplayHelper.GetFullName(topReservation.ClientFirstName, topReservation.ClientLastName, fullNameType: DisplayHelper.FullNameTypeEnum.FirstNameLastName)).OrderBy(fullName => fullName).ToList(),
+                    topReservationEntities.Select(topReservation => DisplayHelper.GetFullName(topReservation.ClientFirstName, topReservation.ClientLastName, typeEnum: DisplayHelper.FullNameTypeEnum.FirstNameLastName)).OrderBy(fullName => fullName).ToList(),
                     topReservationEntities.Select(topReservation => topReservation.ClientId).ToList(),
                     reservationCount));
                 medelNext = medelNext.Next();
@@ -138,7 +138,7 @@ namespace Lanrobex.App.Services.Dashboard
             return new FlopReservationChartData(serieData.Select(entity =>
                 new FlopReservationData(
                     entity.ClientId,
-                    DisplayHelper.GetFullName(entity.ClientFirstName, entity.ClientLastName, fullNameType: DisplayHelper.FullNameTypeEnum.FirstNameLastName), 
+                    DisplayHelper.GetFullName(entity.ClientFirstName, entity.ClientLastName, typeEnum: DisplayHelper.FullNameTypeEnum.FirstNameLastName), 
                     (int)(parameter.Today.Date - entity.LastPresenceDate.Date).TotalDays)).ToList());
         }
 
@@ -159,7 +159,7 @@ namespace Lanrobex.App.Services.Dashboard
                     });
             foreach (var membershipStatus in serieMembershipStatusWithoutNotAssociated)
             {
-                var count = await dao.CalculateClientCountByMembershipStatusAsync(membershipStatus, isClientEnabled, dogCategory: null);
+                var count = await dao.CalculateClientCountByMembershipStatusAsync(membershipStatus, isClientEnabled);
                 serie.Add(new StringNumberPoint(membershipStatus.GetLabel(), count));
             }
             return new ClientTypeChartData(serie);

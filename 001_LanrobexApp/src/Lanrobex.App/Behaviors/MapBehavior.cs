@@ -1,6 +1,6 @@
 using Microsoft.Maui.Controls.Maps;
-using Microsoft.Maui.Maps;
 using Map = Microsoft.Maui.Controls.Maps.Map;
+using Microsoft.Maui.Maps;
 
 namespace Lanrobex.App.Behaviors;
 

@@ -1,3 +1,5 @@
+using System.Globalization;
+using System.Text;
 using Lanrobex.Application.Extensions;
 
 namespace Lanrobex.App.Converters;

@@ -1,3 +1,4 @@
+using System.Globalization;
 using Lanrobex.App.Services.Sync;
 using Lanrobex.Domain.Enum;
 

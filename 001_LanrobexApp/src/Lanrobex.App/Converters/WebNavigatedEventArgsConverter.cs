@@ -1,3 +1,5 @@
+using System.Globalization;
+
 namespace Lanrobex.App.Converters;
 
 public class WebNavigatedEventArgsConverter : IValueConverter

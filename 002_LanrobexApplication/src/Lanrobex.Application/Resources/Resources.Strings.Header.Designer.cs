@@ -1507,6 +1507,18 @@ namespace Lanrobex.Application.Resources {
             }
         }
         
+        public static string EditMessage_UnsavedChanges_Message {
+            get {
+                return ResourceManager.GetString("EditMessage_UnsavedChanges_Message", resourceCulture);
+            }
+        }
+        
+        public static string EditMessage_UnsavedChanges_Title {
+            get {
+                return ResourceManager.GetString("EditMessage_UnsavedChanges_Title", resourceCulture);
+            }
+        }
+        
         public static string Generic_Date {
             get {
                 return ResourceManager.GetString("Generic_Date", resourceCulture);

@@ -98,13 +98,13 @@ public class DialogService : IDialogService
         var popupOkCancel = new _PopupOkCancel(
             title: title,
             message: message,
-            addCancelButton: true,
+            showCancel: true,
             okAction: okAction,
             cancelAction: cancelAction,
             okText: okText,
             cancelText: cancelText,
             imageSource: imageSource,
-            okButtonStyleEnum: okStyleEnum,
+            okStyleEnum: okStyleEnum,
             buttonPanelOrientation: buttonPanelOrientation,
             cancelOnBackgroundOrBackButtonPressed: cancelOnBackgroundOrBackButtonPressed,
             imageWidth: imageWidth,
@@ -129,13 +129,13 @@ public class DialogService : IDialogService
         var popupOkCancel = new _PopupOkCancel(
             title: title,
             message: message,
-            addCancelButton: false,
+            showCancel: false,
             okAction: okAction,
             cancelAction: closeOnBackPressed ? null : () => Task.CompletedTask,
             okText: okText,
             cancelText: null,
             imageSource: imageSource,
-            okButtonStyleEnum: okStyleEnum,
+            okStyleEnum: okStyleEnum,
             buttonPanelOrientation: StackOrientation.Horizontal,
             cancelOnBackgroundOrBackButtonPressed: true,
             imageWidth: imageWidth,
@@ -160,14 +160,14 @@ public class DialogService : IDialogService
         var popupOkCancel = new _PopupOkCancelWithBanner(
             title: title,
             message: message,
-            addCancelButton: true,
+            showCancel: true,
             okAction: okAction,
             cancelAction: cancelAction,
             okText: okText,
             cancelText: cancelText,
             bannerSource: bannerSource,
             subImageSource: subImageSource,
-            okButtonStyleEnum: okStyleEnum);
+            okStyleEnum: okStyleEnum);
 
         await NavigationService.PushPopupAsync(popupOkCancel, true);
 

@@ -34,7 +34,7 @@ public class ExercicesViewModel : ViewModelBase
 			return new AsyncRelayCommand(async () =>
 			{
 				await DialogService.ShowModalOkAsync("Beauty", "Clicked !", okText: null, imageSource: null,
-					okButtonStyleEnum: ButtonStyleEnum.Normal);
+					okStyleEnum: ButtonStyleEnum.Normal);
 			});
 		}
 	}

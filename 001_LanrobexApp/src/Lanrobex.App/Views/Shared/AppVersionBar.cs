@@ -7,6 +7,6 @@ public class AppVersionBar : ContentView
 {
     public AppVersionBar()
     {
-        Content = new Label { Text = AppInfo.Current.VersionString };
+        Content = new Label { Text = AppInfo.VersionString };
     }
 }

@@ -3,7 +3,6 @@ using Microsoft.Maui.Controls;
 using Microsoft.Maui.Controls.Xaml;
 
 namespace Lanrobex.App.Views.Closures.InsertUpdate;
-[XamlCompilation(XamlCompilationOptions.Compile)]
 public partial class _CancelReservationStepView : ContentView
 {
     public CancelReservationsStepViewModel ViewModel
@@ -14,8 +13,4 @@ public partial class _CancelReservationStepView : ContentView
         }
     }
 
-    public _CancelReservationStepView()
-    {
-        InitializeComponent();
-    }
 }

@@ -12,7 +12,6 @@ using Syncfusion.Maui.ListView;
 
 namespace Lanrobex.App.Views.Closures.List;
 
-[XamlCompilation(XamlCompilationOptions.Compile)]
 public partial class ClosureListPage : ContentPage, IAwaitablePage<ChangedEnum>
 {
     private DataTemplate CreateActionsDescriptionTemplate()

@@ -372,7 +372,7 @@ namespace Lanrobex.App.ViewModels.Clients.Detail
             {
                 try
                 {
-                    var editDogPage = new EditDogPage(ClientId);
+                    var editDogPage = new EditDogPage(ClientId, null);
                     var addResult = await NavigationService.PushWithResultAsync<OKCancelEnum>(editDogPage);
                     if (addResult == OKCancelEnum.OK)
                     {
@@ -507,7 +507,7 @@ namespace Lanrobex.App.ViewModels.Clients.Detail
                 try
                 {
                     var popupReservationListViewModel = new PopupReservationHistoryViewModel();
-                    await popupReservationListViewModel.InitializeAsync(ClientId);
+                    await popupReservationListViewModel.InitializeAsync(ClientId, null);
                     var popupReservationHistoryPage = new _PopupReservationHistory(popupReservationListViewModel);
                     await NavigationService.PushPopupAsync(popupReservationHistoryPage);
                 }

@@ -619,7 +619,7 @@ namespace Lanrobex.App.ViewModels.Clients.InsertUpdate
             return Application.Responses.ResultDto.Success();
         }
 
-        public async Task InitializeAsync(Guid? clientId)
+        public async Task InitializeAsync(Guid? clientId = null)
         {
             this.ClientId = clientId;
 

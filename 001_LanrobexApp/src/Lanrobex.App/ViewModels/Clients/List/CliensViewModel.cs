@@ -194,7 +194,7 @@ public class ClientsViewModel : ViewModelBase
     {
         try
         {
-            ImportPage page = new();
+            ImportPage page = new(new Import.ImportViewModel());
             OKCancelEnum srcResult = await NavigationService.PushWithResultAsync<OKCancelEnum>(page, true);
 
             if (srcResult == OKCancelEnum.OK)

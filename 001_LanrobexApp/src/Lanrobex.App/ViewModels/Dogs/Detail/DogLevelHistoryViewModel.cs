@@ -55,7 +55,7 @@ public class DogLevelHistoryViewModel : ViewModelBase
     {
         try
         {
-            if (await DialogService.ShowModalOkCancelAsync(Resources_Strings.DogLevel_ConfirmDeleteTitle, Resources_Strings.DogLevel_ConfirmDeleteMessage, null, null, Resources_Strings.Generic_Delete, Resources_Strings.Generic_Cancel, okStyleEnum: Domain.Enum.ButtonStyleEnum.Normal, iconImageSource: ResourceHelper.GetImageSource("delete.png")) != Domain.Enum.OKCancelEnum.OK)
+            if (await DialogService.ShowModalOkCancelAsync(Resources_Strings.DogLevel_ConfirmDeleteTitle, Resources_Strings.DogLevel_ConfirmDeleteMessage, null, null, Resources_Strings.Generic_Delete, Resources_Strings.Generic_Cancel, okStyleEnum: Domain.Enum.ButtonStyleEnum.Normal, imageSource: ResourceHelper.GetImageSource("delete.png")) != Domain.Enum.OKCancelEnum.OK)
             {
                 return;
             }

@@ -401,11 +401,11 @@ public class DogViewModel : ViewModelBase
             OKCancelEnum result;
             if (IsEnabled)
             {
-                result = await DialogService.ShowModalOkCancelAsync(Resources_Strings.Dog_ConfirmDisableTitle, Resources_Strings.Dog_ConfirmDisableMessage, null, null, Resources_Strings.Generic_Archive, Resources_Strings.Generic_Cancel, okStyleEnum: Domain.Enum.ButtonStyleEnum.Secondary, iconImageSource: ResourceHelper.GetImageSource("archive.png"));
+                result = await DialogService.ShowModalOkCancelAsync(Resources_Strings.Dog_ConfirmDisableTitle, Resources_Strings.Dog_ConfirmDisableMessage, null, null, Resources_Strings.Generic_Archive, Resources_Strings.Generic_Cancel, okStyleEnum: Domain.Enum.ButtonStyleEnum.Secondary, imageSource: ResourceHelper.GetImageSource("archive.png"));
             }
             else
             {
-                result = await DialogService.ShowModalOkCancelAsync(Resources_Strings.Dog_ConfirmEnableTitle, Resources_Strings.Dog_ConfirmEnableMessage, null, null, Resources_Strings.Generic_Unachive, Resources_Strings.Generic_Cancel, okStyleEnum: Domain.Enum.ButtonStyleEnum.Secondary, iconImageSource: ResourceHelper.GetImageSource("archive_undo.png"));
+                result = await DialogService.ShowModalOkCancelAsync(Resources_Strings.Dog_ConfirmEnableTitle, Resources_Strings.Dog_ConfirmEnableMessage, null, null, Resources_Strings.Generic_Unachive, Resources_Strings.Generic_Cancel, okStyleEnum: Domain.Enum.ButtonStyleEnum.Secondary, imageSource: ResourceHelper.GetImageSource("archive_undo.png"));
             }
             if (result != Domain.Enum.OKCancelEnum.OK)
             {
@@ -430,7 +430,7 @@ public class DogViewModel : ViewModelBase
     {
         try
         {
-            if (await DialogService.ShowModalOkCancelAsync(Resources_Strings.Dog_ConfirmDeleteTitle, Resources_Strings.Dog_ConfirmDeleteMessage, null, null, Resources_Strings.Generic_Delete, Resources_Strings.Generic_Cancel, okStyleEnum: Domain.Enum.ButtonStyleEnum.Normal, iconImageSource: ResourceHelper.GetImageSource("delete.png")) != Domain.Enum.OKCancelEnum.OK)
+            if (await DialogService.ShowModalOkCancelAsync(Resources_Strings.Dog_ConfirmDeleteTitle, Resources_Strings.Dog_ConfirmDeleteMessage, null, null, Resources_Strings.Generic_Delete, Resources_Strings.Generic_Cancel, okStyleEnum: Domain.Enum.ButtonStyleEnum.Normal, imageSource: ResourceHelper.GetImageSource("delete.png")) != Domain.Enum.OKCancelEnum.OK)
             {
                 return;
             }

@@ -145,16 +145,16 @@ public class MembershipDetailViewModel : ViewModelBase
 							title: Resources_Strings.MembershipDetail_ConfirmSuspendTitle,
 							message: Resources_Strings.MembershipDetail_ConfirmSuspendMessage,
 							okText: Resources_Strings.Generic_Suspend,
-							cancelButtonLabel: Resources_Strings.Generic_Cancel,
+							cancelText: Resources_Strings.Generic_Cancel,
 							imageSource: ResourceHelper.GetImageSource("suspend.png"),
-							okButtonStyleEnum: ButtonStyleEnum.Normal)
+							okStyleEnum: ButtonStyleEnum.Normal)
 						: await DialogService.ShowModalOkCancelAsync(
 							title: Resources_Strings.MembershipDetail_ConfirmSuspendCancelTitle,
 							message: Resources_Strings.MembershipDetail_ConfirmSuspendCancelMessage,
 							okText: Resources_Strings.Generic_SuspendCancel,
-							cancelButtonLabel: Resources_Strings.Generic_Cancel,
+							cancelText: Resources_Strings.Generic_Cancel,
 							imageSource: ResourceHelper.GetImageSource("resume.png"),
-							okButtonStyleEnum: ButtonStyleEnum.Normal);
+							okStyleEnum: ButtonStyleEnum.Normal);
 
 					if (okCancel == OKCancelEnum.OK)
 					{
@@ -226,7 +226,7 @@ public class MembershipDetailViewModel : ViewModelBase
 							message: canDeleteOnlineResult.Message,
 							okText: null,
 							imageSource: ResourceHelper.GetImageSource("undraw_notify_re_65on.png"),
-							okButtonStyleEnum: ButtonStyleEnum.Normal);
+							okStyleEnum: ButtonStyleEnum.Normal);
 						return;
 					}
 
@@ -234,9 +234,9 @@ public class MembershipDetailViewModel : ViewModelBase
 							title: Resources_Strings.Membership_ConfirmDeleteTitle,
 							message: Resources_Strings.Membership_ConfirmDeleteMessage,
 							okText: Resources_Strings.Generic_Delete,
-							cancelButtonLabel: Resources_Strings.Generic_Cancel,
+							cancelText: Resources_Strings.Generic_Cancel,
 							imageSource: ResourceHelper.GetImageSource("delete.png"),
-							okButtonStyleEnum: ButtonStyleEnum.Delete) == OKCancelEnum.OK)
+							okStyleEnum: ButtonStyleEnum.Delete) == OKCancelEnum.OK)
 					{
 						IsBusy = true;
 						try

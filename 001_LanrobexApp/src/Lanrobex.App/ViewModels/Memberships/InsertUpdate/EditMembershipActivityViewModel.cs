@@ -74,8 +74,8 @@ public class EditMembershipActivityViewModel : ViewModelBase
                    title: Resources_Strings.EditMembership_ConfirmDeleteActivityTitle,
                    message: Resources_Strings.EditMembership_ConfirmDeleteActivityMessage,
                    okText: Resources_Strings.Generic_Delete,
-                   cancelButtonText: Resources_Strings.Generic_Cancel,
-                   okImage: ResourceHelper.GetImageSource(@"delete.png")) == OKCancelEnum.OK)
+                   cancelText: Resources_Strings.Generic_Cancel,
+                   imageSource: ResourceHelper.GetImageSource(@"delete.png")) == OKCancelEnum.OK)
             {
                 IsDeleted = true;
             }

@@ -76,8 +76,7 @@ public class EditMembershipPageViewModel : ViewModelBase
                           title: Resources_Strings.Generic_SaveFailed,
                           message: saveResult.Message,
                           imageSource: ResourceHelper.GetImageSource(@"fogg_fatal_error_3.png"),
-                          buttonStyle: ButtonStyleEnum.Delete,
-                          bodyRequiresMarkdown: true);
+                          okStyleEnum: ButtonStyleEnum.Delete);
             }
 
         }

@@ -158,7 +158,7 @@ public class CreateMultipleIndividualAppointmentsViewModel : ViewModelBase
                 message: message, 
                 okText: Resources_Strings.Generic_Confirm,
                 okStyleEnum: ButtonStyleEnum.Normal,
-                isDismissable: true);
+                cancelOnBackgroundOrBackButtonPressed: true);
             if (result != OKCancelEnum.OK)
             {
                 return;

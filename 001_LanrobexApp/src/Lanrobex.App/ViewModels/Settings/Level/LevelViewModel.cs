@@ -265,9 +265,9 @@ public class LevelViewModel : ViewModelBase
                         var dialogResult = await DialogService.ShowModalOkCancelAsync(Resources_Strings.Level_ConfirmDeleteTitle,
                                                                                       Resources_Strings.Level_ConfirmDeleteMessage,
                                                                                       okText: Resources_Strings.Generic_Delete,
-                                                                                      cancelLabel: Resources_Strings.Generic_Cancel,
+                                                                                      cancelText: Resources_Strings.Generic_Cancel,
                                                                                       imageSource: ResourceHelper.GetImageSource("delete.png"),
-                                                                                      buttonStyle: ButtonStyleEnum.Delete);
+                                                                                      okStyleEnum: ButtonStyleEnum.Delete);
                         if (dialogResult == OKCancelEnum.OK)
                         {
                             ResultDto result = await OrganisationDataService.DeleteLevelOnlineAsync((Guid)LevelId);
@@ -326,9 +326,9 @@ public class LevelViewModel : ViewModelBase
                         var dialogResult = await DialogService.ShowModalOkCancelAsync(IsEnabled ? Resources_Strings.Level_ConfirmDisableTitle : Resources_Strings.Level_ConfirmEnableTitle,
                                                                                       IsEnabled ? Resources_Strings.Level_ConfirmDisableMessage : Resources_Strings.Level_ConfirmEnableMessage, 
                                                                                       okText: IsEnabled ? Resources_Strings.Generic_Archive : Resources_Strings.Generic_Unachive,
-                                                                                      cancelLabel: Resources_Strings.Generic_Cancel,
+                                                                                      cancelText: Resources_Strings.Generic_Cancel,
                                                                                       imageSource: IsEnabled ? ResourceHelper.GetImageSource("archive.png") : ResourceHelper.GetImageSource("archive_undo.png"),
-                                                                                      buttonStyle: ButtonStyleEnum.Delete);
+                                                                                      okStyleEnum: ButtonStyleEnum.Delete);
                         if (dialogResult == OKCancelEnum.OK)
                         {
                             ResultDto result = await OrganisationDataService.UpdateLevelIsEnabledOnlineAsync((Guid)LevelId, !IsEnabled);

@@ -146,9 +146,9 @@ public class LocationViewModel : ViewModelBase
                     Resources_Strings.Location_ConfirmDeleteTitle,
                     Resources_Strings.Location_ConfirmDeleteMessage,
                     okText: Resources_Strings.Generic_Delete,
-                    buttonCancelText: Resources_Strings.Generic_Cancel,
-                    image: ResourceHelper.GetImageSource("delete.png"),
-                    buttonStyle: ButtonStyleEnum.Delete);
+                    cancelText: Resources_Strings.Generic_Cancel,
+                    imageSource: ResourceHelper.GetImageSource("delete.png"),
+                    okStyleEnum: ButtonStyleEnum.Delete);
 
                 if (response == OKCancelEnum.OK)
                 {
@@ -196,8 +196,8 @@ public class LocationViewModel : ViewModelBase
                     Resources_Strings.Location_ConfirmDisableTitle,
                     Resources_Strings.Location_ConfirmDisableMessage,
                     okText: Resources_Strings.Generic_Archive,
-                    buttonCancelText: Resources_Strings.Generic_Cancel,
-                    image: ResourceHelper.GetImageSource("archive.png"));
+                    cancelText: Resources_Strings.Generic_Cancel,
+                    imageSource: ResourceHelper.GetImageSource("archive.png"));
             }
             else
             {
@@ -205,8 +205,8 @@ public class LocationViewModel : ViewModelBase
                     Resources_Strings.Location_ConfirmEnableTitle,
                     Resources_Strings.Location_ConfirmEnableMessage,
                     okText: Resources_Strings.Generic_Unachive,
-                    buttonCancelText: Resources_Strings.Generic_Cancel,
-                    image: ResourceHelper.GetImageSource("archive_undo.png"));
+                    cancelText: Resources_Strings.Generic_Cancel,
+                    imageSource: ResourceHelper.GetImageSource("archive_undo.png"));
             }
             if (response == OKCancelEnum.OK)
             {

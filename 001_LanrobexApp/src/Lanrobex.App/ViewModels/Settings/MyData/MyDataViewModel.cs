@@ -194,7 +194,7 @@ public class MyDataViewModel : ViewModelBase
                 Resources_Strings.MyData_ClearLocalDataConfirmTitle,
                 Resources_Strings.MyData_ClearLocalDataConfirmText,
                 okText: Resources_Strings.MyData_ClearLocalDataConfirmButtonText,
-                buttonStyle: ButtonStyleEnum.Delete);
+                okStyleEnum: ButtonStyleEnum.Delete);
             if (respone != OKCancelEnum.OK)
             {
                 return;

@@ -7,10 +7,6 @@ namespace Lanrobex.App.Views.Closures.InsertUpdate;
 [XamlCompilation(XamlCompilationOptions.Compile)]
 public partial class _CancelReservationStepView : ContentView
 {
-    public _CancelReservationStepView()
-    {
-        InitializeComponent();
-    }
 
     private DataTemplate CreateAppointmentListTemplate(DataTemplate appointmentTemplate)
     {

@@ -6,8 +6,4 @@ public partial class ExpiredMembershipChartView
 {
     public ExpiredMembershipChartViewModel? ViewModel => BindingContext as ExpiredMembershipChartViewModel;
     
-    public ExpiredMembershipChartView()
-    {
-        InitializeComponent();
-    }
 }

@@ -170,8 +170,8 @@ namespace Lanrobex.App.ViewModels.Closures.List
                     Resources_Strings.ClosureList_ConfirmDeleteTitle,
                     string.Format(Resources_Strings.ClosureList_ConfirmDeleteMessageFormat, item.StartDateTimeString, item.EndDateTimeString),
                     okText: Resources_Strings.Generic_Delete,
-                    buttonCancel: Resources_Strings.Generic_Cancel,
-                    icon: ResourceHelper.GetImageSource("delete.png"));
+                    cancelText: Resources_Strings.Generic_Cancel,
+                    imageSource: ResourceHelper.GetImageSource("delete.png"));
                 if (okCancel == OKCancelEnum.OK)
                 {
                     var outcome = await this.OrganisationDataService.DeleteClosureOnlineAsync(item.ClosureId);

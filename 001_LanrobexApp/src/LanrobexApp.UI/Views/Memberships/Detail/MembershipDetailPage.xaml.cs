@@ -8,7 +8,6 @@ using Mopups.Services;
 
 namespace Lanrobex.App.Views.Memberships.Detail;
 
-[XamlCompilation(XamlCompilationOptions.Compile)]
 public partial class MembershipDetailPage : ContentPage, Lanrobex.App.Views.Shared.IAwaitablePage<ContentActionEnum>
 {
 	private static readonly DataTemplate MembershipActivityItemTemplate = new DataTemplate(() =>
@@ -18,8 +17,4 @@ public partial class MembershipDetailPage : ContentPage, Lanrobex.App.Views.Shar
 		return itemView;
 	});
 
-	public MembershipDetailPage()
-	{
-		InitializeComponent();
-	}
 }

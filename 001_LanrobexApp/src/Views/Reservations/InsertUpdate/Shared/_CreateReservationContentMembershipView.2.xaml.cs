@@ -6,7 +6,6 @@ using CommunityToolkit.Mvvm.Messaging;
 
 namespace Lanrobex.App.Views.Reservations.InsertUpdate.Shared;
 
-[XamlCompilation(XamlCompilationOptions.Compile)]
 public partial class _CreateReservationContentMembershipView : ContentView
 {
     public _CreateReservationContentMembershipView()

@@ -83,7 +83,7 @@ public class CreateClientViewModel : ViewModelBase
                         title: Resources_Strings.CreateClient_Discard_Title,
                         message: Resources_Strings.CreateClient_Discard_Message,
                         cancelText: Resources_Strings.Generic_Interrupt,
-                        okTxt: Resources_Strings.Generic_Resume);
+                        okText: Resources_Strings.Generic_Resume);
 
                     if (messageBoxResult == OKCancelEnum.OK)
                     {

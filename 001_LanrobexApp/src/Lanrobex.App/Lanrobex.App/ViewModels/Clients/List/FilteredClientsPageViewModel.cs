@@ -86,7 +86,7 @@ public class FilteredClientsPageViewModel : ViewModelBase
 
                 if (!selectedClients.Any())
                 {
-                    ClientsViewModel.ClearSelectionCommand.Execute();
+                    ClientsViewModel.ClearSelectionCommand.Execute(null);
                     return;
                 }
             }
@@ -121,7 +121,7 @@ public class FilteredClientsPageViewModel : ViewModelBase
         {
             try
             {
-                ClientsViewModel.ClearSelectionCommand.Execute();
+                ClientsViewModel.ClearSelectionCommand.Execute(null);
             }
             catch (Exception ex)
             {
@@ -138,7 +138,7 @@ public class FilteredClientsPageViewModel : ViewModelBase
             {
                 IsSecondaryToolbarPopupOpen = false;
 
-                ClientsViewModel.SelectAllCommand.Execute();
+                ClientsViewModel.SelectAllCommand.Execute(null);
             }
             catch (Exception ex)
             {

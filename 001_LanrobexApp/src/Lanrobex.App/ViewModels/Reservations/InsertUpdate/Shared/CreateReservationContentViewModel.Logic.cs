@@ -143,7 +143,7 @@ namespace Lanrobex.App.ViewModels.Reservations.InsertUpdate.Shared
         });
         public ICommand ShowCostInUnitInfoCommand => new AsyncRelayCommand(async () =>
         {
-            await DialogService.ShowModalOkAsync(Application.Resources.Resources_Strings.Generic_Information, Application.Resources.Resources_Strings.CreateReservation_CostInUnitInfo, imageSource: Helpers.ResourceHelper.GetImageSource("icon_info.png"), actionOkStyle: ButtonStyleEnum.Secondary, dismissOnBackgroundTap: true);
+            await DialogService.ShowModalOkAsync(Application.Resources.Resources_Strings.Generic_Information, Application.Resources.Resources_Strings.CreateReservation_CostInUnitInfo, imageSource: Helpers.ResourceHelper.GetImageSource("icon_info.png"), okStyleEnum: ButtonStyleEnum.Secondary, closeOnBackPressed: true);
         });
         #endregion
 

@@ -211,7 +211,7 @@ public partial class ClientsPageViewModel : ViewModelBase
 
             var selectedClients = ClientsViewModel.SelectedClients;
 
-            ArchiveDeleteEnum? archiveDelete = await DialogService.ShowModalMultipleButtonsAsync(
+            ArchiveDeleteEnum? archiveDelete = (ArchiveDeleteEnum?)await DialogService.ShowModalMultipleButtonsAsync(
                 selectedClients.Count > 1
                     ? string.Format(Resources_Strings.Clients_ConfirmDeleteTitleFormat, selectedClients.Count)
                     : Resources_Strings.Client_ConfirmDeleteTitle,

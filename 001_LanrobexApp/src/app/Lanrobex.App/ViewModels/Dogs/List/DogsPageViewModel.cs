@@ -133,7 +133,7 @@ namespace Lanrobex.App.ViewModels.Dogs.List
                 var dogsEnabled = selectedDogsItems.Where(dog => dog.IsEnabled).ToList();
                 if (!dogsEnabled.Any())
                 {
-                    await DialogService.ShowModalOkAsync(Resources_Strings.Dogs_NoDogsToDisableTitle, Resources_Strings.Dogs_NoDogsToDisableMessage, imageSource: ResourceHelper.GetImageSource("undraw_notify_re_65on.png"), okStyleEnum: ButtonStyleEnum.Normal, hasBorder: true);
+                    await DialogService.ShowModalOkAsync(Resources_Strings.Dogs_NoDogsToDisableTitle, Resources_Strings.Dogs_NoDogsToDisableMessage, imageSource: ResourceHelper.GetImageSource("undraw_notify_re_65on.png"), okStyleEnum: ButtonStyleEnum.Normal);
                     return;
                 }
 

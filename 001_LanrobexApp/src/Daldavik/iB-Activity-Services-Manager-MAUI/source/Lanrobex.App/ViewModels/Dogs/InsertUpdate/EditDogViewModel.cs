@@ -649,7 +649,7 @@ namespace Lanrobex.App.ViewModels.Dogs.InsertUpdate
         /// Initializes the view model with the provided dog ID asynchronously.
         /// </summary>
         /// <param name="dogId">The unique identifier of the dog.</param>
-        public async Task InitializeAsync(Guid? dogId)
+        public async Task InitializeAsync(Guid? dogId = null)
         {
             this.DogId = dogId;
 

@@ -21,11 +21,6 @@ namespace Lanrobex.App.Views.Planning.InsertUpdate
         public global::Lanrobex.App.ViewModels.Planning.InsertUpdate.EditAppointmentDateViewModel ViewModel => BindingContext as global::Lanrobex.App.ViewModels.Planning.InsertUpdate.EditAppointmentDateViewModel;
 
 
-        public _EditAppointmentDateView()
-        {
-            this.InitializeComponent();
-        }
-
         private async void SfPickerStartTime_OkButtonClicked(System.Object sender, System.EventArgs e)
         {
             var sfPicker = (global::Syncfusion.Maui.Picker.SfTimePicker)sender;
