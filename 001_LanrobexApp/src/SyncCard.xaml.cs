@@ -1,10 +1,7 @@
 using System;
 using Lanrobex.App.Animations;
-using Lanrobex.App.Animations.Base;
-using Lanrobex.App.Constants;
 using Lanrobex.App.Extensions;
 using Lanrobex.App.Helpers;
-using Lanrobex.App.Messages;
 using Lanrobex.App.ViewModels.Shared;
 using Lanrobex.App.Views.Shared;
 using CommunityToolkit.Mvvm.Messaging;

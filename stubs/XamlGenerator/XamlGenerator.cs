@@ -58,6 +58,8 @@ namespace Lanrobex.Stubs.XamlGenerator
             "XAML element type not found", "{0}: type '{1}' ({2}) not found; x:Name '{3}' has no field{4}", Cat, DiagnosticSeverity.Warning, true);
         public static readonly DiagnosticDescriptor Skipped = new DiagnosticDescriptor("XG0006",
             "XAML element not generated", "{0}: {1}", Cat, DiagnosticSeverity.Info, true);
+        public static readonly DiagnosticDescriptor Normalised = new DiagnosticDescriptor("XG0007",
+            "XAML file uses look-alike angle brackets", "{0} is read with its look-alike angle brackets (U+FE64/FE65, U+FF1C/FF1E) taken as < and >", Cat, DiagnosticSeverity.Info, true);
         public static readonly DiagnosticDescriptor AnyUnresolved = new DiagnosticDescriptor("XG0100",
             "XAML element type not found (anywhere in the file)", "{0}({1}): type '{2}' ({3}) not found{4}", Cat, DiagnosticSeverity.Hidden, true);
     }
@@ -121,12 +123,20 @@ namespace Lanrobex.Stubs.XamlGenerator
                 XDocument doc;
                 try
                 {
-                    doc = XDocument.Parse(Normalise(src.Text), LoadOptions.SetLineInfo);
+                    doc = XDocument.Parse(src.Text, LoadOptions.SetLineInfo);
                 }
                 catch (XmlException e)
                 {
-                    Report(Diags.NotXml, src.Path, null, src.Path, e.Message);
-                    continue;
+                    try
+                    {
+                        doc = XDocument.Parse(Normalise(src.Text), LoadOptions.SetLineInfo);
+                        Report(Diags.Normalised, src.Path, null, src.Path);
+                    }
+                    catch (XmlException)
+                    {
+                        Report(Diags.NotXml, src.Path, null, src.Path, e.Message);
+                        continue;
+                    }
                 }
                 _docs[NormalisePath(src.Path)] = doc;
                 var cls = (string)doc.Root.Attribute(XName.Get("Class", XNs));
@@ -161,7 +171,7 @@ namespace Lanrobex.Stubs.XamlGenerator
             }
         }
 
-        // Some files use look-alike characters for angle brackets (U+FE64/FE65 small, U+FF1C/FF1E full width).
+        // Some files use look-alike characters for angle brackets; read only when the file is not XML as it is (U+FE64/FE65 small, U+FF1C/FF1E full width).
         private static string Normalise(string text) =>
             text.Replace('\uFE64', '<').Replace('\uFE65', '>').Replace('\uFF1C', '<').Replace('\uFF1E', '>');
 

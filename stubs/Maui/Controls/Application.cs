@@ -117,6 +117,7 @@ namespace Microsoft.Maui.Controls
             windows.Add(window);
             window.Parent = this;
             if (ReferenceEquals(pendingMainPage, window.Page)) pendingMainPage = null;
+            // As on a device: the window is created, the application starts, then the window's page is shown.
             window.SendCreated();
             if (!started)
             {
@@ -124,6 +125,7 @@ namespace Microsoft.Maui.Controls
                 OnStart();
             }
             window.SendActivated();
+            window.Page?.SendAppearing();
         }
 
         public void CloseWindow(Window window)
@@ -145,14 +147,27 @@ namespace Microsoft.Maui.Controls
         internal Task PushModalAsync(Page modal, bool animated)
         {
             ModalPushing?.Invoke(this, new ModalPushingEventArgs(modal));
-            var previous = ModalStackInternal.Count > 0 ? ModalStackInternal[^1] : MainPage;
+            var previous = windows.Count > 0 ? VisiblePage : null;
             ModalStackInternal.Add(modal);
             modal.Parent = this;
             if (modal is not NavigationPage) modal.Navigation = new NavigationProxy(modal);
             previous?.SendDisappearing();
-            modal.SendAppearing();
+            if (windows.Count > 0) modal.SendAppearing();
             ModalPushed?.Invoke(this, new ModalPushedEventArgs(modal));
             return Task.CompletedTask;
+        }
+
+        /// <summary>An absolute Shell navigation closes the modal pages (the page underneath does not appear in between).</summary>
+        internal void ClearModalStack()
+        {
+            while (ModalStackInternal.Count > 0)
+            {
+                var modal = ModalStackInternal[^1];
+                ModalStackInternal.RemoveAt(ModalStackInternal.Count - 1);
+                modal.SendDisappearing();
+                if (ReferenceEquals(modal.Parent, this)) modal.Parent = null;
+                ModalPopped?.Invoke(this, new ModalPoppedEventArgs(modal));
+            }
         }
 
         internal Task<Page> PopModalAsync(Page modal, bool animated)
@@ -162,8 +177,7 @@ namespace Microsoft.Maui.Controls
             if (popping.Cancel) return Task.FromResult<Page>(null);
             if (!ModalStackInternal.Remove(modal)) return Task.FromResult<Page>(null);
             modal.SendDisappearing();
-            var next = ModalStackInternal.Count > 0 ? ModalStackInternal[^1] : MainPage;
-            if (windows.Count > 0 || ModalStackInternal.Count > 0) next?.SendAppearing();
+            if (windows.Count > 0) VisiblePage?.SendAppearing();
             if (ReferenceEquals(modal.Parent, this)) modal.Parent = null;
             ModalPopped?.Invoke(this, new ModalPoppedEventArgs(modal));
             return Task.FromResult(modal);
@@ -241,7 +255,6 @@ namespace Microsoft.Maui.Controls
             created = true;
             OnCreated();
             Created?.Invoke(this, EventArgs.Empty);
-            Page?.SendAppearing();
         }
 
         internal void SendActivated()

@@ -186,7 +186,11 @@ namespace Microsoft.Maui.Controls
             property.PropertyChanged?.Invoke(this, oldValue, value);
 
             if (!fromBinding && bindings.TryGetValue(property, out var b))
-                b.OnTargetChanged(this, property, value);
+            {
+                // As in MAUI, a value set locally replaces a one-way binding; a two-way binding carries it to the source.
+                if (b.EffectiveMode == BindingMode.OneWay || b.EffectiveMode == BindingMode.OneTime) RemoveBinding(property);
+                else b.OnTargetChanged(this, property, value);
+            }
         }
 
         public void ClearValue(BindableProperty property)
@@ -243,8 +247,13 @@ namespace Microsoft.Maui.Controls
         public static void SetInheritedBindingContext(BindableObject bindable, object value)
         {
             if (bindable == null) return;
+            if (bindable.bindings.TryGetValue(BindingContextProperty, out var contextBinding))
+            {
+                // A BindingContext bound in XAML reads the parent's context.
+                contextBinding.Apply(bindable, BindingContextProperty);
+                return;
+            }
             if (bindable.values.ContainsKey(BindingContextProperty) && !bindable.bindingContextInherited) return;
-            if (bindable.bindings.ContainsKey(BindingContextProperty)) return;
             bindable.bindingContextInherited = true;
             bindable.SetValueCore(BindingContextProperty, value, fromBinding: true);
         }

@@ -117,6 +117,8 @@ namespace Microsoft.Maui.Controls
             if (source is RelativeBindingSource rel) relative = rel;
             else if (source != null) return source;
             if (relative != null) return relative.Resolve(Target);
+            if (ReferenceEquals(TargetProperty, BindableObject.BindingContextProperty))
+                return (Target as Element)?.Parent?.BindingContext;
             return Target?.BindingContext;
         }
 

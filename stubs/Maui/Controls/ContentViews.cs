@@ -27,7 +27,7 @@ namespace Microsoft.Maui.Controls.Compatibility
         protected virtual bool ShouldInvalidateOnChildAdded(View child) => true;
         protected virtual bool ShouldInvalidateOnChildRemoved(View child) => true;
         protected void UpdateChildrenLayout() { }
-        public static void LayoutChildIntoBoundingRegion(VisualElement child, Rect region) => child.Layout(region);
+        public static void LayoutChildIntoBoundingRegion(VisualElement child, Rect region) => child.Arrange(region);
         public void LowerChild(View view) { }
         public void RaiseChild(View view) { }
     }

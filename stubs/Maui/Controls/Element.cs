@@ -39,7 +39,7 @@ namespace Microsoft.Maui.Controls
                 if (ReferenceEquals(parent, value)) return;
                 OnParentChanging(new ParentChangingEventArgs(parent, value));
                 parent = value;
-                if (value != null && !HasOwnBindingContext)
+                if (value != null)
                     SetInheritedBindingContext(this, value.BindingContext);
                 if (value != null) ApplyDynamicResources();
                 OnParentSet();
@@ -306,7 +306,7 @@ namespace Microsoft.Maui.Controls
             return size;
         }
 
-        public void Layout(Rect bounds)
+        public void Arrange(Rect bounds)
         {
             bool changed = bounds.Width != Width || bounds.Height != Height;
             X = bounds.X;
@@ -326,7 +326,7 @@ namespace Microsoft.Maui.Controls
         protected virtual void OnChildrenReordered() => ChildrenReordered?.Invoke(this, EventArgs.Empty);
         protected virtual SizeRequest OnMeasure(double widthConstraint, double heightConstraint) => new SizeRequest(Measure(widthConstraint, heightConstraint));
         protected virtual Size MeasureOverride(double widthConstraint, double heightConstraint) => Measure(widthConstraint, heightConstraint);
-        protected virtual Size ArrangeOverride(Rect bounds) { Layout(bounds); return bounds.Size; }
+        protected virtual Size ArrangeOverride(Rect bounds) { Arrange(bounds); return bounds.Size; }
         public void BatchBegin() { }
         public void BatchCommit() => BatchCommitted?.Invoke(this, EventArgs.Empty);
         protected virtual void ChangeVisualState() { }

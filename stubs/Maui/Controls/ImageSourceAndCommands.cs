@@ -159,7 +159,7 @@ namespace Microsoft.Maui.Controls
         public static Task<bool> RelRotateTo(this VisualElement view, double drotation, uint length = 250, Easing easing = null) { view.Rotation += drotation; return Task.FromResult(true); }
         public static Task<bool> RotateXTo(this VisualElement view, double rotation, uint length = 250, Easing easing = null) { view.RotationX = rotation; return Task.FromResult(true); }
         public static Task<bool> RotateYTo(this VisualElement view, double rotation, uint length = 250, Easing easing = null) { view.RotationY = rotation; return Task.FromResult(true); }
-        public static Task<bool> LayoutTo(this VisualElement view, Rect bounds, uint length = 250, Easing easing = null) { view.Layout(bounds); return Task.FromResult(true); }
+        public static Task<bool> LayoutTo(this VisualElement view, Rect bounds, uint length = 250, Easing easing = null) { view.Arrange(bounds); return Task.FromResult(true); }
         public static void CancelAnimations(this VisualElement view) { }
     }
 

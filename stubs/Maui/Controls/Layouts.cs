@@ -210,24 +210,27 @@ namespace Microsoft.Maui.Controls
         public void SetRowSpan(IView view, int span) { if (view is BindableObject b) SetRowSpan(b, span); }
         public void SetColumnSpan(IView view, int span) { if (view is BindableObject b) SetColumnSpan(b, span); }
 
-        public void Add(IView view, int column = 0, int row = 0)
-        {
-            SetRow(view, row);
-            SetColumn(view, column);
-            Add(view);
-        }
-
-        public void AddWithSpan(IView view, int row = 0, int column = 0, int rowSpan = 1, int columnSpan = 1)
-        {
-            SetRow(view, row);
-            SetColumn(view, column);
-            SetRowSpan(view, rowSpan);
-            SetColumnSpan(view, columnSpan);
-            Add(view);
-        }
-
         public void AddRowDefinition(RowDefinition rowDefinition) => RowDefinitions.Add(rowDefinition);
         public void AddColumnDefinition(ColumnDefinition columnDefinition) => ColumnDefinitions.Add(columnDefinition);
+    }
+
+    public static class GridExtensions
+    {
+        public static void Add(this Grid grid, IView view, int column = 0, int row = 0)
+        {
+            grid.SetRow(view, row);
+            grid.SetColumn(view, column);
+            grid.Add(view);
+        }
+
+        public static void AddWithSpan(this Grid grid, IView view, int row = 0, int column = 0, int rowSpan = 1, int columnSpan = 1)
+        {
+            grid.SetRow(view, row);
+            grid.SetColumn(view, column);
+            grid.SetRowSpan(view, rowSpan);
+            grid.SetColumnSpan(view, columnSpan);
+            grid.Add(view);
+        }
     }
 
     public class AbsoluteLayout : Layout

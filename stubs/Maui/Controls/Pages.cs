@@ -143,7 +143,7 @@ namespace Microsoft.Maui.Controls
             var app = FindApplication();
             if (app != null && app.ModalStackInternal.Count > 0 && ReferenceEquals(app.ModalStackInternal[^1], this))
             {
-                _ = app.PopModalAsync(this, true);
+                _ = Navigation.PopModalAsync(true);
                 return true;
             }
             return false;

@@ -433,7 +433,14 @@ namespace Microsoft.Maui.Controls
         }
 
         protected override Task OnPushModal(Page modal, bool animated)
-            => Shell is Shell shell ? shell.NavigateAsync(ShellNavigationSource.Push, () => base.OnPushModal(modal, animated)) : base.OnPushModal(modal, animated);
+        {
+            async Task Push()
+            {
+                await base.OnPushModal(modal, animated);
+                if (modal is not NavigationPage) modal.Navigation = this;
+            }
+            return Shell is Shell shell ? shell.NavigateAsync(ShellNavigationSource.Push, Push) : Push();
+        }
 
         protected override Task<Page> OnPopModal(bool animated)
         {
@@ -550,7 +557,10 @@ namespace Microsoft.Maui.Controls
         public Shell()
         {
             items = new ShellItemCollection(this);
-            items.CollectionChanged += (s, e) => { if (CurrentItem == null && items.Count > 0) CurrentItem = items[0]; };
+            items.CollectionChanged += (s, e) =>
+            {
+                if (CurrentItem == null && items.FirstOrDefault(i => i is not MenuShellItem) is ShellItem first) CurrentItem = first;
+            };
             Navigation = new ShellNavigationProxy(this);
         }
 
@@ -560,7 +570,18 @@ namespace Microsoft.Maui.Controls
         public IList<ShellItem> Items => items;
         public ShellItem CurrentItem { get => (ShellItem)GetValue(CurrentItemProperty); set => SetValue(CurrentItemProperty, value); }
         public ShellNavigationState CurrentState => new ShellNavigationState(BuildLocation());
-        public Page CurrentPage => CurrentItem?.CurrentItem?.DisplayedPage;
+        /// <summary>The page shown: the top modal page when there is one, else the current section's page (as MAUI's PresentedPage).</summary>
+        public Page CurrentPage
+        {
+            get
+            {
+                var app = Application.Current;
+                if (app != null && app.ModalStackInternal.Count > 0 && ReferenceEquals(app.MainPage, this)) return app.ModalStackInternal[^1];
+                return SectionPage;
+            }
+        }
+
+        internal Page SectionPage => CurrentItem?.CurrentItem?.DisplayedPage;
         public bool FlyoutIsPresented { get => (bool)GetValue(FlyoutIsPresentedProperty); set => SetValue(FlyoutIsPresentedProperty, value); }
         public object FlyoutHeader { get => GetValue(FlyoutHeaderProperty); set => SetValue(FlyoutHeaderProperty, value); }
         public object FlyoutFooter { get => GetValue(FlyoutFooterProperty); set => SetValue(FlyoutFooterProperty, value); }
@@ -632,8 +653,8 @@ namespace Microsoft.Maui.Controls
         public static void SetTabBarDisabledColor(BindableObject obj, Color value) => obj.SetValue(TabBarDisabledColorProperty, value);
 
         // ---------- lifecycle ----------
-        internal override IEnumerable<Page> VisibleChildPages() => CurrentPage == null ? Enumerable.Empty<Page>() : new[] { CurrentPage };
-        internal override Page VisiblePage => CurrentPage?.VisiblePage ?? this;
+        internal override IEnumerable<Page> VisibleChildPages() => SectionPage == null ? Enumerable.Empty<Page>() : new[] { SectionPage };
+        internal override Page VisiblePage => SectionPage?.VisiblePage ?? this;
 
         protected override bool OnBackButtonPressed()
         {
@@ -705,7 +726,7 @@ namespace Microsoft.Maui.Controls
             try { plan.Apply(); }
             finally { switching = false; }
 
-            var page = CurrentPage;
+            var page = SectionPage;
             if (page != null && query.Count > 0) ApplyQueryAttributes(page, query);
             if (HasAppeared && !ReferenceEquals(oldPage, page))
             {
@@ -771,8 +792,7 @@ namespace Microsoft.Maui.Controls
                     {
                         var nav = (ShellSectionNavigation)section.Navigation;
                         var app = Application.Current;
-                        while (app != null && app.ModalStackInternal.Count > 0)
-                            _ = app.PopModalAsync(app.ModalStackInternal[^1], false);
+                        app?.ClearModalStack();
                         ClearStack(section);
                         section.CurrentItem = content;
                         item.CurrentItem = section;

@@ -18,6 +18,8 @@ namespace Microsoft.Maui.ApplicationModel.Communication
 
         public List<string> To { get; set; }
 
+        public List<string> Bcc { get; set; }
+
         public List<EmailAttachment> Attachments { get; set; } = new();
     }
 

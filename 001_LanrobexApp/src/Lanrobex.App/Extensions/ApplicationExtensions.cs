@@ -71,6 +71,11 @@ public static class AppDateTimeExtensions
         return date.ToString("D", CultureInfo.CurrentCulture);
     }
 
+    public static string ToDateFullString(this DateTime date)
+    {
+        return date.ToString("dddd d MMMM yyyy", CultureInfo.CurrentCulture);
+    }
+
     public static string ToDateTimeString(this DateTime date)
     {
         return date.ToString("g", CultureInfo.CurrentCulture);

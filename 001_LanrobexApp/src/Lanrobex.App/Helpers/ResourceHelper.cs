@@ -59,9 +59,7 @@ public static class ResourceHelper
         string key = buttonStyle switch
         {
             ButtonStyleEnum.Delete => "ButtonDanger",
-            ButtonStyleEnum.Outlined => "ButtonOutline",
-            ButtonStyleEnum.Success => "ButtonSuccess",
-            ButtonStyleEnum.Secondary => "ButtonSecondary",
+            ButtonStyleEnum.Outlined or ButtonStyleEnum.Secondary => "ButtonOutline",
             _ => "ButtonStyle",
         };
 

@@ -14,7 +14,7 @@ public partial class MyApp : Microsoft.Maui.Controls.Application
     {
         InitializeResources();
 
-        MainPage = new AppShell();
+        MainPage = new AppShell { BindingContext = ViewModels.AppShellViewModel.Current };
     }
 
     /// <summary>

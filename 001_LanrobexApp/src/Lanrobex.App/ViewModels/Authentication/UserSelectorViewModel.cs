@@ -1,3 +1,4 @@
+using Lanrobex.Application.Extensions;
 using CommunityToolkit.Mvvm.Input;
 using Lanrobex.App.ViewModels.Base;
 using Lanrobex.Application.Resources;

@@ -41,16 +41,29 @@ public class DashboardViewModel : ViewModelBase
             var account = await AccountService.GetSavedAccountEntityAsync();
             var organisationId = account.OrganisationId;
 
-            await ClientsMapSnapshotViewModel.InitializeAsync(organisationId);
-            await ReservationChartViewModel.InitializeAsync(organisationId);
-            await NewMembershipChartViewModel.InitializeAsync(organisationId);
-            await MemberReservationChartViewModel.InitializeAsync(organisationId);
-            await ExpiringMembershipChartViewModel.InitializeAsync(organisationId, MaxDetailCount);
-            await ExpiredMembershipChartViewModel.InitializeAsync(organisationId, null, MaxDetailCount);
-            await TopReservationChartViewModel.InitializeAsync(organisationId, null, MaxDetailCount);
-            await FlopReservationChartViewModel.InitializeAsync(organisationId, null, MaxDetailCount);
-            await ClientTypeChartViewModel.InitializeAsync(organisationId);
-            await DogLevelChartViewModel.InitializeAsync(organisationId);
+            // A chart that fails to load leaves the others loading.
+            async Task InitializeChartAsync(Func<Task> initializeAsync)
+            {
+                try
+                {
+                    await initializeAsync();
+                }
+                catch (Exception exception)
+                {
+                    await ExceptionService.HandleExceptionAsync(exception);
+                }
+            }
+
+            await InitializeChartAsync(() => ClientsMapSnapshotViewModel.InitializeAsync(organisationId));
+            await InitializeChartAsync(() => ReservationChartViewModel.InitializeAsync(organisationId));
+            await InitializeChartAsync(() => NewMembershipChartViewModel.InitializeAsync(organisationId));
+            await InitializeChartAsync(() => MemberReservationChartViewModel.InitializeAsync(organisationId));
+            await InitializeChartAsync(() => ExpiringMembershipChartViewModel.InitializeAsync(organisationId, MaxDetailCount));
+            await InitializeChartAsync(() => ExpiredMembershipChartViewModel.InitializeAsync(organisationId, null, MaxDetailCount));
+            await InitializeChartAsync(() => TopReservationChartViewModel.InitializeAsync(organisationId, null, MaxDetailCount));
+            await InitializeChartAsync(() => FlopReservationChartViewModel.InitializeAsync(organisationId, null, MaxDetailCount));
+            await InitializeChartAsync(() => ClientTypeChartViewModel.InitializeAsync(organisationId));
+            await InitializeChartAsync(() => DogLevelChartViewModel.InitializeAsync(organisationId));
         }
         catch (Exception exception)
         {

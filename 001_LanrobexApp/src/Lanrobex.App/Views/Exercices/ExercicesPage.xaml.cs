@@ -14,7 +14,6 @@ using Microsoft.Maui.ApplicationModel;
 using Microsoft.Maui.Controls.Xaml;
 using System.Windows.Input;
 using static Lanrobex.App.Extensions.PageExtension;
-using static Lanrobex.App.Services.Navigation.NavigationOptions;
 using static Lanrobex.App.ViewModels.Shared.PopupLoadingViewModel;
 
 namespace Lanrobex.App.Views.Exercices;
@@ -80,7 +79,7 @@ public partial class ExercicesPage : ContentPage
 
     private async void Button_Clicked_1(object sender, EventArgs e)
     {
-        await IoC.Resolve<INavigationService>().PushAsync(new CreateClientPage(), withNavigationPage: true);
+        await IoC.Resolve<INavigationService>().PushAsync(new CreateClientPage());
     }
 
     private async void Button_Clicked_Import(object sender, EventArgs e)

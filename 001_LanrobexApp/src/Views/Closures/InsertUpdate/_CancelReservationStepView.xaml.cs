@@ -12,15 +12,19 @@ using Microsoft.Maui.ApplicationModel.Communication;
 using Microsoft.Maui.ApplicationModel.DataTransfer;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Controls.Internals;
+#if ANDROID
 using Microsoft.Maui.Controls.PlatformConfiguration;
+#endif
+#if ANDROID
 using Microsoft.Maui.Controls.PlatformConfiguration.AndroidSpecific;
+#endif
+#if ANDROID
 using Microsoft.Maui.Controls.PlatformConfiguration.iOSSpecific;
-using Microsoft.Maui.Controls.Primitives;
+#endif
 using Microsoft.Maui.Controls.Xaml;
 using Microsoft.Maui.Devices;
 using Microsoft.Maui.Devices.Sensors;
 using Microsoft.Maui.Dispatching;
-using Microsoft.Maui.Essentials;
 using Microsoft.Maui.Graphics;
 using Microsoft.Maui.Graphics.Text;
 using Microsoft.Maui.Handlers;
@@ -72,86 +76,22 @@ using SkiaSharp.Views.Maui.Controls;
 using Mopups.Extensions;
 using Mopups.Interfaces;
 using Mopups.Pages;
-using Lanrobex.Application.Infrastructure;
-using Lanrobex.Common;
-using Lanrobex.Common.BackgroundTask;
-using Lanrobex.Common.DateTime;
-using Lanrobex.Common.Helpers;
-using Lanrobex.Domain.Entities;
-using Lanrobex.Domain.Interfaces.Data.Services;
-using Lanrobex.Domain.Interfaces.External;
-using Lanrobex.Domain.Shared;
-using Lanrobex.Domain.Data.SqlDatabase;
-using Lanrobex.Infrastructure.Data.SqlDatabase;
-using Lanrobex.Application.External;
-using Lanrobex.Application.Features.Account.Commands;
-using Lanrobex.Application.Features.Account.Queries;
-using Lanrobex.Application.Features.Booking.Commands;
-using Lanrobex.Application.Features.Booking.Queries;
-using Lanrobex.Application.Features.Dashboard.Commands;
-using Lanrobex.Application.Features.Dashboard.Queries;
 using Lanrobex.App.Converters;
 using Lanrobex.App.Controls;
-using Lanrobex.App.Errors;
 using Lanrobex.App.Extensions;
 using Lanrobex.App.Helpers;
-using Lanrobex.App.Popups;
-using Lanrobex.App.Popups.Filters;
-using Lanrobex.App.Messages;
 using Lanrobex.App.Models;
-using Lanrobex.App.Providers;
-using Lanrobex.App.Resources.Local;
-using Lanrobex.App.Resources.Remote;
-using Lanrobex.App.Services.Background;
 using Lanrobex.App.Services.Connectivity;
-using Lanrobex.App.Themes;
 using Lanrobex.App.ViewModels.Closures.InsertUpdate;
 using Lanrobex.App.ViewModels.Closures;
-using Lanrobex.App.ViewModels.Closures.TechnicalObstacles;
-using Lanrobex.App.ViewModels.Planning.Calendar;
-using Lanrobex.App.ViewModels.Dashboard.QuickActions;
-using Lanrobex.App.ViewModels.Dashboard.RequestedSlots;
 using Lanrobex.App.ViewModels.Dashboard;
-using Lanrobex.App.ViewModels.Filters;
-using Lanrobex.App.ViewModels.Login.ChangePassword;
-using Lanrobex.App.ViewModels.Login;
-using Lanrobex.App.ViewModels.Main;
 using Lanrobex.App.ViewModels.Planning.List;
-using Lanrobex.App.ViewModels.Planning.ListSearch;
-using Lanrobex.App.ViewModels.Planning.Parameters.ClosureCategories;
-using Lanrobex.App.ViewModels.Planning.Parameters;
-using Lanrobex.App.ViewModels.Planning.Reservations;
-using Lanrobex.App.ViewModels.Planning.Statistics;
 using Lanrobex.App.ViewModels.Planning;
-using Lanrobex.App.ViewModels.Popup;
-using Lanrobex.App.ViewModels.Preferences;
-using Lanrobex.App.ViewModels.Reports.PerformanceReports;
-using Lanrobex.App.ViewModels.Reports.StatisticsTargets;
-using Lanrobex.App.ViewModels.Reports;
-using Lanrobex.App.Views.Additionals;
 using Lanrobex.App.Views.Closures.InsertUpdate;
 using Lanrobex.App.Views.Closures;
-using Lanrobex.App.Views.Closures.TechnicalObstacles;
-using Lanrobex.App.Views.Planning.Calendar;
-using Lanrobex.App.Views.Dashboard.QuickActions;
-using Lanrobex.App.Views.Dashboard.RequestedSlots;
 using Lanrobex.App.Views.Dashboard;
-using Lanrobex.App.Views.Filters;
-using Lanrobex.App.Views.Login.ChangePassword;
-using Lanrobex.App.Views.Login;
-using Lanrobex.App.Views.Main;
 using Lanrobex.App.Views.Planning.List;
-using Lanrobex.App.Views.Planning.ListSearch;
-using Lanrobex.App.Views.Planning.Parameters.ClosureCategories;
-using Lanrobex.App.Views.Planning.Parameters;
-using Lanrobex.App.Views.Planning.Reservations;
-using Lanrobex.App.Views.Planning.Statistics;
 using Lanrobex.App.Views.Planning;
-using Lanrobex.App.Views.Popup;
-using Lanrobex.App.Views.Preferences;
-using Lanrobex.App.Views.Reports.PerformanceReports;
-using Lanrobex.App.Views.Reports.StatisticsTargets;
-using Lanrobex.App.Views.Reports;
 using Lanrobex.App.Views.Shared;
 using Application=Microsoft.Maui.Controls.Application;
 namespace Lanrobex.App.Views.Closures.InsertUpdate;
@@ -327,6 +267,6 @@ public partial class _CancelReservationStepView : ContentView
 	{
 		if (Resources.TryGetValue(key, out var value))
 			return value;
-		return Application.Current.Resources[key];
+		return Microsoft.Maui.Controls.Application.Current.Resources[key];
 	}
 }

@@ -1,9 +1,7 @@
 using Lanrobex.Domain.Enum;
 using Lanrobex.App.ViewModels;
 using Lanrobex.App.ViewModels.Closures.List;
-using Lanrobex.App.Views.Resources;
 using Lanrobex.App.Views.Shared;
-using Lanrobex.Domain.DefaultModelValues;
 using Microsoft.Maui.Controls.Xaml;
 using Mopups.Pages;
 using Mopups.Services;
@@ -35,7 +33,7 @@ public partial class ClosureListPage : ContentPage, IAwaitablePage<ChangedEnum>
     private Style FindStyle(string key)
     {
         if (Resources.TryGetValue(key, out var value)
-            || (Application.Current != null && Application.Current.Resources.TryGetValue(key, out value)))
+            || (Microsoft.Maui.Controls.Application.Current != null && Microsoft.Maui.Controls.Application.Current.Resources.TryGetValue(key, out value)))
         {
             return value as Style;
         }

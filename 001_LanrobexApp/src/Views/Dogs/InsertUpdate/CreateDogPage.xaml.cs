@@ -1,11 +1,8 @@
 using Lanrobex.Domain.Enum;
-using Lanrobex.App.Resources.Strings;
-using Lanrobex.Domain.Entities;
 using Lanrobex.App.ViewModels.Dogs.InsertUpdate;
 using Lanrobex.App.Views.Shared;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Dispatching;
-using Lanrobex.Domain.Enums;
 using Syncfusion.Maui.TabView;
 
 namespace Lanrobex.App.Views.Dogs.InsertUpdate

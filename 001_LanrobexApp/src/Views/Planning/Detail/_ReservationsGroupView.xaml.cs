@@ -49,7 +49,7 @@ public partial class _ReservationsGroupView : ContentView
 			};
 			MultiBinding backgroundBinding = new MultiBinding
 			{
-				Converter = (IMultiValueConverter)Application.Current.Resources["CanceledLockedToBackgroundColorMultiConverter"],
+				Converter = (IMultiValueConverter)Microsoft.Maui.Controls.Application.Current.Resources["CanceledLockedToBackgroundColorMultiConverter"],
 				Bindings =
 				{
 					new Binding("IsCanceled"),
@@ -78,10 +78,10 @@ public partial class _ReservationsGroupView : ContentView
 
 			Label label = new Label
 			{
-				FontSize = (double)Application.Current.Resources["LittleSize"],
-				TextColor = (Color)Application.Current.Resources["DangerColor"]
+				FontSize = (double)Microsoft.Maui.Controls.Application.Current.Resources["LittleSize"],
+				TextColor = (Color)Microsoft.Maui.Controls.Application.Current.Resources["DangerColor"]
 			};
-			label.SetBinding(VisualElement.IsVisibleProperty, new Binding("AlertMessage", converter: (global::Microsoft.Maui.Controls.IValueConverter)Application.Current.Resources["StringNotNullOrEmptyBoolConverter"]));
+			label.SetBinding(VisualElement.IsVisibleProperty, new Binding("AlertMessage", converter: (global::Microsoft.Maui.Controls.IValueConverter)Microsoft.Maui.Controls.Application.Current.Resources["StringNotNullOrEmptyBoolConverter"]));
 			label.SetBinding(Label.TextProperty, new Binding("AlertMessage", converter: ((IMarkupExtension<global::Microsoft.Maui.Controls.IValueConverter>)stringFormatConverter).ProvideValue(null)));
 			stackLayout2.Children.Add(label);
 
@@ -95,13 +95,13 @@ public partial class _ReservationsGroupView : ContentView
 					new BoxView
 					{
 						HeightRequest = 1,
-						Color = (Color)Application.Current.Resources["BorderColor"],
+						Color = (Color)Microsoft.Maui.Controls.Application.Current.Resources["BorderColor"],
 						Margin = new Thickness(0, 5, 0, 0)
 					},
 					notesRemindedView
 				}
 			};
-			stackLayout.SetBinding(VisualElement.IsVisibleProperty, new Binding("NotesReminded.Notes", converter: (global::Microsoft.Maui.Controls.IValueConverter)Application.Current.Resources["CollectionToBoolConverter"]));
+			stackLayout.SetBinding(VisualElement.IsVisibleProperty, new Binding("NotesReminded.Notes", converter: (global::Microsoft.Maui.Controls.IValueConverter)Microsoft.Maui.Controls.Application.Current.Resources["CollectionToBoolConverter"]));
 			stackLayout2.Children.Add(stackLayout);
 
 			_NotesReservationView notesReservationView = new _NotesReservationView();
@@ -114,13 +114,13 @@ public partial class _ReservationsGroupView : ContentView
 					new BoxView
 					{
 						HeightRequest = 1,
-						Color = (Color)Application.Current.Resources["BorderColor"],
+						Color = (Color)Microsoft.Maui.Controls.Application.Current.Resources["BorderColor"],
 						Margin = new Thickness(0, 5, 0, 0)
 					},
 					notesReservationView
 				}
 			};
-			stackLayout3.SetBinding(VisualElement.IsVisibleProperty, new Binding("NotesReservation.Notes", converter: (global::Microsoft.Maui.Controls.IValueConverter)Application.Current.Resources["CollectionToBoolConverter"]));
+			stackLayout3.SetBinding(VisualElement.IsVisibleProperty, new Binding("NotesReservation.Notes", converter: (global::Microsoft.Maui.Controls.IValueConverter)Microsoft.Maui.Controls.Application.Current.Resources["CollectionToBoolConverter"]));
 			stackLayout2.Children.Add(stackLayout3);
 
 			border.Content = stackLayout2;

@@ -9,7 +9,6 @@ using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging;
 using Lanrobex.Domain.Enum;
 using Lanrobex.App.Helpers;
-using Lanrobex.Application.Services.Messaging;
 
 
 namespace Lanrobex.App.Views.Shared.Messaging;

@@ -80,7 +80,7 @@ public partial class PlanningPage
                 }
             }
 
-            if (Application.Current != null && Application.Current.Resources.TryGetValue(key, out var appValue))
+            if (Microsoft.Maui.Controls.Application.Current != null && Microsoft.Maui.Controls.Application.Current.Resources.TryGetValue(key, out var appValue))
                 return appValue;
 
             return null;

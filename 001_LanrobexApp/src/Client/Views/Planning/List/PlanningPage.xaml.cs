@@ -1,10 +1,8 @@
 using Lanrobex.App.Controls;
 using Lanrobex.App.Extensions;
 using Lanrobex.App.Helpers;
-using Lanrobex.App.Resources.Localization;
 using Lanrobex.App.Services.Dialog;
 using Lanrobex.App.Services.Exceptions;
-using Lanrobex.App.Services.Notifications;
 using Lanrobex.App.TinyIoC;
 using Lanrobex.App.ViewModels.Base;
 using Lanrobex.App.ViewModels.Planning.List;

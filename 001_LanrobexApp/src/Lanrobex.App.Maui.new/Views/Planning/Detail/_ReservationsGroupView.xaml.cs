@@ -298,6 +298,6 @@ public partial class _ReservationsGroupView : ContentView
 		{
 			return (T)value;
 		}
-		return (T)Application.Current.Resources[key];
+		return (T)Microsoft.Maui.Controls.Application.Current.Resources[key];
 	}
 }

@@ -287,7 +287,7 @@ public class MembershipDetailViewModel : ViewModelBase
 					var editMembershipPage = new EditMembershipPage(
 						new EditMembershipPageViewModel(
 							clientId: membership.ClientId,
-							selectedMembershipId: MembershipId));
+							membershipId: MembershipId, offerId: null));
 
 					var actionResult = await NavigationService.PushWithResultAsync<OKCancelEnum>(
 						editMembershipPage, true);

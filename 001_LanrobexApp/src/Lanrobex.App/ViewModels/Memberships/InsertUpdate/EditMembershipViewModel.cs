@@ -138,7 +138,7 @@ namespace Lanrobex.App.ViewModels.Memberships.InsertUpdate
                         var viewModel = new PopupActivityListViewModel(Resources_Strings.EditMembership_SelectActivityTitle,
                             Resources_Strings.EditMembership_SelectActivitySubTitle,
                             activityEntities, null,
-                            addButtonText: Resources_Strings.EditMembership_PopupActivity_AddButtonText);
+                            okButtonText: Resources_Strings.EditMembership_PopupActivity_AddButtonText);
                         var popup = new _PopupActivityList(viewModel);
 
                         await this.NavigationService.PushPopupAsync(popup);

@@ -42,7 +42,7 @@ namespace Lanrobex.App.ViewModels.Memberships.List
             {
                 ClientId = clientId,
                 IncludeDeleted = false,
-                MembershipStatuses = new MembershipStatusesFilter(today: DateTime.Today,
+                MembershipStatuses = new MembershipStatusesFilter(atDate: DateTime.Today,
                     membershipStatuses: new List<MembershipStatusEnum> { membershipStatus })
             };
 

@@ -345,7 +345,7 @@ public class CreateMultipleIndividualAppointmentsViewModel : ViewModelBase
                 startDate: startDate,
                 durationInMinutes: durationInMinutes,
                 locationId: regularAppointment.LocationId, 
-                colorHex: regularAppointment.ScheduleColorHex, 
+                scheduleColorHex: regularAppointment.ScheduleColorHex, 
                 clientId: reservation.ClientId,  
                 dogId: reservation.DogId, 
                 membershipActivityId: reservation.MembershipActivityId, 

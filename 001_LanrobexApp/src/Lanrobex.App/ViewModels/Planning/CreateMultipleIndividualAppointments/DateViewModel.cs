@@ -112,8 +112,8 @@ public class DateViewModel : ViewModelBase
         {
             var viewModel = new PopupTimeSpanSelectorViewModel(
                 title: Resources_Strings.CreateMultipleIndividualAppointments_PopupTimeSpanTitle,
-                initialStartTime: StartTime,
-                initialEndTime: EndTime);
+                startTime: StartTime,
+                endTime: EndTime);
             var popup = new _PopupTimeSpanSelector(viewModel);
             await NavigationService.PushPopupAsync(popup, true);
             bool result = await popup.PopupClosedTask == OKCancelEnum.OK;

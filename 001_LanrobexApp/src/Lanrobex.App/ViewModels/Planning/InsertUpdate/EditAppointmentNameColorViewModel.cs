@@ -3,7 +3,6 @@ using Lanrobex.App.ViewModels.Base;
 using Lanrobex.App.Views;
 using Lanrobex.App.Views.Planning.InsertUpdate;
 using Lanrobex.Application.Exceptions;
-using Lanrobex.Application.Models.Search;
 using Lanrobex.Application.Responses;
 using Lanrobex.Domain.Enum;
 using System.Windows.Input;

@@ -1,4 +1,4 @@
-using Lanrobex.Application;
+using Resources = Lanrobex.Application.Resources;
 using System.Collections.ObjectModel;
 using System.Windows.Input;
 using Lanrobex.App.DatabaseEntities.OrganisationData;

@@ -176,7 +176,7 @@ public class MyDataViewModel : ViewModelBase
             {
                 await DialogService.ShowPopupErrorAsync(
                     Resources_Strings.Generic_Error,
-                    Resources_Strings.DeleteAccountForbidden_DeletionFalied);
+                    Resources_Strings.DeleteAccountForbidden_DeletionFalied, OnExceptionActionEnum.Nothing);
             }
         }
         finally

@@ -1,5 +1,4 @@
 using Lanrobex.App.Services.Validations;
-using Lanrobex.App.Services.RestClient.Online;
 using Lanrobex.Application.Exceptions;
 using Lanrobex.Application.Responses;
 using Lanrobex.App.ViewModels.Base;

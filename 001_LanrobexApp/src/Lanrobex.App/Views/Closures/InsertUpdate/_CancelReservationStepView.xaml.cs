@@ -31,7 +31,7 @@ public partial class _CancelReservationStepView : ContentView
     private Style FindStyle(string key)
     {
         if (Resources.TryGetValue(key, out var value)
-            || (Application.Current?.Resources.TryGetValue(key, out value) ?? false))
+            || (Microsoft.Maui.Controls.Application.Current?.Resources.TryGetValue(key, out value) ?? false))
         {
             return value as Style;
         }

@@ -74,7 +74,7 @@ public partial class ReservationChartView : ContentView
                 return value;
             }
 
-            if (Application.Current != null && Application.Current.Resources.TryGetValue(key, out value))
+            if (Microsoft.Maui.Controls.Application.Current != null && Microsoft.Maui.Controls.Application.Current.Resources.TryGetValue(key, out value))
             {
                 return value;
             }

@@ -28,7 +28,7 @@ namespace Lanrobex.App.Views.Dashboard.ReservationChart
                 {
                     return value;
                 }
-                return Application.Current!.Resources[key];
+                return Microsoft.Maui.Controls.Application.Current!.Resources[key];
             }
 
             static BindingBase Translate(string key) =>

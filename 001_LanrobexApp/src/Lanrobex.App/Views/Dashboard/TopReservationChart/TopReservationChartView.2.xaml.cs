@@ -6,7 +6,6 @@ using Syncfusion.Maui.Core;
 using Syncfusion.Maui.DataSource.Extensions;
 using Lanrobex.App.Converters;
 using Lanrobex.App.Services.Dashboard.Datas;
-using Lanrobex.App.Services.Localization;
 using Lanrobex.App.ViewModels.Dashboard.TopReservationChart;
 using static CommunityToolkit.Maui.Markup.GridRowsColumns;
 using static Microsoft.Maui.Controls.Grid;
@@ -134,7 +133,7 @@ public partial class TopReservationChartView : ContentView
     private T GetResource<T>(string key)
     {
         if (Resources.TryGetValue(key, out var value)
-            || (Application.Current?.Resources.TryGetValue(key, out value) ?? false))
+            || (Microsoft.Maui.Controls.Application.Current?.Resources.TryGetValue(key, out value) ?? false))
         {
             return (T)value;
         }

@@ -73,7 +73,7 @@ public partial class DogFilterView : ContentView, IFilterView
             return value;
         }
 
-        Application.Current?.Resources.TryGetValue(key, out value);
+        Microsoft.Maui.Controls.Application.Current?.Resources.TryGetValue(key, out value);
         return value;
     }
 }

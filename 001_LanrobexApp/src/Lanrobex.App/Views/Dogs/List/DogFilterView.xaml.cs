@@ -133,7 +133,7 @@ public partial class DogFilterView : ContentView, IFilterView
     }
 
     private object FindResource(string key) =>
-        Resources.TryGetValue(key, out var value) ? value : Application.Current.Resources[key];
+        Resources.TryGetValue(key, out var value) ? value : Microsoft.Maui.Controls.Application.Current.Resources[key];
 
     private static BindingBase Translate(string key) =>
         ((IMarkupExtension<BindingBase>)new TranslateExtension { Text = key }).ProvideValue(null);

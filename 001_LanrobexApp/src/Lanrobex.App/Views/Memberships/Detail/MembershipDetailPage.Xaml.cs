@@ -12,7 +12,6 @@ using Microsoft.Maui.Controls.Xaml;
 
 using Mopups.PreBaked.Interfaces.Pages;
 
-using static Lanrobex.App.Views.Shared.MessageBoxView;
 
 namespace Lanrobex.App.Views.Memberships.Detail;
 

@@ -3,16 +3,13 @@ using Microsoft.Maui.Controls;
 using Microsoft.Maui.Dispatching;
 using Lanrobex.App.Controls;
 using Lanrobex.App.Converters;
-using Lanrobex.App.Views.Membership;
 using Microsoft.Maui.Layouts;
 using Mopups.Services;
 using Lanrobex.App.ViewModels.Memberships.List;
 using Lanrobex.Domain.Enum;
-using Lanrobex.Domain.Enum.List;
 using LocalizationResourceManager.Maui;
 using Color = Microsoft.Maui.Graphics.Color;
 using Grid = Microsoft.Maui.Controls.Grid;
-using Lanrobex.App.Util;
 using Lanrobex.App.Views.Shared;
 using Microsoft.Maui.Controls.Shapes;
 

@@ -1,13 +1,6 @@
 using Lanrobex.App.Controls;
 using Lanrobex.App.Converters;
 using Lanrobex.App.Extensions;
-using Lanrobex.App.Services.Confirmation;
-using Lanrobex.App.Services.Confirmation.Configs;
-using Lanrobex.App.Services.Confirmation.Configs.Common;
-using Lanrobex.App.Services.Confirmation.Configs.Note;
-using Lanrobex.App.Services.Confirmation.Enums;
-using Lanrobex.App.Services.Snackbar;
-using Lanrobex.App.Services.Snackbar.Configs;
 using Lanrobex.App.ViewModels.Notes;
 using Lanrobex.App.ViewModels.Notes.Detail;
 using Lanrobex.App.Views.Shared;

@@ -204,7 +204,7 @@ public partial class _ReservationIndividualView : ContentView
     {
         if (Resources.TryGetValue(key, out var value))
             return value;
-        if (Application.Current?.Resources.TryGetValue(key, out value) == true)
+        if (Microsoft.Maui.Controls.Application.Current?.Resources.TryGetValue(key, out value) == true)
             return value;
         throw new KeyNotFoundException($"StaticResource not found for key {key}");
     }

@@ -1,4 +1,3 @@
-using Lanrobex.App.Controls.Inputs;
 
 namespace Lanrobex.App.Views.Planning.Detail;
 

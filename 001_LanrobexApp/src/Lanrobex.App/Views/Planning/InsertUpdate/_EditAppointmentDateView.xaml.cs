@@ -3,7 +3,6 @@ using Microsoft.Maui.Controls.Xaml;
 
 namespace Lanrobex.App.Views.Planning.InsertUpdate;
 
-[XamlCompilation(XamlCompilationOptions.Compile)]
 public partial class _EditAppointmentDateView : ContentView
 {
 	public _EditAppointmentDateView()

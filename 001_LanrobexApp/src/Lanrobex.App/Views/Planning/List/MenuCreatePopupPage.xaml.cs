@@ -1,9 +1,7 @@
 using Lanrobex.App.Controls;
-using Lanrobex.App.Enum;
 using Lanrobex.App.Extensions;
 using Lanrobex.App.Helpers;
 using Lanrobex.App.Services.Exceptions;
-using Lanrobex.App.UserController;
 using CommunityToolkit.Mvvm.Input;
 using Microsoft.Maui.Controls;
 using Mopups.Services;

@@ -3,8 +3,6 @@ using Lanrobex.App.ViewModels.Settings.Level;
 namespace Lanrobex.App.Views.Settings.Level;
 
 using Lanrobex.App.Extensions;
-using Lanrobex.App.Resources.Strings;
-using Lanrobex.App.ViewModels.Settings.Country;
 using Lanrobex.App.Views.Shared;
 using Lanrobex.Domain.Enum;
 using Microsoft.Maui.Controls.Xaml;

@@ -138,7 +138,7 @@ namespace Lanrobex.App.Views.Settings.Offer
             }
 
             object appValue = null;
-            Application.Current?.Resources?.TryGetValue(key, out appValue);
+            Microsoft.Maui.Controls.Application.Current?.Resources?.TryGetValue(key, out appValue);
             return appValue;
         }
 

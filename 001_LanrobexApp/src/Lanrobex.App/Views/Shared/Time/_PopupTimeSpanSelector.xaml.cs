@@ -280,7 +280,7 @@ public partial class _PopupTimeSpanSelector : PopupPage
         if (Resources.TryGetValue(key, out var value))
             return value;
 
-        if (Application.Current is not null && Application.Current.Resources.TryGetValue(key, out value))
+        if (Microsoft.Maui.Controls.Application.Current is not null && Microsoft.Maui.Controls.Application.Current.Resources.TryGetValue(key, out value))
             return value;
 
         throw new KeyNotFoundException($"StaticResource not found for key {key}");

@@ -124,7 +124,7 @@ namespace Lanrobex.App.ViewModels.Closures.List
                     catch
                     {
                         var message = $"Failed to tell the backend that messages has been sent on closure with id='{item.ClosureId}'. This exception was handled and can be ignored.";
-                        await LoggerService.DebugAsync(message);
+                        await LoggerService.DebugAsync(message, CrashCategoryEnum.WARNING);
                     }
                 }
             }

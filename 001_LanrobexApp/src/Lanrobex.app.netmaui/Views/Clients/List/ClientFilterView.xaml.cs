@@ -1,4 +1,3 @@
-using Lanrobex.App.Filters;
 using Lanrobex.App.ViewModels.Clients.List;
 using Lanrobex.App.Views.Shared;
 using Microsoft.Maui.Controls;

@@ -6,6 +6,7 @@ using Lanrobex.App.Helpers;
 using Lanrobex.App.Services.Validations;
 using Lanrobex.App.ViewModels.Base;
 using Lanrobex.App.ViewModels.Shared;
+using Lanrobex.App.Views.Notes.Detail;
 using Lanrobex.Application.Exceptions;
 using Lanrobex.Application.Responses.Client;
 using Lanrobex.Application.Resources;
@@ -340,7 +341,7 @@ public class NoteViewModel : ViewModelBase
         var updateToAll = (SingleMultipleEnum?)await DialogService.ShowModalMultipleButtonsAsync(
             Resources_Strings.Notes_ChooseUpdateSingleMultipleTitle,
             string.Format(Resources_Strings.Notes_ChooseUpdateSingleMultipleMessageFormat, notesInPack.Count - 1),
-            new()
+            new List<PopupButtonViewModel>()
             {
                 new(Resources_Strings.Notes_ChooseUpdateSingleMultipleMessage_UpdateMultiple,
                     SingleMultipleEnum.Multiple, ButtonStyleEnum.Normal),
@@ -371,7 +372,7 @@ public class NoteViewModel : ViewModelBase
             deleteEnum = (SingleMultipleEnum?)await DialogService.ShowModalMultipleButtonsAsync(
                             Resources_Strings.Notes_ChooseDeleteSingleMultipleTitle,
                             string.Format(Resources_Strings.Notes_ChooseDeleteSingleMultipleMessageFormat, notesInPack.Count - 1),
-                            new()
+                            new List<PopupButtonViewModel>()
                             {
                                 new(Resources_Strings.Notes_ChooseDeleteSingleMultipleMessage_DeleteMultiple,
                                     SingleMultipleEnum.Multiple, ButtonStyleEnum.Secondary),

@@ -1,13 +1,11 @@
 using CommunityToolkit.Maui.Core.Extensions;
 using CommunityToolkit.Mvvm.Input;
 using LocalizationResourceManager.Maui;
-using Lanrobex.App.Message;
 using Lanrobex.App.Services.Navigation;
 using Lanrobex.App.Services.OpenUrl;
 using Lanrobex.App.TinyIoC;
 using Lanrobex.Application.Resources;
 using Lanrobex.Domain.Enum;
-using Lanrobex.Domain.Logging;
 using Microsoft.Maui.Devices;
 using Mopups.Pages;
 using System.Windows.Input;

@@ -1,7 +1,6 @@
 using Lanrobex.App.ViewModels.Planning.List;
 using Microsoft.Maui.Controls.Compatibility;
 using Microsoft.Maui.Controls.Xaml;
-using LanrobexResources;
 using Grid = Microsoft.Maui.Controls.Grid;
 
 namespace Lanrobex.App.Views.Planning.List;

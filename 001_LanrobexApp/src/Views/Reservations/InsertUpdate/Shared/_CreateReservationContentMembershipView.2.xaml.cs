@@ -1,7 +1,6 @@
 using Microsoft.Maui.Controls.Xaml;
 using Lanrobex.App.Controls;
 using Lanrobex.App.ViewModels.Reservations.InsertUpdate.Shared;
-using Lanrobex.App.ViewModels.Reservations.Mediator;
 using CommunityToolkit.Mvvm.Messaging;
 
 namespace Lanrobex.App.Views.Reservations.InsertUpdate.Shared;
@@ -58,8 +57,8 @@ public partial class _CreateReservationContentMembershipView : ContentView
 
     private static object GetStaticResource(string key)
     {
-        if (Application.Current?.Resources != null
-            && Application.Current.Resources.TryGetValue(key, out var value))
+        if (Microsoft.Maui.Controls.Application.Current?.Resources != null
+            && Microsoft.Maui.Controls.Application.Current.Resources.TryGetValue(key, out var value))
         {
             return value;
         }

@@ -7,7 +7,6 @@ using Lanrobex.App.TinyIoC;
 using Lanrobex.Application.Extensions;
 using Lanrobex.Application.Helpers;
 using Lanrobex.Application.Resources;
-using Lanrobex.Application.Resources.Localization;
 using Lanrobex.Domain.Enum;
 using Lanrobex.Domain.Filters.OrganisationData;
 using System.Data;

@@ -217,7 +217,7 @@ public partial class _CreateReservationContentMembershipView : ContentView
 		{
 			return value;
 		}
-		if (Application.Current != null && Application.Current.Resources.TryGetValue(key, out value))
+		if (Microsoft.Maui.Controls.Application.Current != null && Microsoft.Maui.Controls.Application.Current.Resources.TryGetValue(key, out value))
 		{
 			return value;
 		}

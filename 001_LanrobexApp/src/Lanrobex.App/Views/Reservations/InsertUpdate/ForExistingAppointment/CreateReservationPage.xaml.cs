@@ -35,7 +35,7 @@ public partial class CreateReservationPage : IAwaitablePage<CreateReservationRes
     /// Overrided Error Result ( Cancel )
     /// </summary>
     public Func<CreateReservationResult> ErrorResult
-        => () => new(ViewModels.Reservations.InsertUpdate.ForExistingAppointment.Constants.RegisterTransactionResult.Cancel, null);// Cancel
+        => () => new(Lanrobex.Domain.Enum.OKCancelEnum.Cancel, null);// Cancel
 
     /// <summary>
     /// Overrided Success Result

@@ -1,4 +1,3 @@
-using Lanrobex.App.Resources.Styles;
 using Lanrobex.App.ViewModels.Clients.List;
 using Lanrobex.App.Views.Shared;
 

@@ -378,11 +378,11 @@ public class LoginViewModel : ViewModelBase
 
     private async Task RegisterAsync()
     {
-        await NavigationService.GoToAsync($"//{nameof(Views.RegisterPage)}");
+        await NavigationService.GoToAsync($"//{nameof(Views.Authentication.RegisterPage)}");
     }
 
     private async Task PasswordForgottenAsync()
     {
-        await NavigationService.GoToAsync($"//{nameof(Views.ForgotPasswordPage)}");
+        await NavigationService.GoToAsync($"//{nameof(Views.Authentication.ForgotPasswordPage)}");
     }
 }

@@ -3,6 +3,7 @@ using Lanrobex.App.Services;
 using Lanrobex.App.Services.Validations;
 using Lanrobex.App.ViewModels.Base;
 using Lanrobex.App.Views;
+using Lanrobex.App.Views.Authentication;
 using Lanrobex.Application.Requests.Account;
 using Lanrobex.Domain.Enum;
 using System.Windows.Input;

@@ -1,7 +1,6 @@
 using System.ComponentModel.DataAnnotations;
 using Lanrobex.App.ViewModels.Clients.Import;
 using Lanrobex.App.Views.Shared;
-using Lanrobex.Application.Features.Clients.Preferences.Commands;
 using Lanrobex.Domain.Enum;
 using CommunityToolkit.Maui.Alerts;
 using CommunityToolkit.Maui.Core;

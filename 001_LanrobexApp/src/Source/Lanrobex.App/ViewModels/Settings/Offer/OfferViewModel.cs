@@ -58,6 +58,8 @@ namespace Lanrobex.App.ViewModels.Settings.Offer
         }
         public ContentActionExEnum Result { get; private set; } = ContentActionExEnum.Unchanged;
 
+        public Task<ContentActionExEnum> GetResultAsync() => Task.FromResult(Result);
+
         private ObservableCollection<DurationViewModel> allDurations = new();
         public ObservableCollection<DurationViewModel> AllDurations
         {
@@ -110,7 +112,7 @@ namespace Lanrobex.App.ViewModels.Settings.Offer
                 OKCancelEnum result = await popupActivityList.PopupClosedTask;
                 if (result == OKCancelEnum.OK)
                 {
-                    foreach(var item in popupActivityListViewModel.SelectedActivities)
+                    foreach(PopupActivityItemViewModel item in popupActivityListViewModel.SelectedActivities)
                     {
                         var newOfferActivityVm = new OfferActivityViewModel()
                         {

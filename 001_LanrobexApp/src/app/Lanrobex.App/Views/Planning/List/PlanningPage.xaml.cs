@@ -1,6 +1,3 @@
-using Lanrobex.App.Resources.Localizations;
-using Lanrobex.App.ViewModels.Base.Grid;
-using Lanrobex.App.ViewModels.Planning.Base;
 using Lanrobex.App.ViewModels.Planning.List;
 using Lanrobex.Domain;
 using Lanrobex.Domain.Enum;

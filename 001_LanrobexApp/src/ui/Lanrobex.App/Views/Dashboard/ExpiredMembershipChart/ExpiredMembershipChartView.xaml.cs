@@ -81,7 +81,7 @@ namespace Lanrobex.App.Views.Dashboard.ExpiredMembershipChart {
                         return value;
                     }
                 }
-                if (Application.Current != null && Application.Current.Resources.TryGetValue(key, out var applicationValue)) {
+                if (Microsoft.Maui.Controls.Application.Current != null && Microsoft.Maui.Controls.Application.Current.Resources.TryGetValue(key, out var applicationValue)) {
                     return applicationValue;
                 }
                 throw new KeyNotFoundException($"StaticResource not found for key {key}");

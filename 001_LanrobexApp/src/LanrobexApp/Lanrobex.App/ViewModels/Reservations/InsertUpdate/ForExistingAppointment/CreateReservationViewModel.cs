@@ -19,7 +19,7 @@ namespace Lanrobex.App.ViewModels.Reservations.InsertUpdate.ForExistingAppointme
 
 public class CreateReservationViewModel : ViewModelBase
 {
-    public ReservationService.AppointmentInfo AppointmentInfo { get; private set; }
+    public Services.ReservationService.AppointmentInfo AppointmentInfo { get; private set; }
 
     public int CurrentStep
     {
@@ -197,7 +197,7 @@ public class CreateReservationViewModel : ViewModelBase
     /// <summary>
     /// Initializes the viewModel
     /// </summary>
-    public async Task InitializeAsync(ReservationService.AppointmentInfo appointmentInfo)
+    public async Task InitializeAsync(Services.ReservationService.AppointmentInfo appointmentInfo)
     {
         if (appointmentInfo == null) throw new ArgumentNullException(nameof(appointmentInfo));
         

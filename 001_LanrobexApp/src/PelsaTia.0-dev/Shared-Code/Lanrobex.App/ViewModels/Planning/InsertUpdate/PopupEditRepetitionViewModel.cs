@@ -165,8 +165,8 @@ public class PopupEditRepetitionViewModel : ViewModelBase
 
     private void AddValidations()
     {
-        DayOfMonth.Validations.Add(new IsGreaterThanIntegerStringRule(1, isInclusive: true));
-        DayOfMonth.Validations.Add(new IsLowerThanIntegerStringRule(31, isInclusive: true));
+        DayOfMonth.Validations.Add(new IsGreaterThanIntegerStringRule(1, allowEquals: true));
+        DayOfMonth.Validations.Add(new IsLowerThanIntegerStringRule(31, allowEquals: true));
     }
 
     public Task InitializeAsync(

@@ -313,7 +313,7 @@ public partial class ExercicesPage : ContentPage
 
 	private static T GetResource<T>(string key)
 	{
-		return (T)Application.Current!.Resources[key];
+		return (T)Microsoft.Maui.Controls.Application.Current!.Resources[key];
 	}
 
 	private static BindingBase Translate(string text, string? stringFormat = null)
