@@ -91,7 +91,6 @@ namespace Mopups.Services
             }
             page.SendAppearingAnimationBegin();
             page.SendAppearing();
-            page.SendAppearingAnimationEnd();
             Pushed?.Invoke(this, new PopupNavigationEventArgs(page, animate));
             return Task.CompletedTask;
         }
@@ -136,13 +135,11 @@ namespace Mopups.Services
             }
 
             Popping?.Invoke(this, new PopupNavigationEventArgs(page, animate));
-            page.SendDisappearingAnimationBegin();
             page.SendDisappearing();
             lock (popupStack)
             {
                 popupStack.Remove(page);
             }
-            page.SendDisappearingAnimationEnd();
             Popped?.Invoke(this, new PopupNavigationEventArgs(page, animate));
             return Task.CompletedTask;
         }

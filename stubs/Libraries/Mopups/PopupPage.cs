@@ -1,6 +1,6 @@
 // Stand-in for Mopups.Pages.PopupPage and Mopups.Animations (Mopups is not served here): a content page shown
 // over the others by MopupService. No rendering or animation: the animation objects only keep their settings,
-// and the animation hooks are called around the page's appearing.
+// and the appearing-animation hook is called as the page appears.
 using Microsoft.Maui;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Graphics;
@@ -14,20 +14,16 @@ namespace Mopups.Pages
         public static readonly BindableProperty CloseWhenBackgroundIsClickedProperty = BindableProperty.Create(nameof(CloseWhenBackgroundIsClicked), typeof(bool), typeof(PopupPage), true);
         public static readonly BindableProperty AnimationProperty = BindableProperty.Create(nameof(Animation), typeof(IPopupAnimation), typeof(PopupPage));
 
-        /// <summary>Raised when the background around the popup is tapped.</summary>
-        public event EventHandler BackgroundClicked;
-
         public bool CloseWhenBackgroundIsClicked { get => (bool)GetValue(CloseWhenBackgroundIsClickedProperty); set => SetValue(CloseWhenBackgroundIsClickedProperty, value); }
 
         public IPopupAnimation Animation { get => (IPopupAnimation)GetValue(AnimationProperty); set => SetValue(AnimationProperty, value); }
 
         /// <summary>
-        /// A tap on the background: raises <see cref="BackgroundClicked"/>, then removes the popup when
+        /// A tap on the background (what the absent UI would send): removes the popup when
         /// <see cref="OnBackgroundClicked"/> answers true.
         /// </summary>
         public async Task SendBackgroundClick()
         {
-            BackgroundClicked?.Invoke(this, EventArgs.Empty);
             if (OnBackgroundClicked() && Services.MopupService.Instance.PopupStack.Contains(this))
             {
                 await Services.MopupService.Instance.RemovePageAsync(this);
@@ -41,22 +37,7 @@ namespace Mopups.Pages
         {
         }
 
-        protected virtual void OnAppearingAnimationEnd()
-        {
-        }
-
-        protected virtual void OnDisappearingAnimationBegin()
-        {
-        }
-
-        protected virtual void OnDisappearingAnimationEnd()
-        {
-        }
-
         internal void SendAppearingAnimationBegin() => OnAppearingAnimationBegin();
-        internal void SendAppearingAnimationEnd() => OnAppearingAnimationEnd();
-        internal void SendDisappearingAnimationBegin() => OnDisappearingAnimationBegin();
-        internal void SendDisappearingAnimationEnd() => OnDisappearingAnimationEnd();
     }
 }
 

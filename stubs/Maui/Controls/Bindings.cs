@@ -327,7 +327,23 @@ namespace Microsoft.Maui.Controls
         internal static string[] SplitPath(string path)
         {
             if (string.IsNullOrWhiteSpace(path) || path.Trim() == ".") return Array.Empty<string>();
-            return path.Split('.', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries);
+            // Dots inside an indexer ("[Some.Key]") do not split the path.
+            var parts = new List<string>();
+            var current = new System.Text.StringBuilder();
+            int depth = 0;
+            foreach (var c in path.Trim())
+            {
+                if (c == '[') depth++;
+                else if (c == ']') depth--;
+                if (c == '.' && depth == 0)
+                {
+                    if (current.Length > 0) parts.Add(current.ToString().Trim());
+                    current.Clear();
+                }
+                else current.Append(c);
+            }
+            if (current.Length > 0) parts.Add(current.ToString().Trim());
+            return parts.ToArray();
         }
 
         internal static string MemberName(string part)

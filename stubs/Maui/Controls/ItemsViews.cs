@@ -174,7 +174,12 @@ namespace Microsoft.Maui.Controls
         public static readonly BindableProperty SelectedItemProperty = BP.Create<object>(nameof(SelectedItem), typeof(SelectableItemsView), null, BindingMode.TwoWay,
             changed: (b, o, n) => ((SelectableItemsView)b).OnSelectedItemChanged(o, n));
         public static readonly BindableProperty SelectedItemsProperty = BindableProperty.Create(nameof(SelectedItems), typeof(IList<object>), typeof(SelectableItemsView), null,
-            BindingMode.OneWay, defaultValueCreator: b => new ObservableCollection<object>(),
+            BindingMode.OneWay, defaultValueCreator: b =>
+            {
+                var items = new ObservableCollection<object>();
+                items.CollectionChanged += (s, e) => ((SelectableItemsView)b).OnSelectedItemsCollectionChanged(items, e);
+                return items;
+            },
             propertyChanged: (b, o, n) => ((SelectableItemsView)b).OnSelectedItemsSet((IList<object>)o, (IList<object>)n));
         public static readonly BindableProperty SelectionChangedCommandProperty = BP.Create<ICommand>(nameof(SelectionChangedCommand), typeof(SelectableItemsView));
         public static readonly BindableProperty SelectionChangedCommandParameterProperty = BP.Create<object>(nameof(SelectionChangedCommandParameter), typeof(SelectableItemsView));
@@ -187,12 +192,28 @@ namespace Microsoft.Maui.Controls
 
         public event EventHandler<SelectionChangedEventArgs> SelectionChanged;
 
+        bool updatingSelection;
+
         public void UpdateSelectedItems(IList<object> newSelection)
         {
             var previous = SelectedItems.ToList();
-            SelectedItems.Clear();
-            foreach (var item in newSelection) SelectedItems.Add(item);
+            updatingSelection = true;
+            try
+            {
+                SelectedItems.Clear();
+                foreach (var item in newSelection) SelectedItems.Add(item);
+            }
+            finally { updatingSelection = false; }
             RaiseSelectionChanged(new SelectionChangedEventArgs(previous, SelectedItems.ToList()));
+        }
+
+        /// <summary>As in MAUI, adding to or removing from SelectedItems (multiple selection) raises SelectionChanged.</summary>
+        void OnSelectedItemsCollectionChanged(IList<object> items, System.Collections.Specialized.NotifyCollectionChangedEventArgs e)
+        {
+            if (updatingSelection || !ReferenceEquals(items, GetValue(SelectedItemsProperty))) return;
+            var current = items.ToList();
+            var previous = current.Except(e.NewItems?.Cast<object>() ?? Enumerable.Empty<object>()).Concat(e.OldItems?.Cast<object>() ?? Enumerable.Empty<object>()).ToList();
+            RaiseSelectionChanged(new SelectionChangedEventArgs(previous, current));
         }
 
         void OnSelectedItemChanged(object oldValue, object newValue)

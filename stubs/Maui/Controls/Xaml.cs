@@ -85,8 +85,17 @@ namespace Microsoft.Maui.Controls.Xaml
         public object ProvideValue(IServiceProvider serviceProvider)
         {
             if (Key == null) throw new XamlParseException("you must specify a key in {StaticResource}");
-            if (ResourceLookup.TryFind(serviceProvider, Key, out var value)) return value;
-            throw new XamlParseException($"StaticResource not found for key {Key}");
+            if (!ResourceLookup.TryFind(serviceProvider, Key, out var value))
+                throw new XamlParseException($"StaticResource not found for key {Key}");
+            // As MAUI does: a resource of another type goes through an implicit conversion to the target property's type (e.g. Color to Brush).
+            var target = serviceProvider?.GetService(typeof(IProvideValueTarget)) as IProvideValueTarget;
+            var propertyType = (target?.TargetProperty as BindableProperty)?.ReturnType ?? (target?.TargetProperty as PropertyInfo)?.PropertyType;
+            if (value == null || propertyType == null || propertyType.IsInstanceOfType(value)) return value;
+            var op = value.GetType().GetMethods(BindingFlags.Public | BindingFlags.Static)
+                .Concat(propertyType.GetMethods(BindingFlags.Public | BindingFlags.Static))
+                .FirstOrDefault(m => m.Name == "op_Implicit" && propertyType.IsAssignableFrom(m.ReturnType)
+                    && m.GetParameters().Length == 1 && m.GetParameters()[0].ParameterType.IsInstanceOfType(value));
+            return op != null ? op.Invoke(null, new[] { value }) : value;
         }
     }
 

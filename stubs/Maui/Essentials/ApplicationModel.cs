@@ -41,7 +41,8 @@ namespace Microsoft.Maui.ApplicationModel
 
     public static class MainThread
     {
-        public static void BeginInvokeOnMainThread(Action action) => action();
+        /// <summary>Posts the action, as the platform posts it to its UI loop: it runs after the caller's current work (here on the thread pool).</summary>
+        public static void BeginInvokeOnMainThread(Action action) => Task.Run(action);
     }
 
     public interface IAppInfo

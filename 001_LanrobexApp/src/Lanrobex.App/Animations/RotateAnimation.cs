@@ -1,13 +1,17 @@
+using Lanrobex.App.Animations.Base;
+
 namespace Lanrobex.App.Animations;
 
 /// <summary>
-/// A rotation animation of an image: Rotation degrees in Duration milliseconds, repeated forever when RepeatForever.
+/// A rotation animation of an element: Rotation degrees in Duration milliseconds, repeated forever when RepeatForever.
 /// </summary>
-public class RotateAnimation
+public class RotateAnimation : AnimationBase
 {
     public double Rotation { get; set; } = 360;
 
-    public uint Duration { get; set; } = 1000;
-
-    public bool RepeatForever { get; set; }
+    protected override async Task BeginAnimation()
+    {
+        Target.Rotation = 0;
+        await Target.RotateTo(Rotation, Duration);
+    }
 }

@@ -17,6 +17,8 @@ public class DateIntervalConverter : IValueConverter
         return value switch
         {
             DateIntervalEnum.Week => 7d,
+            DateIntervalEnum.Quarter => 3d,
+            DateIntervalEnum.Year => 12d,
             _ => 1d,
         };
     }

@@ -17,7 +17,7 @@ public class DateIntervalTypeConverter : IValueConverter
         return value switch
         {
             DateIntervalEnum.Week => Syncfusion.Maui.Charts.DateTimeIntervalType.Days,
-            DateIntervalEnum.Month => Syncfusion.Maui.Charts.DateTimeIntervalType.Months,
+            DateIntervalEnum.Month or DateIntervalEnum.Quarter or DateIntervalEnum.Year => Syncfusion.Maui.Charts.DateTimeIntervalType.Months,
             _ => Syncfusion.Maui.Charts.DateTimeIntervalType.Days,
         };
     }

@@ -27,7 +27,7 @@ public partial class MyApp
         Resources.Add("PrimaryDark", Color.FromArgb("#3A1F99"));
         Resources.Add("PrimaryLight", Color.FromArgb("#E5DEFB"));
         Resources.Add("AccentColor", Color.FromArgb("#512BD4"));
-        Resources.Add("ExtraLightAccentColor", Color.FromArgb("#EFEAFD"));
+        Resources.Add("ExtraLightAccentColor", new SolidColorBrush(Color.FromArgb("#EFEAFD")));
         Resources.Add("SecondaryColor", Color.FromArgb("#1ABC9C"));
         Resources.Add("SecondaryTextColor", Color.FromArgb("#FFFFFF"));
         Resources.Add("ActiveColor", Color.FromArgb("#512BD4"));
@@ -42,7 +42,7 @@ public partial class MyApp
         Resources.Add("DisabledBackgroundColorDark", Color.FromArgb("#E0E0E0"));
         Resources.Add("DisabledComponentBackgroundColor", Color.FromArgb("#F2F2F2"));
         Resources.Add("DisabledComponentSecondaryColor", Color.FromArgb("#BDBDBD"));
-        Resources.Add("BackdropColor", Color.FromArgb("#80000000"));
+        Resources.Add("BackdropColor", new SolidColorBrush(Color.FromArgb("#80000000")));
         Resources.Add("BackdropDarkColor", Color.FromArgb("#D2000000"));
         Resources.Add("HighlightBackgroundColor", Color.FromArgb("#FFF59D"));
         Resources.Add("TransparentColor", Colors.Transparent);

@@ -56,13 +56,6 @@ namespace Syncfusion.Maui.Core
     /// <summary>Base of the Syncfusion buttons (SfButton, SfCheckBox).</summary>
     public abstract class ButtonBase : View
     {
-        public static readonly BindableProperty TextProperty = BindableProperty.Create(nameof(Text), typeof(string), typeof(ButtonBase), string.Empty);
-        public static readonly BindableProperty TextColorProperty = BindableProperty.Create(nameof(TextColor), typeof(Color), typeof(ButtonBase));
-        public static readonly BindableProperty StrokeProperty = BindableProperty.Create(nameof(Stroke), typeof(Brush), typeof(ButtonBase));
-
-        public string Text { get => (string)GetValue(TextProperty); set => SetValue(TextProperty, value); }
-        public Color TextColor { get => (Color)GetValue(TextColorProperty); set => SetValue(TextColorProperty, value); }
-        public Brush Stroke { get => (Brush)GetValue(StrokeProperty); set => SetValue(StrokeProperty, value); }
     }
 
     /// <summary>What an avatar view shows.</summary>

@@ -29,10 +29,5 @@ namespace Syncfusion.Maui.Popup
         {
             IsOpen = true;
         }
-
-        public void Dismiss()
-        {
-            IsOpen = false;
-        }
     }
 }

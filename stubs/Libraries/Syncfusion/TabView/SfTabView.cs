@@ -39,10 +39,9 @@ namespace Syncfusion.Maui.TabView
     {
     }
 
-    /// <summary>One tab: a header and its content view.</summary>
+    /// <summary>One tab and its content view.</summary>
     public class SfTabItem : View
     {
-        public static readonly BindableProperty HeaderProperty = BindableProperty.Create(nameof(Header), typeof(string), typeof(SfTabItem), string.Empty);
         public static readonly BindableProperty ContentProperty = BindableProperty.Create(nameof(Content), typeof(View), typeof(SfTabItem), null,
             propertyChanged: (bindable, oldValue, newValue) =>
             {
@@ -57,7 +56,6 @@ namespace Syncfusion.Maui.TabView
                 }
             });
 
-        public string Header { get => (string)GetValue(HeaderProperty); set => SetValue(HeaderProperty, value); }
         public View Content { get => (View)GetValue(ContentProperty); set => SetValue(ContentProperty, value); }
     }
 }

@@ -17,9 +17,9 @@ public class ResourceDictionaryForCharts : ResourceDictionary
         Add("Color_FlopReservation_Chart", Color.FromArgb("#9B59B6"));
         Add("Color_TopReservation_Chart", Color.FromArgb("#F1C40F"));
         Add("Color_Reservation_Chart", Color.FromArgb("#3498DB"));
-        Add("Color_Reservation_ChartSelected", Color.FromArgb("#1F6FA8"));
-        Add("Color_Reservation_SerieActive", Color.FromArgb("#3498DB"));
-        Add("Color_Reservation_SerieCanceled", Color.FromArgb("#C8C8C8"));
+        Add("Color_Reservation_ChartSelected", new SolidColorBrush(Color.FromArgb("#1F6FA8")));
+        Add("Color_Reservation_SerieActive", new SolidColorBrush(Color.FromArgb("#3498DB")));
+        Add("Color_Reservation_SerieCanceled", new SolidColorBrush(Color.FromArgb("#C8C8C8")));
         Add("Color_MemberReservation_Chart", Color.FromArgb("#2ECC71"));
         Add("Color_MemberReservation_ChartSelected", Color.FromArgb("#1E8449"));
         Add("Color_MemberReservation_SerieActive", Color.FromArgb("#2ECC71"));

@@ -27,7 +27,7 @@ public partial class ExercicesPage : ContentPage
     {
         InitializeComponent();
 
-        ExecuteWithTrackingOnEachAppearance(this, () => ViewModel.InitializeAsync(false));
+        this.ExecuteWithTrackingOnEachAppearance(() => ViewModel.InitializeAsync(false));
     }
 
     protected override bool OnBackButtonPressed()
@@ -84,7 +84,7 @@ public partial class ExercicesPage : ContentPage
 
     private async void Button_Clicked_Import(object sender, EventArgs e)
     {
-        var result = await IoC.Resolve<INavigationService>().PushWithResultAsync<OKCancelEnum>(new ImportPage(), withNavigationPage: true);
+        var result = await IoC.Resolve<INavigationService>().PushWithResultAsync<OKCancelEnum>(new ImportPage());
     }
 
     private async void Button_Clicked4(object sender, EventArgs e)

@@ -1,29 +1,13 @@
 using Lanrobex.Application.Services;
-using Lanrobex.Domain.Enums;
-using Lanrobex.Domain.Resources;
-using Lanrobex.Shared.Enums;
 using Lanrobex.App.ViewModels.Closures.InsertUpdate;
-using Lanrobex.App.ViewModels.Reservations.Items;
 using Mopups.Interfaces;
-using Lanrobex.App.Resources;
-using Lanrobex.App.Views.Controls;
 using Lanrobex.App.Views.Reservations;
-using Lanrobex.Application.ControllersClient;
-using Lanrobex.App.Views.NumericKeyboards;
-using Lanrobex.App.Views.Wizards;
-using Lanrobex.App.ViewModels.Closures.Value;
-using Lanrobex.Shared.Models;
 using Lanrobex.App.Views.Planning.List;
 
 namespace Lanrobex.App.Views.Closures.InsertUpdate;
 
 public partial class _CancelReservationStepView : ContentView
 {
-
-    public _CancelReservationStepView()
-    {
-        InitializeComponent();
-    }
 
     private static DataTemplate CreateSelectableAppointmentTemplate()
     {

@@ -50,14 +50,14 @@ public partial class _PopupGroupMessageWarning : PopupPage
     {
         Result = OKCancelEnum.OK;
         var navigationService = IoC.Resolve<INavigationService>();
-        await navigationService.RemovePopupPageAsync(this, donotuseoldparameters: true);
+        await navigationService.RemovePopupPageAsync(this, true);
     });
 
     public ICommand CancelCommand => new AsyncRelayCommand(async () =>
     {
         Result = OKCancelEnum.Cancel;
         var navigationService = IoC.Resolve<INavigationService>();
-        await navigationService.RemovePopupPageAsync(this, donotuseoldparameters: true);
+        await navigationService.RemovePopupPageAsync(this, true);
     });
 
     public _PopupGroupMessageWarning()

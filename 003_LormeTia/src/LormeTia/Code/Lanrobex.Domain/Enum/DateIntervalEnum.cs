@@ -6,5 +6,9 @@ public enum DateIntervalEnum
 
     Week,
 
-    Month
+    Month,
+
+    Quarter,
+
+    Year
 }

@@ -22,7 +22,7 @@ namespace Lanrobex.App.Views.Dashboard.ExpiringMembershipChart {
             global::Microsoft.Maui.Controls.Xaml.BindingExtension __bindingExtension5 = new global::Microsoft.Maui.Controls.Xaml.BindingExtension();
             global::System.Collections.ObjectModel.ObservableCollection<global::Lanrobex.App.ViewModels.Dashboard.DummyChartDataPoint> __objectCollection0 = global::Lanrobex.App.ViewModels.Dashboard.DummyChartData.PieData;
             global::Syncfusion.Maui.Charts.PieSeries __pieSeries1 = new global::Syncfusion.Maui.Charts.PieSeries();
-            global::Syncfusion.Maui.Charts.SfCircularChart __sfCircularChart0 = new global::Syncfusion.Maui.Charts.SfCircularChart();
+            global::Syncfusion.Maui.Charts.SfCircularChart sfCircularChart0 = new global::Syncfusion.Maui.Charts.SfCircularChart();
             global::LocalizationResourceManager.Maui.TranslateExtension __translateExtension2 = new global::LocalizationResourceManager.Maui.TranslateExtension();
             global::Microsoft.Maui.Controls.Xaml.BindingExtension __bindingExtension6 = new global::Microsoft.Maui.Controls.Xaml.BindingExtension();
             global::Microsoft.Maui.Controls.Label label0 = new global::Microsoft.Maui.Controls.Label();

@@ -61,7 +61,7 @@ public class FlopReservationChartViewModel : ViewModelBase
    }
    
 
-   public async Task InitializeAsync(Guid organisationId, SelectableDateViewModel? startDateItem, int maxRankCount)
+   public async Task InitializeAsync(Guid organisationId, SelectableDateViewModel? startDateItem, int maxRankCount = 0)
    {
       this.organisationId = organisationId;
       this.maxRankCount = maxRankCount;

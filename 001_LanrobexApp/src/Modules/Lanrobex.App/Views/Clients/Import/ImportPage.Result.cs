@@ -13,4 +13,9 @@ public partial class ImportPage
     public OKCancelEnum Result => ViewModel.Result;
 
     public Page AwaitablePage => this;
+
+    public ImportPage()
+        : this(new ImportViewModel())
+    {
+    }
 }

@@ -54,12 +54,12 @@ public partial class ImportPage : ContentPage, IAwaitablePage<OKCancelEnum>
 
 		var tcs = new TaskCompletionSource<OKCancelEnum>();
 
-		if (!Mopups.Services.MopupService.Instance.PopupStack.Any(x => x == this))
+		if (!Mopups.Services.MopupService.Instance.PopupStack.Any(x => x == (object)this))
 			tcs.SetResult(result);
 
 		Mopups.Services.MopupService.Instance.Popped += (sender, args) =>
 		{
-			if (Mopups.Services.MopupService.Instance.PopupStack.Any(x => x != this))
+			if (Mopups.Services.MopupService.Instance.PopupStack.Any(x => x != (object)this))
 				tcs.TrySetResult(result);
 		};
 

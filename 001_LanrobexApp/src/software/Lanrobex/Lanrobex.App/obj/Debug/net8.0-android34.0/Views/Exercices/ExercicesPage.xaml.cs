@@ -34,7 +34,7 @@ public partial class ExercicesPage : ContentPage
 		var stackExercices = new StackLayout();
 		stackExercices.SetValue(View.VerticalOptionsProperty, LayoutOptions.FillAndExpand);
 		stackExercices.SetValue(View.HorizontalOptionsProperty, LayoutOptions.FillAndExpand);
-		stackExercices.SetValue(Layout.PaddingProperty, new Thickness(20, 10, 20, 10));
+		stackExercices.SetValue(Microsoft.Maui.Controls.Layout.PaddingProperty, new Thickness(20, 10, 20, 10));
 
 		var lblTitleExercices = new Label();
 		lblTitleExercices.SetValue(Label.TextProperty, "Mes cours");
