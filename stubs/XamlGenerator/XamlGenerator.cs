@@ -301,6 +301,12 @@ namespace Lanrobex.Stubs.XamlGenerator
                 }
                 body.Append("            this.BindingContext = ").Append(expr).AppendLine(";");
             }
+            // BindingContext="{vm:X}" on the root: an X made by its parameterless constructor, as the element form.
+            var bcMatch = System.Text.RegularExpressions.Regex.Match((string)root.Attribute("BindingContext") ?? "", @"^\{\s*(\w+):(\w+)\s*\}$");
+            if (bcMatch.Success && selfType != null && HasSettable(selfType, "BindingContext")
+                && root.GetNamespaceOfPrefix(bcMatch.Groups[1].Value) is XNamespace bcNs
+                && ResolveType(bcNs + bcMatch.Groups[2].Value, root) is ITypeSymbol bcType && HasDefaultCtor(bcType) && IsAccessible(bcType))
+                body.Append("            this.BindingContext = new ").Append(Display(bcType)).AppendLine("();");
 
             // x:Key resources of the root whose value the text gives directly.
             foreach (var prop in root.Elements().Where(e => IsPropertyElement(e, "Resources")))

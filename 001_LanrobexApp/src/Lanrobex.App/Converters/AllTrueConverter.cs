@@ -1,24 +1,14 @@
-using System.Collections;
 using System.Globalization;
-using Lanrobex.App.Helpers;
-using Lanrobex.Application.Extensions;
-using Lanrobex.Application.Resources;
-using Lanrobex.Domain.Enum;
 
 namespace Lanrobex.App.Converters;
 
 /// <summary>
 /// True when all the values are true.
 /// </summary>
-public class AllTrueConverter : IMultiValueConverter
+public class AllTrueConverter : MultiConverterBase
 {
-    public object Convert(object[] values, Type targetType, object parameter, CultureInfo culture)
+    public override object Convert(object[] values, Type targetType, object parameter, CultureInfo culture)
     {
         return values != null && values.All(item => item is bool b && b);
-    }
-
-    public object[] ConvertBack(object value, Type[] targetTypes, object parameter, CultureInfo culture)
-    {
-        throw new NotImplementedException();
     }
 }

@@ -1,30 +1,20 @@
-using System.Collections;
 using System.Globalization;
-using Lanrobex.App.Helpers;
-using Lanrobex.Application.Extensions;
-using Lanrobex.Application.Resources;
-using Lanrobex.Domain.Enum;
 
 namespace Lanrobex.App.Converters;
 
 /// <summary>
 /// Width of a column: FixedValue for the column holding the radio (left when IsRadioLeft), Star for the other.
 /// </summary>
-public class BoolToGridLengthMultiConverter : IMultiValueConverter
+public class BoolToGridLengthMultiConverter : MultiConverterBase
 {
     public bool IsFirstColumn { get; set; }
 
     public double FixedValue { get; set; }
 
-    public object Convert(object[] values, Type targetType, object parameter, CultureInfo culture)
+    public override object Convert(object[] values, Type targetType, object parameter, CultureInfo culture)
     {
         // values[0]: IsRadioLeft
         var isRadioLeft = values != null && values.Length > 0 && values[0] is bool b && b;
         return isRadioLeft == IsFirstColumn ? new GridLength(FixedValue) : GridLength.Star;
-    }
-
-    public object[] ConvertBack(object value, Type[] targetTypes, object parameter, CultureInfo culture)
-    {
-        throw new NotImplementedException();
     }
 }

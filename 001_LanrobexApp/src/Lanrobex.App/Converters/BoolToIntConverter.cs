@@ -1,16 +1,11 @@
-using System.Collections;
 using System.Globalization;
-using Lanrobex.App.Helpers;
-using Lanrobex.Application.Extensions;
-using Lanrobex.Application.Resources;
-using Lanrobex.Domain.Enum;
 
 namespace Lanrobex.App.Converters;
 
 /// <summary>
 /// Converts a bool to TrueValue or FalseValue.
 /// </summary>
-public class BoolToIntConverter : BindableObject, IMarkupExtension<IValueConverter>, IValueConverter
+public class BoolToIntConverter : BindableConverterBase
 {
     public static readonly BindableProperty TrueValueProperty = BindableProperty.Create(nameof(TrueValue), typeof(int), typeof(BoolToIntConverter), 1);
 
@@ -28,23 +23,8 @@ public class BoolToIntConverter : BindableObject, IMarkupExtension<IValueConvert
         set => SetValue(FalseValueProperty, value);
     }
 
-    public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+    public override object Convert(object value, Type targetType, object parameter, CultureInfo culture)
     {
         return value is bool b && b ? TrueValue : FalseValue;
-    }
-
-    public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
-    {
-        throw new NotImplementedException();
-    }
-
-    public IValueConverter ProvideValue(IServiceProvider serviceProvider)
-    {
-        return this;
-    }
-
-    object IMarkupExtension.ProvideValue(IServiceProvider serviceProvider)
-    {
-        return ((IMarkupExtension<IValueConverter>)this).ProvideValue(serviceProvider);
     }
 }

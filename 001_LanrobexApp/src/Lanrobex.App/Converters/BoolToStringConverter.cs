@@ -1,16 +1,11 @@
-using System.Collections;
 using System.Globalization;
-using Lanrobex.App.Helpers;
-using Lanrobex.Application.Extensions;
-using Lanrobex.Application.Resources;
-using Lanrobex.Domain.Enum;
 
 namespace Lanrobex.App.Converters;
 
 /// <summary>
 /// Converts a bool to TrueText or FalseText.
 /// </summary>
-public class BoolToStringConverter : BindableObject, IMarkupExtension<IValueConverter>, IValueConverter
+public class BoolToStringConverter : BindableConverterBase
 {
     public static readonly BindableProperty TrueTextProperty = BindableProperty.Create(nameof(TrueText), typeof(string), typeof(BoolToStringConverter), null);
 
@@ -28,23 +23,8 @@ public class BoolToStringConverter : BindableObject, IMarkupExtension<IValueConv
         set => SetValue(FalseTextProperty, value);
     }
 
-    public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+    public override object Convert(object value, Type targetType, object parameter, CultureInfo culture)
     {
         return value is bool b && b ? TrueText : FalseText;
-    }
-
-    public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
-    {
-        throw new NotImplementedException();
-    }
-
-    public IValueConverter ProvideValue(IServiceProvider serviceProvider)
-    {
-        return this;
-    }
-
-    object IMarkupExtension.ProvideValue(IServiceProvider serviceProvider)
-    {
-        return ((IMarkupExtension<IValueConverter>)this).ProvideValue(serviceProvider);
     }
 }

@@ -1,18 +1,13 @@
-using System.Collections;
 using System.Globalization;
-using Lanrobex.App.Helpers;
-using Lanrobex.Application.Extensions;
-using Lanrobex.Application.Resources;
-using Lanrobex.Domain.Enum;
 
 namespace Lanrobex.App.Converters;
 
 /// <summary>
 /// Background colour of a reservation from IsCanceled and IsLocked.
 /// </summary>
-public class CanceledLockedToBackgroundColorMultiConverter : IMultiValueConverter
+public class CanceledLockedToBackgroundColorMultiConverter : MultiConverterBase
 {
-    public object Convert(object[] values, Type targetType, object parameter, CultureInfo culture)
+    public override object Convert(object[] values, Type targetType, object parameter, CultureInfo culture)
     {
         var isCanceled = values != null && values.Length > 0 && values[0] is bool canceled && canceled;
         var isLocked = values != null && values.Length > 1 && values[1] is bool locked && locked;
@@ -20,10 +15,5 @@ public class CanceledLockedToBackgroundColorMultiConverter : IMultiValueConverte
         return isCanceled || isLocked
             ? App.CurrentApp.GetColorFromRessource("DisabledBackgroundColor")
             : App.CurrentApp.GetColorFromRessource("WhiteColor");
-    }
-
-    public object[] ConvertBack(object value, Type[] targetTypes, object parameter, CultureInfo culture)
-    {
-        throw new NotImplementedException();
     }
 }

@@ -1,18 +1,13 @@
-using System.Collections;
 using System.Globalization;
-using Lanrobex.App.Helpers;
-using Lanrobex.Application.Extensions;
-using Lanrobex.Application.Resources;
-using Lanrobex.Domain.Enum;
 
 namespace Lanrobex.App.Converters;
 
 /// <summary>
 /// Label of a checkbox: TextChecked or TextUnchecked when given for the state, else Text.
 /// </summary>
-public class CheckboxLabelMultiConverter : IMultiValueConverter
+public class CheckboxLabelMultiConverter : MultiConverterBase
 {
-    public object Convert(object[] values, Type targetType, object parameter, CultureInfo culture)
+    public override object Convert(object[] values, Type targetType, object parameter, CultureInfo culture)
     {
         if (values == null || values.Length < 4)
             return values?.FirstOrDefault();
@@ -29,10 +24,5 @@ public class CheckboxLabelMultiConverter : IMultiValueConverter
             return textUnchecked;
 
         return text;
-    }
-
-    public object[] ConvertBack(object value, Type[] targetTypes, object parameter, CultureInfo culture)
-    {
-        throw new NotImplementedException();
     }
 }

@@ -1,25 +1,16 @@
-using System.Collections;
 using System.Globalization;
 using Lanrobex.App.Helpers;
-using Lanrobex.Application.Extensions;
-using Lanrobex.Application.Resources;
-using Lanrobex.Domain.Enum;
 
 namespace Lanrobex.App.Converters;
 
 /// <summary>
 /// Image of a client item: a check when selected, else the client image.
 /// </summary>
-public class ClientToImageSourceMultiConverter : IMultiValueConverter
+public class ClientToImageSourceMultiConverter : MultiConverterBase
 {
-    public object Convert(object[] values, Type targetType, object parameter, CultureInfo culture)
+    public override object Convert(object[] values, Type targetType, object parameter, CultureInfo culture)
     {
         var isSelected = values != null && values.Length > 0 && values[0] is bool selected && selected;
         return isSelected ? ResourceHelper.GetImageSource("check.png") : ResourceHelper.GetClientImageSource();
-    }
-
-    public object[] ConvertBack(object value, Type[] targetTypes, object parameter, CultureInfo culture)
-    {
-        throw new NotImplementedException();
     }
 }

@@ -1,16 +1,13 @@
 using System.Collections;
 using System.Globalization;
-using Lanrobex.App.Helpers;
-using Lanrobex.Application.Extensions;
 using Lanrobex.Application.Resources;
-using Lanrobex.Domain.Enum;
 
 namespace Lanrobex.App.Converters;
 
 /// <summary>
 /// Joins the first MaxDisplayCount elements and adds "and X other(s)" for the rest.
 /// </summary>
-public class CollectionToStringAndOtherConverter : BindableObject, IMarkupExtension<IValueConverter>, IValueConverter
+public class CollectionToStringAndOtherConverter : BindableConverterBase
 {
     public static readonly BindableProperty MaxDisplayCountProperty = BindableProperty.Create(nameof(MaxDisplayCount), typeof(int), typeof(CollectionToStringAndOtherConverter), int.MaxValue);
 
@@ -20,7 +17,7 @@ public class CollectionToStringAndOtherConverter : BindableObject, IMarkupExtens
         set => SetValue(MaxDisplayCountProperty, value);
     }
 
-    public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+    public override object Convert(object value, Type targetType, object parameter, CultureInfo culture)
     {
         if (value is not IEnumerable enumerable)
             return null;
@@ -33,20 +30,5 @@ public class CollectionToStringAndOtherConverter : BindableObject, IMarkupExtens
 
         var format = otherCount > 1 ? Resources_Strings.Generic_AndXOthersFormat_Plural : Resources_Strings.Generic_AndXOthersFormat_Singular;
         return text + " " + string.Format(format, otherCount);
-    }
-
-    public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
-    {
-        throw new NotImplementedException();
-    }
-
-    public IValueConverter ProvideValue(IServiceProvider serviceProvider)
-    {
-        return this;
-    }
-
-    object IMarkupExtension.ProvideValue(IServiceProvider serviceProvider)
-    {
-        return ((IMarkupExtension<IValueConverter>)this).ProvideValue(serviceProvider);
     }
 }

@@ -1,18 +1,13 @@
-using System.Collections;
 using System.Globalization;
-using Lanrobex.App.Helpers;
-using Lanrobex.Application.Extensions;
-using Lanrobex.Application.Resources;
-using Lanrobex.Domain.Enum;
 
 namespace Lanrobex.App.Converters;
 
 /// <summary>
 /// True when the value equals the parameter.
 /// </summary>
-public class EqualConverter : IValueConverter
+public class EqualConverter : ConverterBase
 {
-    public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+    public override object Convert(object value, Type targetType, object parameter, CultureInfo culture)
     {
         return AreEqual(value, parameter);
     }
@@ -26,10 +21,5 @@ public class EqualConverter : IValueConverter
             return true;
 
         return string.Equals(value.ToString(), parameter.ToString(), StringComparison.Ordinal);
-    }
-
-    public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
-    {
-        throw new NotImplementedException();
     }
 }

@@ -1,8 +1,4 @@
-using System.Collections;
 using System.Globalization;
-using Lanrobex.App.Helpers;
-using Lanrobex.Application.Extensions;
-using Lanrobex.Application.Resources;
 using Lanrobex.Domain.Enum;
 
 namespace Lanrobex.App.Converters;
@@ -10,9 +6,9 @@ namespace Lanrobex.App.Converters;
 /// <summary>
 /// Converts a GenderEnum to its icon (male or female sign); with "EmptyWhenNull" as parameter, empty when no gender.
 /// </summary>
-public class GenderEnumToFontIconConverter : IValueConverter
+public class GenderEnumToFontIconConverter : ConverterBase
 {
-    public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+    public override object Convert(object value, Type targetType, object parameter, CultureInfo culture)
     {
         return value switch
         {
@@ -20,10 +16,5 @@ public class GenderEnumToFontIconConverter : IValueConverter
             GenderEnum.Female => "\u2640",
             _ => parameter as string == "EmptyWhenNull" ? string.Empty : null,
         };
-    }
-
-    public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
-    {
-        throw new NotImplementedException();
     }
 }

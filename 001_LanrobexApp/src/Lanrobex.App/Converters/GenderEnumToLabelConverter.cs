@@ -1,8 +1,5 @@
-using System.Collections;
 using System.Globalization;
-using Lanrobex.App.Helpers;
 using Lanrobex.Application.Extensions;
-using Lanrobex.Application.Resources;
 using Lanrobex.Domain.Enum;
 
 namespace Lanrobex.App.Converters;
@@ -10,18 +7,13 @@ namespace Lanrobex.App.Converters;
 /// <summary>
 /// Converts a GenderEnum to its label.
 /// </summary>
-public class GenderEnumToLabelConverter : IValueConverter
+public class GenderEnumToLabelConverter : ConverterBase
 {
-    public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+    public override object Convert(object value, Type targetType, object parameter, CultureInfo culture)
     {
         if (value is GenderEnum gender)
             return gender.GetLabel();
 
         return parameter as string == "EmptyWhenNull" ? string.Empty : null;
-    }
-
-    public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
-    {
-        throw new NotImplementedException();
     }
 }

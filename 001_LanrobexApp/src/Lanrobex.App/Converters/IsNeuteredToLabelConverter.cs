@@ -1,18 +1,14 @@
-using System.Collections;
 using System.Globalization;
-using Lanrobex.App.Helpers;
-using Lanrobex.Application.Extensions;
 using Lanrobex.Application.Resources;
-using Lanrobex.Domain.Enum;
 
 namespace Lanrobex.App.Converters;
 
 /// <summary>
 /// Converts the IsNeutered value (true, false, unknown) to its label.
 /// </summary>
-public class IsNeuteredToLabelConverter : IValueConverter
+public class IsNeuteredToLabelConverter : ConverterBase
 {
-    public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+    public override object Convert(object value, Type targetType, object parameter, CultureInfo culture)
     {
         return value switch
         {
@@ -20,10 +16,5 @@ public class IsNeuteredToLabelConverter : IValueConverter
             false => Resources_Strings.FieldLabel_Dogs_IsNeutered_False,
             _ => Resources_Strings.FieldLabel_Dogs_IsNeutered_Indeterminate,
         };
-    }
-
-    public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
-    {
-        throw new NotImplementedException();
     }
 }

@@ -1,18 +1,13 @@
-using System.Collections;
 using System.Globalization;
-using Lanrobex.App.Helpers;
-using Lanrobex.Application.Extensions;
-using Lanrobex.Application.Resources;
-using Lanrobex.Domain.Enum;
 
 namespace Lanrobex.App.Converters;
 
 /// <summary>
 /// Evaluates a simple expression on x given as parameter (e.g. "x*0.8").
 /// </summary>
-public class MathExpressionConverter : IValueConverter
+public class MathExpressionConverter : ConverterBase
 {
-    public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+    public override object Convert(object value, Type targetType, object parameter, CultureInfo culture)
     {
         var x = value == null ? 0 : System.Convert.ToDouble(value);
         var expression = parameter?.ToString()?.Replace(" ", "");
@@ -28,10 +23,5 @@ public class MathExpressionConverter : IValueConverter
             '+' => x + operand,
             _ => x - operand,
         };
-    }
-
-    public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
-    {
-        throw new NotImplementedException();
     }
 }

@@ -1,8 +1,5 @@
-using System.Collections;
 using System.Globalization;
 using Lanrobex.App.Helpers;
-using Lanrobex.Application.Extensions;
-using Lanrobex.Application.Resources;
 using Lanrobex.Domain.Enum;
 
 namespace Lanrobex.App.Converters;
@@ -10,9 +7,9 @@ namespace Lanrobex.App.Converters;
 /// <summary>
 /// Converts a MedalEnum to its medal image.
 /// </summary>
-public class MedalToSvgImageSourceConverter : IValueConverter
+public class MedalToSvgImageSourceConverter : ConverterBase
 {
-    public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+    public override object Convert(object value, Type targetType, object parameter, CultureInfo culture)
     {
         return value switch
         {
@@ -21,10 +18,5 @@ public class MedalToSvgImageSourceConverter : IValueConverter
             MedalEnum.Bronze => ResourceHelper.GetImageSource("medal_bronze.svg"),
             _ => null,
         };
-    }
-
-    public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
-    {
-        throw new NotImplementedException();
     }
 }

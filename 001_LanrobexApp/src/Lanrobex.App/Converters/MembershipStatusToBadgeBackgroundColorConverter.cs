@@ -1,8 +1,4 @@
-using System.Collections;
 using System.Globalization;
-using Lanrobex.App.Helpers;
-using Lanrobex.Application.Extensions;
-using Lanrobex.Application.Resources;
 using Lanrobex.Domain.Enum;
 
 namespace Lanrobex.App.Converters;
@@ -10,9 +6,9 @@ namespace Lanrobex.App.Converters;
 /// <summary>
 /// Background colour of the membership status badge.
 /// </summary>
-public class MembershipStatusToBadgeBackgroundColorConverter : IValueConverter
+public class MembershipStatusToBadgeBackgroundColorConverter : ConverterBase
 {
-    public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+    public override object Convert(object value, Type targetType, object parameter, CultureInfo culture)
     {
         return value switch
         {
@@ -21,10 +17,5 @@ public class MembershipStatusToBadgeBackgroundColorConverter : IValueConverter
             MembershipStatusEnum.Completed => App.CurrentApp.GetColorFromRessource("ErrorBackgroundColor"),
             _ => App.CurrentApp.GetColorFromRessource("LightGrayColor"),
         };
-    }
-
-    public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
-    {
-        throw new NotImplementedException();
     }
 }

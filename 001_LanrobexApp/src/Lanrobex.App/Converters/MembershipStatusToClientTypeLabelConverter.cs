@@ -1,8 +1,5 @@
-using System.Collections;
 using System.Globalization;
-using Lanrobex.App.Helpers;
 using Lanrobex.Application.Extensions;
-using Lanrobex.Application.Resources;
 using Lanrobex.Domain.Enum;
 
 namespace Lanrobex.App.Converters;
@@ -10,15 +7,10 @@ namespace Lanrobex.App.Converters;
 /// <summary>
 /// Converts a MembershipStatusEnum to its label as a client type.
 /// </summary>
-public class MembershipStatusToClientTypeLabelConverter : IValueConverter
+public class MembershipStatusToClientTypeLabelConverter : ConverterBase
 {
-    public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+    public override object Convert(object value, Type targetType, object parameter, CultureInfo culture)
     {
         return value is MembershipStatusEnum membershipStatus ? membershipStatus.GetLabelAsClientType() : null;
-    }
-
-    public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
-    {
-        throw new NotImplementedException();
     }
 }

@@ -1,8 +1,4 @@
-using System.Collections;
 using System.Globalization;
-using Lanrobex.App.Helpers;
-using Lanrobex.Application.Extensions;
-using Lanrobex.Application.Resources;
 using Lanrobex.Domain.Enum;
 
 namespace Lanrobex.App.Converters;
@@ -10,7 +6,7 @@ namespace Lanrobex.App.Converters;
 /// <summary>
 /// Background colour of a membership frame: the default colour, greyed when the membership is no longer ongoing.
 /// </summary>
-public class MembershipStatusToFrameColorConverter : IValueConverter
+public class MembershipStatusToFrameColorConverter : ConverterBase
 {
     private readonly Color defaultColor;
 
@@ -31,13 +27,8 @@ public class MembershipStatusToFrameColorConverter : IValueConverter
             : defaultColor;
     }
 
-    public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+    public override object Convert(object value, Type targetType, object parameter, CultureInfo culture)
     {
         return value is MembershipStatusEnum membershipStatus ? GetBackgroundColor(membershipStatus) : defaultColor;
-    }
-
-    public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
-    {
-        throw new NotImplementedException();
     }
 }

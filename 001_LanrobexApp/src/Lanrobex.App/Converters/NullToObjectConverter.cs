@@ -1,16 +1,11 @@
-using System.Collections;
 using System.Globalization;
-using Lanrobex.App.Helpers;
-using Lanrobex.Application.Extensions;
-using Lanrobex.Application.Resources;
-using Lanrobex.Domain.Enum;
 
 namespace Lanrobex.App.Converters;
 
 /// <summary>
 /// Converts null to NullValue, anything else to NotNullValue.
 /// </summary>
-public class NullToObjectConverter : BindableObject, IMarkupExtension<IValueConverter>, IValueConverter
+public class NullToObjectConverter : BindableConverterBase
 {
     public static readonly BindableProperty NullValueProperty = BindableProperty.Create(nameof(NullValue), typeof(object), typeof(NullToObjectConverter), null);
 
@@ -28,23 +23,8 @@ public class NullToObjectConverter : BindableObject, IMarkupExtension<IValueConv
         set => SetValue(NotNullValueProperty, value);
     }
 
-    public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+    public override object Convert(object value, Type targetType, object parameter, CultureInfo culture)
     {
         return value == null ? NullValue : NotNullValue;
-    }
-
-    public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
-    {
-        throw new NotImplementedException();
-    }
-
-    public IValueConverter ProvideValue(IServiceProvider serviceProvider)
-    {
-        return this;
-    }
-
-    object IMarkupExtension.ProvideValue(IServiceProvider serviceProvider)
-    {
-        return ((IMarkupExtension<IValueConverter>)this).ProvideValue(serviceProvider);
     }
 }

@@ -1,8 +1,4 @@
-using System.Collections;
 using System.Globalization;
-using Lanrobex.App.Helpers;
-using Lanrobex.Application.Extensions;
-using Lanrobex.Application.Resources;
 using Lanrobex.Domain.Enum;
 
 namespace Lanrobex.App.Converters;
@@ -10,9 +6,9 @@ namespace Lanrobex.App.Converters;
 /// <summary>
 /// Background colour of a past, current or future item.
 /// </summary>
-public class PastCurrentFutureEnumToBackgroundColorConverter : IValueConverter
+public class PastCurrentFutureEnumToBackgroundColorConverter : ConverterBase
 {
-    public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+    public override object Convert(object value, Type targetType, object parameter, CultureInfo culture)
     {
         return value switch
         {
@@ -20,10 +16,5 @@ public class PastCurrentFutureEnumToBackgroundColorConverter : IValueConverter
             PastCurrentFutureEnum.Current => App.CurrentApp.GetColorFromRessource("SuccessBackgroundColor"),
             _ => App.CurrentApp.GetColorFromRessource("WhiteColor"),
         };
-    }
-
-    public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
-    {
-        throw new NotImplementedException();
     }
 }

@@ -1,8 +1,4 @@
-using System.Collections;
 using System.Globalization;
-using Lanrobex.App.Helpers;
-using Lanrobex.Application.Extensions;
-using Lanrobex.Application.Resources;
 using Lanrobex.Domain.Enum;
 
 namespace Lanrobex.App.Converters;
@@ -10,9 +6,9 @@ namespace Lanrobex.App.Converters;
 /// <summary>
 /// Text colour of a past, current or future item.
 /// </summary>
-public class PastCurrentFutureEnumToForegroundColorConverter : IValueConverter
+public class PastCurrentFutureEnumToForegroundColorConverter : ConverterBase
 {
-    public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+    public override object Convert(object value, Type targetType, object parameter, CultureInfo culture)
     {
         return value switch
         {
@@ -20,10 +16,5 @@ public class PastCurrentFutureEnumToForegroundColorConverter : IValueConverter
             PastCurrentFutureEnum.Current => App.CurrentApp.GetColorFromRessource("SuccessColor"),
             _ => App.CurrentApp.GetColorFromRessource("TextColor"),
         };
-    }
-
-    public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
-    {
-        throw new NotImplementedException();
     }
 }

@@ -1,8 +1,4 @@
-using System.Collections;
 using System.Globalization;
-using Lanrobex.App.Helpers;
-using Lanrobex.Application.Extensions;
-using Lanrobex.Application.Resources;
 using Lanrobex.Domain.Enum;
 
 namespace Lanrobex.App.Converters;
@@ -10,15 +6,10 @@ namespace Lanrobex.App.Converters;
 /// <summary>
 /// True when the requirement is Required or Optional (the field is shown).
 /// </summary>
-public class RequirementToRequiredOrOptionalConverter : IValueConverter
+public class RequirementToRequiredOrOptionalConverter : ConverterBase
 {
-    public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+    public override object Convert(object value, Type targetType, object parameter, CultureInfo culture)
     {
         return value is RequirementEnum requirement && requirement != RequirementEnum.Prohibited;
-    }
-
-    public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
-    {
-        throw new NotImplementedException();
     }
 }

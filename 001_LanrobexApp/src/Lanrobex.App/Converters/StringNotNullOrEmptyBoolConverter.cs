@@ -1,24 +1,8 @@
-using System.Collections;
-using System.Globalization;
-using Lanrobex.App.Helpers;
-using Lanrobex.Application.Extensions;
-using Lanrobex.Application.Resources;
-using Lanrobex.Domain.Enum;
-
 namespace Lanrobex.App.Converters;
 
 /// <summary>
-/// True when the string is not null or empty.
+/// True when the string is not null or empty (the IsStringNotNullOrEmptyConverter under the name other views use).
 /// </summary>
-public class StringNotNullOrEmptyBoolConverter : IValueConverter
+public class StringNotNullOrEmptyBoolConverter : IsStringNotNullOrEmptyConverter
 {
-    public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
-    {
-        return !string.IsNullOrEmpty(value?.ToString());
-    }
-
-    public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
-    {
-        throw new NotImplementedException();
-    }
 }

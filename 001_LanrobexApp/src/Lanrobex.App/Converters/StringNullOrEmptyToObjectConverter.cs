@@ -1,16 +1,11 @@
-using System.Collections;
 using System.Globalization;
-using Lanrobex.App.Helpers;
-using Lanrobex.Application.Extensions;
-using Lanrobex.Application.Resources;
-using Lanrobex.Domain.Enum;
 
 namespace Lanrobex.App.Converters;
 
 /// <summary>
 /// Converts a null or empty string to TrueValue, any other to FalseValue.
 /// </summary>
-public class StringNullOrEmptyToObjectConverter : BindableObject, IMarkupExtension<IValueConverter>, IValueConverter
+public class StringNullOrEmptyToObjectConverter : BindableConverterBase
 {
     public static readonly BindableProperty TrueValueProperty = BindableProperty.Create(nameof(TrueValue), typeof(object), typeof(StringNullOrEmptyToObjectConverter), null);
 
@@ -28,23 +23,8 @@ public class StringNullOrEmptyToObjectConverter : BindableObject, IMarkupExtensi
         set => SetValue(FalseValueProperty, value);
     }
 
-    public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+    public override object Convert(object value, Type targetType, object parameter, CultureInfo culture)
     {
         return string.IsNullOrEmpty(value?.ToString()) ? TrueValue : FalseValue;
-    }
-
-    public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
-    {
-        throw new NotImplementedException();
-    }
-
-    public IValueConverter ProvideValue(IServiceProvider serviceProvider)
-    {
-        return this;
-    }
-
-    object IMarkupExtension.ProvideValue(IServiceProvider serviceProvider)
-    {
-        return ((IMarkupExtension<IValueConverter>)this).ProvideValue(serviceProvider);
     }
 }

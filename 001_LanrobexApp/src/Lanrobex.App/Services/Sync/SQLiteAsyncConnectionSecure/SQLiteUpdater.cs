@@ -75,6 +75,11 @@ namespace Lanrobex.App.Services.SQLiteUpdater
                 {
                     CreateSyncInfo(transaction);
                 }
+                // The user settings are a singleton read from the login on (nothing enabled, nothing shown yet)
+                if (transaction.Table<UserSettings>().Count() == 0)
+                {
+                    transaction.Insert(new UserSettings { Id = Guid.NewGuid() });
+                }
                 return Task.CompletedTask;
             });
 

@@ -1,32 +1,15 @@
 using System.Collections.ObjectModel;
-using CommunityToolkit.Mvvm.Messaging;
 using Lanrobex.App.Services.Dashboard;
 using Lanrobex.App.Services.Dashboard.Parameters;
-using Lanrobex.App.ViewModels.Base;
-using Lanrobex.App.ViewModels.Base.MessageKeys;
 
 namespace Lanrobex.App.ViewModels.Dashboard.ClientTypeChart;
 
 /// <summary>
 /// Pie of the clients by type (active, inactive, prospect), archived clients included or not.
 /// </summary>
-public class ClientTypeChartViewModel : ViewModelBase
+public class ClientTypeChartViewModel : IncludeDisabledChartViewModel
 {
-    private Guid organisationId;
-    private bool includeDisabled;
     private ObservableCollection<StringNumberPoint> serieClientTypes = [];
-
-    public bool IncludeDisabled
-    {
-        get => includeDisabled;
-        set
-        {
-            if (SetProperty(ref includeDisabled, value) && IsInitialized)
-            {
-                _ = ReloadChartSafeAsync();
-            }
-        }
-    }
 
     public ObservableCollection<StringNumberPoint> SerieClientTypes
     {
@@ -43,43 +26,9 @@ public class ClientTypeChartViewModel : ViewModelBase
 
     public bool HasData => ClientCount > 0;
 
-    public async Task InitializeAsync(Guid organisationId)
+    protected override async Task LoadSerieAsync(Guid organisationId, bool includeDisabled)
     {
-        this.organisationId = organisationId;
-
-        await ReloadChartAsync();
-
-        WeakReferenceMessenger.Default.Unregister<ChartDataChanged, MessageToken>(this, MessageToken);
-        WeakReferenceMessenger.Default.Register<ChartDataChanged, MessageToken>(this, MessageToken, async (sender, message) =>
-        {
-            await ReloadChartSafeAsync();
-        });
-    }
-
-    private async Task ReloadChartSafeAsync()
-    {
-        try
-        {
-            await ReloadChartAsync();
-        }
-        catch (Exception exception)
-        {
-            await ExceptionService.HandleExceptionAsync(exception);
-        }
-    }
-
-    private async Task ReloadChartAsync()
-    {
-        IsBusy = true;
-        try
-        {
-            var chartData = await DashboardService.CalculateClientTypeChartAsync(new ClientTypeChartParameter(organisationId, IncludeDisabled));
-            SerieClientTypes = new ObservableCollection<StringNumberPoint>(chartData.Serie);
-        }
-        finally
-        {
-            IsBusy = false;
-            IsInitialized = true;
-        }
+        var chartData = await DashboardService.CalculateClientTypeChartAsync(new ClientTypeChartParameter(organisationId, includeDisabled));
+        SerieClientTypes = new ObservableCollection<StringNumberPoint>(chartData.Serie);
     }
 }

@@ -1,32 +1,15 @@
 using System.Collections.ObjectModel;
-using CommunityToolkit.Mvvm.Messaging;
 using Lanrobex.App.Services.Dashboard;
 using Lanrobex.App.Services.Dashboard.Parameters;
-using Lanrobex.App.ViewModels.Base;
-using Lanrobex.App.ViewModels.Base.MessageKeys;
 
 namespace Lanrobex.App.ViewModels.Dashboard.DogLevelChart;
 
 /// <summary>
 /// Dogs by current level, archived dogs included or not.
 /// </summary>
-public class DogLevelChartViewModel : ViewModelBase
+public class DogLevelChartViewModel : IncludeDisabledChartViewModel
 {
-    private Guid organisationId;
-    private bool includeDisabled;
     private ObservableCollection<StringNumberPoint> serie = [];
-
-    public bool IncludeDisabled
-    {
-        get => includeDisabled;
-        set
-        {
-            if (SetProperty(ref includeDisabled, value) && IsInitialized)
-            {
-                _ = ReloadChartSafeAsync();
-            }
-        }
-    }
 
     public ObservableCollection<StringNumberPoint> Serie
     {
@@ -43,43 +26,9 @@ public class DogLevelChartViewModel : ViewModelBase
 
     public bool HasData => DogCount > 0;
 
-    public async Task InitializeAsync(Guid organisationId)
+    protected override async Task LoadSerieAsync(Guid organisationId, bool includeDisabled)
     {
-        this.organisationId = organisationId;
-
-        await ReloadChartAsync();
-
-        WeakReferenceMessenger.Default.Unregister<ChartDataChanged, MessageToken>(this, MessageToken);
-        WeakReferenceMessenger.Default.Register<ChartDataChanged, MessageToken>(this, MessageToken, async (sender, message) =>
-        {
-            await ReloadChartSafeAsync();
-        });
-    }
-
-    private async Task ReloadChartSafeAsync()
-    {
-        try
-        {
-            await ReloadChartAsync();
-        }
-        catch (Exception exception)
-        {
-            await ExceptionService.HandleExceptionAsync(exception);
-        }
-    }
-
-    private async Task ReloadChartAsync()
-    {
-        IsBusy = true;
-        try
-        {
-            var chartData = await DashboardService.CalculateDogLevelChartAsync(new DogLevelChartParameter(organisationId, IncludeDisabled));
-            Serie = new ObservableCollection<StringNumberPoint>(chartData.Serie);
-        }
-        finally
-        {
-            IsBusy = false;
-            IsInitialized = true;
-        }
+        var chartData = await DashboardService.CalculateDogLevelChartAsync(new DogLevelChartParameter(organisationId, includeDisabled));
+        Serie = new ObservableCollection<StringNumberPoint>(chartData.Serie);
     }
 }

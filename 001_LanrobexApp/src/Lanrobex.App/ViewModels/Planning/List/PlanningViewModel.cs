@@ -93,18 +93,12 @@ namespace Lanrobex.App.ViewModels.Planning.List
 
         public async Task InitializeAsync()
         {
-            IsBusy = true;
             try
             {
-                await LoadAppointmentsAsync(DisplayDate);
-            }
-            catch (Exception ex)
-            {
-                await ExceptionService.HandleExceptionAsync(ex);
+                await ReloadVisibleAppointmentsAsync();
             }
             finally
             {
-                IsBusy = false;
                 IsInitialized = true;
             }
         }

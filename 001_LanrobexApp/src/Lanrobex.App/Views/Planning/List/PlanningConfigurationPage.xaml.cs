@@ -10,6 +10,7 @@ public partial class PlanningConfigurationPage : ContentPage
     public PlanningConfigurationPage()
     {
         InitializeComponent();
+        BindingContext = new PlanningConfigurationViewModel();
 
         this.ExecuteWithTrackingOnFirstAppearance(async () =>
         {

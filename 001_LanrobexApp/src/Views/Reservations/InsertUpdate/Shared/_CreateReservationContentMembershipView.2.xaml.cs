@@ -21,7 +21,7 @@ public partial class _CreateReservationContentMembershipView : ContentView
                 Shadow = null,
                 Padding = new Thickness(10),
                 StrokeThickness = 1,
-                Stroke = (Brush)GetStaticResource("BorderColor")
+                Stroke = (Color)GetStaticResource("BorderColor")
             };
 
             var membershipNameSpan = new Span();

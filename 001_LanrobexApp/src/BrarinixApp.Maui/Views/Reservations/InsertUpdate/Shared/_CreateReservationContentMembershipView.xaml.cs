@@ -42,8 +42,8 @@ public partial class _CreateReservationContentMembershipView : ContentView
 		paymentTypeControl.SetValue(SfSegmentedControl.SegmentHeightProperty, 50d);
 		paymentTypeControl.SetValue(SfSegmentedControl.CornerRadiusProperty, new CornerRadius(25d));
 		paymentTypeControl.SetValue(SfSegmentedControl.VisibleSegmentsCountProperty, 3);
-		paymentTypeControl.Background = (Brush)FindResource("WhiteColor");
-		paymentTypeControl.Stroke = (Brush)FindResource("BorderColor");
+		paymentTypeControl.Background = (Color)FindResource("WhiteColor");
+		paymentTypeControl.Stroke = (Color)FindResource("BorderColor");
 		paymentTypeControl.SetBinding(SfSegmentedControl.SelectedIndexProperty, new Binding("SelectedPaymentTypeIndex", BindingMode.TwoWay));
 		paymentTypeControl.BackgroundColor = Colors.Transparent;
 		paymentTypeControl.SetBinding(SfSegmentedControl.ItemsSourceProperty, new Binding("PaymentTypes"));

@@ -45,7 +45,7 @@ public partial class PlanningPage : ContentPage, Shared.IInvalidatablePage
             Margin = new Thickness(0d, 0d, 10d, 0d),
             HorizontalOptions = LayoutOptions.End,
             VerticalOptions = LayoutOptions.Center,
-            Background = (Brush)FindPageResource("AccentColor"),
+            Background = (Color)FindPageResource("AccentColor"),
             HeightRequest = 30d
         };
         todayButton.SetBinding(SfButton.CommandProperty, new Binding("NavigateTodayCommand", source: planningVm));
