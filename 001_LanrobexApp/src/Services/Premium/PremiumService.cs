@@ -44,7 +44,7 @@ namespace Lanrobex.App.Services.Premium
                 var firstActiveClients = await ClientService.GetAllAsync(new ClientFilter()
                 {
                     IncludeDeleted = false
-                }, ClientSortEnum.CreationDate, savedServerAppConfiguration.FreeAccountMaxCustomerCount);
+                }, ClientSortEnum.CreationDate_Descending, savedServerAppConfiguration.FreeAccountMaxCustomerCount);
                 unlockedClientIds = firstActiveClients.Select(o => o.Id).ToList();
             }
 

@@ -165,6 +165,9 @@ public class ClientDao : BaseEntityDao<ClientEntity>
             case ClientSortEnum.CreationDate:
                 return $"CreationDate";
 
+            case ClientSortEnum.CreationDate_Descending:
+                return $"CreationDate DESC";
+
             default:
                 throw new NotImplementedException("Unexpected sortMode");
         }

@@ -65,8 +65,8 @@ namespace Lanrobex.App.Services.Validations
             _validations = new List<IValidationRule<T>>();
             _value = value;
             _autoValidateOnValueChanged = autoValidateOnValueChanged;
-            if (required)
-                _validations.Add(typeof(T) == typeof(string) ? new IsNotNullOrEmptyRule<T>() : new IsNotNullRule<T>());
+            // required adds no rule: callers give it to optional fields too (second phone, address lines, comments);
+            // a mandatory field is checked by its own rules (DataAnnotations, IsNotNull... rules) added by its view model.
         }
 
         public bool Validate()

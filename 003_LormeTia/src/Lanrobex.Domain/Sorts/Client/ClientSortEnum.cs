@@ -3,5 +3,6 @@ namespace Lanrobex.Domain.Sorts.Client;
 public enum ClientSortEnum
 {
     LastNameFirstName,
-    CreationDate
+    CreationDate,
+    CreationDate_Descending
 }

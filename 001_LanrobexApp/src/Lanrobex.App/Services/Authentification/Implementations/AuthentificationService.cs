@@ -93,7 +93,7 @@ public class AuthentificationService : IAuthentificationService
         }
 
         // Check if customer connected with a Dog Trainer account, which is not allowed
-        if (connectedUser.Role == RoleEnum.Trainer)
+        if (connectedUser.Role == RoleEnum.Client)
         {
             TitleMessageContent titleMessageContent = new(Resources_Strings.Login_ConnexionRefused, Resources_Strings.Login_AppForDogTrainer);
             WeakReferenceMessenger.Default.Send(new ShowPopupBadRole(titleMessageContent));
@@ -110,7 +110,7 @@ public class AuthentificationService : IAuthentificationService
             Password = request.Password,
             JwtToken = connectedUser.Token,
             UserIdConnected = connectedUser.UserId,
-            UserId = connectedUser.Role == RoleEnum.Client ? connectedUser.UserId : (currentConnectedUser != null && currentConnectedUser.UserIdConnected == connectedUser.UserId ? currentConnectedUser.UserId : connectedUser.UserId),
+            UserId = connectedUser.Role == RoleEnum.Trainer ? connectedUser.UserId : (currentConnectedUser != null && currentConnectedUser.UserIdConnected == connectedUser.UserId ? currentConnectedUser.UserId : connectedUser.UserId),
             Role = connectedUser.Role
         });
         if (!success)
