@@ -14,7 +14,7 @@ public class NavigationService : INavigationService
     public Task GoToLoginWithoutFingerprintAsync()
     {
         return GoToAsync(
-            $"//{nameof(LoginPage)}?{nameof(LoginViewModel.ShowFingerprintOnStartupParam)}={false}");
+            $"//{nameof(LoginPage)}?{nameof(LoginViewModel.ShowFingerprintOnStartupParam)}={(int)LoginViewModel.ShowFingerprintOnStartupEnum.No}");
     }
 
     public Task GoToPlanningPageAsync()

@@ -166,7 +166,7 @@ public class ClientDao : BaseEntityDao<ClientEntity>
                 return $"CreationDate";
 
             case ClientSortEnum.CreationDate_Descending:
-                return $"CreationDate DESC";
+                return $"CreationDate DESC, LastName, FirstName"; // the query appends COLLATE NOCASE ASC to the last column
 
             default:
                 throw new NotImplementedException("Unexpected sortMode");
