@@ -50,6 +50,7 @@ public static class LanrobexServer
         MembershipEndpoints.Map(app);
         OrganisationDataEndpoints.Map(app);
         ReservationEndpoints.Map(app);
+        ClosureEndpoints.Map(app);
         return app;
     }
 
