@@ -1,5 +1,5 @@
 // Stand-in for Microsoft.Maui.ApplicationModel.Communication (MAUI Essentials): e-mail, SMS and the phone dialer
-// return as a user who closes the composer would, sending nothing.
+// complete as the device's app would and print one line with what they were handed; nothing is sent.
 namespace Microsoft.Maui.ApplicationModel.Communication
 {
     public class EmailAttachment : Microsoft.Maui.Storage.FileBase
@@ -25,7 +25,11 @@ namespace Microsoft.Maui.ApplicationModel.Communication
 
     public static class Email
     {
-        public static Task ComposeAsync(EmailMessage message) => Task.CompletedTask;
+        public static Task ComposeAsync(EmailMessage message)
+        {
+            Console.WriteLine($"[email] to: {string.Join(", ", message.To ?? new())} bcc: {string.Join(", ", message.Bcc ?? new())} subject: {message.Subject} body: {message.Body} attachments: {string.Join(", ", message.Attachments.Select(o => o.FileName))}");
+            return Task.CompletedTask;
+        }
     }
 
     public class SmsMessage
@@ -52,7 +56,11 @@ namespace Microsoft.Maui.ApplicationModel.Communication
 
         sealed class NoSms : ISms
         {
-            public Task ComposeAsync(SmsMessage message) => Task.CompletedTask;
+            public Task ComposeAsync(SmsMessage message)
+            {
+                Console.WriteLine($"[sms] to: {string.Join(", ", message.Recipients)} body: {message.Body}");
+                return Task.CompletedTask;
+            }
         }
     }
 
@@ -67,9 +75,7 @@ namespace Microsoft.Maui.ApplicationModel.Communication
 
         sealed class NoPhoneDialer : IPhoneDialer
         {
-            public void Open(string number)
-            {
-            }
+            public void Open(string number) => Console.WriteLine($"[dialer] {number}");
         }
     }
 }

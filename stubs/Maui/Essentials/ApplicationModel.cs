@@ -1,6 +1,6 @@
 // Stand-in for Microsoft.Maui.ApplicationModel (MAUI Essentials): the main thread runs the action at once (there
 // is no UI thread here); AppInfo names this build; VersionTracking keeps its history in Preferences; Launcher,
-// Browser and Map answer as a user who backs out would (nothing is opened; TryOpenAsync answers false).
+// Browser and Map complete as the device's app would and print one line with what they were handed.
 using Microsoft.Maui.Storage;
 
 namespace Microsoft.Maui.ApplicationModel
@@ -105,11 +105,17 @@ namespace Microsoft.Maui.ApplicationModel
 
     public static class Launcher
     {
-        public static Task<bool> OpenAsync(Uri uri) => Task.FromResult(false);
+        public static Task<bool> OpenAsync(Uri uri) => Opened($"[launcher] {uri}");
 
-        public static Task<bool> OpenAsync(OpenFileRequest request) => Task.FromResult(false);
+        public static Task<bool> OpenAsync(OpenFileRequest request) => Opened($"[launcher] {request.File?.FullPath}");
 
-        public static Task<bool> TryOpenAsync(Uri uri) => Task.FromResult(false);
+        public static Task<bool> TryOpenAsync(Uri uri) => OpenAsync(uri);
+
+        internal static Task<bool> Opened(string line)
+        {
+            Console.WriteLine(line);
+            return Task.FromResult(true);
+        }
     }
 
     public enum BrowserLaunchMode
@@ -120,7 +126,7 @@ namespace Microsoft.Maui.ApplicationModel
 
     public static class Browser
     {
-        public static Task<bool> OpenAsync(string uri, BrowserLaunchMode launchMode) => Task.FromResult(false);
+        public static Task<bool> OpenAsync(string uri, BrowserLaunchMode launchMode) => Launcher.Opened($"[browser] {uri}");
     }
 
     public enum NavigationMode
@@ -146,7 +152,7 @@ namespace Microsoft.Maui.ApplicationModel
 
         sealed class NoMap : IMap
         {
-            public Task OpenAsync(Microsoft.Maui.Devices.Sensors.Location location, MapLaunchOptions options) => Task.CompletedTask;
+            public Task OpenAsync(Microsoft.Maui.Devices.Sensors.Location location, MapLaunchOptions options) => Launcher.Opened($"[map] {options?.Name} {location?.Latitude} {location?.Longitude}");
         }
     }
 }

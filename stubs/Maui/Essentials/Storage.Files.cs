@@ -1,5 +1,5 @@
 // Stand-in for the file types of Microsoft.Maui.Storage (MAUI Essentials): FileBase/FileResult/ReadOnlyFile name a
-// real file and open it; FilePicker answers as a user who cancels (null).
+// real file and open it; FilePicker answers with the file LANROBEX_PICKED_FILE names, else as a user who cancels (null).
 namespace Microsoft.Maui.Storage
 {
     public class FileBase
@@ -77,12 +77,16 @@ namespace Microsoft.Maui.Storage
 
     public static class FilePicker
     {
-        public static IFilePicker Default { get; } = new CancellingFilePicker();
+        public static IFilePicker Default { get; } = new NamedFilePicker();
 
-        /// <summary>No one is there to pick: the picker answers as a user who cancels.</summary>
-        sealed class CancellingFilePicker : IFilePicker
+        /// <summary>The file the run names (LANROBEX_PICKED_FILE); none named, the picker answers as a user who cancels.</summary>
+        sealed class NamedFilePicker : IFilePicker
         {
-            public Task<FileResult> PickAsync(PickOptions options = null) => Task.FromResult<FileResult>(null);
+            public Task<FileResult> PickAsync(PickOptions options = null)
+            {
+                string path = Environment.GetEnvironmentVariable("LANROBEX_PICKED_FILE");
+                return Task.FromResult(string.IsNullOrEmpty(path) || !File.Exists(path) ? null : new FileResult(path));
+            }
         }
     }
 }

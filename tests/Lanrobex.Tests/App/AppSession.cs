@@ -46,6 +46,8 @@ public class AppSession
     {
         Email = email ?? $"trainer{Guid.NewGuid():N}"[..20] + "@example.com";
         // First launch: skip the onboarding slides
+        if (Microsoft.Maui.ApplicationModel.VersionTracking.IsFirstLaunchEver)
+            await WaitForPageAsync<Lanrobex.App.ViewModels.OnBoarding.OnBoardingViewModel>();
         if (Page<Lanrobex.App.ViewModels.OnBoarding.OnBoardingViewModel>() is { } onBoarding)
             await RunAsync(onBoarding.GoToPreviousCommand);
         await RunAsync(Page<LoginViewModel>().RegisterCommand);
@@ -97,4 +99,28 @@ public class AppSession
 
     /// <summary>The popup on top of the popup stack.</summary>
     public static T Popup<T>() where T : class => MopupService.Instance.PopupStack.LastOrDefault() is { } popup ? (popup as T ?? popup.BindingContext as T) : null;
+}
+
+public static class Taps
+{
+    /// <summary>Runs a command that asks for a confirmation, and answers the confirmation popup with OK (or Cancel).</summary>
+    public static async Task RunAndConfirmAsync(ICommand command, bool ok = true, object parameter = null)
+    {
+        var run = AppSession.RunAsync(command, parameter);
+        await AppStart.WaitForAsync(() => AppSession.Popup<Lanrobex.App.Views._PopupOkCancel>() != null || run.IsCompleted, 10);
+        if (AppSession.Popup<Lanrobex.App.Views._PopupOkCancel>() is { } popup)
+            await AppSession.RunAsync(ok ? popup.OkCommand : popup.CancelCommand);
+        await run;
+    }
+
+    /// <summary>What the device stand-ins printed while <paramref name="action"/> ran.</summary>
+    public static async Task<string> DeviceOutputAsync(Func<Task> action)
+    {
+        var previous = Console.Out;
+        var output = new StringWriter();
+        Console.SetOut(output);
+        try { await action(); }
+        finally { Console.SetOut(previous); }
+        return output.ToString();
+    }
 }

@@ -3,6 +3,7 @@ using Lanrobex.App;
 using Lanrobex.App.Services.Configuration;
 using Lanrobex.App.Services.SQLiteAsyncConnectionSecure;
 using Lanrobex.App.TinyIoC;
+using Lanrobex.App.Services.SyncAutomate;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Maui;
 using Microsoft.Maui.Controls;
@@ -21,19 +22,37 @@ public static class AppStart
 
     public static async Task<string> StartAsync()
     {
-        // A new start, as in a new process: no messenger subscription is left from an earlier start.
+        // A new start, as in a new process: no messenger subscription, sync timer or database connection is left from an earlier start.
         WeakReferenceMessenger.Default.Reset();
-        IoC.RegisterSingleton<ISQLiteConnectionSecureConfiguration, SQLiteConnectionSecureConfiguration>(new SQLiteConnectionSecureConfiguration
+        try { IoC.Resolve<ISyncAutomateService>().StopSyncingAutomatically(); }
+        catch (NullReferenceException) { /* the earlier start never logged in: no timer */ }
+        DropBuiltSingletons();
+        var configuration = new SQLiteConnectionSecureConfiguration
         {
             DbFilePath = Path.Combine(Microsoft.Maui.Storage.FileSystem.AppDataDirectory, "LanrobexPro.db3"),
             DbPassword = IoC.Resolve<IConfigurationService>().GetStaticAppConfiguration().LocalDatabasePassword,
             DbFileCopyPath = Path.Combine(Microsoft.Maui.Storage.FileSystem.CacheDirectory, "LanrobexPro.db3"),
-        });
+        };
+        IoC.RegisterSingleton<ISQLiteConnectionSecureConfiguration, SQLiteConnectionSecureConfiguration>(configuration);
 
         await Task.Run(() => MauiProgram.CreateMauiApp().Services.GetRequiredService<IApplication>().CreateWindow(null));
 
         await WaitForAsync(() => !Location.Contains("StartupLoadingPage"));
         return Location;
+    }
+
+    /// <summary>A new process builds its services anew: the singletons the container built in an earlier start are dropped.</summary>
+    private static void DropBuiltSingletons()
+    {
+        var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Instance;
+        object container = typeof(IoC).GetField("container", flags).GetValue(null);
+        var registrations = (System.Collections.IDictionary)container.GetType().GetField("registrations", flags).GetValue(container);
+        foreach (object registration in registrations.Values)
+        {
+            var implementation = (Type)registration.GetType().GetField("Implementation").GetValue(registration);
+            if (!implementation.IsInterface && !implementation.IsAbstract)
+                registration.GetType().GetField("Instance").SetValue(registration, null);
+        }
     }
 
     public static async Task<bool> WaitForAsync(Func<bool> condition, int seconds = 30)
