@@ -64,4 +64,105 @@ public class AccountTests
         Assert.Equal(Resources_Strings.Login_Validation_Failed, AppSession.Popup<Lanrobex.App.Views._PopUpExceptionView>()?.PopUpBody);
         Assert.Equal("//LoginPage", AppStart.Location);
     }
+
+    [Fact]
+    public async Task LogOut_TheFingerprintDeclines_ForgotAndResetThePasswordByAppLink_ThenLogInWithTheNewOne()
+    {
+        var session = await AppSession.LoggedInAsync();
+
+        await Taps.RunAndConfirmAsync(AppShellViewModel.Current.LogoutCommand);
+        Assert.StartsWith("//LoginPage", AppStart.Location);
+        Assert.True(string.IsNullOrEmpty((await new ConnectedUserInfoDao().GetSingletonAsync()).JwtToken));
+
+        var login = await AppSession.WaitForPageAsync<LoginViewModel>();
+        await AppSession.RunAsync(login.SignInWithFingerprintCommand);
+        Assert.StartsWith("//LoginPage", AppStart.Location);
+
+        await AppSession.RunAsync(login.PasswordForgottenCommand);
+        var forgot = await AppSession.WaitForPageAsync<ForgotPasswordViewModel>();
+        forgot.Email.Value = session.Email;
+        await AppSession.RunAsync(forgot.SendPasswordResetLinkCommand);
+        Assert.True(forgot.IsSentSuccessfully);
+
+        Lanrobex.App.App.CurrentApp.OnAppLinkRequestReceived(session.Store.Mails.Last(mail => mail.Link.Contains("resetPassword")).Link);
+        var reset = await AppSession.WaitForPageAsync<ResetPasswordViewModel>();
+        reset.Password.Value = reset.ConfirmPassword.Value = "N3wPassw0rd!";
+        await AppSession.RunAsync(reset.ResetPasswordCommand);
+        Assert.True(reset.IsSuccess, reset.ErrorMessage);
+        await AppSession.RunAsync(reset.GoToConnectionCommand);
+
+        await session.LoginAsync("N3wPassw0rd!");
+        Assert.StartsWith("//tabRoute/PlanningPage", AppStart.Location);
+    }
+
+    [Fact]
+    public async Task ADataManager_ChoosesTheTrainerToActAs()
+    {
+        var session = await AppSession.StartServerAsync();
+        AppStart.NewDataFolder();
+        await AppStart.StartAsync();
+        await session.RegisterAsync();
+        session.User.Role = Lanrobex.Domain.Enum.RoleEnum.Administrator;
+
+        await session.LoginAsync(actAsEmail: session.Email);
+
+        Assert.StartsWith("//tabRoute/PlanningPage", AppStart.Location);
+        Assert.Equal(session.User.User.Id, (await new ConnectedUserInfoDao().GetSingletonAsync()).UserId);
+    }
+
+    [Fact]
+    public async Task TheAccountPage_ShowsNoSubscription_EditsTheProfile_OpensBillingAndPricing_AndDeletesTheAccount()
+    {
+        var session = await AppSession.LoggedInAsync();
+
+        await AppSession.RunAsync(((FlyoutHeaderViewModel)((BindableObject)Shell.Current.FlyoutHeader).BindingContext).PressedCommand);
+        var account = await AppSession.WaitForPageAsync<AccountViewModel>();
+        await AppStart.WaitForAsync(() => account.IsInitialized);
+        Assert.False(account.IsSubscribed);
+        Assert.False(account.SomeoneElseInOrganisationHasSubscriptionInAction);
+
+        account.UserName.Value = "Alice Trainer";
+        await AppSession.RunAsync(account.UpdateAccountCommand);
+        Assert.Equal("Alice Trainer", session.Store.Find<UserDto>(session.OrganisationId, session.User.User.Id).UserName);
+        Assert.Equal("Alice Trainer", (await new AccountDao().GetSingletonAsync()).UserUserName);
+
+        string opened = await Taps.DeviceOutputAsync(async () =>
+        {
+            await AppSession.RunAsync(account.ManageBillingInformationCommand);
+            await AppSession.RunAsync(account.GoToPricingCommand);
+        });
+        Assert.Contains($"{session.Server.Urls.First()}/billing/", opened);
+        Assert.Contains($"{session.Server.Urls.First()}/pricing?token=", opened);
+
+        var deleting = AppSession.RunAsync(account.ShowDeleteAccountCommand);
+        await AppStart.WaitForAsync(() => AppSession.Popup<PopUpDeleteAccountViewModel>() != null);
+        var popup = AppSession.Popup<PopUpDeleteAccountViewModel>();
+        popup.ConfirmationPhrase.Value = PopUpDeleteAccountViewModel.GOODBYE;
+        await popup.DeleteCommand.ExecuteAsync(null);
+        await AppStart.WaitForAsync(() => AppSession.Popup<Lanrobex.App.Views._PopupOkCancel>() != null);
+        await AppSession.RunAsync(AppSession.Popup<Lanrobex.App.Views._PopupOkCancel>().OkCommand);
+        await deleting;
+        Assert.False(session.Store.UsersByEmail.ContainsKey(session.Email));
+        Assert.True(await AppStart.WaitForAsync(() => AppStart.Location.StartsWith("//LoginPage"), 10));
+    }
+
+    [Fact]
+    public async Task AClientSavedOnOneDevice_IsPushed_AndArrivesOnASecondDevicesSync()
+    {
+        var session = await AppSession.LoggedInAsync();
+        var client = new ClientEntity { Id = Guid.NewGuid(), OrganisationId = session.OrganisationId, FirstName = "Jane", LastName = "Doe", Phone1 = "0601020304", IsEnabled = true, HasPendingInsert = true, CreationDate = DateTime.Now };
+
+        await IoC.Resolve<IClientService>().SaveAsync(new ClientChange(client));
+
+        Assert.Equal("Doe", session.Store.Find<ClientDto>(session.OrganisationId, client.Id)?.LastName);
+        var saved = await new ClientDao().FindAsync(client.Id);
+        Assert.False(saved.HasPendingInsert || saved.HasPendingUpdate);
+
+        AppStart.NewDataFolder();
+        await AppStart.StartAsync();
+        await AppSession.RunAsync(AppSession.Page<Lanrobex.App.ViewModels.OnBoarding.OnBoardingViewModel>()?.GoToPreviousCommand ?? new CommunityToolkit.Mvvm.Input.AsyncRelayCommand(() => Task.CompletedTask));
+        await session.LoginAsync();
+
+        Assert.Equal("Jane", (await new ClientDao().FindAsync(client.Id))?.FirstName);
+    }
 }

@@ -59,7 +59,7 @@ public class AppSession
     }
 
     /// <summary>From the login page: sign in with the registered e-mail and password, then wait for the planning.</summary>
-    public async Task LoginAsync(string password = null)
+    public async Task LoginAsync(string password = null, string actAsEmail = null)
     {
         if (Page<RegisterCompletedViewModel>() is { } registerCompleted)
             await RunAsync(registerCompleted.GoBackToLoginCommand);
@@ -67,11 +67,11 @@ public class AppSession
         login.Email.Value = Email;
         login.Password.Value = password ?? Password;
         await RunAsync(login.SignInCommand);
-        await PassLoginStepsAsync();
+        await PassLoginStepsAsync(actAsEmail);
     }
 
     /// <summary>After the sign-in: accept the terms, keep the login security choices, wait for the data loading to end on the planning.</summary>
-    public static async Task PassLoginStepsAsync()
+    public static async Task PassLoginStepsAsync(string actAsEmail = null)
     {
         for (int step = 0; step < 300 && !AppStart.Location.StartsWith("//tabRoute/PlanningPage"); step++)
         {
@@ -81,7 +81,10 @@ public class AppSession
             else if (page?.BindingContext is LoginSecurityViewModel security)
                 await RunAsync(security.SignInCommand);
             else if (page?.BindingContext is UserSelectorViewModel selector)
+            {
+                selector.UserEmail = actAsEmail;
                 await RunAsync(selector.ValidateCommand);
+            }
             await AppStart.WaitForAsync(() => Shell.Current.CurrentPage != page, 10);
         }
     }
