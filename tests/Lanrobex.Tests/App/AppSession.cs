@@ -45,7 +45,9 @@ public class AppSession
     public async Task RegisterAsync(string email = null)
     {
         Email = email ?? $"trainer{Guid.NewGuid():N}"[..20] + "@example.com";
-        // First launch: skip the onboarding slides
+        // First launch: skip the onboarding slides (pushed once the login page is shown)
+        if (Microsoft.Maui.ApplicationModel.VersionTracking.IsFirstLaunchEver)
+            await AppStart.WaitForAsync(() => Page<Lanrobex.App.ViewModels.OnBoarding.OnBoardingViewModel>() != null, 5);
         if (Page<Lanrobex.App.ViewModels.OnBoarding.OnBoardingViewModel>() is { } onBoarding)
             await RunAsync(onBoarding.GoToPreviousCommand);
         await RunAsync(Page<LoginViewModel>().RegisterCommand);

@@ -681,7 +681,7 @@ namespace Lanrobex.App.ViewModels.Clients.Detail
             var membershipStatusClient = await MembershipService.CalculateMembershipStatusByClientAsync(ClientId);
             MembershipStatus = membershipStatusClient.MembershipStatusEnum;
 
-            var membershipViewModels = await MembershipItemViewModel.BuildMembershipItemsAsync(ClientId, [MembershipStatusEnum.Ongoing, MembershipStatusEnum.Ongoing]);
+            var membershipViewModels = await MembershipItemViewModel.BuildMembershipItemsAsync(ClientId, [MembershipStatusEnum.Ongoing, MembershipStatusEnum.Suspended]);
             membershipViewModels.ForEach(membershipViewModel =>
             {
                 membershipViewModel.ClickedCommand = new AsyncRelayCommand(async () =>

@@ -19,9 +19,8 @@ public partial class ClosureListPage : ContentPage, IAwaitablePage<ChangedEnum>
 	private SfListView listView;
 	private _FloatingActionButton floatingActionButton;
 
-	public ClosureListPage()
+	public ClosureListPage() : this(null)
 	{
-		InitializeComponent();
 	}
 
 	private void InitializeComponent()
