@@ -1,4 +1,5 @@
-// Stand-in for Microsoft.Maui.Devices.Sensors (MAUI Essentials): geocoding finds nothing here (no geocoder).
+// Stand-in for Microsoft.Maui.Devices.Sensors (MAUI Essentials): geocoding finds only the addresses a run names in
+// Geocoding.KnownAddresses (no geocoder here).
 namespace Microsoft.Maui.Devices.Sensors
 {
     public class Location
@@ -23,9 +24,13 @@ namespace Microsoft.Maui.Devices.Sensors
     {
         public static IGeocoding Default { get; } = new NoGeocoding();
 
+        /// <summary>The places this device's geocoder knows, by address (none unless a run names some).</summary>
+        public static System.Collections.Concurrent.ConcurrentDictionary<string, Location> KnownAddresses { get; } = new();
+
         sealed class NoGeocoding : IGeocoding
         {
-            public Task<IEnumerable<Location>> GetLocationsAsync(string address) => Task.FromResult(Enumerable.Empty<Location>());
+            public Task<IEnumerable<Location>> GetLocationsAsync(string address) =>
+                Task.FromResult(KnownAddresses.TryGetValue(address, out var location) ? new[] { location } : Enumerable.Empty<Location>());
         }
     }
 }

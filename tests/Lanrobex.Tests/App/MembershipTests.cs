@@ -35,24 +35,12 @@ public class MembershipTests
         var session = await AppSession.LoggedInAsync();
         var client = await OpenNewClientAsync("Martin");
 
-        var adding = AppSession.RunAsync(client.AddMembershipCommand);
-        var shopping = await AppSession.WaitForPageAsync<ShoppingListPageViewModel>();
-        await AppStart.WaitForAsync(() => shopping.IsInitialized);
-        var offers = shopping.ShoppingListViewModel.ShoppingItems.Where(o => o.IsBasedOnOffer).ToList();
-        await AppSession.RunAsync(offers[0].AddCommand);
-        var customizing = AppSession.RunAsync(offers[1].CustomizeCommand);
-        var customization = await AppSession.WaitForPageAsync<EditShoppingPageViewModel>();
-        foreach (var activity in customization.EditMembershipViewModel.MemberShipActivities)
-            (activity.HasLimitedUnits, activity.RemainingUnitCount.Value) = (true, "3");
-        await AppSession.RunAsync(customization.OkCommand);
-        await customizing;
-        await AppSession.RunAsync(offers[1].AddCommand);
-        await AppSession.RunAsync(shopping.SaveCommand);
-        await adding;
+        var plain = await AddMembershipAsync(client);
+        await AddMembershipAsync(client, 1, membership => { foreach (var activity in membership.MemberShipActivities) (activity.HasLimitedUnits, activity.RemainingUnitCount.Value) = (true, "3"); });
 
         Assert.Equal(2, client.Memberships.Count);
         Assert.All(client.Memberships.SelectMany(o => o.MembershipActivities), o => Assert.True(o.RemainingUnitCount > 0));
-        Assert.All(client.Memberships.Single(o => o.Name != offers[0].Name).MembershipActivities, o => Assert.Equal(3, o.RemainingUnitCount));
+        Assert.All(client.Memberships.Single(o => o.Name != plain.Name).MembershipActivities, o => Assert.Equal(3, o.RemainingUnitCount));
         Assert.True(await AppStart.WaitForAsync(() => session.Store.Alive<MembershipDto>(session.OrganisationId).Count == 2, 10));
         _ = AppSession.RunAsync(client.ShowMembershipHistoryCommand);
         var list = await AppSession.WaitForPageAsync<ClientMembershipListViewModel>();
@@ -157,15 +145,16 @@ public class MembershipTests
         Assert.Equal(endDate.AddDays(5), (await IoC.Resolve<IMembershipService>().FindAsync(detail.MembershipId)).EndDate);
     }
 
-    /// <summary>A client made as the client wizard saves it (its client step, then ClientService), opened from the clients tab.</summary>
-    private static async Task<ClientViewModel> OpenNewClientAsync(string lastName)
+    /// <summary>A client made as the client wizard saves it (its client step, then ClientService), opened from the refreshed clients tab.</summary>
+    internal static async Task<ClientViewModel> OpenNewClientAsync(string lastName, string city = null)
     {
         var editClient = new EditClientViewModel();
         await editClient.InitializeAsync();
-        editClient.LastName.Value = lastName;
+        (editClient.LastName.Value, editClient.City.Value) = (lastName, city);
         await IoC.Resolve<IClientService>().SaveAsync(await editClient.GetClientChangeAsync());
         await Shell.Current.GoToAsync("//tabRoute/ClientsPage");
         var clients = await AppSession.WaitForPageAsync<ClientsPageViewModel>();
+        await AppSession.RunAsync(clients.RefreshCommand);
         await AppStart.WaitForAsync(() => clients.ClientsViewModel.Clients.Any(o => o.FullName.Contains(lastName)));
         _ = AppSession.RunAsync(clients.ClientClickedCommand, clients.ClientsViewModel.Clients.First(o => o.FullName.Contains(lastName)));
         var client = await AppSession.WaitForPageAsync<ClientViewModel>();
@@ -173,16 +162,31 @@ public class MembershipTests
         return client;
     }
 
-    /// <summary>The client's first offer added as a membership (the offer with a duration), then its detail opened.</summary>
-    private static async Task<MembershipDetailViewModel> OpenMembershipAsync(ClientViewModel client)
+    /// <summary>The client's "add membership": an offer added, customised first when asked, and saved.</summary>
+    internal static async Task<ShoppingItemViewModel> AddMembershipAsync(ClientViewModel client, int offer = 0, Action<EditMembershipViewModel> customise = null)
     {
         var adding = AppSession.RunAsync(client.AddMembershipCommand);
         var shopping = await AppSession.WaitForPageAsync<ShoppingListPageViewModel>();
         await AppStart.WaitForAsync(() => shopping.IsInitialized);
-        await AppSession.RunAsync(shopping.ShoppingListViewModel.ShoppingItems.First(o => o.IsBasedOnOffer).AddCommand);
+        var item = shopping.ShoppingListViewModel.ShoppingItems.Where(o => o.IsBasedOnOffer).ElementAt(offer);
+        if (customise != null)
+        {
+            var customizing = AppSession.RunAsync(item.CustomizeCommand);
+            var customization = await AppSession.WaitForPageAsync<EditShoppingPageViewModel>();
+            customise(customization.EditMembershipViewModel);
+            await AppSession.RunAsync(customization.OkCommand);
+            await customizing;
+        }
+        await AppSession.RunAsync(item.AddCommand);
         await AppSession.RunAsync(shopping.SaveCommand);
         await adding;
-        await AppStart.WaitForAsync(() => !client.Memberships.Single().IsPending);
+        return item;
+    }
+
+    /// <summary>The client's first offer added as a membership, then its detail opened.</summary>
+    private static async Task<MembershipDetailViewModel> OpenMembershipAsync(ClientViewModel client)
+    {
+        await AddMembershipAsync(client);
         _ = AppSession.RunAsync(client.Memberships.Single().ClickedCommand);
         var detail = await AppSession.WaitForPageAsync<MembershipDetailViewModel>();
         await AppStart.WaitForAsync(() => detail.MembershipActivities.Any());
