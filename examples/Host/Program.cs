@@ -21,9 +21,10 @@ ResourceHelper.Init(1);
 var mauiApp = MauiProgram.CreateMauiApp();
 mauiApp.Services.GetRequiredService<IApplication>().CreateWindow(null);
 
-// Start-up navigates away from the StartupLoadingPage once the database is ready.
+// Start-up navigates away from the StartupLoadingPage once the database is ready (and from the DataLoadingPage once a
+// logged-in user's start-up sync is done).
 var deadline = DateTime.Now.AddSeconds(30);
-while (DateTime.Now < deadline && (Shell.Current?.CurrentState?.Location?.OriginalString ?? "").Contains("StartupLoadingPage"))
+while (DateTime.Now < deadline && (Shell.Current?.CurrentState?.Location?.OriginalString ?? "") is var location && (location.Contains("StartupLoadingPage") || location.Contains("DataLoadingPage")))
 {
     await Task.Delay(100);
 }

@@ -11,6 +11,12 @@ using Lanrobex.Application.Resources;
 using Lanrobex.Application.Responses.Account;
 using Lanrobex.Application.Responses.Client;
 using Microsoft.Maui.Controls;
+using CommunityToolkit.Mvvm.Messaging;
+using Lanrobex.App.Services.Sync;
+using Lanrobex.App.ViewModels.Base.MessageKeys;
+using Lanrobex.App.ViewModels.Shared;
+using Lanrobex.App.ViewModels.Clients.List;
+using Lanrobex.Domain.Enum;
 using Xunit;
 
 namespace Lanrobex.Tests.App;
@@ -164,5 +170,31 @@ public class AccountTests
         await session.LoginAsync();
 
         Assert.Equal("Jane", (await new ClientDao().FindAsync(client.Id))?.FirstName);
+    }
+
+    [Fact]
+    public async Task TheSyncBar_PushesOfflineChanges_PullToRefreshAndTheTimer_BringTheServersRows()
+    {
+        var session = await AppSession.LoggedInAsync(settings => settings.MinSyncDelayInSec = 1);
+        var states = new List<SyncStateChanged>();
+        WeakReferenceMessenger.Default.Register<SyncStateChangedMessage>(states, (recipient, message) => states.Add(message.Value));
+        // A client saved while the push could not reach the server: still pending
+        var offline = new ClientEntity { Id = Guid.NewGuid(), OrganisationId = session.OrganisationId, LastName = "Offline", Phone1 = "0601020304", IsEnabled = true, HasPendingInsert = true, CreationDate = DateTime.Now };
+        await new ClientDao().InsertOrReplaceAsync(offline);
+
+        await AppSession.RunAsync(SyncBarViewModel.Current.SyncCommand);
+
+        Assert.NotNull(session.Store.Find<ClientDto>(session.OrganisationId, offline.Id));
+        Assert.False((await new ClientDao().FindAsync(offline.Id)).HasPendingInsert);
+        Assert.Equal(SyncStateEnum.NoPendingChanges, states.Last().NewState.SyncStateEnum);
+
+        ClientDto Written(string name) => session.Store.Upsert(session.OrganisationId, new ClientDto { Id = Guid.NewGuid(), OrganisationId = session.OrganisationId, LastName = name, Phone1 = "0601020304", IsEnabled = true, CreationDate = DateTimeOffset.Now });
+        var fromServer = Written("Pulled");
+        await Shell.Current.GoToAsync("//tabRoute/ClientsPage");
+        await AppSession.RunAsync((await AppSession.WaitForPageAsync<ClientsPageViewModel>()).RefreshCommand);
+        Assert.NotNull(await new ClientDao().FindAsync(fromServer.Id));
+
+        var byTimer = Written("Timer");
+        Assert.True(await AppStart.WaitForAsync(() => new ClientDao().FindAsync(byTimer.Id).Result != null, 20));
     }
 }

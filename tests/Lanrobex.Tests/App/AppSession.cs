@@ -31,9 +31,10 @@ public class AppSession
     }
 
     /// <summary>A new server, a first start of the app, a user registered and logged in through the app's pages.</summary>
-    public static async Task<AppSession> LoggedInAsync()
+    public static async Task<AppSession> LoggedInAsync(Action<ServerSettings> configure = null)
     {
         var session = await StartServerAsync();
+        configure?.Invoke(session.Settings);
         AppStart.NewDataFolder();
         await AppStart.StartAsync();
         await session.RegisterAsync();
