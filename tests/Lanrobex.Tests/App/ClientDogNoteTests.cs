@@ -6,6 +6,7 @@ using Lanrobex.App.ViewModels.Clients.List;
 using Lanrobex.App.ViewModels.Notes.Detail;
 using Lanrobex.App.ViewModels.Notes.List;
 using Lanrobex.App.ViewModels.Reservations.List;
+using Lanrobex.App.Views;
 using Lanrobex.App.Views.Clients.List;
 using Lanrobex.Application.Responses.Client;
 using Lanrobex.Application.Responses.OrganisationData;
@@ -69,6 +70,30 @@ public class ClientDogNoteTests
         await AppSession.RunAsync(note.SaveCommand);
         notes = await AppSession.WaitForPageAsync<NoteListViewModel>();
         Assert.Equal("Works well", (await new NoteDao().GetAllAsync()).Single().Text);
+        _ = AppSession.RunAsync(notes.Notes[0].NoteClickedCommand);
+        note = await AppSession.WaitForPageAsync<NoteViewModel>();
+        await AppStart.WaitForAsync(() => note.ShowActions);
+        await ConfirmAsync(note.DeleteCommand);
+        await AppSession.WaitForPageAsync<NoteListViewModel>();
+        Assert.True(await AppStart.WaitForAsync(() => notes.Notes.Count == 0));
+        Assert.True((await new NoteDao().GetAllAsync()).Single().IsDeleted);
+        await Shell.Current.Navigation.PopAsync();
+
+        // Archiving the client archives its dogs; unarchiving brings them back
+        var dogDao = new DogDao();
+        await ConfirmAsync(client.ArchiveUnarchiveCommand);
+        Assert.False(client.IsEnabled);
+        Assert.False((await dogDao.GetAllAsync()).Single().IsEnabled);
+        await ConfirmAsync(client.ArchiveUnarchiveCommand);
+        Assert.True((await dogDao.GetAllAsync()).Single().IsEnabled);
+
+        // Deleting the client deletes its dogs and memberships
+        await ConfirmAsync(client.DeleteCommand);
+        await AppSession.WaitForPageAsync<ClientsPageViewModel>();
+        Assert.True(await AppStart.WaitForAsync(() => clients.ClientsViewModel.ClientCount == 0));
+        Assert.All(await dogDao.GetAllAsync(), dog => Assert.True(dog.IsDeleted));
+        Assert.All(await new MembershipDao().GetAllAsync(), membership => Assert.True(membership.IsDeleted));
+        NoError();
     }
 
     // The levels the server seeds carry no image, while every level has one (LevelDto.OrganisationImageId): give each its image before the login sync.
@@ -89,7 +114,16 @@ public class ClientDogNoteTests
 
     private const string Png = "iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mP8z8DwHwAFBQIAX8jx0gAAAABJRU5ErkJggg==";
 
-    private static void NoError() => Assert.Null(AppSession.Popup<Lanrobex.App.Views._PopUpExceptionView>());
+    // Runs a command that asks for a confirmation, and confirms
+    private static async Task ConfirmAsync(System.Windows.Input.ICommand command)
+    {
+        var running = AppSession.RunAsync(command);
+        Assert.True(await AppStart.WaitForAsync(() => AppSession.Popup<_PopupOkCancel>() != null, 10));
+        await AppSession.RunAsync(AppSession.Popup<_PopupOkCancel>().OkCommand);
+        await running;
+    }
+
+    private static void NoError() => Assert.Null(AppSession.Popup<_PopUpExceptionView>());
 
     private static async Task<ClientsPageViewModel> OpenClientsAsync()
     {
