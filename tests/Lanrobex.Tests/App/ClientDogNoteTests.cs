@@ -7,7 +7,11 @@ using Lanrobex.App.ViewModels.Notes.Detail;
 using Lanrobex.App.ViewModels.Notes.List;
 using Lanrobex.App.ViewModels.Reservations.List;
 using Lanrobex.App.Views;
+using Lanrobex.App.ViewModels.Shared.Messaging;
 using Lanrobex.App.Views.Clients.List;
+using Lanrobex.App.Views.Shared;
+using Lanrobex.Application.Resources;
+using Lanrobex.Domain.Filters.Client;
 using Lanrobex.Application.Responses.Client;
 using Lanrobex.Application.Responses.OrganisationData;
 using Lanrobex.Domain.Enum;
@@ -96,6 +100,88 @@ public class ClientDogNoteTests
         NoError();
     }
 
+    // D1 search and filters (activity, status), D9 pre-filtered list, D8 message a selection, D5/D6 archive and delete a selection
+    [Fact]
+    public async Task ClientList_Search_Filter_Selection()
+    {
+        var session = await LoggedInAsync();
+        var clients = await OpenClientsAsync();
+        await CreateClientAsync(clients, "Anna", "Martin", "Rex", offer: 0, email: "anna@example.com");
+        await CreateClientAsync(clients, "Bob", "Durand", null, offer: null);
+        var list = clients.ClientsViewModel;
+
+        list.SearchText = "Mart";
+        await AppSession.RunAsync(list.SearchCommand, list.SearchText);
+        Assert.True(await AppStart.WaitForAsync(() => list.ClientCount == 1));
+        list.ClearFilterCommand.Execute(null);
+        Assert.True(await AppStart.WaitForAsync(() => list.ClientCount == 2));
+
+        var filter = await ShowFilterAsync(list);
+        var annasActivityId = (await new MembershipActivityDao().GetAllAsync()).First().ActivityId;
+        filter.FilterActivityItems.Single(item => item.Value.Id == annasActivityId).IsChecked = true;
+        await CloseFilterAsync(list, 1);
+        Assert.Contains("Anna", list.Clients.Single().FullName);
+        list.ClearFilterCommand.Execute(null);
+        filter = await ShowFilterAsync(list);
+        filter.IncludeMembershipOngoing = false;
+        await CloseFilterAsync(list, 1);
+        Assert.Contains("Bob", list.Clients.Single().FullName);
+        list.ClearFilterCommand.Execute(null);
+        Assert.True(await AppStart.WaitForAsync(() => list.ClientCount == 2));
+
+        var filteredPage = new FilteredClientsPage("Ongoing", new ClientFilter { IncludeMembershipNone = false, IncludeDisabled = false });
+        await Shell.Current.Navigation.PushAsync(filteredPage);
+        var filtered = await AppSession.WaitForPageAsync<FilteredClientsPageViewModel>();
+        Assert.True(await AppStart.WaitForAsync(() => filtered.ClientsViewModel?.ClientCount == 1));
+        Assert.Contains("Anna", filtered.ClientsViewModel.Clients.Single().FullName);
+        await Shell.Current.Navigation.PopAsync();
+
+        await AppSession.RunAsync(clients.SelectAllCommand);
+        Assert.Equal(2, list.SelectedClientsCount);
+        await AppSession.RunAsync(clients.SendMessageToSelectionCommand);
+        var message = await AppSession.WaitForPageAsync<EditMessageViewModel>();
+        await AppStart.WaitForAsync(() => message.EmailRecipients?.Count == 1);
+        message.Message.Value = "Class moved to 10am";
+        await AppSession.RunAsync(message.ComposeEmailCommand);
+        Assert.Equal(ChangedEnum.Changed, message.Result);
+        await Shell.Current.Navigation.PopAsync();
+
+        await ConfirmAsync(clients.ArchiveSelectionCommand);
+        Assert.True(await AppStart.WaitForAsync(() => list.ClientCount == 0));
+        Assert.All(await new ClientDao().GetAllAsync(), client => Assert.False(client.IsEnabled));
+        filter = await ShowFilterAsync(list);
+        filter.IncludeDisabled = true;
+        await CloseFilterAsync(list, 2);
+
+        await AppSession.RunAsync(clients.SelectAllCommand);
+        var deleting = AppSession.RunAsync(clients.DeleteSelectionCommand);
+        Assert.True(await AppStart.WaitForAsync(() => AppSession.Popup<_PopupMultipleButtons>() != null, 10));
+        ((Layout)AppSession.Popup<_PopupMultipleButtons>().Content).Children.OfType<Button>().Single(button => button.Text == Resources_Strings.Generic_DeleteAnyway).SendClicked();
+        await deleting;
+        Assert.True(await AppStart.WaitForAsync(() => list.ClientCount == 0));
+        Assert.All(await new ClientDao().GetAllAsync(), client => Assert.True(client.IsDeleted));
+        NoError();
+    }
+
+    private static async Task<ClientFilterViewModel> ShowFilterAsync(ClientsViewModel list)
+    {
+        filtering = AppSession.RunAsync(list.ShowFilterCommand);
+        await AppStart.WaitForAsync(() => AppSession.Popup<_PopupFilterPage>() != null);
+        return ((ClientFilterView)FilterView()).ViewModel;
+    }
+
+    private static Task filtering;
+
+    // The filter view the popup shows (its x:Name field contentView)
+    private static View FilterView() => ((ContentView)typeof(_PopupFilterPage).GetField("contentView", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(AppSession.Popup<_PopupFilterPage>())).Content;
+
+    private static async Task CloseFilterAsync(ClientsViewModel list, int expectedCount)
+    {
+        await AppSession.RunAsync(AppSession.Popup<_PopupFilterPage>().CloseCommand);
+        await filtering;
+        Assert.True(await AppStart.WaitForAsync(() => list.ClientCount == expectedCount && !list.IsBusy));
+    }
+
     // The levels the server seeds carry no image, while every level has one (LevelDto.OrganisationImageId): give each its image before the login sync.
     private static async Task<AppSession> LoggedInAsync()
     {
@@ -131,7 +217,7 @@ public class ClientDogNoteTests
         return await AppSession.WaitForPageAsync<ClientsPageViewModel>();
     }
 
-    private static async Task CreateClientAsync(ClientsPageViewModel clients, string firstName, string lastName, string dogName)
+    private static async Task CreateClientAsync(ClientsPageViewModel clients, string firstName, string lastName, string dogName, int? offer = 0, string email = null)
     {
         int count = clients.ClientsViewModel.ClientCount;
         _ = AppSession.RunAsync(clients.ShowClientMenuCommand);
@@ -141,11 +227,13 @@ public class ClientDogNoteTests
         await AppStart.WaitForAsync(() => wizard.IsInitialized);
         wizard.EditClientViewModel.FirstName.Value = firstName;
         wizard.EditClientViewModel.LastName.Value = lastName;
+        wizard.EditClientViewModel.Email.Value = email;
         await AppSession.RunAsync(wizard.GoToNextCommand);
         wizard.EditDogViewModel.Name.Value = dogName;
         wizard.EditDogViewModel.Level = wizard.EditDogViewModel.Levels[0];
         await AppSession.RunAsync(dogName == null ? wizard.SkipStep2Command : wizard.GoToNextCommand);
-        await AppSession.RunAsync(wizard.ShoppingListViewModel.ShoppingItems[0].AddCommand);
+        if (offer.HasValue)
+            await AppSession.RunAsync(wizard.ShoppingListViewModel.ShoppingItems[offer.Value].AddCommand);
         await AppSession.RunAsync(wizard.GoToNextCommand);
         Assert.Equal(4, wizard.CurrentStep);
         await AppSession.RunAsync(wizard.GoToNextCommand);
