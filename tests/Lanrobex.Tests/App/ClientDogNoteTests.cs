@@ -3,7 +3,12 @@ using Lanrobex.App.Database.Dog;
 using Lanrobex.App.ViewModels.Clients.Detail;
 using Lanrobex.App.ViewModels.Clients.InsertUpdate;
 using Lanrobex.App.ViewModels.Clients.List;
+using Lanrobex.App.ViewModels.Dogs.Detail;
+using Lanrobex.App.ViewModels.Dogs.InsertUpdate;
+using Lanrobex.App.ViewModels.Dogs.List;
 using Lanrobex.App.ViewModels.Notes.Detail;
+using Lanrobex.App.Services.Dog;
+using Lanrobex.Application.Responses.Dog;
 using Lanrobex.App.ViewModels.Notes.List;
 using Lanrobex.App.ViewModels.Reservations.List;
 using Lanrobex.App.Views;
@@ -163,6 +168,125 @@ public class ClientDogNoteTests
         NoError();
     }
 
+    // E2 create a dog for an existing and for a new client, E1 list/search/filter, E5 detail with vaccine/licence ticked,
+    // E4 edit, E8 levels, E9 reservation history, E6 archive/unarchive, E7 delete, E3 add a dog from the client's page
+    [Fact]
+    public async Task Dog_Create_List_Detail_Edit_Levels_Archive_Delete()
+    {
+        var session = await LoggedInAsync();
+        var clients = await OpenClientsAsync();
+        await CreateClientAsync(clients, "Anna", "Martin", null, offer: null);
+        await Shell.Current.GoToAsync("//tabRoute/DogsPage");
+        var dogsPage = await AppSession.WaitForPageAsync<DogsPageViewModel>();
+        var dogs = dogsPage.DogsViewModel;
+
+        var wizard = await StartCreateDogAsync(dogs);
+        await AppSession.RunAsync(wizard.ExistsClientViewModel.ExistingClientCommand);
+        Assert.True(await AppStart.WaitForAsync(() => wizard.CurrentStep == 2 && wizard.SelectClientViewModel.ClientsViewModel.ClientCount == 1));
+        await AppSession.RunAsync(wizard.SelectClientViewModel.ClientClickedCommand, wizard.SelectClientViewModel.ClientsViewModel.Clients[0]);
+        await FinishCreateDogAsync(wizard, dogs, "Rex", 1);
+        wizard = await StartCreateDogAsync(dogs);
+        await AppSession.RunAsync(wizard.ExistsClientViewModel.NewClientCommand);
+        Assert.True(await AppStart.WaitForAsync(() => wizard.CurrentStep == 2));
+        wizard.EditClientViewModel.FirstName.Value = "Bob";
+        wizard.EditClientViewModel.LastName.Value = "Durand";
+        await AppSession.RunAsync(wizard.GoToNextCommand);
+        await FinishCreateDogAsync(wizard, dogs, "Bella", 2);
+        Assert.Equal(2, (await new ClientDao().GetAllAsync()).Count);
+
+        dogs.SearchText = "Bel";
+        await AppSession.RunAsync(dogs.SearchCommand, dogs.SearchText);
+        Assert.True(await AppStart.WaitForAsync(() => dogs.DogCount == 1));
+        await AppSession.RunAsync(dogs.ClearFilterCommand);
+        Assert.True(await AppStart.WaitForAsync(() => dogs.DogCount == 2));
+
+        _ = AppSession.RunAsync(dogsPage.DogClickedCommand, dogs.Dogs.Single(dog => dog.Name.Contains("Rex")));
+        var dog = await AppSession.WaitForPageAsync<DogViewModel>();
+        Assert.True(await AppStart.WaitForAsync(() => dog.IsInitialized));
+        Assert.Contains("Martin", dog.ClientOwnerFullName);
+        dog.VaccineChecked = true;
+        dog.LicenseChecked = true;
+        Assert.True(await AppStart.WaitForAsync(() => new DogDao().FindAsync(dog.DogId).Result is { VaccineChecked: true, LicenseChecked: true }));
+
+        _ = AppSession.RunAsync(dog.ModifyCommand);
+        var edit = await AppSession.WaitForPageAsync<EditDogPageViewModel>();
+        Assert.True(await AppStart.WaitForAsync(() => edit.EditDogViewModel.Name.Value == "Rex"));
+        edit.EditDogViewModel.Name.Value = "Rexy";
+        await AppSession.RunAsync(edit.SaveCommand);
+        Assert.True(await AppStart.WaitForAsync(() => dog.Name == "Rexy"));
+
+        // A level recorded appears in the history, beside the previous one, which can then be deleted
+        string firstLevel = dog.LevelName;
+        _ = AppSession.RunAsync(dog.AddLevelCommand);
+        Assert.True(await AppStart.WaitForAsync(() => AppSession.Popup<PopupEditDogLevelViewModel>()?.IsInitialized == true));
+        var level = AppSession.Popup<PopupEditDogLevelViewModel>();
+        level.SelectedLevel = level.Levels.Last();
+        await AppSession.RunAsync(level.ModifyCommand);
+        Assert.True(await AppStart.WaitForAsync(() => dog.LevelName == level.Levels.Last().Value.Name && !dog.IsBusy));
+        await AppSession.RunAsync(dog.ShowLevelHistoryCommand);
+        var history = AppSession.Popup<PopupDogLevelHistoryViewModel>();
+        Assert.Equal(2, history.DogLevels.Count);
+        var previous = history.DogLevels.Single(item => item.CanDelete);
+        Assert.Equal(firstLevel, previous.LevelName);
+        await ConfirmAsync(previous.DeleteCommand);
+        Assert.True(previous.IsDeleted);
+        await AppSession.RunAsync(history.CloseCommand);
+        Assert.Single(await new DogService().GetAllDogLevelsByDogIdAsync(dog.DogId, true));
+
+        await AppSession.RunAsync(dog.ShowReservationHistoryCommand);
+        Assert.Empty(AppSession.Popup<PopupReservationHistoryViewModel>().Reservations);
+        await AppSession.RunAsync(AppSession.Popup<PopupReservationHistoryViewModel>().CloseCommand);
+
+        await ConfirmAsync(dog.ArchiveUnarchiveCommand);
+        Assert.False((await new DogDao().FindAsync(dog.DogId)).IsEnabled);
+        await ConfirmAsync(dog.ArchiveUnarchiveCommand);
+        Assert.True((await new DogDao().FindAsync(dog.DogId)).IsEnabled);
+        await ConfirmAsync(dog.DeleteCommand);
+        await AppSession.WaitForPageAsync<DogsPageViewModel>();
+        Assert.True(await AppStart.WaitForAsync(() => dogs.DogCount == 1));
+        Assert.True((await new DogDao().FindAsync(dog.DogId)).IsDeleted);
+
+        await AppSession.RunAsync(dogsPage.SelectAllCommand);
+        await ConfirmAsync(dogsPage.ArchiveSelectionCommand);
+        Assert.True(await AppStart.WaitForAsync(() => dogs.DogCount == 0));
+
+        // E3: the client's page adds a dog
+        clients = await OpenClientsAsync();
+        await AppStart.WaitForAsync(() => clients.ClientsViewModel.ClientCount == 2);
+        var client = await OpenClientAsync(clients, clients.ClientsViewModel.Clients.IndexOf(clients.ClientsViewModel.Clients.Single(c => c.FullName.Contains("Martin"))));
+        _ = AppSession.RunAsync(client.AddDogCommand);
+        var add = await AppSession.WaitForPageAsync<EditDogPageViewModel>();
+        Assert.True(await AppStart.WaitForAsync(() => add.EditDogViewModel.Levels != null));
+        add.EditDogViewModel.Name.Value = "Max";
+        add.EditDogViewModel.Level = add.EditDogViewModel.Levels[0];
+        await AppSession.RunAsync(add.SaveCommand);
+        Assert.True(await AppStart.WaitForAsync(() => client.Dogs?.Count == 1));
+        Assert.True(await AppStart.WaitForAsync(() => session.Store.Alive<DogDto>(session.OrganisationId).Any(d => d.Name == "Max")));
+        NoError();
+    }
+
+    private static async Task<CreateDogViewModel> StartCreateDogAsync(DogsViewModel dogs)
+    {
+        _ = AppSession.RunAsync(dogs.CreateDogCommand);
+        var wizard = await AppSession.WaitForPageAsync<CreateDogViewModel>();
+        Assert.True(await AppStart.WaitForAsync(() => wizard.IsInitialized));
+        return wizard;
+    }
+
+    private static async Task FinishCreateDogAsync(CreateDogViewModel wizard, DogsViewModel dogs, string name, int count)
+    {
+        await AppSession.RunAsync(wizard.GoToNextCommand);
+        Assert.Equal(3, wizard.CurrentStep);
+        wizard.EditDogViewModel.Name.Value = name;
+        wizard.EditDogViewModel.Level = wizard.EditDogViewModel.Levels[0];
+        await AppSession.RunAsync(wizard.GoToNextCommand);
+        await AppSession.RunAsync(wizard.GoToNextCommand);
+        Assert.Equal(5, wizard.CurrentStep);
+        await AppSession.RunAsync(wizard.GoToNextCommand);
+        await AppSession.WaitForPageAsync<DogsPageViewModel>();
+        Assert.True(await AppStart.WaitForAsync(() => dogs.DogCount == count));
+    }
+
     private static async Task<ClientFilterViewModel> ShowFilterAsync(ClientsViewModel list)
     {
         filtering = AppSession.RunAsync(list.ShowFilterCommand);
@@ -182,10 +306,40 @@ public class ClientDogNoteTests
         Assert.True(await AppStart.WaitForAsync(() => list.ClientCount == expectedCount && !list.IsBusy));
     }
 
+    // A required field left empty refuses the step with the field's message; a client past the free quota is locked and doesn't open
+    [Fact]
+    public async Task RequiredField_IsRefused_And_ClientPastTheFreeQuota_IsLocked()
+    {
+        var session = await LoggedInAsync(freeClientCount: 1);
+        var clients = await OpenClientsAsync();
+        var wizard = await StartCreateClientAsync(clients);
+        wizard.EditClientViewModel.LastName.Value = "Martin";
+        await AppSession.RunAsync(wizard.GoToNextCommand);
+        Assert.Equal(1, wizard.CurrentStep);
+        Assert.Contains(string.Format(Resources_DataAnnotationValidation.RequiredAttribute_ValidationError, Resources_Strings.FieldLabel_Clients_FirstName), wizard.EditClientViewModel.FirstName.Errors);
+        Assert.Empty(await new ClientDao().GetAllAsync());
+        await Shell.Current.Navigation.PopAsync();
+
+        await CreateClientAsync(clients, "Anna", "Martin", null);
+        await CreateClientAsync(clients, "Bob", "Durand", null);
+        await AppSession.RunAsync(clients.RefreshCommand);
+        Assert.True(await AppStart.WaitForAsync(() => clients.ClientsViewModel.Clients.Count(client => client.IsLocked) == 1));
+        var anna = clients.ClientsViewModel.Clients.Single(client => client.FullName.Contains("Anna"));
+        Assert.True(anna.IsLocked);
+        var opening = AppSession.RunAsync(clients.ClientClickedCommand, anna);
+        Assert.True(await AppStart.WaitForAsync(() => AppSession.Popup<_PopupOkCancelWithBanner>() != null, 10));
+        await AppSession.RunAsync(AppSession.Popup<_PopupOkCancelWithBanner>().CancelCommand);
+        await opening;
+        Assert.Null(AppSession.Page<ClientViewModel>());
+        await OpenClientAsync(clients, clients.ClientsViewModel.Clients.IndexOf(clients.ClientsViewModel.Clients.Single(client => client.FullName.Contains("Bob"))));
+        NoError();
+    }
+
     // The levels the server seeds carry no image, while every level has one (LevelDto.OrganisationImageId): give each its image before the login sync.
-    private static async Task<AppSession> LoggedInAsync()
+    private static async Task<AppSession> LoggedInAsync(int freeClientCount = 10)
     {
         var session = await AppSession.StartServerAsync();
+        session.Settings.FreeAccountMaxCustomerCount = freeClientCount;
         AppStart.NewDataFolder();
         await AppStart.StartAsync();
         await session.RegisterAsync();
@@ -220,11 +374,7 @@ public class ClientDogNoteTests
     private static async Task CreateClientAsync(ClientsPageViewModel clients, string firstName, string lastName, string dogName, int? offer = 0, string email = null)
     {
         int count = clients.ClientsViewModel.ClientCount;
-        _ = AppSession.RunAsync(clients.ShowClientMenuCommand);
-        await AppStart.WaitForAsync(() => AppSession.Popup<MenuCreatePopupPage>() != null);
-        await AppSession.RunAsync(AppSession.Popup<MenuCreatePopupPage>().CreateClientCommand);
-        var wizard = await AppSession.WaitForPageAsync<CreateClientViewModel>();
-        await AppStart.WaitForAsync(() => wizard.IsInitialized);
+        var wizard = await StartCreateClientAsync(clients);
         wizard.EditClientViewModel.FirstName.Value = firstName;
         wizard.EditClientViewModel.LastName.Value = lastName;
         wizard.EditClientViewModel.Email.Value = email;
@@ -239,6 +389,16 @@ public class ClientDogNoteTests
         await AppSession.RunAsync(wizard.GoToNextCommand);
         await AppSession.WaitForPageAsync<ClientsPageViewModel>();
         Assert.True(await AppStart.WaitForAsync(() => clients.ClientsViewModel.ClientCount == count + 1));
+    }
+
+    private static async Task<CreateClientViewModel> StartCreateClientAsync(ClientsPageViewModel clients)
+    {
+        _ = AppSession.RunAsync(clients.ShowClientMenuCommand);
+        await AppStart.WaitForAsync(() => AppSession.Popup<MenuCreatePopupPage>() != null);
+        await AppSession.RunAsync(AppSession.Popup<MenuCreatePopupPage>().CreateClientCommand);
+        var wizard = await AppSession.WaitForPageAsync<CreateClientViewModel>();
+        await AppStart.WaitForAsync(() => wizard.IsInitialized);
+        return wizard;
     }
 
     private static async Task<ClientViewModel> OpenClientAsync(ClientsPageViewModel clients, int index)
