@@ -1,7 +1,9 @@
 using CommunityToolkit.Mvvm.Messaging;
 using Lanrobex.App;
 using Lanrobex.App.Services.Configuration;
+using Lanrobex.App.Services.SQLite;
 using Lanrobex.App.Services.SQLiteAsyncConnectionSecure;
+using Lanrobex.App.Services.SQLReporter;
 using Lanrobex.App.TinyIoC;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Maui;
@@ -23,12 +25,17 @@ public static class AppStart
     {
         // A new start, as in a new process: no messenger subscription is left from an earlier start.
         WeakReferenceMessenger.Default.Reset();
-        IoC.RegisterSingleton<ISQLiteConnectionSecureConfiguration, SQLiteConnectionSecureConfiguration>(new SQLiteConnectionSecureConfiguration
+        var database = new SQLiteConnectionSecureConfiguration
         {
             DbFilePath = Path.Combine(Microsoft.Maui.Storage.FileSystem.AppDataDirectory, "LanrobexPro.db3"),
             DbPassword = IoC.Resolve<IConfigurationService>().GetStaticAppConfiguration().LocalDatabasePassword,
             DbFileCopyPath = Path.Combine(Microsoft.Maui.Storage.FileSystem.CacheDirectory, "LanrobexPro.db3"),
-        });
+        };
+        IoC.RegisterSingleton<ISQLiteConnectionSecureConfiguration, SQLiteConnectionSecureConfiguration>(database);
+        // ... and the connection to that database, not the one an earlier start opened (with those that hold it)
+        IoC.RegisterSingleton<ISQLiteAsyncConnectionSecure, SQLiteAsyncConnectionSecure>(new SQLiteAsyncConnectionSecure(database));
+        IoC.RegisterSingleton<ISQLiteService, SQLiteService>();
+        IoC.RegisterSingleton<ISQLReporter, SQLReporter>();
 
         await Task.Run(() => MauiProgram.CreateMauiApp().Services.GetRequiredService<IApplication>().CreateWindow(null));
 
