@@ -11,6 +11,8 @@ namespace Lanrobex.Stubs.Server;
 
 public static class OrganisationSeed
 {
+    private const string BlankPng = "iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mP8z8DwHwAFBQIAX8jx0gAAAABJRU5ErkJggg==";
+
     public static StoredUser CreateOrganisation(ServerStore store, RegisterRequest request)
     {
         DateTimeOffset now = DateTimeOffset.Now;
@@ -36,9 +38,15 @@ public static class OrganisationSeed
 
         string[] levels = { InitialContent.Level_0_Puppy_Name, InitialContent.Level_0_Adult_Name, InitialContent.Level_1_Adult_Name, InitialContent.Level_2_Adult_Name, InitialContent.Level_3_Adult_Name, InitialContent.Level_4_Adult_Name };
         for (int rank = 0; rank < levels.Length; rank++)
-            Row(new LevelDto { Id = Guid.NewGuid(), OrganisationId = organisationId, Name = levels[rank], Rank = rank, IsDefaultPuppy = rank == 0, IsDefaultAdult = rank == 1 });
+        {
+            // Each level has its icon: a blank placeholder image
+            var icon = Row(new OrganisationImageDto { Id = Guid.NewGuid(), OrganisationId = organisationId, ImageContentTypeEnum = ImageContentTypeEnum.DogLevel, ImageBase64 = BlankPng, AllowUpdate = true });
+            Row(new LevelDto { Id = Guid.NewGuid(), OrganisationId = organisationId, Name = levels[rank], Rank = rank, IsDefaultPuppy = rank == 0, IsDefaultAdult = rank == 1, OrganisationImageId = icon.Id });
+        }
 
         Row(new LocationDto { Id = Guid.NewGuid(), OrganisationId = organisationId, Name = InitialContent.Location_1_Name, Address = InitialContent.Location_1_Address, IsDefault = true });
+        // Where individual lessons at the client's happen
+        Row(new LocationDto { Id = Guid.NewGuid(), OrganisationId = organisationId, Name = "At the client's", IsClientAddress = true });
 
         var durations = new[] { (1, "1 month", "1 mois"), (3, "3 months", "3 mois"), (6, "6 months", "6 mois"), (12, "1 year", "1 an") }
             .Select(o => Row(new DurationDto { Id = Guid.NewGuid(), NameEn = o.Item2, NameFr = o.Item3, YearCount = o.Item1 / 12, MonthCount = o.Item1 % 12 })).ToList();

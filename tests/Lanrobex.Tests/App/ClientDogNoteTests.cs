@@ -335,33 +335,9 @@ public class ClientDogNoteTests
         NoError();
     }
 
-    // The levels the server seeds carry no image, while every level has one (LevelDto.OrganisationImageId): give each its image before the login sync.
-    private static async Task<AppSession> LoggedInAsync(int freeClientCount = 10)
-    {
-        var session = await AppSession.StartServerAsync();
-        session.Settings.FreeAccountMaxCustomerCount = freeClientCount;
-        AppStart.NewDataFolder();
-        await AppStart.StartAsync();
-        await session.RegisterAsync();
-        foreach (var level in session.Store.Alive<LevelDto>(session.OrganisationId).Where(level => level.OrganisationImageId == Guid.Empty))
-        {
-            var image = session.Store.Upsert(session.OrganisationId, new OrganisationImageDto { Id = Guid.NewGuid(), OrganisationId = session.OrganisationId, ImageContentTypeEnum = ImageContentTypeEnum.DogLevel, ImageBase64 = Png, IsEnabled = true });
-            session.Store.Update<LevelDto>(session.OrganisationId, level.Id, dto => dto.OrganisationImageId = image.Id);
-        }
-        await session.LoginAsync();
-        return session;
-    }
+    private static Task<AppSession> LoggedInAsync(int freeClientCount = 10) => AppSession.LoggedInAsync(settings => settings.FreeAccountMaxCustomerCount = freeClientCount);
 
-    private const string Png = "iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mP8z8DwHwAFBQIAX8jx0gAAAABJRU5ErkJggg==";
-
-    // Runs a command that asks for a confirmation, and confirms
-    private static async Task ConfirmAsync(System.Windows.Input.ICommand command)
-    {
-        var running = AppSession.RunAsync(command);
-        Assert.True(await AppStart.WaitForAsync(() => AppSession.Popup<_PopupOkCancel>() != null, 10));
-        await AppSession.RunAsync(AppSession.Popup<_PopupOkCancel>().OkCommand);
-        await running;
-    }
+    private static Task ConfirmAsync(System.Windows.Input.ICommand command) => Taps.RunAndConfirmAsync(command);
 
     private static void NoError() => Assert.Null(AppSession.Popup<_PopUpExceptionView>());
 
