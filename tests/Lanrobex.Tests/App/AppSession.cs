@@ -45,10 +45,11 @@ public class AppSession
     public async Task RegisterAsync(string email = null)
     {
         Email = email ?? $"trainer{Guid.NewGuid():N}"[..20] + "@example.com";
-        // First launch: skip the onboarding slides
+        // First launch: skip the onboarding slides (shown a moment after the login page)
+        await AppStart.WaitForAsync(() => Page<Lanrobex.App.ViewModels.OnBoarding.OnBoardingViewModel>() != null, 5);
         if (Page<Lanrobex.App.ViewModels.OnBoarding.OnBoardingViewModel>() is { } onBoarding)
             await RunAsync(onBoarding.GoToPreviousCommand);
-        await RunAsync(Page<LoginViewModel>().RegisterCommand);
+        await RunAsync((await WaitForPageAsync<LoginViewModel>()).RegisterCommand);
         var register = await WaitForPageAsync<RegisterViewModel>();
         register.Email.Value = Email;
         register.Password.Value = Password;
@@ -97,4 +98,22 @@ public class AppSession
 
     /// <summary>The popup on top of the popup stack.</summary>
     public static T Popup<T>() where T : class => MopupService.Instance.PopupStack.LastOrDefault() is { } popup ? (popup as T ?? popup.BindingContext as T) : null;
+
+    /// <summary>Waits for a popup and answers it: taps the button showing <paramref name="text"/>, else runs its OK command.</summary>
+    public static async Task AnswerPopupAsync(string text = null)
+    {
+        await AppStart.WaitForAsync(() => MopupService.Instance.PopupStack.Count > 0, 10);
+        var popup = MopupService.Instance.PopupStack.Last();
+        if (text != null)
+        {
+            ((Layout)popup.Content).Children.OfType<Button>().Single(button => button.Text == text).SendClicked();
+            return;
+        }
+        object owner = popup.GetType().GetProperty("OkCommand") != null ? popup : popup.BindingContext;
+        var command = (ICommand)owner.GetType().GetProperty("OkCommand")!.GetValue(owner);
+        if (command is IAsyncRelayCommand asyncCommand)
+            await asyncCommand.ExecuteAsync(null);
+        else
+            command.Execute(null);
+    }
 }

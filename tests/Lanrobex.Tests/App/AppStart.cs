@@ -29,6 +29,9 @@ public static class AppStart
             DbPassword = IoC.Resolve<IConfigurationService>().GetStaticAppConfiguration().LocalDatabasePassword,
             DbFileCopyPath = Path.Combine(Microsoft.Maui.Storage.FileSystem.CacheDirectory, "LanrobexPro.db3"),
         });
+        // A new process opens its own connection (the container keeps the one of an earlier start, and what holds it)
+        IoC.RegisterSingleton<ISQLiteAsyncConnectionSecure, SQLiteAsyncConnectionSecure>();
+        IoC.RegisterSingleton<Lanrobex.App.Services.SQLite.ISQLiteService, Lanrobex.App.Services.SQLite.SQLiteService>();
 
         await Task.Run(() => MauiProgram.CreateMauiApp().Services.GetRequiredService<IApplication>().CreateWindow(null));
 

@@ -45,7 +45,7 @@ namespace Syncfusion.Maui.Scheduler
             var from = startDate?.Date;
             var to = endDate?.Date;
 
-            var occurrences = recurringEvent.GetOccurrences(from is null ? null : new CalDateTime(from.Value))
+            var occurrences = recurringEvent.GetOccurrences(from is null ? null : new CalDateTime(DateTime.SpecifyKind(from.Value, DateTimeKind.Unspecified)))
                 .Select(occurrence => occurrence.Period.StartTime.Value);
             occurrences = to is null
                 ? occurrences.Take(MaxOccurrencesWithoutEnd)

@@ -1,0 +1,216 @@
+using System.Windows.Input;
+using Lanrobex.App.ViewModels.Appointments.Detail;
+using Lanrobex.App.ViewModels.Planning.InsertUpdate;
+using Lanrobex.App.ViewModels.Planning.List;
+using Lanrobex.App.Views.Planning.InsertUpdate;
+using Lanrobex.Application.Resources;
+using Lanrobex.Application.Responses.Reservation;
+using Lanrobex.Domain.Enum;
+using Lanrobex.App.Database.Client;
+using Lanrobex.App.DatabaseEntities.Client;
+using Lanrobex.App.Services.Client;
+using Lanrobex.App.Services.Membership;
+using Lanrobex.App.TinyIoC;
+using Lanrobex.App.ViewModels.Reservations.InsertUpdate.ForExistingAppointment;
+using Lanrobex.App.ViewModels.Shared;
+using Lanrobex.Application.Responses.Client;
+using Xunit;
+
+namespace Lanrobex.Tests.App;
+
+[Collection("App")]
+public class PlanningTests
+{
+    private static readonly DateTime Start = DateTime.Today.AddDays(1).AddHours(10);
+
+    /// <summary>Runs a command that opens a page, and returns the page's view model once initialised, with the command's task.</summary>
+    private static async Task<(T ViewModel, Task Done)> OpenAsync<T>(ICommand command, object parameter = null) where T : Lanrobex.App.ViewModels.Base.ViewModelBase
+    {
+        var done = AppSession.RunAsync(command, parameter);
+        var viewModel = await AppSession.WaitForPageAsync<T>();
+        await AppStart.WaitForAsync(() => viewModel.IsInitialized || done.IsCompleted, 10);
+        return (viewModel, done);
+    }
+
+    /// <summary>Waits for a command's task, failing with where the app stands when it does not end.</summary>
+    private static async Task EndAsync(Task task)
+    {
+        if (await Task.WhenAny(task, Task.Delay(20000)) != task)
+            throw new Xunit.Sdk.XunitException($"Still running at {AppStart.Location}, modal {Microsoft.Maui.Controls.Shell.Current.Navigation.ModalStack.LastOrDefault()}, popup {Mopups.Services.MopupService.Instance.PopupStack.LastOrDefault()}");
+        await task;
+    }
+
+    private static async Task<PlanningViewModel> PlanningAsync()
+    {
+        var planning = await AppSession.WaitForPageAsync<PlanningViewModel>();
+        await AppStart.WaitForAsync(() => planning.IsInitialized);
+        return planning;
+    }
+
+    /// <summary>From the planning: a group appointment named <paramref name="name"/> at <see cref="Start"/>, weekly when asked.</summary>
+    private static async Task CreateGroupAppointmentAsync(PlanningViewModel planning, string name, bool weekly)
+    {
+        planning.SelectedDate = Start;
+        var (edit, done) = await OpenAsync<EditAppointmentViewModel>(planning.CreateGroupAppointmentCommand);
+        edit.NameColorViewModel.Name.Value = name;
+        edit.CostActivities[0].IsChecked = true;
+        if (weekly)
+        {
+            var repeating = AppSession.RunAsync(edit.RepetitionViewModel.ModifyRepeatCommand);
+            await AppStart.WaitForAsync(() => AppSession.Popup<PopupEditRepetitionViewModel>()?.IsInitialized == true, 10);
+            var repetition = AppSession.Popup<PopupEditRepetitionViewModel>();
+            repetition.IsRepeated = true;
+            repetition.SelectedPeriodicity = repetition.Periodicities.First(o => o.Value == PeriodicityEnum.EachWeek);
+            await AppSession.AnswerPopupAsync();
+            await EndAsync(repeating);
+        }
+        await EndAsync(AppSession.RunAsync(edit.SaveCommand));
+        await EndAsync(done);
+    }
+
+    private static async Task<List<string>> AgendaAsync(PlanningViewModel planning, DateTime date)
+    {
+        var agenda = new MonthAgendaViewModel();
+        await agenda.InitializeAsync(planning.Appointments, date);
+        return agenda.Appointments.Select(o => o.Name).ToList();
+    }
+
+    // B3, B1, B7: a weekly group appointment shows on next week's day; deleting that occurrence leaves the others.
+    [Fact]
+    public async Task WeeklyAppointment_ShowsNextWeek_NotOnTheDeletedOccurrence()
+    {
+        var session = await AppSession.LoggedInAsync();
+        var planning = await PlanningAsync();
+
+        await CreateGroupAppointmentAsync(planning, "Agility", weekly: true);
+
+        var recurring = Assert.Single(session.Store.Alive<RecurringAppointmentDto>(session.OrganisationId));
+        Assert.Contains("FREQ=WEEKLY", recurring.RecurrenceRule);
+        Assert.Single(session.Store.Alive<RecurringAppointmentActivityDto>(session.OrganisationId));
+        Assert.Contains("Agility", await AgendaAsync(planning, Start.AddDays(7)));
+        Assert.DoesNotContain("Agility", await AgendaAsync(planning, Start.AddDays(8)));
+
+        var item = planning.Appointments.Single(o => o.Name == "Agility");
+        var (detail, done) = await OpenAsync<AppointmentViewModel>(item.TappedCommand, Start.AddDays(7));
+        Assert.Equal("Agility", detail.Name);
+        var deleting = AppSession.RunAsync(detail.DeleteCommand);
+        await AppSession.AnswerPopupAsync(Resources_Strings.Appointment_PopupDelete_RegularButtonText);
+        await EndAsync(deleting);
+        await EndAsync(done);
+
+        Assert.Equal(Start.AddDays(7).Date, Assert.Single(session.Store.Alive<RecurringAppointmentExceptionDto>(session.OrganisationId)).ExceptionDate);
+        Assert.DoesNotContain("Agility", await AgendaAsync(planning, Start.AddDays(7)));
+        Assert.Contains("Agility", await AgendaAsync(planning, Start.AddDays(14)));
+    }
+
+    // B2, B4, B6, B5: modifying one occurrence leaves the series; cancel and uncancel it; duplicate the series.
+    [Fact]
+    public async Task ModifyingOneOccurrence_LeavesTheSeries_CancelUncancel_Duplicate()
+    {
+        var session = await AppSession.LoggedInAsync();
+        var planning = await PlanningAsync();
+        await CreateGroupAppointmentAsync(planning, "Agility", weekly: true);
+        var recurring = session.Store.Alive<RecurringAppointmentDto>(session.OrganisationId).Single();
+
+        var (detail, done) = await OpenAsync<AppointmentViewModel>(planning.Appointments.Single(o => o.Name == "Agility").TappedCommand, Start.AddDays(7));
+        Assert.Equal("Agility", detail.Name);
+        var modifying = AppSession.RunAsync(detail.ModifyCommand);
+        await AppSession.AnswerPopupAsync(Resources_Strings.Appointment_PopupModify_RegularButtonText);
+        var edit = await AppSession.WaitForPageAsync<EditAppointmentViewModel>();
+        await AppStart.WaitForAsync(() => edit.IsInitialized);
+        edit.NameColorViewModel.Name.Value = "Agility moved";
+        await EndAsync(AppSession.RunAsync(edit.SaveCommand));
+        await EndAsync(modifying);
+
+        var occurrence = session.Store.Alive<RegularAppointmentDto>(session.OrganisationId).Single();
+        Assert.Equal(("Agility moved", recurring.Id, Start.AddDays(7).Date), (occurrence.Name, occurrence.RecurringAppointmentId.Value, occurrence.RecurringAppointmentDate.Value));
+        Assert.Equal("Agility", session.Store.Find<RecurringAppointmentDto>(session.OrganisationId, recurring.Id).Name);
+        Assert.Equal("Agility moved", detail.Name);
+
+        var canceling = AppSession.RunAsync(detail.CancelCourseCommand);
+        await AppStart.WaitForAsync(() => AppSession.Popup<PopupOkCancelWithControlsViewModel>() != null, 10);
+        AppSession.Popup<PopupOkCancelWithControlsViewModel>().Input.Value = "Rain";
+        await AppSession.AnswerPopupAsync();
+        await EndAsync(canceling);
+        Assert.True(session.Store.Find<RegularAppointmentDto>(session.OrganisationId, occurrence.Id).IsCanceled);
+        Assert.True(detail.IsCanceled);
+
+        var uncanceling = AppSession.RunAsync(detail.UncancelCourseCommand);
+        await AppSession.AnswerPopupAsync();
+        await EndAsync(uncanceling);
+        Assert.False(session.Store.Find<RegularAppointmentDto>(session.OrganisationId, occurrence.Id).IsCanceled);
+
+        var duplicating = AppSession.RunAsync(detail.DuplicateCommand);
+        edit = await AppSession.WaitForPageAsync<EditAppointmentViewModel>();
+        await AppStart.WaitForAsync(() => edit.IsInitialized);
+        Assert.Equal("Agility", edit.NameColorViewModel.Name.Value);
+        await EndAsync(AppSession.RunAsync(edit.SaveCommand));
+        await EndAsync(duplicating);
+        Assert.Equal(2, session.Store.Alive<RecurringAppointmentDto>(session.OrganisationId).Count(o => o.Name == "Agility"));
+
+        await AppSession.RunAsync(detail.CloseCommand);
+        await EndAsync(done);
+        Assert.Equal(["Agility", "Agility moved"], (await AgendaAsync(planning, Start.AddDays(7))).Order()); // the duplicate and the moved occurrence
+    }
+
+    // B10, B11, B17: booking a client spends a unit of the membership the server picks; clearing the planning removes only
+    // the appointments without reservations; cancelling the reservation gives the unit back.
+    [Fact]
+    public async Task Booking_SpendsAUnit_ClearingKeepsBookedAppointments_CancellingGivesTheUnitBack()
+    {
+        var session = await AppSession.LoggedInAsync();
+        var planning = await PlanningAsync();
+        await CreateGroupAppointmentAsync(planning, "Obedience", weekly: false);
+        await CreateGroupAppointmentAsync(planning, "Agility", weekly: true);
+        var activityId = session.Store.Alive<RegularAppointmentActivityDto>(session.OrganisationId).Single().ActivityId;
+        var membershipActivity = await CreateClientWithMembershipAsync(session, activityId, units: 5);
+
+        var (detail, done) = await OpenAsync<AppointmentViewModel>(planning.Appointments.Single(o => o.Name == "Obedience").TappedCommand, Start);
+        var (booking, booked) = await OpenAsync<CreateReservationViewModel>(detail.ReservationsGroupViewModel.AddReservationCommand);
+        await AppStart.WaitForAsync(() => booking.SelectClientViewModel.ClientsViewModel.Clients.Count > 0, 10);
+        var client = booking.SelectClientViewModel.ClientsViewModel.Clients.Single();
+        await AppSession.RunAsync(booking.SelectClientViewModel.ClientClickedCommand, client);
+        await AppSession.RunAsync(booking.GoToNextCommand);
+        Assert.Equal(membershipActivity.Id, booking.ReservationContentViewModel.SelectedMembershipActivityId);
+        await AppSession.RunAsync(booking.GoToNextCommand);
+        await EndAsync(booked);
+
+        var reservation = session.Store.Alive<ReservationDto>(session.OrganisationId).Single();
+        Assert.Equal((membershipActivity.Id, 1), (reservation.MembershipActivityId.Value, reservation.CostInUnit));
+        Assert.Equal(4, session.Store.Find<MembershipActivityDto>(session.OrganisationId, membershipActivity.Id).RemainingUnitCount);
+        Assert.Single(detail.ReservationsGroupViewModel.Reservations);
+
+        await AppSession.RunAsync(detail.CloseCommand);
+        await EndAsync(done);
+        await AppSession.RunAsync(planning.PlanningConfigurationCommand);
+        var configuration = await AppSession.WaitForPageAsync<PlanningConfigurationViewModel>();
+        var clearing = AppSession.RunAsync(configuration.ClearPlanningCommand);
+        await AppSession.AnswerPopupAsync();
+        await AppSession.AnswerPopupAsync();
+        await EndAsync(clearing);
+        Assert.Empty(session.Store.Alive<RecurringAppointmentDto>(session.OrganisationId));
+        Assert.Equal("Obedience", session.Store.Alive<RegularAppointmentDto>(session.OrganisationId).Single().Name);
+        await AppSession.RunAsync(configuration.SaveCommand);
+
+        await AppStart.WaitForAsync(() => !planning.IsBusy);
+        (detail, done) = await OpenAsync<AppointmentViewModel>(planning.Appointments.Single(o => o.Name == "Obedience").TappedCommand, Start);
+        detail.ReservationsGroupViewModel.Reservations.Single().IsChecked = true;
+        var cancelling = AppSession.RunAsync(detail.ReservationsGroupViewModel.CancelReservationsCommand);
+        await AppSession.AnswerPopupAsync();
+        await EndAsync(cancelling);
+        Assert.True(session.Store.Find<ReservationDto>(session.OrganisationId, reservation.Id).IsCanceled);
+        Assert.Equal(5, session.Store.Find<MembershipActivityDto>(session.OrganisationId, membershipActivity.Id).RemainingUnitCount);
+        Assert.Equal(5, (await new MembershipActivityDao().FindAsync(membershipActivity.Id)).RemainingUnitCount);
+    }
+
+    /// <summary>A client with a membership of <paramref name="units"/> units of an activity, saved as the client's page saves them (pushed).</summary>
+    private static async Task<MembershipActivityEntity> CreateClientWithMembershipAsync(AppSession session, Guid activityId, int units)
+    {
+        var client = new ClientEntity { Id = Guid.NewGuid(), OrganisationId = session.OrganisationId, FirstName = "Jane", LastName = "Doe", IsEnabled = true, CreationDate = DateTimeOffset.UtcNow, HasPendingInsert = true };
+        var membership = new MembershipEntity { Id = Guid.NewGuid(), ClientId = client.Id, Name = "Pack", StartDate = DateTime.Today.AddDays(-1), EndDate = DateTime.Today.AddMonths(2), IsEnabled = true, CreationDate = DateTimeOffset.UtcNow, HasPendingInsert = true };
+        var membershipActivity = new MembershipActivityEntity { Id = Guid.NewGuid(), MembershipId = membership.Id, ActivityId = activityId, InitialUnitCount = units, RemainingUnitCount = units, IsEnabled = true, CreationDate = DateTimeOffset.UtcNow, HasPendingInsert = true };
+        await IoC.Resolve<IClientService>().SaveAsync(new ClientChange(client), null, new MembershipChange { Memberships = [membership], MembershipActivities = [membershipActivity] });
+        Assert.NotNull(session.Store.Find<MembershipActivityDto>(session.OrganisationId, membershipActivity.Id));
+        return membershipActivity;
+    }
+}
