@@ -22,11 +22,15 @@ namespace CommunityToolkit.Maui.Alerts
 
     public static class SnackbarVisualElementExtension
     {
+        /// <summary>The message of the last snackbar shown (what the user last read there).</summary>
+        public static string LastMessage { get; private set; }
+
         /// <summary>Shows a snackbar anchored to <paramref name="visualElement"/> (nothing is shown here).</summary>
         public static Task DisplaySnackbar(this VisualElement visualElement, string message, Action action = null, string actionButtonText = "OK",
             TimeSpan? duration = null, SnackbarOptions visualOptions = null, CancellationToken token = default)
         {
             ArgumentNullException.ThrowIfNull(visualElement);
+            LastMessage = message;
             return Task.CompletedTask;
         }
     }

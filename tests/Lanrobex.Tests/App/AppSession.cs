@@ -109,8 +109,9 @@ public class AppSession
             ((Layout)popup.Content).Children.OfType<Button>().Single(button => button.Text == text).SendClicked();
             return;
         }
-        object owner = popup.GetType().GetProperty("OkCommand") != null ? popup : popup.BindingContext;
-        var command = (ICommand)owner.GetType().GetProperty("OkCommand")!.GetValue(owner);
+        object owner = popup.GetType().GetProperty("OkCommand") != null ? popup : popup.BindingContext
+            ?? throw new Xunit.Sdk.XunitException($"{popup.GetType().Name} has no OK command");
+        var command = (ICommand)(owner.GetType().GetProperty("OkCommand") ?? throw new Xunit.Sdk.XunitException($"{popup.GetType().Name} has no OK command")).GetValue(owner);
         if (command is IAsyncRelayCommand asyncCommand)
             await asyncCommand.ExecuteAsync(null);
         else

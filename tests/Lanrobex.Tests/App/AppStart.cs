@@ -21,8 +21,9 @@ public static class AppStart
 
     public static async Task<string> StartAsync()
     {
-        // A new start, as in a new process: no messenger subscription is left from an earlier start.
+        // A new start, as in a new process: no messenger subscription and no popup is left from an earlier start.
         WeakReferenceMessenger.Default.Reset();
+        await Mopups.Services.MopupService.Instance.PopAllAsync(false);
         IoC.RegisterSingleton<ISQLiteConnectionSecureConfiguration, SQLiteConnectionSecureConfiguration>(new SQLiteConnectionSecureConfiguration
         {
             DbFilePath = Path.Combine(Microsoft.Maui.Storage.FileSystem.AppDataDirectory, "LanrobexPro.db3"),

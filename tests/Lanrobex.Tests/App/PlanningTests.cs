@@ -14,6 +14,19 @@ using Lanrobex.App.TinyIoC;
 using Lanrobex.App.ViewModels.Reservations.InsertUpdate.ForExistingAppointment;
 using Lanrobex.App.ViewModels.Shared;
 using Lanrobex.Application.Responses.Client;
+using Lanrobex.App.Services.Navigation;
+using Lanrobex.App.ViewModels.Closures.InsertUpdate;
+using Lanrobex.App.ViewModels.Closures.List;
+using Lanrobex.App.ViewModels.Settings.ClosureMessage;
+using Lanrobex.App.ViewModels.Shared.Messaging;
+using Lanrobex.App.ViewModels.Shared.SelectableDateTimeRange;
+using Lanrobex.Application.Responses.OrganisationData;
+using Lanrobex.App.ViewModels.Notes.Detail;
+using Lanrobex.App.ViewModels.Planning.CreateMultipleIndividualAppointments;
+using Lanrobex.App.ViewModels.Reservations.InsertUpdate.ForIndividualAppointment;
+using Lanrobex.App.ViewModels.Reservations.InsertUpdate.Shared;
+using Lanrobex.App.Services.Preference;
+using CommunityToolkit.Maui.Alerts;
 using Xunit;
 
 namespace Lanrobex.Tests.App;
@@ -24,11 +37,11 @@ public class PlanningTests
     private static readonly DateTime Start = DateTime.Today.AddDays(1).AddHours(10);
 
     /// <summary>Runs a command that opens a page, and returns the page's view model once initialised, with the command's task.</summary>
-    private static async Task<(T ViewModel, Task Done)> OpenAsync<T>(ICommand command, object parameter = null) where T : Lanrobex.App.ViewModels.Base.ViewModelBase
+    private static async Task<(T ViewModel, Task Done)> OpenAsync<T>(ICommand command, object parameter = null, Func<T, bool> ready = null) where T : Lanrobex.App.ViewModels.Base.ViewModelBase
     {
         var done = AppSession.RunAsync(command, parameter);
         var viewModel = await AppSession.WaitForPageAsync<T>();
-        await AppStart.WaitForAsync(() => viewModel.IsInitialized || done.IsCompleted, 10);
+        await AppStart.WaitForAsync(() => (ready ?? (o => o.IsInitialized))(viewModel) || done.IsCompleted, 10);
         return (viewModel, done);
     }
 
@@ -44,6 +57,9 @@ public class PlanningTests
     {
         var planning = await AppSession.WaitForPageAsync<PlanningViewModel>();
         await AppStart.WaitForAsync(() => planning.IsInitialized);
+        // The tutorial shown on a first login: closed
+        if (await AppStart.WaitForAsync(() => AppSession.Popup<Lanrobex.App.ViewModels.Tutorial.PopupTutorialPageViewModel>() != null, 5))
+            await AppSession.RunAsync(AppSession.Popup<Lanrobex.App.ViewModels.Tutorial.PopupTutorialPageViewModel>().CloseCommand);
         return planning;
     }
 
@@ -153,7 +169,7 @@ public class PlanningTests
         Assert.Equal(["Agility", "Agility moved"], (await AgendaAsync(planning, Start.AddDays(7))).Order()); // the duplicate and the moved occurrence
     }
 
-    // B10, B11, B17: booking a client spends a unit of the membership the server picks; clearing the planning removes only
+    // B10, B13, B11, B17: booking a client spends a unit of the membership the server picks; messaging the participants; clearing the planning removes only
     // the appointments without reservations; cancelling the reservation gives the unit back.
     [Fact]
     public async Task Booking_SpendsAUnit_ClearingKeepsBookedAppointments_CancellingGivesTheUnitBack()
@@ -178,7 +194,11 @@ public class PlanningTests
         var reservation = session.Store.Alive<ReservationDto>(session.OrganisationId).Single();
         Assert.Equal((membershipActivity.Id, 1), (reservation.MembershipActivityId.Value, reservation.CostInUnit));
         Assert.Equal(4, session.Store.Find<MembershipActivityDto>(session.OrganisationId, membershipActivity.Id).RemainingUnitCount);
-        Assert.Single(detail.ReservationsGroupViewModel.Reservations);
+        detail.ReservationsGroupViewModel.Reservations.Single().IsChecked = true;
+        var (message, _) = await OpenAsync<EditMessageViewModel>(detail.ReservationsGroupViewModel.SendMessageCommand);
+        await AppStart.WaitForAsync(() => message.IsInitialized);
+        Assert.Equal(["jane@example.com"], message.EmailRecipients);
+        await IoC.Resolve<INavigationService>().PopAsync();
 
         await AppSession.RunAsync(detail.CloseCommand);
         await EndAsync(done);
@@ -206,11 +226,157 @@ public class PlanningTests
     /// <summary>A client with a membership of <paramref name="units"/> units of an activity, saved as the client's page saves them (pushed).</summary>
     private static async Task<MembershipActivityEntity> CreateClientWithMembershipAsync(AppSession session, Guid activityId, int units)
     {
-        var client = new ClientEntity { Id = Guid.NewGuid(), OrganisationId = session.OrganisationId, FirstName = "Jane", LastName = "Doe", IsEnabled = true, CreationDate = DateTimeOffset.UtcNow, HasPendingInsert = true };
+        var client = new ClientEntity { Id = Guid.NewGuid(), OrganisationId = session.OrganisationId, FirstName = "Jane", LastName = "Doe", Email = "jane@example.com", IsEnabled = true, CreationDate = DateTimeOffset.UtcNow, HasPendingInsert = true };
         var membership = new MembershipEntity { Id = Guid.NewGuid(), ClientId = client.Id, Name = "Pack", StartDate = DateTime.Today.AddDays(-1), EndDate = DateTime.Today.AddMonths(2), IsEnabled = true, CreationDate = DateTimeOffset.UtcNow, HasPendingInsert = true };
         var membershipActivity = new MembershipActivityEntity { Id = Guid.NewGuid(), MembershipId = membership.Id, ActivityId = activityId, InitialUnitCount = units, RemainingUnitCount = units, IsEnabled = true, CreationDate = DateTimeOffset.UtcNow, HasPendingInsert = true };
         await IoC.Resolve<IClientService>().SaveAsync(new ClientChange(client), null, new MembershipChange { Memberships = [membership], MembershipActivities = [membershipActivity] });
         Assert.NotNull(session.Store.Find<MembershipActivityDto>(session.OrganisationId, membershipActivity.Id));
         return membershipActivity;
+    }
+
+    // C6, C2, C1, C4, C3: the reason's message template, a closure in three steps over a weekly appointment (its occurrence
+    // without reservation is hidden), listed, its clients messaged, then deleted (the occurrence is back).
+    [Fact]
+    public async Task Closure_HidesTheOccurrencesWithoutReservation_UntilDeleted()
+    {
+        var session = await AppSession.LoggedInAsync();
+        var planning = await PlanningAsync();
+        await CreateGroupAppointmentAsync(planning, "Agility", weekly: true);
+        await CreateClientWithMembershipAsync(session, session.Store.Alive<RecurringAppointmentActivityDto>(session.OrganisationId).Single().ActivityId, units: 5);
+
+        var (list, listed) = await OpenAsync<ClosureListViewModel>(planning.ManageClosuresCommand, ready: o => !o.IsBusy);
+        var (edit, edited) = await OpenAsync<EditClosurePageViewModel>(list.CreateClosureCommand);
+        var step = edit.EditClosureStepViewModel;
+        var (templates, templated) = await OpenAsync<ClosureMessageListViewModel>(step.ManageMessagesCommand, ready: o => o.ClosureMessages.Count > 0);
+        var (template, saved) = await OpenAsync<ClosureMessageViewModel>(templates.ClosureMessageSelectedCommand, templates.ClosureMessages.Single(o => o.ClosureReasonId == step.ClosureReason.Value.Id), o => o.MessageFormat.Value != null);
+        template.MessageFormat.Value = "We are closed.";
+        await AppSession.RunAsync(template.SaveCommand);
+        await EndAsync(saved);
+        await IoC.Resolve<INavigationService>().PopAsync();
+        await EndAsync(templated);
+
+        var (range, ranged) = await OpenAsync<SelectableDateTimeRangeViewModel>(step.ChooseDateRangeCommand, ready: o => true);
+        (range.StartDateTime, range.EndDateTime) = (Start.AddDays(7).Date, Start.AddDays(8).Date);
+        await AppSession.RunAsync(range.OkCommand);
+        await EndAsync(ranged);
+        await AppStart.WaitForAsync(() => step.Message.Value == "We are closed.", 5);
+        step.ShouldShowClosureMessage = true;
+        for (int i = 0; i < 3; i++)
+            await AppSession.RunAsync(edit.GoToNextCommand);
+        await EndAsync(edited);
+
+        var closure = session.Store.Alive<ClosureDto>(session.OrganisationId).Single();
+        Assert.Equal((Start.AddDays(7).Date, "We are closed."), (closure.StartDate, closure.Message));
+        var item = Assert.Single(list.Closures);
+
+        var (message, messaged) = await OpenAsync<EditMessageViewModel>(list.SendMessageCommand, item);
+        Assert.Equal(["jane@example.com"], message.EmailRecipients);
+        await AppSession.RunAsync(message.ComposeEmailCommand);
+        await IoC.Resolve<INavigationService>().PopAsync();
+        await EndAsync(messaged);
+        Assert.True(session.Store.Find<ClosureDto>(session.OrganisationId, closure.Id).IsMessagingClientsPerformed);
+
+        await IoC.Resolve<INavigationService>().PopAsync();
+        await EndAsync(listed);
+        Assert.DoesNotContain("Agility", await AgendaAsync(planning, Start.AddDays(7)));
+        Assert.Contains("Agility", await AgendaAsync(planning, Start.AddDays(14)));
+
+        (list, listed) = await OpenAsync<ClosureListViewModel>(planning.ManageClosuresCommand, ready: o => o.Closures?.Count > 0);
+        var deleting = AppSession.RunAsync(list.DeleteClosureCommand, list.Closures.Single());
+        await AppSession.AnswerPopupAsync();
+        await EndAsync(deleting);
+        Assert.True(session.Store.Find<ClosureDto>(session.OrganisationId, closure.Id).IsDeleted);
+        Assert.Empty(list.Closures);
+        await IoC.Resolve<INavigationService>().PopAsync();
+        await EndAsync(listed);
+        Assert.Contains("Agility", await AgendaAsync(planning, Start.AddDays(7)));
+    }
+
+    /// <summary>Runs a command, confirming the warnings it may ask about on the way.</summary>
+    private static async Task RunConfirmingAsync(ICommand command)
+    {
+        var running = AppSession.RunAsync(command);
+        while (!await AppStart.WaitForAsync(() => running.IsCompleted || Mopups.Services.MopupService.Instance.PopupStack.Count > 0, 20) || !running.IsCompleted)
+            await AppSession.AnswerPopupAsync();
+        await running;
+    }
+
+    // B8, B14, B12, B9: an individual appointment with its reservation paid by the membership; contact the client; a note on
+    // the reservation; the appointment repeated on two more dates, each spending a unit.
+    [Fact]
+    public async Task IndividualAppointment_WithItsReservation_RepeatedOnOtherDates()
+    {
+        var session = await AppSession.LoggedInAsync();
+        var planning = await PlanningAsync();
+        var activityId = session.Store.Alive<ActivityDto>(session.OrganisationId).First().Id;
+        var membershipActivity = await CreateClientWithMembershipAsync(session, activityId, units: 5);
+        // The organisation's "at the client's" location (the seed of the server stand-in has none), pulled by a sync
+        session.Store.Upsert(session.OrganisationId, new LocationDto { Id = Guid.NewGuid(), OrganisationId = session.OrganisationId, Name = "Client", IsClientAddress = true, IsEnabled = true });
+        await IoC.Resolve<Lanrobex.App.Services.Sync.ISyncService>().SyncWithServerAsync();
+        planning.SelectedDate = Start;
+
+        var (individual, created) = await OpenAsync<CreateReservationAndIndividualAppointmentViewModel>(planning.CreateIndividualAppointmentCommand);
+        await AppStart.WaitForAsync(() => individual.SelectClientViewModel.ClientsViewModel.Clients.Count > 0, 10);
+        await AppSession.RunAsync(individual.SelectClientViewModel.ClientClickedCommand, individual.SelectClientViewModel.ClientsViewModel.Clients.Single());
+        await AppSession.RunAsync(individual.GoToNextCommand);
+        individual.ReservationContentViewModel.SelectedMembershipActivityId = membershipActivity.Id;
+        individual.ReservationContentViewModel.SelectedPaymentTypeIndex = CreateReservationContentViewModel.PaymentTypeIndexMembership;
+        await AppSession.RunAsync(individual.GoToNextCommand);
+        await RunConfirmingAsync(individual.GoToNextCommand);
+        await EndAsync(created);
+
+        var appointment = session.Store.Alive<RegularAppointmentDto>(session.OrganisationId).Single();
+        Assert.True(appointment.IsIndividual);
+        Assert.Equal(("Jane Doe", Start), (appointment.Name, appointment.StartDate));
+        Assert.Equal(membershipActivity.Id, session.Store.Alive<ReservationDto>(session.OrganisationId).Single().MembershipActivityId);
+        Assert.Equal(4, session.Store.Find<MembershipActivityDto>(session.OrganisationId, membershipActivity.Id).RemainingUnitCount);
+
+        await AppStart.WaitForAsync(() => !planning.IsBusy);
+        var (detail, done) = await OpenAsync<AppointmentViewModel>(planning.Appointments.Single(o => o.Name == "Jane Doe").TappedCommand, Start);
+        var reservation = detail.ReservationIndividualViewModel;
+        await AppSession.RunAsync(reservation.EmailCommand);
+        await AppSession.RunAsync(detail.AddressCommand);
+        Assert.Null(AppSession.Popup<Lanrobex.App.Views._PopUpExceptionView>());
+
+        var (note, noted) = await OpenAsync<NoteViewModel>(reservation.AddNoteCommand);
+        note.Text.Value = "Good progress";
+        await AppSession.RunAsync(note.SaveCommand);
+        await EndAsync(noted);
+        Assert.Contains(session.Store.Alive<NoteDto>(session.OrganisationId), o => o.Text == "Good progress" && o.ReservationId == session.Store.Alive<ReservationDto>(session.OrganisationId).Single().Id);
+
+        var (repeat, repeated) = await OpenAsync<CreateMultipleIndividualAppointmentsViewModel>(detail.CreateMultipleIndividualAppointmentsCommand);
+        foreach (var date in repeat.Weeks.SelectMany(o => o.Dates).Where(o => o.CanBeChecked && o.StartDate.Date > Start.Date).Take(2))
+            date.IsChecked = true;
+        await RunConfirmingAsync(repeat.CreateCommand);
+        await EndAsync(repeated);
+        await EndAsync(done);
+        Assert.Equal(3, session.Store.Alive<RegularAppointmentDto>(session.OrganisationId).Count(o => o.IsIndividual && o.Name == "Jane Doe"));
+        Assert.Equal(2, session.Store.Find<MembershipActivityDto>(session.OrganisationId, membershipActivity.Id).RemainingUnitCount);
+    }
+
+    // B16, B15, and the rule that an appointment without a name or an activity is refused with the app's message.
+    [Fact]
+    public async Task DisplayHours_WebPortal_AndAnAppointmentWithoutNameOrActivityIsRefused()
+    {
+        var session = await AppSession.LoggedInAsync();
+        var planning = await PlanningAsync();
+
+        await AppSession.RunAsync(planning.PlanningConfigurationCommand);
+        var configuration = await AppSession.WaitForPageAsync<PlanningConfigurationViewModel>();
+        (configuration.StartHour, configuration.EndHour) = (7, 20);
+        await AppSession.RunAsync(configuration.SaveCommand);
+        Assert.Equal((7d, 20d), (PlanningPreferences.StartHour, planning.EndHour));
+
+        await AppSession.RunAsync(planning.GoToUrlOrganisationConnectionPageCommand);
+        Assert.Null(AppSession.Popup<Lanrobex.App.Views._PopUpExceptionView>());
+
+        var (edit, done) = await OpenAsync<EditAppointmentViewModel>(planning.CreateGroupAppointmentCommand);
+        await AppSession.RunAsync(edit.SaveCommand);
+        Assert.Equal(edit.NameColorViewModel.ValidateAll().Message, SnackbarVisualElementExtension.LastMessage);
+        Assert.False(string.IsNullOrEmpty(SnackbarVisualElementExtension.LastMessage));
+        edit.NameColorViewModel.Name.Value = "Agility";
+        await AppSession.RunAsync(edit.SaveCommand);
+        Assert.Equal(Resources_Strings.EditAppointment_Error_AtLeastOneActivityShouldBeChecked, SnackbarVisualElementExtension.LastMessage);
+        Assert.Empty(session.Store.Alive<RegularAppointmentDto>(session.OrganisationId));
     }
 }

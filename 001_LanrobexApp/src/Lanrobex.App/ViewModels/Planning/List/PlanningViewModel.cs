@@ -357,7 +357,7 @@ namespace Lanrobex.App.ViewModels.Planning.List
         {
             try
             {
-                if (await NavigationService.PushWithResultAsync<ChangedEnum>(new ClosureListPage()) == ChangedEnum.Changed)
+                if (await NavigationService.PushWithResultAsync<ChangedEnum>(new ClosureListPage(null)) == ChangedEnum.Changed)
                 {
                     await ReloadVisibleAppointmentsAsync();
                 }
