@@ -27,6 +27,13 @@ using Lanrobex.App.ViewModels.Reservations.InsertUpdate.ForIndividualAppointment
 using Lanrobex.App.ViewModels.Reservations.InsertUpdate.Shared;
 using Lanrobex.App.Services.Preference;
 using CommunityToolkit.Maui.Alerts;
+using Lanrobex.App.Services.Sync;
+using Lanrobex.App.ViewModels.Base;
+using Lanrobex.App.ViewModels.Tutorial;
+using Lanrobex.App.Views;
+using Lanrobex.Application.Responses;
+using Mopups.Services;
+using Syncfusion.Maui.Scheduler;
 using Xunit;
 
 namespace Lanrobex.Tests.App;
@@ -36,8 +43,8 @@ public class PlanningTests
 {
     private static readonly DateTime Start = DateTime.Today.AddDays(1).AddHours(10);
 
-    /// <summary>Runs a command that opens a page, and returns the page's view model once initialised, with the command's task.</summary>
-    private static async Task<(T ViewModel, Task Done)> OpenAsync<T>(ICommand command, object parameter = null, Func<T, bool> ready = null) where T : Lanrobex.App.ViewModels.Base.ViewModelBase
+    // Runs a command opening a page: the page's view model once ready, and the command's task
+    private static async Task<(T ViewModel, Task Done)> OpenAsync<T>(ICommand command, object parameter = null, Func<T, bool> ready = null) where T : ViewModelBase
     {
         var done = AppSession.RunAsync(command, parameter);
         var viewModel = await AppSession.WaitForPageAsync<T>();
@@ -45,12 +52,25 @@ public class PlanningTests
         return (viewModel, done);
     }
 
-    /// <summary>Waits for a command's task, failing with where the app stands when it does not end.</summary>
+    // Waits for a command's task, failing with where the app stands if it does not end
     private static async Task EndAsync(Task task)
     {
         if (await Task.WhenAny(task, Task.Delay(20000)) != task)
-            throw new Xunit.Sdk.XunitException($"Still running at {AppStart.Location}, modal {Microsoft.Maui.Controls.Shell.Current.Navigation.ModalStack.LastOrDefault()}, popup {Mopups.Services.MopupService.Instance.PopupStack.LastOrDefault()}");
+            throw new Xunit.Sdk.XunitException($"Still running at {AppStart.Location}, popup {MopupService.Instance.PopupStack.LastOrDefault()}");
         await task;
+    }
+
+    private static List<T> Rows<T>(AppSession session) where T : BaseDto => session.Store.Alive<T>(session.OrganisationId);
+
+    private static T Row<T>(AppSession session, Guid id) => session.Store.Find<T>(session.OrganisationId, id);
+
+    private static Task BackAsync() => IoC.Resolve<INavigationService>().PopAsync();
+
+    private static async Task<EditAppointmentViewModel> EditPageAsync()
+    {
+        var edit = await AppSession.WaitForPageAsync<EditAppointmentViewModel>();
+        await AppStart.WaitForAsync(() => edit.IsInitialized);
+        return edit;
     }
 
     private static async Task<PlanningViewModel> PlanningAsync()
@@ -58,12 +78,12 @@ public class PlanningTests
         var planning = await AppSession.WaitForPageAsync<PlanningViewModel>();
         await AppStart.WaitForAsync(() => planning.IsInitialized);
         // The tutorial shown on a first login: closed
-        if (await AppStart.WaitForAsync(() => AppSession.Popup<Lanrobex.App.ViewModels.Tutorial.PopupTutorialPageViewModel>() != null, 5))
-            await AppSession.RunAsync(AppSession.Popup<Lanrobex.App.ViewModels.Tutorial.PopupTutorialPageViewModel>().CloseCommand);
+        if (await AppStart.WaitForAsync(() => AppSession.Popup<PopupTutorialPageViewModel>() != null, 5))
+            await AppSession.RunAsync(AppSession.Popup<PopupTutorialPageViewModel>().CloseCommand);
         return planning;
     }
 
-    /// <summary>From the planning: a group appointment named <paramref name="name"/> at <see cref="Start"/>, weekly when asked.</summary>
+    // From the planning: a group appointment at Start, weekly when asked
     private static async Task CreateGroupAppointmentAsync(PlanningViewModel planning, string name, bool weekly)
     {
         planning.SelectedDate = Start;
@@ -91,7 +111,7 @@ public class PlanningTests
         return agenda.Appointments.Select(o => o.Name).ToList();
     }
 
-    // B3, B1, B7: a weekly group appointment shows on next week's day; deleting that occurrence leaves the others.
+    // B3, B1, B7: a weekly group appointment shows on next week's day, not on a deleted occurrence; moves and views.
     [Fact]
     public async Task WeeklyAppointment_ShowsNextWeek_NotOnTheDeletedOccurrence()
     {
@@ -100,9 +120,9 @@ public class PlanningTests
 
         await CreateGroupAppointmentAsync(planning, "Agility", weekly: true);
 
-        var recurring = Assert.Single(session.Store.Alive<RecurringAppointmentDto>(session.OrganisationId));
+        var recurring = Assert.Single(Rows<RecurringAppointmentDto>(session));
         Assert.Contains("FREQ=WEEKLY", recurring.RecurrenceRule);
-        Assert.Single(session.Store.Alive<RecurringAppointmentActivityDto>(session.OrganisationId));
+        Assert.Single(Rows<RecurringAppointmentActivityDto>(session));
         Assert.Contains("Agility", await AgendaAsync(planning, Start.AddDays(7)));
         Assert.DoesNotContain("Agility", await AgendaAsync(planning, Start.AddDays(8)));
 
@@ -114,33 +134,41 @@ public class PlanningTests
         await EndAsync(deleting);
         await EndAsync(done);
 
-        Assert.Equal(Start.AddDays(7).Date, Assert.Single(session.Store.Alive<RecurringAppointmentExceptionDto>(session.OrganisationId)).ExceptionDate);
+        Assert.Equal(Start.AddDays(7).Date, Assert.Single(Rows<RecurringAppointmentExceptionDto>(session)).ExceptionDate);
         Assert.DoesNotContain("Agility", await AgendaAsync(planning, Start.AddDays(7)));
         Assert.Contains("Agility", await AgendaAsync(planning, Start.AddDays(14)));
+
+        await AppSession.RunAsync(planning.MoveCommand, Start.AddMonths(2));
+        Assert.Contains(planning.Appointments, o => o.Name == "Agility");
+        await AppSession.RunAsync(planning.NavigateTodayCommand);
+        Assert.Equal(DateTime.Today, planning.DisplayDate);
+        var switching = AppSession.RunAsync(planning.SwitchScheduleViewCommand);
+        await AppSession.AnswerPopupAsync(Resources_Strings.Planning_ScheduleViewType_Month);
+        await EndAsync(switching);
+        Assert.Equal(SchedulerView.Month, planning.ScheduleView);
     }
 
-    // B2, B4, B6, B5: modifying one occurrence leaves the series; cancel and uncancel it; duplicate the series.
+    // B2, B4, B6, B5: modifying one occurrence leaves the series; cancel and uncancel it; modify and duplicate the series.
     [Fact]
     public async Task ModifyingOneOccurrence_LeavesTheSeries_CancelUncancel_Duplicate()
     {
         var session = await AppSession.LoggedInAsync();
         var planning = await PlanningAsync();
         await CreateGroupAppointmentAsync(planning, "Agility", weekly: true);
-        var recurring = session.Store.Alive<RecurringAppointmentDto>(session.OrganisationId).Single();
+        var recurring = Rows<RecurringAppointmentDto>(session).Single();
 
         var (detail, done) = await OpenAsync<AppointmentViewModel>(planning.Appointments.Single(o => o.Name == "Agility").TappedCommand, Start.AddDays(7));
         Assert.Equal("Agility", detail.Name);
         var modifying = AppSession.RunAsync(detail.ModifyCommand);
         await AppSession.AnswerPopupAsync(Resources_Strings.Appointment_PopupModify_RegularButtonText);
-        var edit = await AppSession.WaitForPageAsync<EditAppointmentViewModel>();
-        await AppStart.WaitForAsync(() => edit.IsInitialized);
+        var edit = await EditPageAsync();
         edit.NameColorViewModel.Name.Value = "Agility moved";
         await EndAsync(AppSession.RunAsync(edit.SaveCommand));
         await EndAsync(modifying);
 
-        var occurrence = session.Store.Alive<RegularAppointmentDto>(session.OrganisationId).Single();
+        var occurrence = Rows<RegularAppointmentDto>(session).Single();
         Assert.Equal(("Agility moved", recurring.Id, Start.AddDays(7).Date), (occurrence.Name, occurrence.RecurringAppointmentId.Value, occurrence.RecurringAppointmentDate.Value));
-        Assert.Equal("Agility", session.Store.Find<RecurringAppointmentDto>(session.OrganisationId, recurring.Id).Name);
+        Assert.Equal("Agility", Row<RecurringAppointmentDto>(session, recurring.Id).Name);
         Assert.Equal("Agility moved", detail.Name);
 
         var canceling = AppSession.RunAsync(detail.CancelCourseCommand);
@@ -148,21 +176,30 @@ public class PlanningTests
         AppSession.Popup<PopupOkCancelWithControlsViewModel>().Input.Value = "Rain";
         await AppSession.AnswerPopupAsync();
         await EndAsync(canceling);
-        Assert.True(session.Store.Find<RegularAppointmentDto>(session.OrganisationId, occurrence.Id).IsCanceled);
+        Assert.True(Row<RegularAppointmentDto>(session, occurrence.Id).IsCanceled);
         Assert.True(detail.IsCanceled);
 
         var uncanceling = AppSession.RunAsync(detail.UncancelCourseCommand);
         await AppSession.AnswerPopupAsync();
         await EndAsync(uncanceling);
-        Assert.False(session.Store.Find<RegularAppointmentDto>(session.OrganisationId, occurrence.Id).IsCanceled);
+        Assert.False(Row<RegularAppointmentDto>(session, occurrence.Id).IsCanceled);
+
+        modifying = AppSession.RunAsync(detail.ModifyCommand);
+        await AppSession.AnswerPopupAsync(Resources_Strings.Appointment_PopupModify_RecurringButtonText);
+        edit = await EditPageAsync();
+        edit.NameColorViewModel.Name.Value = "Agility";
+        edit.MaxActiveClientCount = 6;
+        await EndAsync(AppSession.RunAsync(edit.SaveCommand));
+        await EndAsync(modifying);
+        Assert.Equal(6, Row<RecurringAppointmentDto>(session, recurring.Id).MaxActiveClientCount);
+        Assert.Equal("Agility moved", Row<RegularAppointmentDto>(session, occurrence.Id).Name);
 
         var duplicating = AppSession.RunAsync(detail.DuplicateCommand);
-        edit = await AppSession.WaitForPageAsync<EditAppointmentViewModel>();
-        await AppStart.WaitForAsync(() => edit.IsInitialized);
+        edit = await EditPageAsync();
         Assert.Equal("Agility", edit.NameColorViewModel.Name.Value);
         await EndAsync(AppSession.RunAsync(edit.SaveCommand));
         await EndAsync(duplicating);
-        Assert.Equal(2, session.Store.Alive<RecurringAppointmentDto>(session.OrganisationId).Count(o => o.Name == "Agility"));
+        Assert.Equal(2, Rows<RecurringAppointmentDto>(session).Count(o => o.Name == "Agility"));
 
         await AppSession.RunAsync(detail.CloseCommand);
         await EndAsync(done);
@@ -178,7 +215,7 @@ public class PlanningTests
         var planning = await PlanningAsync();
         await CreateGroupAppointmentAsync(planning, "Obedience", weekly: false);
         await CreateGroupAppointmentAsync(planning, "Agility", weekly: true);
-        var activityId = session.Store.Alive<RegularAppointmentActivityDto>(session.OrganisationId).Single().ActivityId;
+        var activityId = Rows<RegularAppointmentActivityDto>(session).Single().ActivityId;
         var membershipActivity = await CreateClientWithMembershipAsync(session, activityId, units: 5);
 
         var (detail, done) = await OpenAsync<AppointmentViewModel>(planning.Appointments.Single(o => o.Name == "Obedience").TappedCommand, Start);
@@ -191,14 +228,14 @@ public class PlanningTests
         await AppSession.RunAsync(booking.GoToNextCommand);
         await EndAsync(booked);
 
-        var reservation = session.Store.Alive<ReservationDto>(session.OrganisationId).Single();
+        var reservation = Rows<ReservationDto>(session).Single();
         Assert.Equal((membershipActivity.Id, 1), (reservation.MembershipActivityId.Value, reservation.CostInUnit));
-        Assert.Equal(4, session.Store.Find<MembershipActivityDto>(session.OrganisationId, membershipActivity.Id).RemainingUnitCount);
+        Assert.Equal(4, Row<MembershipActivityDto>(session, membershipActivity.Id).RemainingUnitCount);
         detail.ReservationsGroupViewModel.Reservations.Single().IsChecked = true;
         var (message, _) = await OpenAsync<EditMessageViewModel>(detail.ReservationsGroupViewModel.SendMessageCommand);
         await AppStart.WaitForAsync(() => message.IsInitialized);
         Assert.Equal(["jane@example.com"], message.EmailRecipients);
-        await IoC.Resolve<INavigationService>().PopAsync();
+        await BackAsync();
 
         await AppSession.RunAsync(detail.CloseCommand);
         await EndAsync(done);
@@ -208,8 +245,8 @@ public class PlanningTests
         await AppSession.AnswerPopupAsync();
         await AppSession.AnswerPopupAsync();
         await EndAsync(clearing);
-        Assert.Empty(session.Store.Alive<RecurringAppointmentDto>(session.OrganisationId));
-        Assert.Equal("Obedience", session.Store.Alive<RegularAppointmentDto>(session.OrganisationId).Single().Name);
+        Assert.Empty(Rows<RecurringAppointmentDto>(session));
+        Assert.Equal("Obedience", Rows<RegularAppointmentDto>(session).Single().Name);
         await AppSession.RunAsync(configuration.SaveCommand);
 
         await AppStart.WaitForAsync(() => !planning.IsBusy);
@@ -218,19 +255,20 @@ public class PlanningTests
         var cancelling = AppSession.RunAsync(detail.ReservationsGroupViewModel.CancelReservationsCommand);
         await AppSession.AnswerPopupAsync();
         await EndAsync(cancelling);
-        Assert.True(session.Store.Find<ReservationDto>(session.OrganisationId, reservation.Id).IsCanceled);
-        Assert.Equal(5, session.Store.Find<MembershipActivityDto>(session.OrganisationId, membershipActivity.Id).RemainingUnitCount);
+        Assert.True(Row<ReservationDto>(session, reservation.Id).IsCanceled);
+        Assert.Equal(5, Row<MembershipActivityDto>(session, membershipActivity.Id).RemainingUnitCount);
         Assert.Equal(5, (await new MembershipActivityDao().FindAsync(membershipActivity.Id)).RemainingUnitCount);
     }
 
-    /// <summary>A client with a membership of <paramref name="units"/> units of an activity, saved as the client's page saves them (pushed).</summary>
+    // A client with a membership of units of an activity, saved (and pushed) as the client's page does
     private static async Task<MembershipActivityEntity> CreateClientWithMembershipAsync(AppSession session, Guid activityId, int units)
     {
-        var client = new ClientEntity { Id = Guid.NewGuid(), OrganisationId = session.OrganisationId, FirstName = "Jane", LastName = "Doe", Email = "jane@example.com", IsEnabled = true, CreationDate = DateTimeOffset.UtcNow, HasPendingInsert = true };
-        var membership = new MembershipEntity { Id = Guid.NewGuid(), ClientId = client.Id, Name = "Pack", StartDate = DateTime.Today.AddDays(-1), EndDate = DateTime.Today.AddMonths(2), IsEnabled = true, CreationDate = DateTimeOffset.UtcNow, HasPendingInsert = true };
-        var membershipActivity = new MembershipActivityEntity { Id = Guid.NewGuid(), MembershipId = membership.Id, ActivityId = activityId, InitialUnitCount = units, RemainingUnitCount = units, IsEnabled = true, CreationDate = DateTimeOffset.UtcNow, HasPendingInsert = true };
+        var now = DateTimeOffset.UtcNow;
+        var client = new ClientEntity { Id = Guid.NewGuid(), OrganisationId = session.OrganisationId, FirstName = "Jane", LastName = "Doe", Email = "jane@example.com", IsEnabled = true, CreationDate = now, HasPendingInsert = true };
+        var membership = new MembershipEntity { Id = Guid.NewGuid(), ClientId = client.Id, Name = "Pack", StartDate = DateTime.Today.AddDays(-1), EndDate = DateTime.Today.AddMonths(2), IsEnabled = true, CreationDate = now, HasPendingInsert = true };
+        var membershipActivity = new MembershipActivityEntity { Id = Guid.NewGuid(), MembershipId = membership.Id, ActivityId = activityId, InitialUnitCount = units, RemainingUnitCount = units, IsEnabled = true, CreationDate = now, HasPendingInsert = true };
         await IoC.Resolve<IClientService>().SaveAsync(new ClientChange(client), null, new MembershipChange { Memberships = [membership], MembershipActivities = [membershipActivity] });
-        Assert.NotNull(session.Store.Find<MembershipActivityDto>(session.OrganisationId, membershipActivity.Id));
+        Assert.NotNull(Row<MembershipActivityDto>(session, membershipActivity.Id));
         return membershipActivity;
     }
 
@@ -242,7 +280,7 @@ public class PlanningTests
         var session = await AppSession.LoggedInAsync();
         var planning = await PlanningAsync();
         await CreateGroupAppointmentAsync(planning, "Agility", weekly: true);
-        await CreateClientWithMembershipAsync(session, session.Store.Alive<RecurringAppointmentActivityDto>(session.OrganisationId).Single().ActivityId, units: 5);
+        await CreateClientWithMembershipAsync(session, Rows<RecurringAppointmentActivityDto>(session).Single().ActivityId, units: 5);
 
         var (list, listed) = await OpenAsync<ClosureListViewModel>(planning.ManageClosuresCommand, ready: o => !o.IsBusy);
         var (edit, edited) = await OpenAsync<EditClosurePageViewModel>(list.CreateClosureCommand);
@@ -252,7 +290,7 @@ public class PlanningTests
         template.MessageFormat.Value = "We are closed.";
         await AppSession.RunAsync(template.SaveCommand);
         await EndAsync(saved);
-        await IoC.Resolve<INavigationService>().PopAsync();
+        await BackAsync();
         await EndAsync(templated);
 
         var (range, ranged) = await OpenAsync<SelectableDateTimeRangeViewModel>(step.ChooseDateRangeCommand, ready: o => true);
@@ -265,18 +303,18 @@ public class PlanningTests
             await AppSession.RunAsync(edit.GoToNextCommand);
         await EndAsync(edited);
 
-        var closure = session.Store.Alive<ClosureDto>(session.OrganisationId).Single();
+        var closure = Rows<ClosureDto>(session).Single();
         Assert.Equal((Start.AddDays(7).Date, "We are closed."), (closure.StartDate, closure.Message));
         var item = Assert.Single(list.Closures);
 
         var (message, messaged) = await OpenAsync<EditMessageViewModel>(list.SendMessageCommand, item);
         Assert.Equal(["jane@example.com"], message.EmailRecipients);
         await AppSession.RunAsync(message.ComposeEmailCommand);
-        await IoC.Resolve<INavigationService>().PopAsync();
+        await BackAsync();
         await EndAsync(messaged);
-        Assert.True(session.Store.Find<ClosureDto>(session.OrganisationId, closure.Id).IsMessagingClientsPerformed);
+        Assert.True(Row<ClosureDto>(session, closure.Id).IsMessagingClientsPerformed);
 
-        await IoC.Resolve<INavigationService>().PopAsync();
+        await BackAsync();
         await EndAsync(listed);
         Assert.DoesNotContain("Agility", await AgendaAsync(planning, Start.AddDays(7)));
         Assert.Contains("Agility", await AgendaAsync(planning, Start.AddDays(14)));
@@ -285,18 +323,18 @@ public class PlanningTests
         var deleting = AppSession.RunAsync(list.DeleteClosureCommand, list.Closures.Single());
         await AppSession.AnswerPopupAsync();
         await EndAsync(deleting);
-        Assert.True(session.Store.Find<ClosureDto>(session.OrganisationId, closure.Id).IsDeleted);
+        Assert.True(Row<ClosureDto>(session, closure.Id).IsDeleted);
         Assert.Empty(list.Closures);
-        await IoC.Resolve<INavigationService>().PopAsync();
+        await BackAsync();
         await EndAsync(listed);
         Assert.Contains("Agility", await AgendaAsync(planning, Start.AddDays(7)));
     }
 
-    /// <summary>Runs a command, confirming the warnings it may ask about on the way.</summary>
+    // Runs a command, confirming the warnings it asks about
     private static async Task RunConfirmingAsync(ICommand command)
     {
         var running = AppSession.RunAsync(command);
-        while (!await AppStart.WaitForAsync(() => running.IsCompleted || Mopups.Services.MopupService.Instance.PopupStack.Count > 0, 20) || !running.IsCompleted)
+        while (!await AppStart.WaitForAsync(() => running.IsCompleted || MopupService.Instance.PopupStack.Count > 0, 20) || !running.IsCompleted)
             await AppSession.AnswerPopupAsync();
         await running;
     }
@@ -308,11 +346,11 @@ public class PlanningTests
     {
         var session = await AppSession.LoggedInAsync();
         var planning = await PlanningAsync();
-        var activityId = session.Store.Alive<ActivityDto>(session.OrganisationId).First().Id;
+        var activityId = Rows<ActivityDto>(session).First().Id;
         var membershipActivity = await CreateClientWithMembershipAsync(session, activityId, units: 5);
         // The organisation's "at the client's" location (the seed of the server stand-in has none), pulled by a sync
         session.Store.Upsert(session.OrganisationId, new LocationDto { Id = Guid.NewGuid(), OrganisationId = session.OrganisationId, Name = "Client", IsClientAddress = true, IsEnabled = true });
-        await IoC.Resolve<Lanrobex.App.Services.Sync.ISyncService>().SyncWithServerAsync();
+        await IoC.Resolve<ISyncService>().SyncWithServerAsync();
         planning.SelectedDate = Start;
 
         var (individual, created) = await OpenAsync<CreateReservationAndIndividualAppointmentViewModel>(planning.CreateIndividualAppointmentCommand);
@@ -325,24 +363,24 @@ public class PlanningTests
         await RunConfirmingAsync(individual.GoToNextCommand);
         await EndAsync(created);
 
-        var appointment = session.Store.Alive<RegularAppointmentDto>(session.OrganisationId).Single();
+        var appointment = Rows<RegularAppointmentDto>(session).Single();
         Assert.True(appointment.IsIndividual);
         Assert.Equal(("Jane Doe", Start), (appointment.Name, appointment.StartDate));
-        Assert.Equal(membershipActivity.Id, session.Store.Alive<ReservationDto>(session.OrganisationId).Single().MembershipActivityId);
-        Assert.Equal(4, session.Store.Find<MembershipActivityDto>(session.OrganisationId, membershipActivity.Id).RemainingUnitCount);
+        Assert.Equal(membershipActivity.Id, Rows<ReservationDto>(session).Single().MembershipActivityId);
+        Assert.Equal(4, Row<MembershipActivityDto>(session, membershipActivity.Id).RemainingUnitCount);
 
         await AppStart.WaitForAsync(() => !planning.IsBusy);
         var (detail, done) = await OpenAsync<AppointmentViewModel>(planning.Appointments.Single(o => o.Name == "Jane Doe").TappedCommand, Start);
         var reservation = detail.ReservationIndividualViewModel;
         await AppSession.RunAsync(reservation.EmailCommand);
         await AppSession.RunAsync(detail.AddressCommand);
-        Assert.Null(AppSession.Popup<Lanrobex.App.Views._PopUpExceptionView>());
+        Assert.Null(AppSession.Popup<_PopUpExceptionView>());
 
         var (note, noted) = await OpenAsync<NoteViewModel>(reservation.AddNoteCommand);
         note.Text.Value = "Good progress";
         await AppSession.RunAsync(note.SaveCommand);
         await EndAsync(noted);
-        Assert.Contains(session.Store.Alive<NoteDto>(session.OrganisationId), o => o.Text == "Good progress" && o.ReservationId == session.Store.Alive<ReservationDto>(session.OrganisationId).Single().Id);
+        Assert.Contains(Rows<NoteDto>(session), o => o.Text == "Good progress" && o.ReservationId == Rows<ReservationDto>(session).Single().Id);
 
         var (repeat, repeated) = await OpenAsync<CreateMultipleIndividualAppointmentsViewModel>(detail.CreateMultipleIndividualAppointmentsCommand);
         foreach (var date in repeat.Weeks.SelectMany(o => o.Dates).Where(o => o.CanBeChecked && o.StartDate.Date > Start.Date).Take(2))
@@ -350,8 +388,8 @@ public class PlanningTests
         await RunConfirmingAsync(repeat.CreateCommand);
         await EndAsync(repeated);
         await EndAsync(done);
-        Assert.Equal(3, session.Store.Alive<RegularAppointmentDto>(session.OrganisationId).Count(o => o.IsIndividual && o.Name == "Jane Doe"));
-        Assert.Equal(2, session.Store.Find<MembershipActivityDto>(session.OrganisationId, membershipActivity.Id).RemainingUnitCount);
+        Assert.Equal(3, Rows<RegularAppointmentDto>(session).Count(o => o.IsIndividual && o.Name == "Jane Doe"));
+        Assert.Equal(2, Row<MembershipActivityDto>(session, membershipActivity.Id).RemainingUnitCount);
     }
 
     // B16, B15, and the rule that an appointment without a name or an activity is refused with the app's message.
@@ -368,15 +406,14 @@ public class PlanningTests
         Assert.Equal((7d, 20d), (PlanningPreferences.StartHour, planning.EndHour));
 
         await AppSession.RunAsync(planning.GoToUrlOrganisationConnectionPageCommand);
-        Assert.Null(AppSession.Popup<Lanrobex.App.Views._PopUpExceptionView>());
+        Assert.Null(AppSession.Popup<_PopUpExceptionView>());
 
         var (edit, done) = await OpenAsync<EditAppointmentViewModel>(planning.CreateGroupAppointmentCommand);
         await AppSession.RunAsync(edit.SaveCommand);
-        Assert.Equal(edit.NameColorViewModel.ValidateAll().Message, SnackbarVisualElementExtension.LastMessage);
-        Assert.False(string.IsNullOrEmpty(SnackbarVisualElementExtension.LastMessage));
+        Assert.Equal(Resources_Strings.Error_FieldsMissingOrInvalid, SnackbarVisualElementExtension.LastMessage);
         edit.NameColorViewModel.Name.Value = "Agility";
         await AppSession.RunAsync(edit.SaveCommand);
         Assert.Equal(Resources_Strings.EditAppointment_Error_AtLeastOneActivityShouldBeChecked, SnackbarVisualElementExtension.LastMessage);
-        Assert.Empty(session.Store.Alive<RegularAppointmentDto>(session.OrganisationId));
+        Assert.Empty(Rows<RegularAppointmentDto>(session));
     }
 }
