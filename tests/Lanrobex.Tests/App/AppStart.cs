@@ -22,11 +22,12 @@ public static class AppStart
 
     public static async Task<string> StartAsync()
     {
-        // A new start, as in a new process: no messenger subscription, sync timer or database connection is left from an earlier start.
+        // A new start, as in a new process: no messenger subscription, sync timer, database connection or popup is left from an earlier start.
         WeakReferenceMessenger.Default.Reset();
         try { IoC.Resolve<ISyncAutomateService>().StopSyncingAutomatically(); }
         catch (NullReferenceException) { /* the earlier start never logged in: no timer */ }
         DropBuiltSingletons();
+        await Mopups.Services.MopupService.Instance.PopAllAsync(false);
         var configuration = new SQLiteConnectionSecureConfiguration
         {
             DbFilePath = Path.Combine(Microsoft.Maui.Storage.FileSystem.AppDataDirectory, "LanrobexPro.db3"),
