@@ -19,8 +19,9 @@ public partial class ClosureListPage : ContentPage, IAwaitablePage<ChangedEnum>
 	private SfListView listView;
 	private _FloatingActionButton floatingActionButton;
 
-	public ClosureListPage() : this(null)
+	public ClosureListPage()
 	{
+		InitializeComponent();
 	}
 
 	private void InitializeComponent()
