@@ -1,4 +1,5 @@
 using ClosedXML.Excel;
+using Lanrobex.App.Services.DummyData;
 using Lanrobex.App.Services.Premium;
 using Lanrobex.App.TinyIoC;
 using Lanrobex.App.ViewModels;
@@ -90,10 +91,10 @@ public class ImportExportTests
         string template = output.Split("[launcher] ")[1].Trim();
         using var workbook = new XLWorkbook(new MemoryStream(File.ReadAllBytes(template)));
         Assert.Equal([Resources_Strings.Import_GeneratedFile_TabDataName, Resources_Strings.Import_GeneratedFile_TabReferenceName], workbook.Worksheets.Select(o => o.Name));
-        var headers = workbook.Worksheet(1).Row(1).CellsUsed().Select(o => o.GetString()).ToList();
-        Assert.Contains(Resources_Strings.FieldLabel_Clients_LastName, headers);
-        Assert.Contains(GetFullName(Dog1, Resources_Strings.FieldLabel_Dogs_Name), headers);
-        Assert.True(workbook.Worksheet(1).Row(2).CellsUsed().Any());
+        var supported = Lanrobex.App.Services.Import.ImportService.BuildSupportedColumns(DummyDataService.DummyData_MaxDogCount, DummyDataService.DummyData_MaxMembershipCount);
+        Assert.Equal(supported.Select(o => o.FullName), workbook.Worksheet(1).Row(1).CellsUsed().Select(o => o.GetString()));
+        Assert.Equal(4, workbook.Worksheet(1).LastRowUsed().RowNumber()); // three sample clients
+        Assert.Equal(Resources_Strings.Import_ReferenceData_Breeds, workbook.Worksheet(2).Cell(1, 1).GetString());
     }
 
     // H12: from the settings, My data exports all data as .xlsx (one sheet, localised headers, a row per client) and as CSV with the same rows; the file opens on the device.
