@@ -1,3 +1,4 @@
+using Lanrobex.App.Extensions;
 using Lanrobex.App.ViewModels.Settings;
 
 namespace Lanrobex.App.Views.Settings;
@@ -10,6 +11,7 @@ public partial class SettingsPage
     {
         this.InitializeComponent();
         this.BindingContext = settingsViewModel;
+        this.ExecuteWithTrackingOnEachAppearance(() => settingsViewModel.InitializeAsync());
     }
 
     #endregion
