@@ -1,11 +1,18 @@
 using System.Windows.Input;
 using Lanrobex.App.ViewModels;
 using Lanrobex.App.ViewModels.Settings;
+using Lanrobex.App.Controls;
+using Lanrobex.App.Services.OrganisationDataService;
+using Lanrobex.App.Services.Sync;
+using Lanrobex.App.TinyIoC;
 using Lanrobex.App.ViewModels.Settings.Activity;
+using Lanrobex.App.ViewModels.Settings.Level;
+using Lanrobex.App.ViewModels.Settings.OrganisationImage;
 using Lanrobex.App.Views;
 using Lanrobex.Application.Resources;
 using Lanrobex.Application.Responses.Client;
 using Lanrobex.Application.Responses.OrganisationData;
+using Lanrobex.Domain.Enum;
 using Microsoft.Maui.Controls;
 using Mopups.Services;
 using Xunit;
@@ -89,5 +96,73 @@ public class SettingsTests
         await AppStart.WaitForAsync(() => list.Activities.All(o => o.Id != unused.Id));
         Assert.True(session.Store.Find<ActivityDto>(session.OrganisationId, unused.Id).IsDeleted);
         Assert.DoesNotContain(list.Activities, o => o.Id == unused.Id);
+    }
+
+    private const string Png = "iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mP8z8BQDwAEhQGAhKmMIQAAAABJRU5ErkJggg==";
+
+    // H3, H10: a level icon is added, re-cropped, its deletion refused while a level uses it; a new default puppy
+    // level takes over the default (the one a new puppy gets); a default level can't be archived; an unused one is deleted.
+    [Fact]
+    public async Task Levels_WithTheirIcons_AndTheDefaultPuppyLevel()
+    {
+        var session = await AppSession.LoggedInAsync();
+        var organisationId = session.OrganisationId;
+        // The levels' icons, as the real server seeds them (the stand-in's seed gives the levels none)
+        var icon = session.Store.Upsert(organisationId, new OrganisationImageDto { Id = Guid.NewGuid(), OrganisationId = organisationId, ImageContentTypeEnum = ImageContentTypeEnum.DogLevel, ImageBase64 = Png, IsEnabled = true });
+        foreach (var seeded in session.Store.All<LevelDto>(organisationId))
+            session.Store.Update<LevelDto>(organisationId, seeded.Id, o => o.OrganisationImageId = icon.Id);
+        await IoC.Resolve<ISyncService>().SyncWithServerAsync();
+
+        var settings = await OpenSettingsAsync();
+        Tap(settings.LevelListCommand);
+        var list = await AppSession.WaitForPageAsync<LevelListViewModel>();
+        await AppStart.WaitForAsync(() => list.Levels.Count == 6);
+        Tap(list.CreateLevelCommand);
+        var level = await AppSession.WaitForPageAsync<LevelViewModel>();
+        await AppStart.WaitForAsync(() => level.OrganisationImageId == icon.Id);
+
+        Tap(level.ImageClickedCommand);
+        var images = await AppSession.WaitForPageAsync<OrganisationImageListViewModel>();
+        await AppStart.WaitForAsync(() => images.OrganisationImages.Count == 1);
+        await images.SaveNewOrUpdatedAsync(new ImageCropperResult(Png));
+        var added = Assert.Single(images.OrganisationImages, o => o.Id != icon.Id);
+        await images.SaveNewOrUpdatedAsync(new ImageCropperResult("AQID"), added);
+        Assert.Equal("AQID", session.Store.Find<OrganisationImageDto>(organisationId, added.Id).ImageBase64);
+        Tap(images.DeleteCommand, images.OrganisationImages.Single(o => o.Id == icon.Id));
+        await AnswerAsync();
+        Assert.Equal(string.Format(Resources_Strings.OrganisationImage_AlreadyUsed_LevelFormat, InitialContent.Level_0_Puppy_Name), await AnswerAsync());
+        Assert.Equal(2, images.OrganisationImages.Count);
+        images.SelectedOrganisationImage = images.OrganisationImages.Single(o => o.Id == added.Id);
+        await AppSession.RunAsync(images.OkCommand);
+        await AppStart.WaitForAsync(() => level.OrganisationImageId == added.Id);
+
+        level.Name.Value = "Baby";
+        level.Rank.Value = "0";
+        level.ToggleIsDefaultPuppyCommand.Execute(null);
+        await AppSession.RunAsync(level.SaveCommand);
+        await AppStart.WaitForAsync(() => list.Levels.Any(o => o.Name == "Baby"));
+        var baby = session.Store.All<LevelDto>(organisationId).Single(o => o.IsDefaultPuppy);
+        Assert.Equal(("Baby", added.Id), (baby.Name, baby.OrganisationImageId));
+        var newPuppyLevel = await IoC.Resolve<IOrganisationDataService>().GetLevelByDefaultAsync(organisationId, DateTime.Today.AddMonths(-2), DateTime.Today);
+        Assert.Equal(baby.Id, newPuppyLevel.Id);
+
+        // The default level can't be archived
+        Tap(list.LevelSelectedCommand, list.Levels.Single(o => o.Id == baby.Id));
+        level = await AppSession.WaitForPageAsync<LevelViewModel>();
+        await AppStart.WaitForAsync(() => level.ShowActions);
+        Tap(level.ArchiveUnarchiveCommand);
+        Assert.Equal(Resources_Strings.Level_ForbiddenDeleteMessage, await AnswerAsync());
+        Assert.True(session.Store.Find<LevelDto>(organisationId, baby.Id).IsEnabled);
+        await Microsoft.Maui.Controls.Shell.Current.Navigation.PopModalAsync();
+
+        // An unused level is deleted
+        var unused = list.Levels.Single(o => o.Name == InitialContent.Level_4_Adult_Name);
+        Tap(list.LevelSelectedCommand, unused);
+        level = await AppSession.WaitForPageAsync<LevelViewModel>();
+        await AppStart.WaitForAsync(() => level.ShowActions);
+        Tap(level.DeleteCommand);
+        await AnswerAsync();
+        await AppStart.WaitForAsync(() => list.Levels.All(o => o.Id != unused.Id));
+        Assert.True(session.Store.Find<LevelDto>(organisationId, unused.Id).IsDeleted);
     }
 }
