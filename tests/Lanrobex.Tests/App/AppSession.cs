@@ -45,9 +45,9 @@ public class AppSession
     public async Task RegisterAsync(string email = null)
     {
         Email = email ?? $"trainer{Guid.NewGuid():N}"[..20] + "@example.com";
-        // First launch: skip the onboarding slides
-        if (Page<Lanrobex.App.ViewModels.OnBoarding.OnBoardingViewModel>() is { } onBoarding)
-            await RunAsync(onBoarding.GoToPreviousCommand);
+        // First launch: skip the onboarding slides (pushed over the login page once it is shown)
+        if (await AppStart.WaitForAsync(() => Page<Lanrobex.App.ViewModels.OnBoarding.OnBoardingViewModel>() != null, 3))
+            await RunAsync(Page<Lanrobex.App.ViewModels.OnBoarding.OnBoardingViewModel>().GoToPreviousCommand);
         await RunAsync(Page<LoginViewModel>().RegisterCommand);
         var register = await WaitForPageAsync<RegisterViewModel>();
         register.Email.Value = Email;

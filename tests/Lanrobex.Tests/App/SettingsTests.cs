@@ -5,13 +5,19 @@ using Lanrobex.App.Controls;
 using Lanrobex.App.Services.OrganisationDataService;
 using Lanrobex.App.Services.Sync;
 using Lanrobex.App.TinyIoC;
+using Lanrobex.App.ViewModels.Planning.InsertUpdate;
 using Lanrobex.App.ViewModels.Settings.Activity;
+using Lanrobex.App.ViewModels.Settings.Activity.Popup;
+using Lanrobex.App.ViewModels.Settings.Location;
+using Lanrobex.App.ViewModels.Settings.Offer;
+using Lanrobex.App.ViewModels.Settings.PaymentMode;
 using Lanrobex.App.ViewModels.Settings.Level;
 using Lanrobex.App.ViewModels.Settings.OrganisationImage;
 using Lanrobex.App.Views;
 using Lanrobex.Application.Resources;
 using Lanrobex.Application.Responses.Client;
 using Lanrobex.Application.Responses.OrganisationData;
+using Lanrobex.Application.Responses.Reservation;
 using Lanrobex.Domain.Enum;
 using Microsoft.Maui.Controls;
 using Mopups.Services;
@@ -153,7 +159,7 @@ public class SettingsTests
         Tap(level.ArchiveUnarchiveCommand);
         Assert.Equal(Resources_Strings.Level_ForbiddenDeleteMessage, await AnswerAsync());
         Assert.True(session.Store.Find<LevelDto>(organisationId, baby.Id).IsEnabled);
-        await Microsoft.Maui.Controls.Shell.Current.Navigation.PopModalAsync();
+        await Microsoft.Maui.Controls.Shell.Current.Navigation.PopAsync();
 
         // An unused level is deleted
         var unused = list.Levels.Single(o => o.Name == InitialContent.Level_4_Adult_Name);
@@ -164,5 +170,100 @@ public class SettingsTests
         await AnswerAsync();
         await AppStart.WaitForAsync(() => list.Levels.All(o => o.Id != unused.Id));
         Assert.True(session.Store.Find<LevelDto>(organisationId, unused.Id).IsDeleted);
+    }
+
+    /// <summary>Opens a settings item from its list (null: creates one), waits for its page, returns its view model.</summary>
+    private static async Task<T> OpenItemAsync<T>(ICommand command, object item = null) where T : class
+    {
+        Tap(command, item);
+        var viewModel = await AppSession.WaitForPageAsync<T>();
+        await AppStart.WaitForAsync(() => !((Lanrobex.App.ViewModels.Base.ViewModelBase)(object)viewModel).IsBusy, 10);
+        return viewModel;
+    }
+
+    // H4: a new default location takes the default; archived, it leaves the appointment editor's choices; deleted.
+    [Fact]
+    public async Task Locations_CreatedAsDefault_Archived_LeaveTheAppointmentEditor_AndDeleted()
+    {
+        var session = await AppSession.LoggedInAsync();
+        var settings = await OpenSettingsAsync();
+        Tap(settings.LocationListCommand);
+        var list = await AppSession.WaitForPageAsync<LocationListViewModel>();
+        var location = await OpenItemAsync<LocationViewModel>(list.CreateLocationCommand);
+        location.Name.Value = "Park";
+        location.Address.Value = "1 Park Road";
+        location.ToggleIsDefaultCommand.Execute(null);
+        await AppSession.RunAsync(location.SaveCommand);
+        await AppStart.WaitForAsync(() => list.Locations.Count == 2);
+        var park = session.Store.Alive<LocationDto>(session.OrganisationId).Single(o => o.IsDefault);
+        Assert.Equal(("Park", "1 Park Road"), (park.Name, park.Address));
+
+        var editor = new EditAppointmentLocationViewModel();
+        await editor.InitializeAsync(false, null, null, false);
+        Assert.Contains(editor.Locations, o => o.Value.Id == park.Id);
+        location = await OpenItemAsync<LocationViewModel>(list.LocationSelectedCommand, list.Locations.Single(o => o.Id == park.Id));
+        Tap(location.ArchiveUnarchiveCommand);
+        await AnswerAsync();
+        await AppStart.WaitForAsync(() => !location.IsEnabled);
+        await editor.InitializeAsync(false, null, null, false);
+        Assert.Equal([InitialContent.Location_1_Name], editor.Locations.Select(o => o.Value.Name));
+
+        Tap(location.DeleteCommand);
+        await AnswerAsync();
+        await AppStart.WaitForAsync(() => list.Locations.Count == 1);
+        Assert.True(session.Store.Find<LocationDto>(session.OrganisationId, park.Id).IsDeleted);
+    }
+
+    // H5, H6: an offer with an activity and its unit count; archived, deleted with its activities. A payment mode
+    // created; its deletion refused while an appointment uses it.
+    [Fact]
+    public async Task Offers_WithTheirActivities_AndPaymentModes()
+    {
+        var session = await AppSession.LoggedInAsync();
+        var organisationId = session.OrganisationId;
+        var settings = await OpenSettingsAsync();
+        Tap(settings.OfferListCommand);
+        var offers = await AppSession.WaitForPageAsync<OfferListViewModel>();
+        var offer = await OpenItemAsync<OfferViewModel>(offers.CreateOfferCommand);
+        offer.Name.Value = "Ten walks";
+        Tap(offer.AddOfferActivityCommand);
+        await AppStart.WaitForAsync(() => AppSession.Popup<PopupActivityListViewModel>() != null);
+        var picker = AppSession.Popup<PopupActivityListViewModel>();
+        picker.SelectedActivities.Add(picker.Activities.Single(o => o.Name == InitialContent.Activity_3_Name));
+        await AppSession.RunAsync(picker.OkCommand);
+        await AppStart.WaitForAsync(() => offer.OfferActivityViewModels.Count == 1);
+        offer.OfferActivityViewModels[0].HasLimitedUnits = true;
+        offer.OfferActivityViewModels[0].UnitCount.Value = "10";
+        await AppSession.RunAsync(offer.SaveCommand);
+        await AppStart.WaitForAsync(() => offers.Offers.Count == 4);
+        var saved = session.Store.Alive<OfferDto>(organisationId).Single(o => o.Name == "Ten walks");
+        var unit = session.Store.Alive<OfferActivityDto>(organisationId).Single(o => o.OfferId == saved.Id);
+        Assert.Equal((InitialContent.Activity_3_Name, 10), (session.Store.Find<ActivityDto>(organisationId, unit.ActivityId).Name, unit.UnitCount));
+
+        offer = await OpenItemAsync<OfferViewModel>(offers.OfferSelectedCommand, offers.Offers.Single(o => o.Id == saved.Id));
+        Assert.Equal("10", Assert.Single(offer.OfferActivityViewModels).UnitCount.Value);
+        Tap(offer.ArchiveUnarchiveCommand);
+        await AnswerAsync();
+        await AppStart.WaitForAsync(() => !offer.IsEnabled);
+        Assert.False(session.Store.Find<OfferDto>(organisationId, saved.Id).IsEnabled);
+        Tap(offer.DeleteCommand);
+        await AnswerAsync();
+        await AppStart.WaitForAsync(() => offers.Offers.Count == 3);
+        Assert.True(session.Store.Find<OfferActivityDto>(organisationId, unit.Id).IsDeleted);
+        await Microsoft.Maui.Controls.Shell.Current.Navigation.PopAsync();
+
+        Tap(settings.PaymentModeListCommand);
+        var modes = await AppSession.WaitForPageAsync<PaymentModeListViewModel>();
+        var mode = await OpenItemAsync<PaymentModeViewModel>(modes.CreatePaymentModeCommand);
+        mode.Name.Value = "Cheque";
+        await AppSession.RunAsync(mode.SaveCommand);
+        await AppStart.WaitForAsync(() => modes.PaymentModes.Count == 4);
+        var cheque = session.Store.Alive<PaymentModeDto>(organisationId).Single(o => o.Name == "Cheque");
+        session.Store.Upsert(organisationId, new RegularAppointmentPaymentModeDto { Id = Guid.NewGuid(), PaymentModeId = cheque.Id, IsEnabled = true });
+        mode = await OpenItemAsync<PaymentModeViewModel>(modes.PaymentModeSelectedCommand, modes.PaymentModes.Single(o => o.Id == cheque.Id));
+        Tap(mode.DeleteCommand);
+        await AnswerAsync();
+        Assert.Equal(string.Format(Resources_Strings.PaymentMode_Error_CannotDeleteAppointmentExistsMessage_Format, 1), await AnswerAsync());
+        Assert.False(session.Store.Find<PaymentModeDto>(organisationId, cheque.Id).IsDeleted);
     }
 }
