@@ -11,6 +11,7 @@ using Lanrobex.App.ViewModels.Settings.Activity.Popup;
 using Lanrobex.App.ViewModels.Settings.Location;
 using Lanrobex.App.ViewModels.Settings.Offer;
 using Lanrobex.App.ViewModels.Settings.PaymentMode;
+using Lanrobex.App.ViewModels.Settings.ReservationConfiguration;
 using Lanrobex.App.ViewModels.Settings.Level;
 using Lanrobex.App.ViewModels.Settings.OrganisationImage;
 using Lanrobex.App.Views;
@@ -265,5 +266,41 @@ public class SettingsTests
         await AnswerAsync();
         Assert.Equal(string.Format(Resources_Strings.PaymentMode_Error_CannotDeleteAppointmentExistsMessage_Format, 1), await AnswerAsync());
         Assert.False(session.Store.Find<PaymentModeDto>(organisationId, cheque.Id).IsDeleted);
+    }
+
+    // H7, H8: online booking enabled, its default delays, quotas and level display stored on the server; the booking
+    // page's URL and HTML to share.
+    [Fact]
+    public async Task ReservationConfiguration_IsStoredOnTheServer_AndTheBookingPageIsShared()
+    {
+        var session = await AppSession.LoggedInAsync();
+        ReservationConfigurationDto Stored() => Assert.Single(session.Store.Alive<ReservationConfigurationDto>(session.OrganisationId));
+        var settings = await OpenSettingsAsync();
+        var configuration = await OpenItemAsync<ReservationConfigurationViewModel>(settings.ReservationConfigurationCommand);
+        configuration.IsReservationEnabled = true;
+        await AppSession.RunAsync(configuration.IsReservationEnabledTappedCommand);
+        Assert.True(Stored().IsReservationEnabled);
+
+        var delay = await OpenItemAsync<DefaultReservationDelayViewModel>(configuration.GoToDefaultReservationDelayPageCommand);
+        delay.DefaultHourCountBeforeOpeningReservations.Value = "48";
+        await AppSession.RunAsync(delay.SaveCommand);
+        Assert.Equal(48, Stored().DefaultHourCountBeforeOpeningReservations);
+        var quota = await OpenItemAsync<DefaultReservationQuotaViewModel>(configuration.GoToDefaultReservationQuotaPageCommand);
+        quota.QuotaReservationCountPerProspect.Value = "3";
+        await AppSession.RunAsync(quota.SaveCommand);
+        Assert.Equal(3, Stored().QuotaReservationCountPerProspect);
+        var customize = await OpenItemAsync<CustomizeReservationPageViewModel>(configuration.GoToCustomizeReservationPageCommand);
+        customize.ShowLevelsToClients = true;
+        await AppSession.RunAsync(customize.ShowLevelTappedCommand);
+        Assert.True(Stored().ShowLevelsToClients && Stored().IsReservationEnabled && Stored().DefaultHourCountBeforeOpeningReservations == 48);
+
+        var myPage = await OpenItemAsync<MyReservationPageViewModel>(configuration.GoToMyReservationPageCommand);
+        Assert.StartsWith("http", myPage.UrlClientConnection);
+        await AppSession.RunAsync(myPage.CopyUrlClientConnectionCommand);
+        await AppSession.RunAsync(myPage.ShareUrlClientConnectionCommand);
+        var integration = await OpenItemAsync<IntegrationConfigurationViewModel>(myPage.GoToIntegrationPageCommand);
+        Assert.Contains(new Uri(myPage.UrlClientConnection).Authority, integration.HtmlClientConnection.Value);
+        Assert.Contains("<", integration.HtmlReservationPage.Value);
+        await AppSession.RunAsync(integration.CopyHtmlReservationPageCommand);
     }
 }
