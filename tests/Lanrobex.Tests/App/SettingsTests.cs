@@ -5,7 +5,10 @@ using Lanrobex.App.Controls;
 using Lanrobex.App.Services.OrganisationDataService;
 using Lanrobex.App.Services.Sync;
 using Lanrobex.App.TinyIoC;
+using Lanrobex.App.ViewModels.Clients.InsertUpdate;
+using Lanrobex.App.ViewModels.Clients.List;
 using Lanrobex.App.ViewModels.Planning.InsertUpdate;
+using Lanrobex.App.ViewModels.Settings.OrganisationFieldConfiguration;
 using Lanrobex.App.ViewModels.Settings.Activity;
 using Lanrobex.App.ViewModels.Settings.Activity.Popup;
 using Lanrobex.App.ViewModels.Settings.Location;
@@ -16,6 +19,7 @@ using Lanrobex.App.ViewModels.Settings.Level;
 using Lanrobex.App.ViewModels.Settings.OrganisationImage;
 using Lanrobex.App.Views;
 using Lanrobex.Application.Resources;
+using Lanrobex.Application.Responses.Account;
 using Lanrobex.Application.Responses.Client;
 using Lanrobex.Application.Responses.OrganisationData;
 using Lanrobex.Application.Responses.Reservation;
@@ -302,5 +306,30 @@ public class SettingsTests
         Assert.Contains(new Uri(myPage.UrlClientConnection).Authority, integration.HtmlClientConnection.Value);
         Assert.Contains("<", integration.HtmlReservationPage.Value);
         await AppSession.RunAsync(integration.CopyHtmlReservationPageCommand);
+    }
+
+    // H9: a client field hidden from the client editor's "more fields" page is hidden in the editor and on the server.
+    [Fact]
+    public async Task AHiddenClientField_IsHiddenInTheClientEditor()
+    {
+        var session = await AppSession.LoggedInAsync();
+        // The field configurations, as the real server seeds them (the stand-in's seed has none)
+        foreach (var column in new[] { "Address1", "BirthDate" })
+            session.Store.Upsert(session.OrganisationId, new OrganisationFieldConfigurationDto { Id = Guid.NewGuid(), OrganisationId = session.OrganisationId, TableName = "Clients", ColumnName = column, IsVisible = true });
+        await IoC.Resolve<ISyncService>().SyncWithServerAsync();
+
+        await Microsoft.Maui.Controls.Shell.Current.GoToAsync("//tabRoute/ClientsPage");
+        var clients = await AppSession.WaitForPageAsync<ClientsPageViewModel>();
+        var creation = await OpenItemAsync<CreateClientViewModel>(clients.ClientsViewModel.CreateClientCommand);
+        await AppStart.WaitForAsync(() => creation.EditClientViewModel?.IsVisible_Address1 == true);
+        var editor = creation.EditClientViewModel;
+        var fields = await OpenItemAsync<OrganisationFieldConfigurationsViewModel>(editor.DisplayMoreFieldsCommand);
+        await AppStart.WaitForAsync(() => fields.OrganisationFieldConfigurations?.Count == 2);
+        fields.OrganisationFieldConfigurations.Single(o => o.ColumnName == "Address1").IsVisible = false;
+        await AppSession.RunAsync(fields.ApplyCommand);
+
+        await AppStart.WaitForAsync(() => !editor.IsVisible_Address1);
+        Assert.Equal((false, true), (editor.IsVisible_Address1, editor.IsVisible_BirthDate));
+        Assert.False(session.Store.All<OrganisationFieldConfigurationDto>(session.OrganisationId).Single(o => o.ColumnName == "Address1").IsVisible);
     }
 }
