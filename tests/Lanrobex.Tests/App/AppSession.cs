@@ -46,8 +46,9 @@ public class AppSession
     {
         Email = email ?? $"trainer{Guid.NewGuid():N}"[..20] + "@example.com";
         // First launch: skip the onboarding slides (pushed over the login page once it is shown)
-        if (await AppStart.WaitForAsync(() => Page<Lanrobex.App.ViewModels.OnBoarding.OnBoardingViewModel>() != null, 3))
-            await RunAsync(Page<Lanrobex.App.ViewModels.OnBoarding.OnBoardingViewModel>().GoToPreviousCommand);
+        Lanrobex.App.ViewModels.OnBoarding.OnBoardingViewModel onBoarding = null;
+        if (await AppStart.WaitForAsync(() => (onBoarding = Page<Lanrobex.App.ViewModels.OnBoarding.OnBoardingViewModel>()) != null, 3))
+            await RunAsync(onBoarding.GoToPreviousCommand);
         await RunAsync(Page<LoginViewModel>().RegisterCommand);
         var register = await WaitForPageAsync<RegisterViewModel>();
         register.Email.Value = Email;

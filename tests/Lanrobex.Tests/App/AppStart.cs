@@ -30,6 +30,10 @@ public static class AppStart
             DbFileCopyPath = Path.Combine(Microsoft.Maui.Storage.FileSystem.CacheDirectory, "LanrobexPro.db3"),
         });
 
+        // Nor a database connection (and the service holding it) opened on an earlier start's folder.
+        IoC.RegisterSingleton<ISQLiteAsyncConnectionSecure, SQLiteAsyncConnectionSecure>();
+        IoC.RegisterSingleton<Lanrobex.App.Services.SQLite.ISQLiteService, Lanrobex.App.Services.SQLite.SQLiteService>();
+
         await Task.Run(() => MauiProgram.CreateMauiApp().Services.GetRequiredService<IApplication>().CreateWindow(null));
 
         await WaitForAsync(() => !Location.Contains("StartupLoadingPage"));

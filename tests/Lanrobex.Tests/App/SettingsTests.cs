@@ -1,5 +1,10 @@
+using System.Globalization;
 using System.Windows.Input;
+using Lanrobex.App.Database.Account;
+using Lanrobex.App.Database.OrganisationData;
 using Lanrobex.App.ViewModels;
+using Lanrobex.App.ViewModels.Account;
+using Lanrobex.App.ViewModels.Settings.MyData;
 using Lanrobex.App.ViewModels.Settings;
 using Lanrobex.App.Controls;
 using Lanrobex.App.Services.OrganisationDataService;
@@ -24,6 +29,7 @@ using Lanrobex.Application.Responses.Client;
 using Lanrobex.Application.Responses.OrganisationData;
 using Lanrobex.Application.Responses.Reservation;
 using Lanrobex.Domain.Enum;
+using Lanrobex.Domain.Filters.OrganisationData;
 using Microsoft.Maui.Controls;
 using Mopups.Services;
 using Xunit;
@@ -331,5 +337,55 @@ public class SettingsTests
         await AppStart.WaitForAsync(() => !editor.IsVisible_Address1);
         Assert.Equal((false, true), (editor.IsVisible_Address1, editor.IsVisible_BirthDate));
         Assert.False(session.Store.All<OrganisationFieldConfigurationDto>(session.OrganisationId).Single(o => o.ColumnName == "Address1").IsVisible);
+    }
+
+    // H11: the organisation profile saved on the server and synced back.
+    [Fact]
+    public async Task OrganisationProfile_IsSavedOnTheServer()
+    {
+        // The device's region gives the organisation's country and currency at registration; this machine has none (invariant)
+        var machineCulture = CultureInfo.DefaultThreadCurrentCulture;
+        CultureInfo.DefaultThreadCurrentCulture = CultureInfo.CurrentCulture = new CultureInfo("en-GB");
+        var session = await AppSession.LoggedInAsync();
+        CultureInfo.DefaultThreadCurrentCulture = machineCulture;
+        var settings = await OpenSettingsAsync();
+        var organisation = await OpenItemAsync<OrganisationViewModel>(settings.OrganisationCommand);
+        await AppStart.WaitForAsync(() => organisation.IsInitialized);
+        organisation.OrganisationName.Value = "Happy Dogs";
+        organisation.City.Value = "Lyon";
+        await AppSession.RunAsync(organisation.UpdateOrganisationCommand);
+
+        var stored = session.Store.Find<OrganisationDto>(session.OrganisationId, session.OrganisationId);
+        Assert.Equal(("Happy Dogs", "Lyon"), (stored.Name, stored.City));
+        Assert.Equal("Happy Dogs", (await new OrganisationDao().FindAsync(session.OrganisationId)).Name);
+    }
+
+    // H13, H14: reset empties the organisation on the server (users and organisation kept); purge empties the local
+    // database and logs out.
+    [Fact]
+    public async Task MyData_ResetEmptiesTheOrganisation_PurgeLogsOut()
+    {
+        var session = await AppSession.LoggedInAsync();
+        var settings = await OpenSettingsAsync();
+        var myData = await OpenItemAsync<MyDataViewModel>(settings.MyDataCommand);
+        Tap(myData.ResetCommand);
+        await AppStart.WaitForAsync(() => AppSession.Popup<PopUpResetDataViewModel>() != null);
+        var confirmation = AppSession.Popup<PopUpResetDataViewModel>();
+        confirmation.ConfirmationPhrase.Value = Resources_Strings.MyData_ResetDataConfirmWord;
+        await AppSession.RunAsync(confirmation.ResetCommand);
+        Assert.Equal(Resources_Strings.MyData_ResetDataCompletedMessage, await AnswerAsync());
+        Assert.Empty(session.Store.Alive<ActivityDto>(session.OrganisationId));
+        Assert.Empty(session.Store.Alive<LevelDto>(session.OrganisationId));
+        Assert.NotEmpty(session.Store.Alive<UserDto>(session.OrganisationId));
+        Assert.NotNull(session.Store.Alive<OrganisationDto>(session.OrganisationId).Single());
+        Assert.Empty(await new ActivityDao().GetAllAsync(new ActivityFilter { IncludeDeleted = false }));
+
+        Tap(myData.PurgeCommand);
+        await AnswerAsync();
+        await AppStart.WaitForAsync(() => AppStart.Location.StartsWith("//LoginPage"));
+        Assert.StartsWith("//LoginPage", AppStart.Location);
+        Assert.Empty(await new ActivityDao().GetAllAsync(new ActivityFilter()));
+        Assert.Empty(await new LevelDao().GetAllAsync(new LevelFilter()));
+        Assert.Null(await new UserDao().FindAsync(session.User.User.Id));
     }
 }
