@@ -20,6 +20,7 @@ using Lanrobex.App.ViewModels.Settings.Location;
 using Lanrobex.App.ViewModels.Settings.Offer;
 using Lanrobex.App.ViewModels.Settings.PaymentMode;
 using Lanrobex.App.ViewModels.Settings.ReservationConfiguration;
+using Lanrobex.App.ViewModels.Tutorial;
 using Lanrobex.App.ViewModels.Settings.Level;
 using Lanrobex.App.ViewModels.Settings.OrganisationImage;
 using Lanrobex.App.Views;
@@ -387,5 +388,22 @@ public class SettingsTests
         Assert.Empty(await new ActivityDao().GetAllAsync(new ActivityFilter()));
         Assert.Empty(await new LevelDao().GetAllAsync(new LevelFilter()));
         Assert.Null(await new UserDao().FindAsync(session.User.User.Id));
+    }
+
+    // I2, I4: the tutorial's checklist ticks the steps the data meets (the seeded offers are not the user's); the videos open.
+    [Fact]
+    public async Task Tutorial_TicksTheStepsDone_VideosOpen()
+    {
+        await AppSession.LoggedInAsync();
+        await AppSession.RunAsync(Shell.TutorialCommand);
+        var tutorial = AppSession.Popup<PopupTutorialPageViewModel>();
+        tutorial.GoToTutorialCommand.Execute(null);
+        var checklist = tutorial.TutorialViewModel;
+        await AppStart.WaitForAsync(() => checklist.IsLocationCompleted);
+        Assert.Equal((true, true, false, false, false), (checklist.IsOrganisationCompleted, checklist.IsLocationCompleted, checklist.IsOfferCompleted, checklist.IsCreateClientCompleted, checklist.IsMembershipCompleted));
+        await AppSession.RunAsync(tutorial.CloseCommand);
+
+        await AppSession.RunAsync(Shell.OnVideosCommand);
+        Assert.Null(AppSession.Popup<_PopUpExceptionView>());
     }
 }
