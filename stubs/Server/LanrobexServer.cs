@@ -14,7 +14,6 @@ public static class LanrobexServer
     {
         "/v1/ServiceStatus/", "/v1/Identity/Login", "/v1/Identity/Register", "/v1/Identity/SendEmailValidationLink",
         "/v1/Identity/ValidateEmail", "/v1/Identity/SendPasswordResetLink", "/v1/Identity/ResetPassword",
-        "/v1/Configuration/",
     };
 
     public static WebApplication Create(string[] args, ServerStore store = null, ServerSettings settings = null)

@@ -37,12 +37,10 @@ public static class OrganisationSeed
             .Select(name => Row(new ActivityDto { Id = Guid.NewGuid(), OrganisationId = organisationId, Name = name })).ToList();
 
         string[] levels = { InitialContent.Level_0_Puppy_Name, InitialContent.Level_0_Adult_Name, InitialContent.Level_1_Adult_Name, InitialContent.Level_2_Adult_Name, InitialContent.Level_3_Adult_Name, InitialContent.Level_4_Adult_Name };
+        // The levels' icon: a blank placeholder image
+        var icon = Row(new OrganisationImageDto { Id = Guid.NewGuid(), OrganisationId = organisationId, ImageContentTypeEnum = ImageContentTypeEnum.DogLevel, ImageBase64 = BlankPng, AllowUpdate = true });
         for (int rank = 0; rank < levels.Length; rank++)
-        {
-            // Each level has its icon: a blank placeholder image
-            var icon = Row(new OrganisationImageDto { Id = Guid.NewGuid(), OrganisationId = organisationId, ImageContentTypeEnum = ImageContentTypeEnum.DogLevel, ImageBase64 = BlankPng, AllowUpdate = true });
             Row(new LevelDto { Id = Guid.NewGuid(), OrganisationId = organisationId, Name = levels[rank], Rank = rank, IsDefaultPuppy = rank == 0, IsDefaultAdult = rank == 1, OrganisationImageId = icon.Id });
-        }
 
         Row(new LocationDto { Id = Guid.NewGuid(), OrganisationId = organisationId, Name = InitialContent.Location_1_Name, Address = InitialContent.Location_1_Address, IsDefault = true });
         // Where individual lessons at the client's happen
@@ -70,6 +68,17 @@ public static class OrganisationSeed
             Id = Guid.NewGuid(), OrganisationId = organisationId, IsReservationEnabled = false, DefaultHourCountBeforeOpeningReservations = 24 * 14,
             DefaultHourCountBeforeClosingReservations = 2, DefaultHourCountBeforePreventingCancelations = 24, QuotaReservationCountPerProspect = 1, QuotaReservationCountPerInactiveClient = 1,
         });
+
+        // Which client and dog fields the app shows: all of them, the required ones locked
+        foreach (var (table, columns, locked) in new[]
+        {
+            ("Clients", "Address1 Address2 Address3 AddressComment AddressComplement BirthDate City Civility ContactComment Email ExternalId FirstName LastName Phone1 Phone2 PrivateComment RegistrationDate ZipCode", "FirstName LastName"),
+            ("Dogs", "AggressiveConspecific AggressiveHuman Reactive BirthDate Breed BreedSecondary Origin ClientOwner Fearful WorkWithMuzzle Gender IsNeutered LicenseChecked Name OrganisationImageIdPhoto VaccineChecked VeterinaryName GeneralComment BehaviorComment", "Name ClientOwner"),
+        })
+        {
+            foreach (string column in columns.Split(' '))
+                store.Upsert(organisationId, new OrganisationFieldConfigurationDto { Id = Guid.NewGuid(), OrganisationId = organisationId, TableName = table, ColumnName = column, IsVisible = true, IsLocked = locked.Split(' ').Contains(column) });
+        }
 
         for (int i = 1; i <= 7; i++)
         {

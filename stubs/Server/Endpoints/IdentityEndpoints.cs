@@ -142,13 +142,14 @@ public static class IdentityEndpoints
     {
         ServerSettings settings = http.Settings();
         string url = http.BaseUrl();
+        string organisationUrl = $"{url}/{http.OrganisationId():D}/connexion";
         return new ServerAppConfigurationDto
         {
             Version = settings.ServerAppConfigurationVersion,
             UrlPricingFormat = url + "/pricing?token={0}",
             UrlLegalNotice = url + "/Policy/LegalNotice",
             UrlTerms = url + "/Policy/Terms",
-            UrlContactFormat = url + "/contact?phone={0}&organisation={1}&forcephoneenv={2}",
+            UrlContactFormat = url + "/contact?message={0}",
             UrlVideos = url + "/videos",
             UrlImagesFolder = url + "/Files/Images/Organisations/",
             ModificationDateTerms = new DateTime(2024, 1, 1),
@@ -157,10 +158,10 @@ public static class IdentityEndpoints
             SyncDelayLimitExpiredInMin = settings.SyncDelayLimitExpiredInMin,
             SyncOnStartup = settings.SyncOnStartup,
             AdultDogAgeInMonths = settings.AdultDogAgeInMonths,
-            OrganisationConnectionURLFormat = url + "/{0}/connexion",
+            OrganisationConnectionURLFormat = organisationUrl + "?token={0}",
             ReservationPageURL = url + "/reservation/{0}/{1}/{2}/{3}",
-            OrganisationConnectionHtml = "<a href=\"" + url + "/{0}/connexion\">Book online</a>",
-            ReservationPageHtml = "<a href=\"" + url + "/{0}/connexion\">Book online</a>",
+            OrganisationConnectionHtml = $"<a href=\"{organisationUrl}\">Book online</a>",
+            ReservationPageHtml = $"<a href=\"{organisationUrl}\">Book online</a>",
             FreeAccountMaxDogCount = settings.FreeAccountMaxDogCount,
             FreeAccountMaxCustomerCount = settings.FreeAccountMaxCustomerCount,
             StoreURLAndroid = url + "/store/Android",

@@ -21,6 +21,7 @@ using Lanrobex.App.ViewModels.Settings.Offer;
 using Lanrobex.App.ViewModels.Settings.PaymentMode;
 using Lanrobex.App.ViewModels.Settings.ReservationConfiguration;
 using Lanrobex.App.ViewModels.Tutorial;
+using Lanrobex.App.ViewModels.Shared;
 using Lanrobex.App.ViewModels.Settings.Level;
 using Lanrobex.App.ViewModels.Settings.OrganisationImage;
 using Lanrobex.App.Views;
@@ -125,11 +126,7 @@ public class SettingsTests
     {
         var session = await AppSession.LoggedInAsync();
         var organisationId = session.OrganisationId;
-        // The levels' icons, as the real server seeds them (the stand-in's seed gives the levels none)
-        var icon = session.Store.Upsert(organisationId, new OrganisationImageDto { Id = Guid.NewGuid(), OrganisationId = organisationId, ImageContentTypeEnum = ImageContentTypeEnum.DogLevel, ImageBase64 = Png, IsEnabled = true });
-        foreach (var seeded in session.Store.All<LevelDto>(organisationId))
-            session.Store.Update<LevelDto>(organisationId, seeded.Id, o => o.OrganisationImageId = icon.Id);
-        await IoC.Resolve<ISyncService>().SyncWithServerAsync();
+        var icon = session.Store.Alive<OrganisationImageDto>(organisationId).Single();
 
         var settings = await OpenSettingsAsync();
         Tap(settings.LevelListCommand);
@@ -320,10 +317,6 @@ public class SettingsTests
     public async Task AHiddenClientField_IsHiddenInTheClientEditor()
     {
         var session = await AppSession.LoggedInAsync();
-        // The field configurations, as the real server seeds them (the stand-in's seed has none)
-        foreach (var column in new[] { "Address1", "BirthDate" })
-            session.Store.Upsert(session.OrganisationId, new OrganisationFieldConfigurationDto { Id = Guid.NewGuid(), OrganisationId = session.OrganisationId, TableName = "Clients", ColumnName = column, IsVisible = true });
-        await IoC.Resolve<ISyncService>().SyncWithServerAsync();
 
         await Microsoft.Maui.Controls.Shell.Current.GoToAsync("//tabRoute/ClientsPage");
         var clients = await AppSession.WaitForPageAsync<ClientsPageViewModel>();
@@ -390,11 +383,12 @@ public class SettingsTests
         Assert.Null(await new UserDao().FindAsync(session.User.User.Id));
     }
 
-    // I2, I4: the tutorial's checklist ticks the steps the data meets (the seeded offers are not the user's); the videos open.
+    // I2, I3, I4: the tutorial's checklist ticks the steps the data meets (the seeded offers are not the user's); the
+    // contact form, after its warning, and the videos open in the browser.
     [Fact]
-    public async Task Tutorial_TicksTheStepsDone_VideosOpen()
+    public async Task Tutorial_TicksTheStepsDone_ContactAndVideosOpen()
     {
-        await AppSession.LoggedInAsync();
+        var session = await AppSession.LoggedInAsync();
         await AppSession.RunAsync(Shell.TutorialCommand);
         var tutorial = AppSession.Popup<PopupTutorialPageViewModel>();
         tutorial.GoToTutorialCommand.Execute(null);
@@ -403,7 +397,15 @@ public class SettingsTests
         Assert.Equal((true, true, false, false, false), (checklist.IsOrganisationCompleted, checklist.IsLocationCompleted, checklist.IsOfferCompleted, checklist.IsCreateClientCompleted, checklist.IsMembershipCompleted));
         await AppSession.RunAsync(tutorial.CloseCommand);
 
-        await AppSession.RunAsync(Shell.OnVideosCommand);
-        Assert.Null(AppSession.Popup<_PopUpExceptionView>());
+        string opened = await Taps.DeviceOutputAsync(async () =>
+        {
+            var contact = AppSession.RunAsync(Shell.ContactCommand);
+            await AppStart.WaitForAsync(() => AppSession.Popup<PopupOkCancelWithControlsViewModel>() != null);
+            await AppSession.RunAsync(AppSession.Popup<PopupOkCancelWithControlsViewModel>().OkCommand);
+            await contact;
+            await AppSession.RunAsync(Shell.OnVideosCommand);
+        });
+        Assert.Contains($"{session.Server.Urls.First()}/contact?message=", opened);
+        Assert.Contains($"{session.Server.Urls.First()}/videos", opened);
     }
 }
