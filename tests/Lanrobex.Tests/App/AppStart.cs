@@ -4,6 +4,7 @@ using Lanrobex.App.Services.Configuration;
 using Lanrobex.App.Services.SQLiteAsyncConnectionSecure;
 using Lanrobex.App.TinyIoC;
 using Lanrobex.App.Services.SyncAutomate;
+using Lanrobex.App.Services.SQLiteUpdater;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Maui;
 using Microsoft.Maui.Controls;
@@ -20,13 +21,14 @@ public static class AppStart
         return folder;
     }
 
+    private static bool started;
+
     public static async Task<string> StartAsync()
     {
         // A new start, as in a new process: no messenger subscription, sync timer, database connection or popup is left from an earlier start.
         WeakReferenceMessenger.Default.Reset();
         try { IoC.Resolve<ISyncAutomateService>().StopSyncingAutomatically(); }
         catch (NullReferenceException) { /* the earlier start never logged in: no timer */ }
-        DropBuiltSingletons();
         await Mopups.Services.MopupService.Instance.PopAllAsync(false);
         var configuration = new SQLiteConnectionSecureConfiguration
         {
@@ -34,7 +36,17 @@ public static class AppStart
             DbPassword = IoC.Resolve<IConfigurationService>().GetStaticAppConfiguration().LocalDatabasePassword,
             DbFileCopyPath = Path.Combine(Microsoft.Maui.Storage.FileSystem.CacheDirectory, "LanrobexPro.db3"),
         };
+        if (started)
+        {
+            // A late task of the earlier start (a sync, a refresh) may still reach the new folder's database through the
+            // container: its tables exist before the container hands it out, as the new process would create them first.
+            var connection = new SQLiteAsyncConnectionSecure(configuration);
+            await IoC.Resolve<ISQLiteUpdater>().UpgradeDatabaseToLatestAsync(connection);
+            await connection.CloseAsync();
+        }
+        started = true;
         IoC.RegisterSingleton<ISQLiteConnectionSecureConfiguration, SQLiteConnectionSecureConfiguration>(configuration);
+        DropBuiltSingletons();
 
         await Task.Run(() => MauiProgram.CreateMauiApp().Services.GetRequiredService<IApplication>().CreateWindow(null));
 
@@ -48,8 +60,11 @@ public static class AppStart
         var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Instance;
         object container = typeof(IoC).GetField("container", flags).GetValue(null);
         var registrations = (System.Collections.IDictionary)container.GetType().GetField("registrations", flags).GetValue(container);
-        foreach (object registration in registrations.Values)
+        foreach (System.Collections.DictionaryEntry entry in registrations)
         {
+            object registration = entry.Value;
+            if ((Type)entry.Key == typeof(ISQLiteConnectionSecureConfiguration))
+                continue;
             var implementation = (Type)registration.GetType().GetField("Implementation").GetValue(registration);
             if (!implementation.IsInterface && !implementation.IsAbstract)
                 registration.GetType().GetField("Instance").SetValue(registration, null);
