@@ -9,6 +9,7 @@ namespace Lanrobex.Stubs.Server;
 
 public class StoredUser
 {
+    /// <summary>Who the user is (id, e-mail, organisation); what changes (name, e-mail confirmed) is read from the organisation's UserDto row.</summary>
     public UserDto User { get; set; }
     public string Password { get; set; }
     public Lanrobex.Domain.Enum.RoleEnum Role { get; set; }
@@ -78,7 +79,13 @@ public class ServerStore
     /// <summary>The rows not deleted.</summary>
     public List<T> Alive<T>(Guid organisationId) where T : BaseDto => All<T>(organisationId).Where(o => !o.IsDeleted).ToList();
 
-    public T Find<T>(Guid organisationId, Guid id) => All<T>(organisationId).FirstOrDefault(o => IdOf(o) == id);
+    public T Find<T>(Guid organisationId, Guid id)
+    {
+        lock (gate)
+        {
+            return Table(organisationId, typeof(T)).TryGetValue(id, out var row) ? (T)Copy(row.Dto) : default;
+        }
+    }
 
     /// <summary>Changes a row and writes it at a new row version; false when there is no such row.</summary>
     public bool Update<T>(Guid organisationId, Guid id, Action<T> change)

@@ -47,7 +47,6 @@ public static class AccountEndpoints
                     user.OrganisationImageIdAvatar = avatarId;
             }))
                 return LanrobexServer.Refuse("Unknown user.");
-            store.FindUser(request.UserId).User.UserName = request.UserName;
             return LanrobexServer.Ok();
         });
 

@@ -67,10 +67,9 @@ public static class IdentityEndpoints
             var request = await http.ReadAsync<ValidateEmailRequest>();
             var store = http.Store();
             StoredUser user = store.FindUser(request.UserId);
-            if (user == null || (!user.User.EmailConfirmed && user.EmailValidationToken != request.Token))
+            bool alreadyValidated = user != null && store.Find<UserDto>(user.User.OrganisationId, user.User.Id).EmailConfirmed;
+            if (user == null || (!alreadyValidated && user.EmailValidationToken != request.Token))
                 return LanrobexServer.Refuse("This validation link is not valid.");
-            bool alreadyValidated = user.User.EmailConfirmed;
-            user.User.EmailConfirmed = true;
             store.Update<UserDto>(user.User.OrganisationId, user.User.Id, o => o.EmailConfirmed = true);
             return LanrobexServer.Json(new EmailValidatedResultDto { Succeeded = true, EmailAlreadyValidated = alreadyValidated });
         });
@@ -107,18 +106,18 @@ public static class IdentityEndpoints
             return LanrobexServer.Json(new PrepareLoginPasswordlessResponse(http.Store().IssueToken(request.UserIdConnected)));
         });
 
-        app.MapGet("/v1/Identity/UserExistsByUserId", (HttpContext http, Guid userId) => LanrobexServer.Json(UserExists(http.Store().FindUser(userId))));
+        app.MapGet("/v1/Identity/UserExistsByUserId", (HttpContext http, Guid userId) => LanrobexServer.Json(UserExists(http.Store(), http.Store().FindUser(userId))));
 
         app.MapGet("/v1/Identity/TrainerExistsByEmail", (HttpContext http, string email) =>
         {
             http.Store().UsersByEmail.TryGetValue(email ?? "", out StoredUser user);
-            return LanrobexServer.Json(UserExists(user?.Role == RoleEnum.Client ? null : user));
+            return LanrobexServer.Json(UserExists(http.Store(), user?.Role == RoleEnum.Client ? null : user));
         });
     }
 
-    private static UserExistsDto UserExists(StoredUser user) => user == null
+    private static UserExistsDto UserExists(ServerStore store, StoredUser user) => user == null
         ? new UserExistsDto { Exists = false }
-        : new UserExistsDto { Exists = true, UserId = user.User.Id, UserName = user.User.UserName, EmailAccount = user.User.Email, Role = user.Role };
+        : new UserExistsDto { Exists = true, UserId = user.User.Id, UserName = store.Find<UserDto>(user.User.OrganisationId, user.User.Id).UserName, EmailAccount = user.User.Email, Role = user.Role };
 
     private static ConnectedUserDto ConnectedUser(ServerStore store, StoredUser user)
     {
