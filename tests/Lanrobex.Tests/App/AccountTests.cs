@@ -27,10 +27,7 @@ public class AccountTests
     [Fact]
     public async Task Register_ResendTheValidation_ValidateByAppLink_ThenLogIn_LandsOnThePlanning_AfterTheDataLoadingSync()
     {
-        var session = await AppSession.StartServerAsync();
-        AppStart.NewDataFolder();
-        await AppStart.StartAsync();
-        await session.RegisterAsync();
+        var session = await AppSession.RegisteredAsync();
 
         var registerCompleted = await AppSession.WaitForPageAsync<RegisterCompletedViewModel>();
         await AppSession.RunAsync(registerCompleted.SendAgainCommand);
@@ -40,7 +37,7 @@ public class AccountTests
         Lanrobex.App.App.CurrentApp.OnAppLinkRequestReceived(session.Store.Mails.Last().Link);
         var emailValidated = await AppSession.WaitForPageAsync<EmailValidatedViewModel>();
         await AppStart.WaitForAsync(() => emailValidated.IsSuccess);
-        Assert.True(session.User.User.EmailConfirmed);
+        Assert.True(session.Store.Find<UserDto>(session.OrganisationId, session.User.User.Id).EmailConfirmed);
         await AppSession.RunAsync(emailValidated.GoToConnectionCommand);
 
         await session.LoginAsync();
@@ -55,10 +52,7 @@ public class AccountTests
     [Fact]
     public async Task AWrongPassword_IsRefused_WithTheAppsMessage_AndTheFingerprintDeclines_ThenTheRightOneLogsIn()
     {
-        var session = await AppSession.StartServerAsync();
-        AppStart.NewDataFolder();
-        await AppStart.StartAsync();
-        await session.RegisterAsync();
+        var session = await AppSession.RegisteredAsync();
         await AppSession.RunAsync(AppSession.Page<RegisterCompletedViewModel>().GoBackToLoginCommand);
 
         var login = await AppSession.WaitForPageAsync<LoginViewModel>();
@@ -104,10 +98,7 @@ public class AccountTests
     [Fact]
     public async Task ADataManager_ChoosesTheTrainerToActAs()
     {
-        var session = await AppSession.StartServerAsync();
-        AppStart.NewDataFolder();
-        await AppStart.StartAsync();
-        await session.RegisterAsync();
+        var session = await AppSession.RegisteredAsync();
         session.User.Role = Lanrobex.Domain.Enum.RoleEnum.Administrator;
 
         await session.LoginAsync(actAsEmail: session.Email);
@@ -166,7 +157,7 @@ public class AccountTests
 
         AppStart.NewDataFolder();
         await AppStart.StartAsync();
-        await AppSession.RunAsync(AppSession.Page<Lanrobex.App.ViewModels.OnBoarding.OnBoardingViewModel>()?.GoToPreviousCommand ?? new CommunityToolkit.Mvvm.Input.AsyncRelayCommand(() => Task.CompletedTask));
+        await AppSession.SkipOnBoardingAsync();
         await session.LoginAsync();
 
         Assert.Equal("Jane", (await new ClientDao().FindAsync(client.Id))?.FirstName);

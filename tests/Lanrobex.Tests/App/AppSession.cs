@@ -30,26 +30,38 @@ public class AppSession
         return session;
     }
 
-    /// <summary>A new server, a first start of the app, a user registered and logged in through the app's pages.</summary>
-    public static async Task<AppSession> LoggedInAsync(Action<ServerSettings> configure = null)
+    /// <summary>A new server, a first start of the app, a user registered through the app's pages.</summary>
+    public static async Task<AppSession> RegisteredAsync(Action<ServerSettings> configure = null)
     {
         var session = await StartServerAsync();
         configure?.Invoke(session.Settings);
         AppStart.NewDataFolder();
         await AppStart.StartAsync();
         await session.RegisterAsync();
+        return session;
+    }
+
+    /// <summary>A new server, a first start of the app, a user registered and logged in through the app's pages.</summary>
+    public static async Task<AppSession> LoggedInAsync(Action<ServerSettings> configure = null)
+    {
+        var session = await RegisteredAsync(configure);
         await session.LoginAsync();
         return session;
+    }
+
+    /// <summary>On a first launch, skips the onboarding slides (shown a moment after the login page).</summary>
+    public static async Task SkipOnBoardingAsync()
+    {
+        await AppStart.WaitForAsync(() => Page<Lanrobex.App.ViewModels.OnBoarding.OnBoardingViewModel>() != null, 5);
+        if (Page<Lanrobex.App.ViewModels.OnBoarding.OnBoardingViewModel>() is { } onBoarding)
+            await RunAsync(onBoarding.GoToPreviousCommand);
     }
 
     /// <summary>From the login page: register, as RegisterPage does.</summary>
     public async Task RegisterAsync(string email = null)
     {
         Email = email ?? $"trainer{Guid.NewGuid():N}"[..20] + "@example.com";
-        // First launch: skip the onboarding slides (shown a moment after the login page)
-        await AppStart.WaitForAsync(() => Page<Lanrobex.App.ViewModels.OnBoarding.OnBoardingViewModel>() != null, 5);
-        if (Page<Lanrobex.App.ViewModels.OnBoarding.OnBoardingViewModel>() is { } onBoarding)
-            await RunAsync(onBoarding.GoToPreviousCommand);
+        await SkipOnBoardingAsync();
         await RunAsync((await WaitForPageAsync<LoginViewModel>()).RegisterCommand);
         var register = await WaitForPageAsync<RegisterViewModel>();
         register.Email.Value = Email;
@@ -129,9 +141,9 @@ public static class Taps
     public static async Task RunAndConfirmAsync(ICommand command, bool ok = true, object parameter = null)
     {
         var run = AppSession.RunAsync(command, parameter);
-        await AppStart.WaitForAsync(() => AppSession.Popup<Lanrobex.App.Views._PopupOkCancel>() != null || run.IsCompleted, 10);
-        if (AppSession.Popup<Lanrobex.App.Views._PopupOkCancel>() is { } popup)
-            await AppSession.RunAsync(ok ? popup.OkCommand : popup.CancelCommand);
+        Xunit.Assert.True(await AppStart.WaitForAsync(() => AppSession.Popup<Lanrobex.App.Views._PopupOkCancel>() != null, 10), "No confirmation is asked");
+        var popup = AppSession.Popup<Lanrobex.App.Views._PopupOkCancel>();
+        await AppSession.RunAsync(ok ? popup.OkCommand : popup.CancelCommand);
         await run;
     }
 

@@ -82,7 +82,7 @@ public class ClientDogNoteTests
         _ = AppSession.RunAsync(notes.Notes[0].NoteClickedCommand);
         note = await AppSession.WaitForPageAsync<NoteViewModel>();
         await AppStart.WaitForAsync(() => note.ShowActions);
-        await ConfirmAsync(note.DeleteCommand);
+        await Taps.RunAndConfirmAsync(note.DeleteCommand);
         await AppSession.WaitForPageAsync<NoteListViewModel>();
         Assert.True(await AppStart.WaitForAsync(() => notes.Notes.Count == 0));
         Assert.True((await new NoteDao().GetAllAsync()).Single().IsDeleted);
@@ -90,14 +90,14 @@ public class ClientDogNoteTests
 
         // Archiving the client archives its dogs; unarchiving brings them back
         var dogDao = new DogDao();
-        await ConfirmAsync(client.ArchiveUnarchiveCommand);
+        await Taps.RunAndConfirmAsync(client.ArchiveUnarchiveCommand);
         Assert.False(client.IsEnabled);
         Assert.False((await dogDao.GetAllAsync()).Single().IsEnabled);
-        await ConfirmAsync(client.ArchiveUnarchiveCommand);
+        await Taps.RunAndConfirmAsync(client.ArchiveUnarchiveCommand);
         Assert.True((await dogDao.GetAllAsync()).Single().IsEnabled);
 
         // Deleting the client deletes its dogs and memberships
-        await ConfirmAsync(client.DeleteCommand);
+        await Taps.RunAndConfirmAsync(client.DeleteCommand);
         await AppSession.WaitForPageAsync<ClientsPageViewModel>();
         Assert.True(await AppStart.WaitForAsync(() => clients.ClientsViewModel.ClientCount == 0));
         Assert.All(await dogDao.GetAllAsync(), dog => Assert.True(dog.IsDeleted));
@@ -151,7 +151,7 @@ public class ClientDogNoteTests
         Assert.Equal(ChangedEnum.Changed, message.Result);
         await Shell.Current.Navigation.PopAsync();
 
-        await ConfirmAsync(clients.ArchiveSelectionCommand);
+        await Taps.RunAndConfirmAsync(clients.ArchiveSelectionCommand);
         Assert.True(await AppStart.WaitForAsync(() => list.ClientCount == 0));
         Assert.All(await new ClientDao().GetAllAsync(), client => Assert.False(client.IsEnabled));
         filter = await ShowFilterAsync(list);
@@ -228,7 +228,7 @@ public class ClientDogNoteTests
         Assert.Equal(2, history.DogLevels.Count);
         var previous = history.DogLevels.Single(item => item.CanDelete);
         Assert.Equal(firstLevel, previous.LevelName);
-        await ConfirmAsync(previous.DeleteCommand);
+        await Taps.RunAndConfirmAsync(previous.DeleteCommand);
         Assert.True(previous.IsDeleted);
         await AppSession.RunAsync(history.CloseCommand);
         Assert.Single(await new DogService().GetAllDogLevelsByDogIdAsync(dog.DogId, true));
@@ -237,17 +237,17 @@ public class ClientDogNoteTests
         Assert.Empty(AppSession.Popup<PopupReservationHistoryViewModel>().Reservations);
         await AppSession.RunAsync(AppSession.Popup<PopupReservationHistoryViewModel>().CloseCommand);
 
-        await ConfirmAsync(dog.ArchiveUnarchiveCommand);
+        await Taps.RunAndConfirmAsync(dog.ArchiveUnarchiveCommand);
         Assert.False((await new DogDao().FindAsync(dog.DogId)).IsEnabled);
-        await ConfirmAsync(dog.ArchiveUnarchiveCommand);
+        await Taps.RunAndConfirmAsync(dog.ArchiveUnarchiveCommand);
         Assert.True((await new DogDao().FindAsync(dog.DogId)).IsEnabled);
-        await ConfirmAsync(dog.DeleteCommand);
+        await Taps.RunAndConfirmAsync(dog.DeleteCommand);
         await AppSession.WaitForPageAsync<DogsPageViewModel>();
         Assert.True(await AppStart.WaitForAsync(() => dogs.DogCount == 1));
         Assert.True((await new DogDao().FindAsync(dog.DogId)).IsDeleted);
 
         await AppSession.RunAsync(dogsPage.SelectAllCommand);
-        await ConfirmAsync(dogsPage.ArchiveSelectionCommand);
+        await Taps.RunAndConfirmAsync(dogsPage.ArchiveSelectionCommand);
         Assert.True(await AppStart.WaitForAsync(() => dogs.DogCount == 0));
 
         // E3: the client's page adds a dog
@@ -337,7 +337,6 @@ public class ClientDogNoteTests
 
     private static Task<AppSession> LoggedInAsync(int freeClientCount = 10) => AppSession.LoggedInAsync(settings => settings.FreeAccountMaxCustomerCount = freeClientCount);
 
-    private static Task ConfirmAsync(System.Windows.Input.ICommand command) => Taps.RunAndConfirmAsync(command);
 
     private static void NoError() => Assert.Null(AppSession.Popup<_PopUpExceptionView>());
 

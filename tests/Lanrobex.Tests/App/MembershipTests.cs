@@ -84,11 +84,11 @@ public class MembershipTests
         var session = await AppSession.LoggedInAsync();
         var detail = await OpenMembershipAsync(await OpenNewClientAsync("Petit"));
 
-        await ConfirmedAsync(detail.SuspendCommand);
+        await Taps.RunAndConfirmAsync(detail.SuspendCommand);
         Assert.Equal(MembershipStatusEnum.Suspended, detail.MembershipStatus);
         Assert.False(session.Store.Find<MembershipDto>(session.OrganisationId, detail.MembershipId).IsEnabled);
 
-        await ConfirmedAsync(detail.SuspendCommand);
+        await Taps.RunAndConfirmAsync(detail.SuspendCommand);
         Assert.Equal(MembershipStatusEnum.Ongoing, detail.MembershipStatus);
         Assert.True(session.Store.Find<MembershipDto>(session.OrganisationId, detail.MembershipId).IsEnabled);
     }
@@ -111,7 +111,7 @@ public class MembershipTests
         Assert.NotNull(session.Store.Alive<MembershipDto>(session.OrganisationId).SingleOrDefault(o => o.Id == detail.MembershipId));
 
         session.Store.Delete<ReservationDto>(session.OrganisationId, reservation.Id);
-        await ConfirmedAsync(detail.DeleteCommand);
+        await Taps.RunAndConfirmAsync(detail.DeleteCommand);
         Assert.Empty(session.Store.Alive<MembershipDto>(session.OrganisationId));
         Assert.True(await AppStart.WaitForAsync(() => client.Memberships.Count == 0, 5));
     }
@@ -138,7 +138,7 @@ public class MembershipTests
         var extend = await AppSession.WaitForPageAsync<ExtendMembershipsViewModel>();
         await AppStart.WaitForAsync(() => extend.IsInitialized);
         Assert.Equal(5, extend.ExtensionDurationInDays);
-        await ConfirmedAsync(extend.SaveCommand);
+        await Taps.RunAndConfirmAsync(extend.SaveCommand);
 
         Assert.Equal(endDate.AddDays(5), session.Store.Find<MembershipDto>(session.OrganisationId, detail.MembershipId).EndDate);
         Assert.True(session.Store.Find<ClosureDto>(session.OrganisationId, closure.Id).IsMembershipExtensionPerformed);
@@ -191,15 +191,5 @@ public class MembershipTests
         var detail = await AppSession.WaitForPageAsync<MembershipDetailViewModel>();
         await AppStart.WaitForAsync(() => detail.MembershipActivities.Any());
         return detail;
-    }
-
-    /// <summary>Runs a command and answers its confirmation popup with OK.</summary>
-    private static async Task ConfirmedAsync(System.Windows.Input.ICommand command)
-    {
-        var running = AppSession.RunAsync(command);
-        await AppStart.WaitForAsync(() => AppSession.Popup<_PopupOkCancel>() != null || running.IsCompleted);
-        if (AppSession.Popup<_PopupOkCancel>() is { } popup)
-            await AppSession.RunAsync(popup.OkCommand);
-        await running;
     }
 }
