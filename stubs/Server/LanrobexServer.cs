@@ -1,6 +1,7 @@
 // Stand-in for the Lanrobex web server (ASP.NET Core minimal API): the endpoints the app calls, speaking what its
 // WebServiceBase sends and reads (Newtonsoft JSON, the APIKey header, a bearer token: 401 when it is missing or
-// unknown, 400 with an ErrorDto for a refusal). Sign-in is plain (register, then log in with those credentials);
+// unknown, 400 with an ErrorDto for a refusal, or the result DTO with Succeeded false where the app reads one).
+// Sign-in is plain (register, then log in with those credentials);
 // billing answers unpaid: no subscription is ever active.
 using Lanrobex.Application.Responses;
 using Newtonsoft.Json;
@@ -21,7 +22,7 @@ public static class LanrobexServer
         var builder = WebApplication.CreateBuilder(args);
         builder.Logging.ClearProviders();
         builder.Services.AddSingleton(store ?? new ServerStore());
-        builder.Services.AddSingleton(settings ?? new ServerSettings());
+        builder.Services.AddSingleton(settings ?? builder.Configuration.Get<ServerSettings>() ?? new ServerSettings());
         var app = builder.Build();
 
         app.Use(async (http, next) =>

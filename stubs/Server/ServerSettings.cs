@@ -1,4 +1,5 @@
-// Stand-in for the Lanrobex web server's configuration: what GetServerAppConfiguration answers.
+// Stand-in for the Lanrobex web server's configuration: what GetServerAppConfiguration answers, and who registers
+// as a data manager. Read from the server's configuration (command line `--Name value` or environment variables).
 namespace Lanrobex.Stubs.Server;
 
 public class ServerSettings
@@ -13,4 +14,6 @@ public class ServerSettings
     public int AdultDogAgeInMonths { get; set; } = 12;
     /// <summary>The oldest build of the app still allowed to connect.</summary>
     public string LastSupportedBuildNumber { get; set; } = "1";
+    /// <summary>The e-mail addresses (separated by ',') that register as Administrator (data manager); others register as Trainer.</summary>
+    public string AdministratorEmails { get; set; }
 }

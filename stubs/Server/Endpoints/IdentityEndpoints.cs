@@ -29,14 +29,16 @@ public static class IdentityEndpoints
             var request = await http.ReadAsync<RegisterRequest>();
             var store = http.Store();
             if (string.IsNullOrWhiteSpace(request.Email) || string.IsNullOrEmpty(request.Password))
-                return LanrobexServer.Refuse("The e-mail and the password are required.");
+                return LanrobexServer.Json(RegisterResultDto.Fail("The e-mail and the password are required."));
             if (request.Password != request.ConfirmPassword)
-                return LanrobexServer.Refuse("The passwords do not match.");
+                return LanrobexServer.Json(RegisterResultDto.Fail("The passwords do not match."));
             lock (store.Gate)
             {
                 if (store.UsersByEmail.ContainsKey(request.Email))
                     return LanrobexServer.Json(RegisterResultDto.Fail("An account already exists for this e-mail address."));
                 var user = OrganisationSeed.CreateOrganisation(store, request);
+                if ((http.Settings().AdministratorEmails ?? "").Split(',', StringSplitOptions.TrimEntries).Contains(request.Email, StringComparer.OrdinalIgnoreCase))
+                    user.Role = RoleEnum.Administrator;
                 store.UsersByEmail[request.Email] = user;
                 SendEmailValidationLink(http, user);
                 return LanrobexServer.Json(RegisterResultDto.Success(user.User.Id));
@@ -69,7 +71,7 @@ public static class IdentityEndpoints
             StoredUser user = store.FindUser(request.UserId);
             bool alreadyValidated = user != null && store.Find<UserDto>(user.User.OrganisationId, user.User.Id).EmailConfirmed;
             if (user == null || (!alreadyValidated && user.EmailValidationToken != request.Token))
-                return LanrobexServer.Refuse("This validation link is not valid.");
+                return LanrobexServer.Json(new EmailValidatedResultDto { Message = "This validation link is not valid." });
             store.Update<UserDto>(user.User.OrganisationId, user.User.Id, o => o.EmailConfirmed = true);
             return LanrobexServer.Json(new EmailValidatedResultDto { Succeeded = true, EmailAlreadyValidated = alreadyValidated });
         });
@@ -78,7 +80,7 @@ public static class IdentityEndpoints
         {
             var request = await http.ReadAsync<SendPasswordResetLinkRequest>();
             if (request.Email == null || !http.Store().UsersByEmail.TryGetValue(request.Email, out StoredUser user))
-                return LanrobexServer.Refuse("No account exists for this e-mail address.");
+                return LanrobexServer.Json(ResultDto.Fail("No account exists for this e-mail address."));
             user.PasswordResetToken = Guid.NewGuid().ToString("N");
             Send(http, user, "Reset your password", $"{http.BaseUrl()}/en/cross/resetPassword/{user.User.Id:D}/{user.PasswordResetToken}");
             return LanrobexServer.Ok();
@@ -90,9 +92,9 @@ public static class IdentityEndpoints
             var store = http.Store();
             StoredUser user = store.FindUser(request.UserId);
             if (user == null || user.PasswordResetToken == null || user.PasswordResetToken != request.Token)
-                return LanrobexServer.Refuse("This password reset link is not valid.");
+                return LanrobexServer.Json(new ResetPasswordResultDto { Message = "This password reset link is not valid." });
             if (string.IsNullOrEmpty(request.Password) || request.Password != request.ConfirmPassword)
-                return LanrobexServer.Refuse("The passwords do not match.");
+                return LanrobexServer.Json(new ResetPasswordResultDto { Message = "The passwords do not match." });
             user.Password = request.Password;
             user.PasswordResetToken = null;
             return LanrobexServer.Json(new ResetPasswordResultDto { Succeeded = true, ConnectedUser = ConnectedUser(store, user) });

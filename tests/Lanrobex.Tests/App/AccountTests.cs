@@ -1,3 +1,4 @@
+using Lanrobex.App.Controls;
 using Lanrobex.App.Database;
 using Lanrobex.App.Database.Account;
 using Lanrobex.App.Database.Client;
@@ -15,6 +16,7 @@ using CommunityToolkit.Mvvm.Messaging;
 using Lanrobex.App.Services.Sync;
 using Lanrobex.App.ViewModels.Base.MessageKeys;
 using Lanrobex.App.ViewModels.Shared;
+using Lanrobex.App.Views.Account;
 using Lanrobex.App.ViewModels.Clients.List;
 using Lanrobex.Domain.Enum;
 using Xunit;
@@ -34,9 +36,17 @@ public class AccountTests
         Assert.True(registerCompleted.SendSuccess);
         Assert.Equal(2, session.Store.Mails.Count(mail => mail.To == session.Email));
 
+        Lanrobex.App.App.CurrentApp.OnAppLinkRequestReceived(session.Store.Mails.Last().Link + "0");
+        var refused = await AppSession.WaitForPageAsync<EmailValidatedViewModel>();
+        Assert.True(await AppStart.WaitForAsync(() => refused.IsFailed));
+        Assert.Contains(Resources_Strings.EmailValidated_DescriptionError, refused.ErrorMessage);
+        Assert.False(session.Store.Find<UserDto>(session.OrganisationId, session.User.User.Id).EmailConfirmed);
+
+        await AppSession.RunAsync(refused.GoToConnectionCommand);
+
         Lanrobex.App.App.CurrentApp.OnAppLinkRequestReceived(session.Store.Mails.Last().Link);
-        var emailValidated = await AppSession.WaitForPageAsync<EmailValidatedViewModel>();
-        await AppStart.WaitForAsync(() => emailValidated.IsSuccess);
+        Assert.True(await AppStart.WaitForAsync(() => AppSession.Page<EmailValidatedViewModel>()?.IsSuccess == true));
+        var emailValidated = AppSession.Page<EmailValidatedViewModel>();
         Assert.True(session.Store.Find<UserDto>(session.OrganisationId, session.User.User.Id).EmailConfirmed);
         await AppSession.RunAsync(emailValidated.GoToConnectionCommand);
 
@@ -47,6 +57,30 @@ public class AccountTests
         var syncInfo = await new SyncInfoDao().GetSingletonAsync();
         Assert.Equal(session.Store.RowVersion.ToString(), syncInfo.MaxRowVersion);
         Assert.Equal(5, (await new Lanrobex.App.Database.OrganisationData.ActivityDao().GetAllAsync()).Count);
+    }
+
+    [Fact]
+    public async Task Register_RefusesAnInvalidEmail_AndADifferentConfirmation_WithoutCallingTheServer()
+    {
+        var session = await AppSession.StartServerAsync();
+        AppStart.NewDataFolder();
+        await AppStart.StartAsync();
+        await AppSession.SkipOnBoardingAsync();
+        await AppSession.RunAsync((await AppSession.WaitForPageAsync<LoginViewModel>()).RegisterCommand);
+        var register = await AppSession.WaitForPageAsync<RegisterViewModel>();
+
+        register.Email.Value = "not-an-email";
+        register.Password.Value = register.ConfirmPassword.Value = session.Password;
+        await AppSession.RunAsync(register.RegisterCommand);
+        Assert.False(register.Email.IsValid);
+
+        register.Email.Value = "someone@example.com";
+        register.ConfirmPassword.Value = session.Password + "?";
+        await AppSession.RunAsync(register.RegisterCommand);
+        Assert.False(register.ConfirmPassword.IsValid);
+
+        Assert.Empty(session.Store.UsersByEmail);
+        Assert.Same(register, AppSession.Page<RegisterViewModel>());
     }
 
     [Fact]
@@ -132,10 +166,16 @@ public class AccountTests
         Assert.Contains($"{session.Server.Urls.First()}/pricing?token=", opened);
 
         var deleting = AppSession.RunAsync(account.ShowDeleteAccountCommand);
-        await AppStart.WaitForAsync(() => AppSession.Popup<PopUpDeleteAccountViewModel>() != null);
-        var popup = AppSession.Popup<PopUpDeleteAccountViewModel>();
-        popup.ConfirmationPhrase.Value = PopUpDeleteAccountViewModel.GOODBYE;
-        await popup.DeleteCommand.ExecuteAsync(null);
+        await AppStart.WaitForAsync(() => AppSession.Popup<_PopUpDeleteAccount>() != null);
+        var popup = AppSession.Popup<_PopUpDeleteAccount>();
+        var phrase = popup.Descendants().OfType<BorderedEntry>().Single();
+        var delete = popup.Descendants().OfType<Button>().Single(button => button.Text == Resources_Strings.DeleteAccount_DeleteButtonText);
+        phrase.ValidatableText.Value = "nope";
+        delete.SendClicked();
+        Assert.False(delete.IsEnabled);
+        Assert.Same(popup, AppSession.Popup<_PopUpDeleteAccount>());
+        phrase.ValidatableText.Value = PopUpDeleteAccountViewModel.GOODBYE;
+        delete.SendClicked();
         await AppStart.WaitForAsync(() => AppSession.Popup<Lanrobex.App.Views._PopupOkCancel>() != null);
         await AppSession.RunAsync(AppSession.Popup<Lanrobex.App.Views._PopupOkCancel>().OkCommand);
         await deleting;

@@ -34,6 +34,19 @@ public class ClientDogNoteTests
     {
         var session = await LoggedInAsync();
         var clients = await OpenClientsAsync();
+        // Leaving the wizard asks first: "Resume" keeps the input, "Interrupt" leaves
+        var wizard = await StartCreateClientAsync(clients);
+        wizard.EditClientViewModel.FirstName.Value = "Anna";
+        var leaving = AppSession.RunAsync(wizard.GoToPreviousCommand);
+        Assert.True(await AppStart.WaitForAsync(() => AppSession.Popup<_PopupOkCancel>() != null));
+        var discard = AppSession.Popup<_PopupOkCancel>();
+        await AppSession.RunAsync(discard.OkText == Resources_Strings.Generic_Resume ? discard.OkCommand : discard.CancelCommand);
+        await leaving;
+        Assert.Same(wizard, AppSession.Page<CreateClientViewModel>());
+        Assert.Equal("Anna", wizard.EditClientViewModel.FirstName.Value);
+        await Taps.RunAndConfirmAsync(wizard.GoToPreviousCommand);
+        await AppSession.WaitForPageAsync<ClientsPageViewModel>();
+
         await CreateClientAsync(clients, "Anna", "Martin", "Rex");
         Assert.Single(clients.ClientsViewModel.Clients);
         Assert.True(await AppStart.WaitForAsync(() => session.Store.Alive<ClientDto>(session.OrganisationId).Any(c => c.LastName == "Martin")));
@@ -128,13 +141,13 @@ public class ClientDogNoteTests
         Assert.Contains("Anna", list.Clients.Single().FullName);
         list.ClearFilterCommand.Execute(null);
         filter = await ShowFilterAsync(list);
-        filter.IncludeMembershipOngoing = false;
+        filter.IncludeMembershipNone = true;
         await CloseFilterAsync(list, 1);
         Assert.Contains("Bob", list.Clients.Single().FullName);
         list.ClearFilterCommand.Execute(null);
         Assert.True(await AppStart.WaitForAsync(() => list.ClientCount == 2));
 
-        var filteredPage = new FilteredClientsPage("Ongoing", new ClientFilter { IncludeMembershipNone = false, IncludeDisabled = false });
+        var filteredPage = new FilteredClientsPage("Ongoing", new ClientFilter { IncludeMembershipOngoing = true, IncludeDisabled = false });
         await Shell.Current.Navigation.PushAsync(filteredPage);
         var filtered = await AppSession.WaitForPageAsync<FilteredClientsPageViewModel>();
         Assert.True(await AppStart.WaitForAsync(() => filtered.ClientsViewModel?.ClientCount == 1));

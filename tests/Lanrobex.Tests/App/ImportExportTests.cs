@@ -36,6 +36,7 @@ public class ImportExportTests
 
     // D11: a workbook of two families (client, dogs, membership) and a client without a dog is imported through the four
     // steps; the app warns of the client without a dog, saves all and pushes them; the free tier locks the second dog.
+    // A date typed as text is read in the app's date format.
     [Fact]
     public async Task Import_TwoFamiliesAndAClientWithoutDog_AreSavedAndPushed_WithTheNoDogWarning()
     {
@@ -43,7 +44,7 @@ public class ImportExportTests
         string activity = session.Store.Alive<ActivityDto>(session.OrganisationId).First().Name;
         string file = WriteWorkbook(Columns,
             ["Martin", "Paul", "Lyon", "Rex", "Rio", "Agility", DateTime.Today, DateTime.Today.AddMonths(6), $"{activity}=10"],
-            ["Durand", "Anne", "Nantes", "Filou", null, "Puppy", DateTime.Today, DateTime.Today.AddMonths(3), null],
+            ["Durand", "Anne", "Nantes", "Filou", null, "Puppy", "01/12/2026", DateTime.Today.AddMonths(3), null],
             ["Petit", "Luc", "Paris", null, null, null, null, null, null]);
 
         var import = await OpenImportOnColumnsAsync(file);
@@ -67,6 +68,7 @@ public class ImportExportTests
         var memberships = session.Store.Alive<MembershipDto>(session.OrganisationId);
         Assert.Equal(["Agility", "Puppy"], memberships.Select(o => o.Name).Order());
         Assert.Contains(session.Store.Alive<MembershipActivityDto>(session.OrganisationId), o => o.MembershipId == memberships.Single(m => m.Name == "Agility").Id && o.RemainingUnitCount == 10);
+        Assert.Equal(new DateTime(2026, 12, 1), memberships.Single(m => m.Name == "Puppy").StartDate.Date); // a text date in the app's format
         // The column choices are remembered for the next file
         string city = Resources_Strings.FieldLabel_Clients_City.ToLowerNoAccent();
         Assert.Equal(city, Microsoft.Maui.Storage.Preferences.Get($"Import_{city}", null));

@@ -104,7 +104,8 @@ public class FileReaderService
         }
 
         string text = GetDisplayText(row, fileColumn);
-        if (DateTime.TryParse(text, ResourceTools.GetKnownCulture(), DateTimeStyles.None, out DateTime date)
+        if (DateTime.TryParseExact(text, Resources_Strings.Generic_DateFormat, ResourceTools.GetKnownCulture(), DateTimeStyles.None, out DateTime date)
+            || DateTime.TryParse(text, ResourceTools.GetKnownCulture(), DateTimeStyles.None, out date)
             || DateTime.TryParse(text, CultureInfo.InvariantCulture, DateTimeStyles.None, out date))
         {
             value = date;

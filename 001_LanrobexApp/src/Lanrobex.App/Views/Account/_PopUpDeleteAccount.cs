@@ -1,4 +1,6 @@
+using Lanrobex.App.Controls;
 using Lanrobex.App.ViewModels.Account;
+using Lanrobex.Application.Resources;
 using Mopups.Pages;
 using static Lanrobex.App.ViewModels.Account.PopUpDeleteAccountViewModel;
 
@@ -19,16 +21,30 @@ public class _PopUpDeleteAccount : PopupPage
     {
         BindingContext = new PopUpDeleteAccountViewModel();
 
-        var deleteButton = new Button();
-        deleteButton.SetBinding(Button.CommandProperty, nameof(PopUpDeleteAccountViewModel.DeleteCommand));
+        var phraseLabel = new Label();
+        phraseLabel.SetBinding(Label.TextProperty, nameof(PopUpDeleteAccountViewModel.DeletePhraseLabel));
 
-        var cancelButton = new Button();
+        var entry = new BorderedEntry { Placeholder = Resources_Strings.DeleteAccount_DeletePhrasePlaceholder };
+        entry.SetBinding(BorderedInputView.ValidatableTextProperty, nameof(PopUpDeleteAccountViewModel.ConfirmationPhrase));
+
+        var cancelButton = new Button { Text = Resources_Strings.Generic_Cancel };
         cancelButton.SetBinding(Button.CommandProperty, nameof(PopUpDeleteAccountViewModel.CancelCommand));
+
+        var deleteButton = new Button { Text = Resources_Strings.DeleteAccount_DeleteButtonText };
+        deleteButton.SetBinding(Button.CommandProperty, nameof(PopUpDeleteAccountViewModel.DeleteCommand));
+        deleteButton.SetBinding(IsEnabledProperty, nameof(PopUpDeleteAccountViewModel.IsConfirmationPhraseValid));
 
         Content = new VerticalStackLayout
         {
             VerticalOptions = LayoutOptions.Center,
-            Children = { new HorizontalStackLayout { Spacing = 20, Children = { deleteButton, cancelButton } } }
+            Children =
+            {
+                new Label { Text = Resources_Strings.DeleteAccount_Title },
+                new Label { Text = Resources_Strings.DeleteAccount_Body },
+                phraseLabel,
+                entry,
+                new HorizontalStackLayout { Spacing = 20, Children = { cancelButton, deleteButton } }
+            }
         };
     }
 

@@ -82,8 +82,8 @@ public class CreateClientViewModel : ViewModelBase
                     var messageBoxResult = await DialogService.ShowModalOkCancelAsync(
                         title: Resources_Strings.CreateClient_Discard_Title,
                         message: Resources_Strings.CreateClient_Discard_Message,
-                        cancelText: Resources_Strings.Generic_Interrupt,
-                        okText: Resources_Strings.Generic_Resume);
+                        cancelText: Resources_Strings.Generic_Resume,
+                        okText: Resources_Strings.Generic_Interrupt);
 
                     if (messageBoxResult == OKCancelEnum.OK)
                     {

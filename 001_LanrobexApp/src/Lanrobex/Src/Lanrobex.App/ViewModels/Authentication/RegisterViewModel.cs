@@ -122,6 +122,11 @@ public class RegisterViewModel : ViewModelBase
 
     private async Task<bool> RegisterAsync()
     {
+        if (!ValidateEmailPassword())
+        {
+            DialogService.ShowSnackBar(Application.Resources.Resources_Strings.Error_FieldsMissingOrInvalid);
+            return false;
+        }
         IsBusy = true;
 
         try
