@@ -315,7 +315,8 @@ namespace Lanrobex.App.ViewModels.Planning.List
         private DateTime GetCreationStartDate()
         {
             var date = SelectedDate ?? DateTime.Today;
-            return date.TimeOfDay == TimeSpan.Zero ? date.Date.AddHours(Math.Max(StartHour, DateTime.Now.Hour + 1)) : date;
+            // Today the next hour (ending before midnight), another day the planning's first hour
+            return date.TimeOfDay != TimeSpan.Zero ? date : date.Date.AddHours(date.Date == DateTime.Today ? Math.Min(Math.Max(StartHour, DateTime.Now.Hour + 1), 22) : StartHour);
         }
 
         public ICommand CreateIndividualAppointmentCommand => new AsyncRelayCommand(async () =>
