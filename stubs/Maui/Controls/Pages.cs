@@ -1,5 +1,6 @@
 // Stand-in for Microsoft.Maui.Controls (MAUI is not served here): pages, INavigation with real page stacks (push/pop/modal,
-// raising Appearing/Disappearing and NavigatedTo/From), dialogs answering as a user who cancels would.
+// raising Appearing/Disappearing and NavigatedTo/From), dialogs answering as a user who cancels would (an action sheet
+// answers with the button LANROBEX_ACTION_SHEET_CHOICE names, when it offers it).
 using System.Collections.ObjectModel;
 using Microsoft.Maui.Graphics;
 
@@ -156,8 +157,10 @@ namespace Microsoft.Maui.Controls
         public Task DisplayAlert(string title, string message, string cancel, FlowDirection flowDirection) => Task.CompletedTask;
         public Task DisplayAlertAsync(string title, string message, string cancel) => Task.CompletedTask;
         public Task<bool> DisplayAlertAsync(string title, string message, string accept, string cancel) => Task.FromResult(false);
-        public Task<string> DisplayActionSheet(string title, string cancel, string destruction, params string[] buttons) => Task.FromResult(cancel);
-        public Task<string> DisplayActionSheet(string title, string cancel, string destruction, FlowDirection flowDirection, params string[] buttons) => Task.FromResult(cancel);
+        // An action sheet answers with the button LANROBEX_ACTION_SHEET_CHOICE names when it offers that button.
+        public Task<string> DisplayActionSheet(string title, string cancel, string destruction, params string[] buttons) =>
+            Task.FromResult(Environment.GetEnvironmentVariable("LANROBEX_ACTION_SHEET_CHOICE") is string choice && buttons.Contains(choice) ? choice : cancel);
+        public Task<string> DisplayActionSheet(string title, string cancel, string destruction, FlowDirection flowDirection, params string[] buttons) => DisplayActionSheet(title, cancel, destruction, buttons);
         public Task<string> DisplayPromptAsync(string title, string message, string accept = "OK", string cancel = "Cancel", string placeholder = null,
             int maxLength = -1, Keyboard keyboard = null, string initialValue = "") => Task.FromResult<string>(null);
 

@@ -1,5 +1,5 @@
-// Stand-in for Microsoft.Maui.ApplicationModel.DataTransfer (MAUI Essentials): the share sheet returns as a user
-// who dismisses it; the clipboard accepts the text and drops it.
+// Stand-in for Microsoft.Maui.ApplicationModel.DataTransfer (MAUI Essentials): the share sheet and the clipboard
+// complete as the device would and print one line with what they were handed; nothing is shared or kept.
 namespace Microsoft.Maui.ApplicationModel.DataTransfer
 {
     public class ShareFile : Microsoft.Maui.Storage.FileBase
@@ -19,9 +19,9 @@ namespace Microsoft.Maui.ApplicationModel.DataTransfer
 
     public static class Share
     {
-        public static Task RequestAsync(string text) => Task.CompletedTask;
+        public static Task RequestAsync(string text) => Launcher.Opened($"[share] {text}");
 
-        public static Task RequestAsync(ShareFileRequest request) => Task.CompletedTask;
+        public static Task RequestAsync(ShareFileRequest request) => Launcher.Opened($"[share] {request.File?.FullPath}");
     }
 
     public interface IClipboard
@@ -33,10 +33,10 @@ namespace Microsoft.Maui.ApplicationModel.DataTransfer
     {
         public static IClipboard Default { get; } = new NoClipboard();
 
-        /// <summary>No system clipboard here: the text is accepted and dropped.</summary>
+        /// <summary>No system clipboard here: the text is printed and dropped.</summary>
         sealed class NoClipboard : IClipboard
         {
-            public Task SetTextAsync(string text) => Task.CompletedTask;
+            public Task SetTextAsync(string text) => Launcher.Opened($"[clipboard] {text}");
         }
     }
 }

@@ -1,5 +1,7 @@
 // Stand-in for Microsoft.Maui.Devices.Sensors (MAUI Essentials): geocoding finds only the addresses a run names in
-// Geocoding.KnownAddresses (no geocoder here).
+// Geocoding.KnownAddresses (no geocoder here), filled from LANROBEX_KNOWN_PLACES ("address=latitude,longitude|...").
+using System.Globalization;
+
 namespace Microsoft.Maui.Devices.Sensors
 {
     public class Location
@@ -26,6 +28,19 @@ namespace Microsoft.Maui.Devices.Sensors
 
         /// <summary>The places this device's geocoder knows, by address (none unless a run names some).</summary>
         public static System.Collections.Concurrent.ConcurrentDictionary<string, Location> KnownAddresses { get; } = new();
+
+        /// <summary>Reads the places the run names in LANROBEX_KNOWN_PLACES: "address=latitude,longitude" entries separated by '|'.</summary>
+        static Geocoding()
+        {
+            foreach (var entry in (Environment.GetEnvironmentVariable("LANROBEX_KNOWN_PLACES") ?? "").Split('|', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries))
+            {
+                int at = entry.LastIndexOf('=');
+                var numbers = entry[(at + 1)..].Split(',');
+                if (at <= 0 || numbers.Length != 2)
+                    throw new FormatException($"LANROBEX_KNOWN_PLACES: \"{entry}\" is not address=latitude,longitude");
+                KnownAddresses[entry[..at].Trim()] = new Location(double.Parse(numbers[0], CultureInfo.InvariantCulture), double.Parse(numbers[1], CultureInfo.InvariantCulture));
+            }
+        }
 
         sealed class NoGeocoding : IGeocoding
         {

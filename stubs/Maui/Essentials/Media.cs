@@ -1,5 +1,5 @@
-// Stand-in for Microsoft.Maui.Media.MediaPicker (MAUI Essentials): no camera or gallery here; the picker
-// answers as a user who cancels (null).
+// Stand-in for Microsoft.Maui.Media.MediaPicker (MAUI Essentials): no camera or gallery here; taking or picking a
+// photo answers, as FilePicker does, with the file LANROBEX_PICKED_FILE names, else as a user who cancels (null).
 using Microsoft.Maui.Storage;
 
 namespace Microsoft.Maui.Media
@@ -11,8 +11,8 @@ namespace Microsoft.Maui.Media
 
     public static class MediaPicker
     {
-        public static Task<FileResult> CapturePhotoAsync(MediaPickerOptions options = null) => Task.FromResult<FileResult>(null);
+        public static Task<FileResult> CapturePhotoAsync(MediaPickerOptions options = null) => FilePicker.PickNamedFileAsync();
 
-        public static Task<FileResult> PickPhotoAsync(MediaPickerOptions options = null) => Task.FromResult<FileResult>(null);
+        public static Task<FileResult> PickPhotoAsync(MediaPickerOptions options = null) => FilePicker.PickNamedFileAsync();
     }
 }

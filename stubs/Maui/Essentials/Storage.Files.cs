@@ -80,13 +80,15 @@ namespace Microsoft.Maui.Storage
         public static IFilePicker Default { get; } = new NamedFilePicker();
 
         /// <summary>The file the run names (LANROBEX_PICKED_FILE); none named, the picker answers as a user who cancels.</summary>
+        internal static Task<FileResult> PickNamedFileAsync()
+        {
+            string path = Environment.GetEnvironmentVariable("LANROBEX_PICKED_FILE");
+            return Task.FromResult(string.IsNullOrEmpty(path) || !File.Exists(path) ? null : new FileResult(path));
+        }
+
         sealed class NamedFilePicker : IFilePicker
         {
-            public Task<FileResult> PickAsync(PickOptions options = null)
-            {
-                string path = Environment.GetEnvironmentVariable("LANROBEX_PICKED_FILE");
-                return Task.FromResult(string.IsNullOrEmpty(path) || !File.Exists(path) ? null : new FileResult(path));
-            }
+            public Task<FileResult> PickAsync(PickOptions options = null) => PickNamedFileAsync();
         }
     }
 }
