@@ -44,8 +44,11 @@ namespace Microsoft.Maui.Devices.Sensors
 
         sealed class NoGeocoding : IGeocoding
         {
+            // An address matches a known one written with other commas, spaces or case, as a geocoder reads them
             public Task<IEnumerable<Location>> GetLocationsAsync(string address) =>
-                Task.FromResult(KnownAddresses.TryGetValue(address, out var location) ? new[] { location } : Enumerable.Empty<Location>());
+                Task.FromResult(KnownAddresses.Where(o => Words(o.Key) == Words(address)).Select(o => o.Value).Take(1));
+
+            static string Words(string address) => string.Join(' ', (address ?? "").ToLowerInvariant().Split([' ', ','], StringSplitOptions.RemoveEmptyEntries));
         }
     }
 }

@@ -59,7 +59,7 @@ public class SettingsTests
     {
         await AppSession.RunAsync(Shell.SettingsCommand);
         var settings = await AppSession.WaitForPageAsync<SettingsViewModel>();
-        await AppStart.WaitForAsync(() => settings.HasActiveActivities, 10);
+        await AppStart.WaitForAsync(() => settings.HasActiveActivities && !settings.IsBusy, 10);
         return settings;
     }
 
