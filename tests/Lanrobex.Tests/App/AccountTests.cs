@@ -62,12 +62,8 @@ public class AccountTests
     [Fact]
     public async Task Register_RefusesAnInvalidEmail_AndADifferentConfirmation_WithoutCallingTheServer()
     {
-        var session = await AppSession.StartServerAsync();
-        AppStart.NewDataFolder();
-        await AppStart.StartAsync();
-        await AppSession.SkipOnBoardingAsync();
-        await AppSession.RunAsync((await AppSession.WaitForPageAsync<LoginViewModel>()).RegisterCommand);
-        var register = await AppSession.WaitForPageAsync<RegisterViewModel>();
+        var session = await AppSession.StartedAsync();
+        var register = await AppSession.OpenRegisterAsync();
 
         register.Email.Value = "not-an-email";
         register.Password.Value = register.ConfirmPassword.Value = session.Password;

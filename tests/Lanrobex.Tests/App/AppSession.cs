@@ -30,13 +30,20 @@ public class AppSession
         return session;
     }
 
-    /// <summary>A new server, a first start of the app, a user registered through the app's pages.</summary>
-    public static async Task<AppSession> RegisteredAsync(Action<ServerSettings> configure = null)
+    /// <summary>A new server and a first start of the app against it.</summary>
+    public static async Task<AppSession> StartedAsync(Action<ServerSettings> configure = null)
     {
         var session = await StartServerAsync();
         configure?.Invoke(session.Settings);
         AppStart.NewDataFolder();
         await AppStart.StartAsync();
+        return session;
+    }
+
+    /// <summary>A new server, a first start of the app, a user registered through the app's pages.</summary>
+    public static async Task<AppSession> RegisteredAsync(Action<ServerSettings> configure = null)
+    {
+        var session = await StartedAsync(configure);
         await session.RegisterAsync();
         return session;
     }
@@ -61,13 +68,19 @@ public class AppSession
     public async Task RegisterAsync(string email = null)
     {
         Email = email ?? $"trainer{Guid.NewGuid():N}"[..20] + "@example.com";
-        await SkipOnBoardingAsync();
-        await RunAsync((await WaitForPageAsync<LoginViewModel>()).RegisterCommand);
-        var register = await WaitForPageAsync<RegisterViewModel>();
+        var register = await OpenRegisterAsync();
         register.Email.Value = Email;
         register.Password.Value = Password;
         register.ConfirmPassword.Value = Password;
         await RunAsync(register.RegisterCommand);
+    }
+
+    /// <summary>From the login page of a first launch: past the onboarding, open the register page.</summary>
+    public static async Task<RegisterViewModel> OpenRegisterAsync()
+    {
+        await SkipOnBoardingAsync();
+        await RunAsync((await WaitForPageAsync<LoginViewModel>()).RegisterCommand);
+        return await WaitForPageAsync<RegisterViewModel>();
     }
 
     /// <summary>From the login page: sign in with the registered e-mail and password, then wait for the planning.</summary>
