@@ -40,6 +40,7 @@ public static class LanrobexServer
                     return;
                 }
                 http.Items["user"] = serverStore.FindUser(userId);
+                http.Items["token"] = token;
             }
             await next();
         });
@@ -56,7 +57,16 @@ public static class LanrobexServer
 
     public static StoredUser User(this HttpContext http) => (StoredUser)http.Items["user"];
 
-    public static Guid OrganisationId(this HttpContext http) => http.User().User.OrganisationId;
+    /// <summary>The organisation the token works in: its user's, or for an Administrator who chose a trainer, that trainer's.</summary>
+    public static Guid OrganisationId(this HttpContext http) => http.Items["token"] is string token && http.Store().ActingAs.TryGetValue(token, out Guid trainerId)
+        && http.Store().FindUser(trainerId) is StoredUser trainer ? trainer.User.OrganisationId : http.User().User.OrganisationId;
+
+    /// <summary>An Administrator's token acts as the trainer a call names (the account path, the sync and push requests' UserId).</summary>
+    public static void ActAs(this HttpContext http, Guid userId)
+    {
+        if (http.User().Role == Lanrobex.Domain.Enum.RoleEnum.Administrator && http.Store().FindUser(userId) is { Role: not Lanrobex.Domain.Enum.RoleEnum.Client })
+            http.Store().ActingAs[(string)http.Items["token"]] = userId;
+    }
 
     public static ServerStore Store(this HttpContext http) => http.RequestServices.GetRequiredService<ServerStore>();
 

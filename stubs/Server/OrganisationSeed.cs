@@ -87,7 +87,7 @@ public static class OrganisationSeed
             Row(new ClosureReasonDto { Id = Guid.NewGuid(), LabelEn = label, LabelFr = label, DefaultMessageFormatEn = message, DefaultMessageFormatFr = message });
         }
 
-        foreach (var (origin, name) in new[] { ("GB", "Border Collie"), ("DE", "German Shepherd"), ("GB", "Labrador Retriever"), ("FR", "Beauceron"), ("BE", "Belgian Malinois"), ("", "Mixed breed") })
+        foreach (var (origin, name) in new[] { ("GB", "Border Collie"), ("DE", "German Shepherd"), ("GB", "Labrador Retriever"), ("FR", "Beauceron"), ("BE", "Belgian Malinois"), ("GB", "Beagle"), ("", "Mixed breed") })
             Row(new BreedDto { Id = Guid.NewGuid(), OriginName = origin, NameEn = name, NameFr = name });
 
         return new StoredUser { User = user, Password = request.Password, Role = RoleEnum.Trainer };

@@ -27,6 +27,8 @@ public class ServerStore
 
     public Dictionary<string, StoredUser> UsersByEmail { get; } = new(StringComparer.OrdinalIgnoreCase);
     public Dictionary<string, Guid> Tokens { get; } = new();
+    /// <summary>The trainer each Administrator's token acts as, once chosen.</summary>
+    public Dictionary<string, Guid> ActingAs { get; } = new();
     public List<SentMail> Mails { get; } = new();
     public object Gate => gate;
 

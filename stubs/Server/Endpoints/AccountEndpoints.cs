@@ -16,6 +16,7 @@ public static class AccountEndpoints
         app.MapGet("/v1/Account/{userId:guid}", (HttpContext http, Guid userId) =>
         {
             var store = http.Store();
+            http.ActAs(userId);
             Guid organisationId = http.OrganisationId();
             StoredUser user = store.FindUser(userId);
             if (user == null || user.User.OrganisationId != organisationId)

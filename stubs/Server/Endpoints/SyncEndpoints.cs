@@ -13,6 +13,7 @@ public static class SyncEndpoints
         {
             var request = await http.ReadAsync<SyncRequest>();
             var store = http.Store();
+            http.ActAs(request.UserId);
             Guid organisationId = http.OrganisationId();
             if (request.Data != null)
                 store.StoreAllRows(organisationId, request.Data);
@@ -27,6 +28,7 @@ public static class SyncEndpoints
         app.MapPost("/v1/Sync/Push", async (HttpContext http) =>
         {
             var request = await http.ReadAsync<PushRequest>();
+            http.ActAs(request.UserId);
             http.Store().StoreAllRows(http.OrganisationId(), request.Data);
             return LanrobexServer.Ok();
         });

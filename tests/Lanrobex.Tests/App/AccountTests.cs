@@ -126,15 +126,18 @@ public class AccountTests
     }
 
     [Fact]
-    public async Task ADataManager_ChoosesTheTrainerToActAs()
+    public async Task ADataManager_ActsAsAnotherRegisteredTrainer_WithThatTrainersData()
     {
-        var session = await AppSession.RegisteredAsync();
-        session.User.Role = Lanrobex.Domain.Enum.RoleEnum.Administrator;
+        var session = await AppSession.RegisteredAsync(settings => settings.AdministratorEmails = "boss@school.test");
+        var trainer = session.User;
+        var client = session.Store.Upsert(trainer.User.OrganisationId, new ClientDto { Id = Guid.NewGuid(), OrganisationId = trainer.User.OrganisationId, LastName = "Martin", IsEnabled = true, CreationDate = DateTimeOffset.Now });
+        await session.RegisterAsync("boss@school.test");
 
-        await session.LoginAsync(actAsEmail: session.Email);
+        await session.LoginAsync(actAsEmail: trainer.User.Email);
 
         Assert.StartsWith("//tabRoute/PlanningPage", AppStart.Location);
-        Assert.Equal(session.User.User.Id, (await new ConnectedUserInfoDao().GetSingletonAsync()).UserId);
+        Assert.Equal(trainer.User.Id, (await new ConnectedUserInfoDao().GetSingletonAsync()).UserId);
+        Assert.Equal("Martin", (await new ClientDao().FindAsync(client.Id))?.LastName);
     }
 
     [Fact]

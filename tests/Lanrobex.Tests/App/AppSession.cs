@@ -75,10 +75,13 @@ public class AppSession
         await RunAsync(register.RegisterCommand);
     }
 
-    /// <summary>From the login page of a first launch: past the onboarding, open the register page.</summary>
+    /// <summary>From the login page of a first launch (past the onboarding) or from a registration's end: open the register page.</summary>
     public static async Task<RegisterViewModel> OpenRegisterAsync()
     {
-        await SkipOnBoardingAsync();
+        if (Page<RegisterCompletedViewModel>() is { } registerCompleted)
+            await RunAsync(registerCompleted.GoBackToLoginCommand);
+        else
+            await SkipOnBoardingAsync();
         await RunAsync((await WaitForPageAsync<LoginViewModel>()).RegisterCommand);
         return await WaitForPageAsync<RegisterViewModel>();
     }

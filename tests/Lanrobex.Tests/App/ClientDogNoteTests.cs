@@ -34,14 +34,15 @@ public class ClientDogNoteTests
     {
         var session = await LoggedInAsync();
         var clients = await OpenClientsAsync();
-        // Leaving the wizard asks first: "Resume" keeps the input, "Interrupt" leaves
+        // Leaving the wizard by the device's back button asks first: "Resume" keeps the input, "Interrupt" leaves
         var wizard = await StartCreateClientAsync(clients);
         wizard.EditClientViewModel.FirstName.Value = "Anna";
-        var leaving = AppSession.RunAsync(wizard.GoToPreviousCommand);
+        Assert.True(Shell.Current.SendBackButtonPressed());
         Assert.True(await AppStart.WaitForAsync(() => AppSession.Popup<_PopupOkCancel>() != null));
         var discard = AppSession.Popup<_PopupOkCancel>();
         await AppSession.RunAsync(discard.OkText == Resources_Strings.Generic_Resume ? discard.OkCommand : discard.CancelCommand);
-        await leaving;
+        await AppStart.WaitForAsync(() => AppSession.Popup<_PopupOkCancel>() == null);
+        await Task.Delay(200);
         Assert.Same(wizard, AppSession.Page<CreateClientViewModel>());
         Assert.Equal("Anna", wizard.EditClientViewModel.FirstName.Value);
         await Taps.RunAndConfirmAsync(wizard.GoToPreviousCommand);

@@ -36,7 +36,7 @@ public class ImportExportTests
 
     // D11: a workbook of two families (client, dogs, membership) and a client without a dog is imported through the four
     // steps; the app warns of the client without a dog, saves all and pushes them; the free tier locks the second dog.
-    // A date typed as text is read in the app's date format.
+    // A date typed as text is read in the app's date format, with or without leading zeros.
     [Fact]
     public async Task Import_TwoFamiliesAndAClientWithoutDog_AreSavedAndPushed_WithTheNoDogWarning()
     {
@@ -44,7 +44,7 @@ public class ImportExportTests
         string activity = session.Store.Alive<ActivityDto>(session.OrganisationId).First().Name;
         string file = WriteWorkbook(Columns,
             ["Martin", "Paul", "Lyon", "Rex", "Rio", "Agility", DateTime.Today, DateTime.Today.AddMonths(6), $"{activity}=10"],
-            ["Durand", "Anne", "Nantes", "Filou", null, "Puppy", "01/12/2026", DateTime.Today.AddMonths(3), null],
+            ["Durand", "Anne", "Nantes", "Filou", null, "Puppy", "1/12/2026", DateTime.Today.AddMonths(3), null],
             ["Petit", "Luc", "Paris", null, null, null, null, null, null]);
 
         var import = await OpenImportOnColumnsAsync(file);

@@ -261,10 +261,10 @@ public class PlanningTests
     }
 
     // A client with a membership of units of an activity, saved (and pushed) as the client's page does
-    private static async Task<MembershipActivityEntity> CreateClientWithMembershipAsync(AppSession session, Guid activityId, int units, string firstName = "Jane", DateTime? endDate = null)
+    private static async Task<MembershipActivityEntity> CreateClientWithMembershipAsync(AppSession session, Guid activityId, int units, string firstName = "Jane", DateTime? endDate = null, bool isEnabled = true)
     {
         var now = DateTimeOffset.UtcNow;
-        var client = new ClientEntity { Id = Guid.NewGuid(), OrganisationId = session.OrganisationId, FirstName = firstName, LastName = "Doe", Email = $"{firstName.ToLowerInvariant()}@example.com", IsEnabled = true, CreationDate = now, HasPendingInsert = true };
+        var client = new ClientEntity { Id = Guid.NewGuid(), OrganisationId = session.OrganisationId, FirstName = firstName, LastName = "Doe", Email = $"{firstName.ToLowerInvariant()}@example.com", IsEnabled = isEnabled, CreationDate = now, HasPendingInsert = true };
         var membership = new MembershipEntity { Id = Guid.NewGuid(), ClientId = client.Id, Name = "Pack", StartDate = DateTime.Today.AddDays(-1), EndDate = endDate ?? DateTime.Today.AddMonths(2), IsEnabled = true, CreationDate = now, HasPendingInsert = true };
         var membershipActivity = new MembershipActivityEntity { Id = Guid.NewGuid(), MembershipId = membership.Id, ActivityId = activityId, InitialUnitCount = units, RemainingUnitCount = units, IsEnabled = true, CreationDate = now, HasPendingInsert = true };
         await IoC.Resolve<IClientService>().SaveAsync(new ClientChange(client), null, new MembershipChange { Memberships = [membership], MembershipActivities = [membershipActivity] });
@@ -273,7 +273,7 @@ public class PlanningTests
     }
 
     // C6, C2, C1, C4, C3: the reason's message template, a closure in three steps over a weekly appointment (its occurrence
-    // without reservation is hidden), listed, its clients with an ongoing membership messaged, then deleted (the occurrence is back).
+    // without reservation is hidden), listed, its enabled clients with an ongoing membership messaged, then deleted (the occurrence is back).
     [Fact]
     public async Task Closure_HidesTheOccurrencesWithoutReservation_UntilDeleted()
     {
@@ -282,6 +282,7 @@ public class PlanningTests
         await CreateGroupAppointmentAsync(planning, "Agility", weekly: true);
         await CreateClientWithMembershipAsync(session, Rows<RecurringAppointmentActivityDto>(session).Single().ActivityId, units: 5);
         await CreateClientWithMembershipAsync(session, Rows<RecurringAppointmentActivityDto>(session).Single().ActivityId, units: 5, "Kate", endDate: DateTime.Today.AddDays(-1));
+        await CreateClientWithMembershipAsync(session, Rows<RecurringAppointmentActivityDto>(session).Single().ActivityId, units: 5, "Lisa", isEnabled: false);
 
         var (list, listed) = await OpenAsync<ClosureListViewModel>(planning.ManageClosuresCommand, ready: o => !o.IsBusy);
         var (edit, edited) = await OpenAsync<EditClosurePageViewModel>(list.CreateClosureCommand);

@@ -104,7 +104,8 @@ public class FileReaderService
         }
 
         string text = GetDisplayText(row, fileColumn);
-        if (DateTime.TryParseExact(text, Resources_Strings.Generic_DateFormat, ResourceTools.GetKnownCulture(), DateTimeStyles.None, out DateTime date)
+        // "d" and "M" read a day or month with or without its leading zero
+        if (DateTime.TryParseExact(text, Resources_Strings.Generic_DateFormat.Replace("dd", "d").Replace("MM", "M"), ResourceTools.GetKnownCulture(), DateTimeStyles.None, out DateTime date)
             || DateTime.TryParse(text, ResourceTools.GetKnownCulture(), DateTimeStyles.None, out date)
             || DateTime.TryParse(text, CultureInfo.InvariantCulture, DateTimeStyles.None, out date))
         {

@@ -19,8 +19,15 @@ namespace Lanrobex.App.Views.Dogs.InsertUpdate
         {
             BindingContext = new CreateDogViewModel();
             Content = CreateStepsLayout();
+            Shell.SetBackButtonBehavior(this, ViewModel.CreateBackButtonBehavior(ViewModel.GoToPreviousCommand));
 
             this.ExecuteWithTrackingOnFirstAppearance(() => ViewModel.InitializeAsync());
+        }
+
+        protected override bool OnBackButtonPressed()
+        {
+            ViewModel.GoToPreviousCommand.Execute(null);
+            return true;
         }
     }
 }

@@ -36,6 +36,7 @@ public class ClientService : IClientService
     {
         ClientFilter clientFilter = new();
         clientFilter.IncludeDeleted = false;
+        clientFilter.IncludeDisabled = false;
         clientFilter.IncludeMembershipOngoing = true;
 
         return await GetAllAsync(clientFilter);

@@ -19,7 +19,14 @@ public partial class CreateClientPage
     {
         InitializeComponent();
         BindingContext ??= new CreateClientViewModel();
+        Shell.SetBackButtonBehavior(this, ViewModel.CreateBackButtonBehavior(ViewModel.GoToPreviousCommand));
 
         this.ExecuteWithTrackingOnFirstAppearance(() => ViewModel.InitializeAsync());
+    }
+
+    protected override bool OnBackButtonPressed()
+    {
+        ViewModel.GoToPreviousCommand.Execute(null);
+        return true;
     }
 }
