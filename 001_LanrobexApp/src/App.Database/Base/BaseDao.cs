@@ -69,7 +69,7 @@ namespace Lanrobex.App.Database.Base
                   ? await this.Connection.UpdateAsync(entity)
                   : transaction.Update(entity);
 
-            this.SqlReporter.ReportChange(entity, transaction: null);
+            this.SqlReporter.ReportChange(entity, transaction);
 
             return updatedCount > 0;
         }
