@@ -38,6 +38,8 @@ public class EventToCommandBehavior : Behavior<VisualElement>
     {
         base.OnAttachedTo(bindable);
         element = bindable;
+        BindingContext = bindable.BindingContext;
+        bindable.BindingContextChanged += OnBindingContextChanged;
         eventInfo = bindable.GetType().GetEvent(EventName);
         if (eventInfo == null)
             return;
@@ -53,7 +55,14 @@ public class EventToCommandBehavior : Behavior<VisualElement>
         if (eventInfo != null && handler != null)
             eventInfo.RemoveEventHandler(bindable, handler);
 
+        bindable.BindingContextChanged -= OnBindingContextChanged;
+        BindingContext = null;
         element = null;
+    }
+
+    private void OnBindingContextChanged(object sender, EventArgs e)
+    {
+        BindingContext = element?.BindingContext;
     }
 
     private void OnEvent(object sender, EventArgs e)
