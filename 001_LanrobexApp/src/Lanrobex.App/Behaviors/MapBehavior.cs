@@ -23,12 +23,20 @@ public class MapBehavior : Behavior<Map>
     {
         base.OnAttachedTo(bindable);
         map = bindable;
+        BindingContext = bindable.BindingContext;
+        bindable.BindingContextChanged += OnMapBindingContextChanged;
         MoveToRegion();
+    }
+
+    private void OnMapBindingContextChanged(object sender, EventArgs e)
+    {
+        BindingContext = ((BindableObject)sender).BindingContext;
     }
 
     protected override void OnDetachingFrom(Map bindable)
     {
         base.OnDetachingFrom(bindable);
+        bindable.BindingContextChanged -= OnMapBindingContextChanged;
         map = null;
     }
 
