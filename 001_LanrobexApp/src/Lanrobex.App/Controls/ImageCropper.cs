@@ -30,7 +30,7 @@ namespace Lanrobex.App.Controls
         {
             (parentPage?.Dispatcher ?? App.CurrentApp.Dispatcher).DispatchAsync(() =>
             {
-                new ImageCropper(aspectRatioX, aspectRatioY, maxCroppedWidth, maxCroppedHeight, successAction).Show(parentPage);
+                new ImageCropper(aspectRatioX, aspectRatioY, maxCroppedWidth, maxCroppedHeight, successAction).Show(parentPage ?? App.CurrentApp.MainPage);
             });
         }
 
