@@ -11,7 +11,8 @@ public class ImageWebView : WebView
 			nameof(ResourceImageName),
 			typeof(string),
 			typeof(ImageWebView),
-			string.Empty, BindingMode.OneWay);
+			string.Empty, BindingMode.OneWay,
+			propertyChanged: (bindable, oldValue, newValue) => ((ImageWebView)bindable).SetHtmlSource((string)newValue));
 
 	public string ResourceImageName
 	{
