@@ -57,15 +57,15 @@ public class AppVersionService : IAppVersionService
         var lastSupportedBuildNumber = PlatformHelper.GetValue(configurationService.LastSupportedBuildNumberAndroid, configurationService.LastSupportedBuildNumberiOS, configurationService.LastSupportedBuildNumberWinUI, configurationService.LastSupportedBuildNumberMacCatalyst);
         var lastWarningBuildNumber = PlatformHelper.GetValue(configurationService.LastWarningBuildNumberAndroid, configurationService.LastWarningBuildNumberiOS, configurationService.LastWarningBuildNumberWinUI, configurationService.LastWarningBuildNumberMacCatalyst);
         var recommendedBuildNumber = PlatformHelper.GetValue(configurationService.RecommendedBuildNumberAndroid, configurationService.RecommendedBuildNumberiOS, configurationService.RecommendedBuildNumberWinUI, configurationService.RecommendedBuildNumberMacCatalyst);
-        if (!string.IsNullOrEmpty(lastSupportedBuildNumber) && lastSupportedBuildNumber.CompareTo(currentBuildNbr) > 0)
+        if (!string.IsNullOrEmpty(lastSupportedBuildNumber) && CompareBuildNumbers(lastSupportedBuildNumber, currentBuildNbr) > 0)
         {
             appVersionState = AppVersionState.NotSupportedAnymore();
         }
-        else if (!string.IsNullOrEmpty(lastWarningBuildNumber) && (lastWarningBuildNumber.CompareTo(currentBuildNbr) >= 0))
+        else if (!string.IsNullOrEmpty(lastWarningBuildNumber) && (CompareBuildNumbers(lastWarningBuildNumber, currentBuildNbr) >= 0))
         {
             appVersionState = AppVersionState.UpdateRecommended_WithWarning();
         }
-        else if (!string.IsNullOrEmpty(recommendedBuildNumber) && recommendedBuildNumber.CompareTo(currentBuildNbr) > 0)
+        else if (!string.IsNullOrEmpty(recommendedBuildNumber) && CompareBuildNumbers(recommendedBuildNumber, currentBuildNbr) > 0)
         {
             appVersionState = AppVersionState.UpdateRecommended();
         }
@@ -75,5 +75,14 @@ public class AppVersionService : IAppVersionService
         }
 
         return appVersionState;
+    }
+
+    private static int CompareBuildNumbers(string a, string b)
+    {
+        if (long.TryParse(a, out var na) && long.TryParse(b, out var nb))
+            return na.CompareTo(nb);
+        if (Version.TryParse(a, out var va) && Version.TryParse(b, out var vb))
+            return va.CompareTo(vb);
+        return a.CompareTo(b);
     }
 }
