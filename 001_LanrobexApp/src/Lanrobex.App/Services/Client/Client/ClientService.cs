@@ -150,18 +150,18 @@ public class ClientService : IClientService
         // Delete all children
         // Dog
         IDogService dogService = IoC.Resolve<IDogService>();
-        List<DogEntity> dogs = await dogService.GetAllByClientIdAsync(clientId, true, false, transaction);
-        await dogService.DeleteAllWithChildrenAsync(dogs.Select(entity => entity.Id), true, transaction);
+        List<DogEntity> dogs = await dogService.GetAllByClientIdAsync(clientId, true, !isDeleted, transaction);
+        await dogService.DeleteAllWithChildrenAsync(dogs.Select(entity => entity.Id), isDeleted, transaction);
 
         // Memberships
         IMembershipService membershipService = IoC.Resolve<IMembershipService>();
-        List<MembershipEntity> memberships = await membershipService.GetAllByClientIdAsync(clientId, true, false, transaction);
-        await membershipService.DeleteAllWithChildrenAsync(memberships.Select(entity => entity.Id), true, transaction);
+        List<MembershipEntity> memberships = await membershipService.GetAllByClientIdAsync(clientId, true, !isDeleted, transaction);
+        await membershipService.DeleteAllWithChildrenAsync(memberships.Select(entity => entity.Id), isDeleted, transaction);
 
         // Reservations
         IReservationService reservationService = IoC.Resolve<IReservationService>();
-        var reservations = await reservationService.GetAllByClientIdAsync(clientId, true, false, transaction);
-        await reservationService.DeleteAllWithChildrenAsync(reservations.Select(entity => entity.Id), true, transaction);
+        var reservations = await reservationService.GetAllByClientIdAsync(clientId, true, !isDeleted, transaction);
+        await reservationService.DeleteAllWithChildrenAsync(reservations.Select(entity => entity.Id), isDeleted, transaction);
 
         return success;        
     }
