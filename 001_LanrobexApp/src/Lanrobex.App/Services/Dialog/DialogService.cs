@@ -218,17 +218,29 @@ public class DialogService : IDialogService
     public async Task<T> ExecuteWithPopupLoadingAsync<T>(Func<Task<T>> task, PopupLoadingViewModel viewModel = default)
     {
         var popupLoading = await ShowPopupLoadingAsync(viewModel);
-        var result = await task();
-        await popupLoading.RemovePopupPageSafeAsync(true);
+        try
+        {
+            var result = await task();
 
-        return result;
+            return result;
+        }
+        finally
+        {
+            await popupLoading.RemovePopupPageSafeAsync(true);
+        }
     }
 
     public async Task ExecuteWithPopupLoadingAsync(Func<Task> task, PopupLoadingViewModel viewModel = default)
     {
         var popupLoading = await ShowPopupLoadingAsync(viewModel);
-        await task();
-        await popupLoading.RemovePopupPageSafeAsync(true);
+        try
+        {
+            await task();
+        }
+        finally
+        {
+            await popupLoading.RemovePopupPageSafeAsync(true);
+        }
     }
 
     public async Task<_PopupLoading> ShowPopupLoadingAsync(PopupLoadingViewModel viewModel = default)
