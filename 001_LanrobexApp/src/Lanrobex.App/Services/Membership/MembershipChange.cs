@@ -56,8 +56,17 @@ namespace Lanrobex.App.Services.Membership
 
             this.ChangeReason = this.ChangeReason ?? value.ChangeReason;
 
-            this.MembershipActivities.AddRange(value.MembershipActivities);
-            this.Memberships.AddRange(value.Memberships);
+            if (value.MembershipActivities != null)
+            {
+                this.MembershipActivities = this.MembershipActivities ?? new List<MembershipActivityEntity>();
+                this.MembershipActivities.AddRange(value.MembershipActivities);
+            }
+
+            if (value.Memberships != null)
+            {
+                this.Memberships = this.Memberships ?? new List<MembershipEntity>();
+                this.Memberships.AddRange(value.Memberships);
+            }
         }
 
         public MembershipChange ClearPendingChanges()
