@@ -96,8 +96,8 @@ public class MembershipService : IMembershipService
     {
         bool success = await new MembershipDao().DeleteAsync(membershipId, isDeleted, transaction);
 
-        List<MembershipActivityEntity> membershipActivities = await GetAllMembershipActivitiesByMembershipIdAsync(membershipId, true, false, transaction);
-        await new MembershipActivityDao().DeleteAllAsync(ids: membershipActivities.Select(entity => entity.Id), true, transaction);
+        List<MembershipActivityEntity> membershipActivities = await GetAllMembershipActivitiesByMembershipIdAsync(membershipId, true, !isDeleted, transaction);
+        await new MembershipActivityDao().DeleteAllAsync(ids: membershipActivities.Select(entity => entity.Id), isDeleted, transaction);
 
         return success;
     }
@@ -162,7 +162,7 @@ public class MembershipService : IMembershipService
             if (membership.IsDeleted
                 || (!membership.IsEnabled && !includeSuspendedMemberships)
                 || (membership.StartDate > DateTime.Now && !includeFutureMemberships)
-                || membership.EndDate < DateTime.Now)
+                || membership.EndDate < DateTime.Today)
             {
                 continue;
             }
