@@ -94,7 +94,7 @@ public class NavigationOnWebService : INavigationOnWebService
 		var config = await ConfigurationService.GetSavedServerAppConfigurationAsync();
 		var response = await AuthentificationService.TryPrepareLoginPasswordlessOnlineAsync();
 
-		var url = string.Format(
+		var url = config is null ? Resources_Strings.ApplicationWebSite : string.Format(
 			config.UrlPricingFormat,
 			System.Net.WebUtility.UrlEncode(response?.LoginToken));
 
