@@ -63,14 +63,24 @@ namespace Lanrobex.App.Services.SQLReporter
             if (!PendingConnexions.Contains(transaction))
             {
                 PendingConnexions.Add(transaction);
-                Connection.TransactionCompleted += Connection_TransactionCompleted;
+                if (PendingConnexions.Count == 1)
+                {
+                    Connection.TransactionCompleted += Connection_TransactionCompleted;
+                }
             }
         }
 
         private void Connection_TransactionCompleted(object sender, TransactionCompletedEventArgs e)
         {
-            Connection.TransactionCompleted -= Connection_TransactionCompleted;
-            PendingConnexions.Remove(e.Transaction);
+            if (!PendingConnexions.Remove(e.Transaction))
+            {
+                return;
+            }
+
+            if (PendingConnexions.Count == 0)
+            {
+                Connection.TransactionCompleted -= Connection_TransactionCompleted;
+            }
 
             if (e.IsCommited)
             {
