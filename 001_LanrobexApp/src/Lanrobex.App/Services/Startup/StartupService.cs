@@ -185,8 +185,15 @@ namespace Lanrobex.App.Services.Startup
                 switch (message.Value)
                 {
                     case WebViewContentEnum.TermsValidation:
-                        await UserSettingsService.ValidateCguAsync(DateTime.Now);
-                        await NavigateAfterLogin_Step2ChooseUser();
+                        try
+                        {
+                            await UserSettingsService.ValidateCguAsync(DateTime.Now);
+                            await NavigateAfterLogin_Step2ChooseUser();
+                        }
+                        catch (Exception ex)
+                        {
+                            await ExceptionService.LogAndShowPopupErrorAsync(Resources_Strings.Error_DataLoadingMessage, Resources_Strings.Error_DataLoadingTitle, true, ex);
+                        }
                         break;
                     default:
                         throw new NotImplementedException($"Unexpected WebView Type from Validation : {message.Value}");
