@@ -41,8 +41,8 @@ public class OrganisationViewModel : ViewModelBase
     private List<CurrencyTextViewModel> currencies;
 
     ValidatableString address1 = new ValidatableString(required: true);
-    ValidatableString address2 = new ValidatableString(required: true);
-    ValidatableString address3 = new ValidatableString(required: true);
+    ValidatableString address2 = new ValidatableString(required: false);
+    ValidatableString address3 = new ValidatableString(required: false);
     ValidatableString zipCode = new ValidatableString(required: true);
     ValidatableString city = new ValidatableString(required: true);
     CountryTextViewModel? country;
