@@ -17,6 +17,8 @@ namespace Lanrobex.App.ViewModels.Clients.Import
     {
         public OKCancelEnum Result = OKCancelEnum.Cancel;
 
+        private volatile bool isGoingToNext;
+
         public int currentStep = 1;
         public int CurrentStep
         {
@@ -67,6 +69,10 @@ namespace Lanrobex.App.ViewModels.Clients.Import
         {
             try
             {
+                if (isGoingToNext)
+                    return;
+                isGoingToNext = true;
+
                 _ = Task.Run(async () =>
                 {
                     if (!await ValidateCurrentStepAsync())
@@ -95,11 +101,17 @@ namespace Lanrobex.App.ViewModels.Clients.Import
                         await NavigationService.PopAsync();
                     }
                     else
+                    {
+                        // Free before the next step shows, so that a tap on it is taken
+                        isGoingToNext = false;
                         CurrentStep++;
+                    }
                 }).ContinueWith(task =>
                 {
-                    ExceptionService.HandleExceptionAsync(task.Exception);
-                }, TaskContinuationOptions.OnlyOnFaulted);
+                    isGoingToNext = false;
+                    if (task.IsFaulted)
+                        ExceptionService.HandleExceptionAsync(task.Exception);
+                });
             }
             catch (Exception err)
             {
