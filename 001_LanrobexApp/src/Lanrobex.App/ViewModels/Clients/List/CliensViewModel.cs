@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using Lanrobex.App.Converters;
@@ -44,6 +45,7 @@ public class ClientsViewModel : ViewModelBase
     private ObservableCollection<ClientItemViewModel> clients;
     private SelectionMode selectionMode;
     private SearchEngine<ClientItemViewModel> SearchEngineHiddenField;
+    private readonly SemaphoreSlim searchGate = new(1, 1);
 
     #region Properties
     public string Title
@@ -339,7 +341,7 @@ public class ClientsViewModel : ViewModelBase
                 this.Filter = filter;
             }
 
-            SearchAndFilterAsync(true);
+            await SearchAndFilterAsync(true);
         }
         catch (Exception ex)
         {
@@ -451,11 +453,19 @@ public class ClientsViewModel : ViewModelBase
     {
         return Task.Run(async () =>
         {
-            await SearchAndFilterAsync(rebuildFilteredClientList);
+            try
+            {
+                await SearchAndFilterAsync(rebuildFilteredClientList);
+            }
+            catch (Exception e)
+            {
+                await ExceptionService.HandleExceptionAsync(e);
+            }
         });
     }
     private async Task SearchAndFilterAsync (bool rebuildFilteredClientList)
     {
+        await searchGate.WaitAsync();
         IsBusy = true;
         try
         {
@@ -468,6 +478,7 @@ public class ClientsViewModel : ViewModelBase
         }
         finally
         {
+            searchGate.Release();
             IsBusy = false;
         }
     }
