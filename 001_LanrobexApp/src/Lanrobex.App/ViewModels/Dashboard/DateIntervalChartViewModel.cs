@@ -75,7 +75,14 @@ public abstract class DateIntervalChartViewModel : ViewModelBase
         WeakReferenceMessenger.Default.Unregister<ChartDataChanged, MessageToken>(this, MessageToken);
         WeakReferenceMessenger.Default.Register<ChartDataChanged, MessageToken>(this, MessageToken, async (sender, message) =>
         {
-            await ReloadChartAsync();
+            try
+            {
+                await ReloadChartAsync();
+            }
+            catch (Exception exception)
+            {
+                await ExceptionService.HandleExceptionAsync(exception);
+            }
         });
     }
 
