@@ -85,7 +85,14 @@ public class TopReservationChartViewModel : ViewModelBase
         WeakReferenceMessenger.Default.Unregister<ChartDataChanged, MessageToken>(this, MessageToken);
         WeakReferenceMessenger.Default.Register<ChartDataChanged, MessageToken>(this, MessageToken, async (sender, message) =>
         {
-            await ReloadChartAsync();
+            try
+            {
+                await ReloadChartAsync();
+            }
+            catch (Exception exception)
+            {
+                await ExceptionService.HandleExceptionAsync(exception);
+            }
         });
     }
 
