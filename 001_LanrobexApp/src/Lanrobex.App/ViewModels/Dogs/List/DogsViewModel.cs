@@ -173,7 +173,7 @@ public class DogsViewModel : ViewModelBase
                 if (!filter.Equals(Filter))
                 {
                     Filter = filter;
-                    SearchAndFilterAsync(true);
+                    await SearchAndFilterAsync(true);
                 }
             }
         }
@@ -325,7 +325,7 @@ public class DogsViewModel : ViewModelBase
         IsBusy = true;
         try
         {
-            SearchAndFilterAsync(true);
+            await SearchAndFilterAsync(true);
         }
         catch (Exception ex)
         {
