@@ -365,7 +365,7 @@ namespace Lanrobex.App.ViewModels.Memberships.InsertUpdate
                     {
                         Id = membershipId,
                         ClientId = clientId,
-                        EndDate = EndDate.Value,
+                        EndDate = HasValidityLimit ? EndDate.Value : null,
                         StartDate = StartDate.Value!.Value, //validated in ValidateAll
                         InitialDurationId = offer?.DurationId,
                         InitialOfferName = offer?.Name,
