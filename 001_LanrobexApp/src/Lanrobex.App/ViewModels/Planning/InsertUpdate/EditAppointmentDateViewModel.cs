@@ -150,7 +150,7 @@ public class EditAppointmentDateViewModel : ViewModelBase
         if (StartDateTime is null)
             return ResultDto.Success();
         if (ClosureRanges.AnyContains(StartDateTime.Value))
-            return new ResultDto { Succeeded = BehaviorWhenStartingDuringClosure == WarnOrPreventEnum.Prevent, Message = Resources_Strings.EditAppointment_Error_CannotCreateDuringClosure };
+            return new ResultDto { Succeeded = BehaviorWhenStartingDuringClosure != WarnOrPreventEnum.Prevent, Message = Resources_Strings.EditAppointment_Error_CannotCreateDuringClosure };
         return ResultDto.Success();
     }
 
