@@ -447,14 +447,23 @@ public class EditAppointmentViewModel : ViewModelBase
             };
             FillAppointmentBase(recurring, recurringId, startDateTime);
 
-            var request = new AppointmentChangeRequest(null,
+            RegularAppointmentChangeRequest deletedRegularRequest = null;
+            if (isModification && AppointmentType == AppointmentTypeEnum.Regular)
+            {
+                var deletedRegular = new RegularAppointmentDto { IsCanceled = false, RecurringAppointmentId = appointment.RecurringAppointmentId, RecurringAppointmentDate = appointment.RecurringAppointmentDate };
+                FillAppointmentBase(deletedRegular, appointment.Id, appointment.StartDate);
+                deletedRegular.IsDeleted = true;
+                deletedRegularRequest = new RegularAppointmentChangeRequest(deletedRegular, [], [], []);
+            }
+
+            var request = new AppointmentChangeRequest(deletedRegularRequest == null ? null : [deletedRegularRequest],
             [
                 new RecurringAppointmentChangeRequest(recurring,
                     activities.Select(activity => new RecurringAppointmentActivityDto { Id = Guid.NewGuid(), RecurringAppointmentId = recurringId, ActivityId = activity.ActivityId, CostInUnit = activity.CostInUnit, IsEnabled = true, CreationDate = recurring.CreationDate }).ToList(),
                     levelIds.Select(levelId => new RecurringAppointmentLevelDto { Id = Guid.NewGuid(), RecurringAppointmentId = recurringId, LevelId = levelId, IsEnabled = true, CreationDate = recurring.CreationDate }).ToList(),
                     paymentModeIds.Select(paymentModeId => new RecurringAppointmentPaymentModeDto { Id = Guid.NewGuid(), RecurringAppointmentId = recurringId, PaymentModeId = paymentModeId, IsEnabled = true, CreationDate = recurring.CreationDate }).ToList())
             ],
-            // a regular appointment turned into a recurring one replaces nothing; a recurring one keeps its id
+            // a regular appointment turned into a recurring one is deleted; a recurring one keeps its id
             null);
 
             return (request, [new EditAppointmentData(AppointmentTypeEnum.Recurring, recurringId, startDateTime)]);
