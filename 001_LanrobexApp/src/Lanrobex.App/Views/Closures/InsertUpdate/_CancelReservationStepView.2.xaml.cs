@@ -7,7 +7,6 @@ using Microsoft.Maui.Controls.Xaml;
 
 namespace Lanrobex.App.Views.Closures.InsertUpdate;
 
-[XamlCompilation(XamlCompilationOptions.Compile)]
 public partial class _CancelReservationStepView : ContentView
 {
     int nbSelected = 0;
