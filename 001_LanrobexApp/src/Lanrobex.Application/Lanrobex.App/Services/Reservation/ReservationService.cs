@@ -188,9 +188,9 @@ public class ReservationService : IReservationService
         var appointmentBases = new List<AppointmentBaseEntity>();
         appointmentBases.AddRange(regularAppointments);
 
-        if (regularAppointments.Count < maxResultCount)
+        if (maxResultCount == 0 || regularAppointments.Count < maxResultCount)
         {
-            maxResultCount -= regularAppointments.Count;
+            maxResultCount = maxResultCount == 0 ? 0 : maxResultCount - regularAppointments.Count;
             var recurringAppointmentFilter = new RecurringAppointmentFilter(filter);
             var recurringAppointmentDao = new RecurringAppointmentDao();
             var recurringAppointments = await recurringAppointmentDao.GetAllAsync(recurringAppointmentFilter, maxResultCount: maxResultCount);
