@@ -162,7 +162,14 @@ public class ExpiringMembershipChartViewModel : ViewModelBase
       WeakReferenceMessenger.Default.Unregister<ChartDataChanged, MessageToken>(this, MessageToken);
       WeakReferenceMessenger.Default.Register<ChartDataChanged, MessageToken>(this, MessageToken, async (sender, message) =>
       {
-          await ReloadChartAsync();
+          try
+          {
+             await ReloadChartAsync();
+          }
+          catch (Exception exception)
+          {
+             await ExceptionService.HandleExceptionAsync(exception);
+          }
       });
    }
 
