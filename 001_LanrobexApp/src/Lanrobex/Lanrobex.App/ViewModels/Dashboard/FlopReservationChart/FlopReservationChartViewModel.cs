@@ -78,7 +78,14 @@ public class FlopReservationChartViewModel : ViewModelBase
       WeakReferenceMessenger.Default.Unregister<ChartDataChanged, MessageToken>(this, MessageToken);
       WeakReferenceMessenger.Default.Register<ChartDataChanged, MessageToken>(this, MessageToken, async (sender, message) =>
       {
-          await ReloadChartAsync();
+          try
+          {
+             await ReloadChartAsync();
+          }
+          catch (Exception exception)
+          {
+             await ExceptionService.HandleExceptionAsync(exception);
+          }
       });
    }
 
