@@ -70,7 +70,7 @@ public class CreateReservationAppointmentsViewModel : ViewModelBase
         //we prefill location
         LocationEntity? location = await OrganisationDataService.FindLocationClientAsync();
         await LocationViewModel.InitializeAsync(showLocationClient: true, clientId: reservationContentChange.ClientId,
-            selectedLocationId: location.Id, isVisibleWarningLocationVisibleByClients: false);
+            selectedLocationId: location?.Id, isVisibleWarningLocationVisibleByClients: false);
     }
 
     public ResultDto ValidateAll()
