@@ -62,6 +62,7 @@ namespace Lanrobex.App.Database.Client
                                 }
                             case MembershipStatusEnum.NoMembership:
                                 {
+                                    statusFilterClauses.Add(" 0=1 ");
                                     break;
                                 }
                             default:
@@ -233,7 +234,7 @@ where {tableAlias}.Id in ('{string.Join("','", clientIds.Select(id => id.ToStrin
                         break;
                     case MembershipStatusEnum.Ongoing:
                         sql.Append($@"  AND membershipActivity.IsDeleted=0 
-                            AND membership.IsDeleted=0 
+                            AND membership.IsDeleted=0 AND membership.IsEnabled=1 
                             and (membership.EndDate is null OR membership.EndDate >= {DateTime.Today.Ticks}) 
                             and (membershipActivity.RemainingUnitCount is null OR membershipActivity.RemainingUnitCount > 0) ");
                         break;
