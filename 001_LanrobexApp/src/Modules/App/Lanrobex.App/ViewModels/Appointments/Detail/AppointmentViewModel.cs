@@ -174,8 +174,15 @@ namespace Lanrobex.App.ViewModels.Appointments.Detail
             WeakReferenceMessenger.Default.Unregister<NewInstanceOfRecurringAppointmentCreated, MessageToken>(this, ReservationsGroupViewModel.MessageToken);
             WeakReferenceMessenger.Default.Register<NewInstanceOfRecurringAppointmentCreated, MessageToken>(this, ReservationsGroupViewModel.MessageToken, async (sender, message) =>
             {
-                var newAppointmentId = message.Value;
-                await InitializeAsync(AppointmentTypeEnum.Regular, newAppointmentId, this.InstanceDate);
+                try
+                {
+                    var newAppointmentId = message.Value;
+                    await InitializeAsync(AppointmentTypeEnum.Regular, newAppointmentId, this.InstanceDate);
+                }
+                catch (Exception exception)
+                {
+                    await this.ExceptionService.HandleExceptionAsync(exception);
+                }
             });
         }
 
