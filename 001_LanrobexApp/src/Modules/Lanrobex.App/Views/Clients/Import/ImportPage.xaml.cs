@@ -59,7 +59,7 @@ public partial class ImportPage : ContentPage, IAwaitablePage<OKCancelEnum>
 
 		Mopups.Services.MopupService.Instance.Popped += (sender, args) =>
 		{
-			if (Mopups.Services.MopupService.Instance.PopupStack.Any(x => x != (object)this))
+			if (!Mopups.Services.MopupService.Instance.PopupStack.Any(x => x == (object)this))
 				tcs.TrySetResult(result);
 		};
 
