@@ -49,7 +49,7 @@ public partial class ScheduleAppointmentClosureView : ContentView
         var duration = viewModel.EndTime.TimeOfDay - viewModel.StartTime.TimeOfDay;
         var sign = isBefore ? -1d : 1d;
 
-        return new GridLength(duration.TotalHours + afterClosureStart.TotalHours * sign, GridUnitType.Star);
+        return new GridLength((isBefore ? duration.TotalHours : 0d) + afterClosureStart.TotalHours * sign, GridUnitType.Star);
     }
 
     protected override void OnBindingContextChanged()
