@@ -6,7 +6,7 @@ public partial class ImageCheckbox : ContentView
 {
 	public static readonly BindableProperty IsCheckedProperty =
 		BindableProperty.Create(nameof(IsChecked), typeof(bool),
-			typeof(ImageCheckbox), false, BindingMode.OneWay);
+			typeof(ImageCheckbox), false, BindingMode.TwoWay);
 
 	public static readonly BindableProperty CheckedImageSourceProperty =
 		BindableProperty.Create(nameof(CheckedImageSource), typeof(ImageSource),
