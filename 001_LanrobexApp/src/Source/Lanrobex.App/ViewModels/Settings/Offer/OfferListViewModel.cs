@@ -49,7 +49,7 @@ namespace Lanrobex.App.ViewModels.Settings.Offer
             ContentActionExEnum result = await NavigationService.PushWithResultAsync<ContentActionExEnum>(offerPage, true);
             if(result != ContentActionExEnum.Unchanged)
             {
-                Result = ChangedEnum.Unchanged;
+                Result = ChangedEnum.Changed;
                 await InitializeAsync();
             }
         }
