@@ -147,6 +147,8 @@ public class NoteItemViewModel : ViewModelBase
 
     private async Task UpdateNoteAsync()
     {
+        bool requested = IsReminded;
+        bool saved = false;
         IsBusy = true;
 
         try
@@ -157,9 +159,18 @@ public class NoteItemViewModel : ViewModelBase
             note.IsReminded = IsReminded;
 
             await NoteService.SaveAsync(note);
+            saved = true;
 
             DialogService.ShowSnackBar(note.IsReminded ? Resources_Strings.Appointment_Notes_RemindedNote_ActivateMessage : Resources_Strings.Appointment_Notes_RemindedNote_DesactivateMessage);
             await (OnNoteChangedHandler?.Invoke(NoteId) ?? Task.CompletedTask);
+        }
+        catch (Exception ex)
+        {
+            if (!saved)
+            {
+                SetProperty(ref isReminded, !requested);
+            }
+            await ExceptionService.HandleExceptionAsync(ex);
         }
         finally
         {
