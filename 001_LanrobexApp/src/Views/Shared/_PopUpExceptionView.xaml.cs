@@ -57,10 +57,15 @@ public partial class _PopUpExceptionView : PopupPage
         TinyIoC.IoC.Resolve<Services.Navigation.INavigationService>().PopAllPopupsAsync();
         if(BackToLogin)
         {
-            AuthentificationService.LogoutAsync().Wait();
-            TinyIoC.IoC.Resolve<Services.Navigation.INavigationService>().GoToLoginWithoutFingerprintAsync();
+            _ = LogoutThenGoToLoginAsync();
         }
         return false;
+    }
+
+    private async Task LogoutThenGoToLoginAsync()
+    {
+        await AuthentificationService.LogoutAsync();
+        await TinyIoC.IoC.Resolve<Services.Navigation.INavigationService>().GoToLoginWithoutFingerprintAsync();
     }
 
     async Task CloseAllPopupAsync()
