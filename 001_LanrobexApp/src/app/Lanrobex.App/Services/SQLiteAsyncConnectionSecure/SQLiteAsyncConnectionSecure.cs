@@ -30,27 +30,30 @@ public class SQLiteAsyncConnectionSecure : SQLiteAsyncConnection, ISQLiteAsyncCo
         
         cancellationToken.ThrowIfCancellationRequested();
         var conn = GetConnection();
-        using (conn.Lock())
+        await Task.Run(() =>
         {
-            cancellationToken.ThrowIfCancellationRequested();
-            conn.BeginTransaction();
-            var isCommited = false;
-            try
+            using (conn.Lock())
             {
-                await transactionTask(conn);
-                conn.Commit();
-                isCommited = true;
+                cancellationToken.ThrowIfCancellationRequested();
+                conn.BeginTransaction();
+                var isCommited = false;
+                try
+                {
+                    transactionTask(conn).GetAwaiter().GetResult();
+                    conn.Commit();
+                    isCommited = true;
+                }
+                catch (Exception)
+                {
+                    conn.Rollback();
+                    throw;
+                }
+                finally
+                {
+                    RaiseTransactionFinished(new TransactionCompletedEventArgs(conn, isCommited));
+                }
             }
-            catch (Exception)
-            {
-                conn.Rollback();
-                throw;
-            }
-            finally
-            {
-                RaiseTransactionFinished(new TransactionCompletedEventArgs(conn, isCommited));
-            }
-        }
+        });
     }
 
     private void RaiseTransactionFinished(TransactionCompletedEventArgs args)
