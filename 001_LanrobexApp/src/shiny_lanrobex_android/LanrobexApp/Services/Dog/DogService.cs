@@ -146,9 +146,9 @@ namespace Lanrobex.App.Services.Dog
             var success = await new DogDao()
                 .DeleteAsync(dogId, isDeleted, transaction);
             
-            var dogLevels = await GetAllDogLevelsByDogIdAsync(dogId, includeDisabled: true, transaction: transaction);
+            var dogLevels = await GetAllDogLevelsByDogIdAsync(dogId, includeDisabled: true, includeDeleted: !isDeleted, transaction: transaction);
             await new DogLevelDao()
-                .DeleteAllAsync(dogLevels.Select(entity => entity.Id), isDeleted: true, transaction);
+                .DeleteAllAsync(dogLevels.Select(entity => entity.Id), isDeleted, transaction);
 
             return success;
         }
