@@ -74,7 +74,7 @@ public class DateTimeService : IDateTimeService
 
     public DateTime ConvertToDateTime(DateTimeOffset value, TimeZoneInfo timeZone)
     {
-        var timeZoneTime = value.DateTime;
+        var timeZoneTime = value.UtcDateTime;
         if (timeZoneTime.Kind == DateTimeKind.Unspecified)
         {
             timeZoneTime = DateTime.SpecifyKind(timeZoneTime, DateTimeKind.Utc);
