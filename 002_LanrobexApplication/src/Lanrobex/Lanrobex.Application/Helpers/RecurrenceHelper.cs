@@ -10,8 +10,7 @@ using System.Linq;
 public static class RecurrenceHelper
 {
     // Expands an iCalendar RRULE from its local start date (Ical.Net does the expansion), less the days of the
-    // exception dates, given as comma-separated UTC dates "yyyyMMdd'T'HHmmss'Z'". UNTIL counts as a whole day, as
-    // RecurrenceHelperCustom expects when it sets it to the day before its exclusive end date.
+    // exception dates, given as comma-separated UTC dates "yyyyMMdd'T'HHmmss'Z'". UNTIL counts as a whole day.
     public static IEnumerable<DateTime> GetRecurrenceDateTimeCollection(string rrule, DateTime recStartDate, string exceptionDates)
     {
         var pattern = new RecurrencePattern(rrule);

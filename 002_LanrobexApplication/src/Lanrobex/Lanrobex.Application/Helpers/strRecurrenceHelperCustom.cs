@@ -22,7 +22,7 @@ public static class RecurrenceHelperCustom
                 fixedRRule += ";";
             }
 
-            fixedRRule += "UNTIL=" + ToStringRecurrenceHelperDate(endDate.AddDays(-1));
+            fixedRRule += "UNTIL=" + ToStringRecurrenceHelperDate(endDate);
         }
 
         var recurrenceDates = RecurrenceHelper.GetRecurrenceDateTimeCollection(fixedRRule, recStartDate, ToStringExceptionDates(exceptionDates)); // Local
