@@ -114,6 +114,7 @@ public abstract class AppointmentBaseModel : BaseModel
         bool isDifferent = false;
 
         isDifferent |= PropertyHelper.SetPropertyValue(Name, source.Name, value => Name = value);
+        isDifferent |= PropertyHelper.SetPropertyValue(IsDogRequired, source.IsDogRequired, value => IsDogRequired = value);
         isDifferent |= PropertyHelper.SetPropertyValue(ScheduleColorHex, source.ScheduleColorHex, value => ScheduleColorHex = value);
         isDifferent |= PropertyHelper.SetPropertyValue(IsReservableByActiveClients, source.IsReservableByActiveClients, value => IsReservableByActiveClients = value);
         isDifferent |= PropertyHelper.SetPropertyValue(IsReservableByInactiveClients, source.IsReservableByInactiveClients, value => IsReservableByInactiveClients = value);
