@@ -19,6 +19,7 @@ namespace Lanrobex.Domain.Filters.Reservation
             StartDate = filter.StartDate;
             LocationId = filter.LocationId;
             OrganisationImageId = filter.OrganisationImageId;
+            IsIndividual = filter.IsIndividual;
             IsReservable = filter.IsReservable;
             IsReservableByProspects = filter.IsReservableByProspects;
             IsReservableByInactiveClients = filter.IsReservableByInactiveClients;
