@@ -329,7 +329,7 @@ namespace Lanrobex.App.ViewModels.Memberships.InsertUpdate
             if (HasValidityLimit && EndDate.Value.HasValue)
             {
                 DateTime endDate = EndDate.Value.Value;
-                if (endDate < DateTime.Now)
+                if (endDate < DateTime.Today)
                 {
                     return MembershipStatusEnum.Completed;
                 }
