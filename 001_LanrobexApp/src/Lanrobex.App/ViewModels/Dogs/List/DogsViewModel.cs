@@ -17,6 +17,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
+using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using Lanrobex.Domain.Extensions;
@@ -42,6 +43,7 @@ public class DogsViewModel : ViewModelBase
     #region Fields
     private string title;
     private readonly DogFilter defaultFilter;
+    private readonly SemaphoreSlim searchGate = new(1, 1);
     private DogFilter filter;
     private ObservableCollection<FilterPillViewModel> filterPills;
     private string searchText;
@@ -208,7 +210,7 @@ public class DogsViewModel : ViewModelBase
         {
             Filter = defaultFilter.Clone() as DogFilter;
             SearchText = string.Empty;
-            SearchAndFilterAsync(true);
+            await SearchAndFilterAsync(true);
         }
         catch (Exception ex)
         {
@@ -232,7 +234,7 @@ public class DogsViewModel : ViewModelBase
     {
         try
         {
-            SearchAndFilterAsync(false);
+            await SearchAndFilterAsync(false);
         }
         catch (Exception ex)
         {
@@ -450,6 +452,7 @@ public class DogsViewModel : ViewModelBase
     {
         return Task.Run(async () =>
         {
+            await searchGate.WaitAsync();
             IsBusy = true;
             await Task.Delay(1);
             try
@@ -465,6 +468,7 @@ public class DogsViewModel : ViewModelBase
             }
             finally
             {
+                searchGate.Release();
                 IsBusy = false;
             }
         });
