@@ -47,7 +47,8 @@ public class MembershipTests
         Assert.Equal(client.Memberships.Select(o => o.MembershipId).Order(), list.Memberships.Select(o => o.MembershipId).Order());
     }
 
-    // F2, F3: modifying a membership (an activity added through the activity popup) is saved online and listed in its history.
+    // F2, F3: modifying a membership (an activity added through the activity popup, its validity limit removed) is saved
+    // online and listed in its history.
     [Fact]
     public async Task ModifyMembership_AddsAnActivity_AndTheHistoryListsTheModification()
     {
@@ -67,8 +68,12 @@ public class MembershipTests
         var added = edit.EditMembershipViewModel.MemberShipActivities.Last();
         (added.HasLimitedUnits, added.RemainingUnitCount.Value) = (true, "4");
         edit.EditMembershipViewModel.Message.Value = "Bonus sessions";
+        Assert.NotNull(edit.EditMembershipViewModel.EndDate.Value);
+        edit.EditMembershipViewModel.HasValidityLimit = false;
         await AppSession.RunAsync(edit.SaveCommand);
         await modifying;
+
+        Assert.Null(session.Store.Find<MembershipDto>(session.OrganisationId, detail.MembershipId).EndDate);
 
         Assert.Equal(activityCount + 1, detail.MembershipActivities.Count);
         Assert.Contains(detail.MembershipActivities, o => o.ActivityName == popup.Activities[0].Name && o.RemainingUnitCount == 4);

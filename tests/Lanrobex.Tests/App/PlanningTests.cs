@@ -91,17 +91,21 @@ public class PlanningTests
         edit.NameColorViewModel.Name.Value = name;
         edit.CostActivities[0].IsChecked = true;
         if (weekly)
-        {
-            var repeating = AppSession.RunAsync(edit.RepetitionViewModel.ModifyRepeatCommand);
-            await AppStart.WaitForAsync(() => AppSession.Popup<PopupEditRepetitionViewModel>()?.IsInitialized == true, 10);
-            var repetition = AppSession.Popup<PopupEditRepetitionViewModel>();
-            repetition.IsRepeated = true;
-            repetition.SelectedPeriodicity = repetition.Periodicities.First(o => o.Value == PeriodicityEnum.EachWeek);
-            await AppSession.AnswerPopupAsync();
-            await EndAsync(repeating);
-        }
+            await RepeatWeeklyAsync(edit.RepetitionViewModel.ModifyRepeatCommand);
         await EndAsync(AppSession.RunAsync(edit.SaveCommand));
         await EndAsync(done);
+    }
+
+    // Runs a command opening the repetition popup, answered "each week"
+    private static async Task RepeatWeeklyAsync(ICommand command, object parameter = null)
+    {
+        var repeating = AppSession.RunAsync(command, parameter);
+        await AppStart.WaitForAsync(() => AppSession.Popup<PopupEditRepetitionViewModel>()?.IsInitialized == true, 10);
+        var repetition = AppSession.Popup<PopupEditRepetitionViewModel>();
+        repetition.IsRepeated = true;
+        repetition.SelectedPeriodicity = repetition.Periodicities.First(o => o.Value == PeriodicityEnum.EachWeek);
+        await AppSession.AnswerPopupAsync();
+        await EndAsync(repeating);
     }
 
     private static async Task<List<string>> AgendaAsync(PlanningViewModel planning, DateTime date)
@@ -206,6 +210,30 @@ public class PlanningTests
         Assert.Equal(["Agility", "Agility moved"], (await AgendaAsync(planning, Start.AddDays(7))).Order()); // the duplicate and the moved occurrence
     }
 
+    // B5: a one-off appointment made weekly is replaced by the series, not shown twice on its day.
+    [Fact]
+    public async Task OneOffAppointment_MadeWeekly_IsReplacedByTheSeries()
+    {
+        var session = await AppSession.LoggedInAsync();
+        var planning = await PlanningAsync();
+        await CreateGroupAppointmentAsync(planning, "Obedience", weekly: false);
+
+        var (detail, done) = await OpenAsync<AppointmentViewModel>(planning.Appointments.Single(o => o.Name == "Obedience").TappedCommand, Start);
+        var modifying = AppSession.RunAsync(detail.ModifyCommand);
+        var edit = await EditPageAsync();
+        await RepeatWeeklyAsync(edit.RepetitionViewModel.IsRepeatedAnsweredCommand, true);
+        await EndAsync(AppSession.RunAsync(edit.SaveCommand));
+        await EndAsync(modifying);
+        await AppSession.RunAsync(detail.CloseCommand);
+        await EndAsync(done);
+
+        Assert.Equal("Obedience", Rows<RecurringAppointmentDto>(session).Single().Name);
+        Assert.Empty(Rows<RegularAppointmentDto>(session));
+        await AppStart.WaitForAsync(() => !planning.IsBusy);
+        Assert.Equal(["Obedience"], await AgendaAsync(planning, Start));
+        Assert.Equal(["Obedience"], await AgendaAsync(planning, Start.AddDays(7)));
+    }
+
     // B10, B13, B11, B17: booking a client spends a unit of the membership the server picks; messaging the participants; clearing the planning removes only
     // the appointments without reservations; cancelling the reservation gives the unit back.
     [Fact]
@@ -273,7 +301,8 @@ public class PlanningTests
     }
 
     // C6, C2, C1, C4, C3: the reason's message template, a closure in three steps over a weekly appointment (its occurrence
-    // without reservation is hidden), listed, its enabled clients with an ongoing membership messaged, then deleted (the occurrence is back).
+    // without reservation is hidden, no appointment can start in it), listed, its enabled clients with an ongoing membership
+    // messaged, then deleted (the occurrence is back).
     [Fact]
     public async Task Closure_HidesTheOccurrencesWithoutReservation_UntilDeleted()
     {
@@ -320,6 +349,16 @@ public class PlanningTests
         await EndAsync(listed);
         Assert.DoesNotContain("Agility", await AgendaAsync(planning, Start.AddDays(7)));
         Assert.Contains("Agility", await AgendaAsync(planning, Start.AddDays(14)));
+
+        planning.SelectedDate = Start.AddDays(7);
+        var (during, creating) = await OpenAsync<EditAppointmentViewModel>(planning.CreateGroupAppointmentCommand);
+        during.NameColorViewModel.Name.Value = "Obedience";
+        during.CostActivities[0].IsChecked = true;
+        await AppSession.RunAsync(during.SaveCommand);
+        Assert.Equal(Resources_Strings.EditAppointment_Error_CannotCreateDuringClosure, SnackbarVisualElementExtension.LastMessage);
+        Assert.Empty(Rows<RegularAppointmentDto>(session));
+        await BackAsync();
+        await EndAsync(creating);
 
         (list, listed) = await OpenAsync<ClosureListViewModel>(planning.ManageClosuresCommand, ready: o => o.Closures?.Count > 0);
         var deleting = AppSession.RunAsync(list.DeleteClosureCommand, list.Closures.Single());

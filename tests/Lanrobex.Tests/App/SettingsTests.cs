@@ -383,18 +383,21 @@ public class SettingsTests
         Assert.Null(await new UserDao().FindAsync(session.User.User.Id));
     }
 
-    // I2, I3, I4: the tutorial's checklist ticks the steps the data meets (the seeded offers are not the user's); the
-    // contact form, after its warning, and the videos open in the browser.
+    // I2, I3, I4: the tutorial's checklist ticks the steps the data meets (the seeded offers are not the user's, a group
+    // appointment is not an individual one); the contact form, after its warning, and the videos open in the browser.
     [Fact]
     public async Task Tutorial_TicksTheStepsDone_ContactAndVideosOpen()
     {
         var session = await AppSession.LoggedInAsync();
+        session.Store.Upsert(session.OrganisationId, new RegularAppointmentDto { Id = Guid.NewGuid(), OrganisationId = session.OrganisationId, Name = "Agility", StartDate = DateTime.Today.AddDays(1).AddHours(10), DurationInMinutes = 60, IsEnabled = true, CreationDate = DateTimeOffset.Now });
+        await IoC.Resolve<ISyncService>().SyncWithServerAsync();
         await AppSession.RunAsync(Shell.TutorialCommand);
         var tutorial = AppSession.Popup<PopupTutorialPageViewModel>();
         tutorial.GoToTutorialCommand.Execute(null);
         var checklist = tutorial.TutorialViewModel;
         await AppStart.WaitForAsync(() => checklist.IsLocationCompleted);
         Assert.Equal((true, true, false, false, false), (checklist.IsOrganisationCompleted, checklist.IsLocationCompleted, checklist.IsOfferCompleted, checklist.IsCreateClientCompleted, checklist.IsMembershipCompleted));
+        Assert.Equal((true, false), (checklist.IsGroupAppointmentCompleted, checklist.IsIndividualAppointmentCompleted));
         await AppSession.RunAsync(tutorial.CloseCommand);
 
         string opened = await Taps.DeviceOutputAsync(async () =>
