@@ -1,5 +1,0 @@
-namespace Lanrobex.App.Views.Reservations.InsertUpdate.Shared;
-
-public partial class _CreateReservationContentMembershipView
-{
-}

@@ -1,5 +1,0 @@
-namespace Lanrobex.App.Views.Dashboard.MemberReservationChart;
-
-public partial class MemberReservationChartView : ContentView
-{
-}

@@ -1,9 +1,0 @@
-namespace Lanrobex.App.Views.Dogs.InsertUpdate;
-
-public partial class EditDogView : ContentView
-{
-	public EditDogView()
-	{
-		InitializeComponent();
-    }
-}
