@@ -42,7 +42,7 @@ public class ResourceTests
 
         var keys = new SortedSet<string>();
         foreach (var file in Directory.EnumerateFiles(root, "*.*", SearchOption.AllDirectories)
-                     .Where(path => (path.EndsWith(".cs") || path.EndsWith(".xaml")) && !path.Contains("Designer") && Regex.IsMatch(path, "/00[12]_")))
+                     .Where(path => (path.EndsWith(".cs") || path.EndsWith(".xaml")) && !path.Contains("Designer") && Regex.IsMatch(path, "/Lanrobex\\.App(lication)?/") && !Regex.IsMatch(path, "/(bin|obj)/")))
         {
             var text = File.ReadAllText(file);
             foreach (Match match in Regex.Matches(text, @"Resources_Strings\.(\w+)|Translate\s+(?:Text=)?'?(\w+)"))
