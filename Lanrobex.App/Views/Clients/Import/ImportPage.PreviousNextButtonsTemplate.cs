@@ -9,7 +9,7 @@ namespace Lanrobex.App.Views.Clients.Import;
 
 public partial class ImportPage : ContentPage, IAwaitablePage<OKCancelEnum>
 {
-    private sealed partial class la
+    private sealed partial class PreviousNextButtonsTemplate
     {
         internal object LoadDataTemplate()
         {

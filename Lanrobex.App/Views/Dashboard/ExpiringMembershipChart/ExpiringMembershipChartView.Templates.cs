@@ -12,7 +12,7 @@ namespace Lanrobex.App.Views.Dashboard.ExpiringMembershipChart
     /// </summary>
     public partial class ExpiringMembershipChartView
     {
-        internal sealed class jt : Lanrobex.App.Views.Shared.CompiledTemplateScopes
+        internal sealed class ExpiringMembershipItemTemplate : Lanrobex.App.Views.Shared.CompiledTemplateScopes
         {
             internal ExpiringMembershipChartView root;
 

@@ -75,7 +75,7 @@ public partial class _ReservationsGroupView : ContentView
 		reservationsLayout.Margin = new Thickness(0.0, 10.0, 0.0, 20.0);
 
 		DataTemplate reservationTemplate = new DataTemplate();
-		hh templateLoader = new hh();
+		ReservationItemTemplate templateLoader = new ReservationItemTemplate();
 		templateLoader._scope0 = nameScope;
 		templateLoader._scope1 = nameScope;
 		templateLoader._scope2 = nameScope;

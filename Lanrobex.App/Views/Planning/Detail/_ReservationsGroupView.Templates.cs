@@ -6,7 +6,7 @@ namespace Lanrobex.App.Views.Planning.Detail;
 /// </summary>
 public partial class _ReservationsGroupView
 {
-    private sealed class hh : Lanrobex.App.Views.Shared.CompiledTemplateScopes
+    private sealed class ReservationItemTemplate : Lanrobex.App.Views.Shared.CompiledTemplateScopes
     {
         internal _ReservationsGroupView root;
 

@@ -8,7 +8,7 @@ using Color = Microsoft.Maui.Graphics.Color;
 
 public partial class PlanningPage
 {
-    private sealed partial class gm
+    private sealed partial class MonthCellTemplate
     {
         internal object LoadDataTemplate()
         {

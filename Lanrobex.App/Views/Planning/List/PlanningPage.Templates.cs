@@ -4,11 +4,11 @@ namespace Lanrobex.App.Views.Planning.List;
 
 /// <summary>
 /// The content of the "today" button of the scheduler header built by the compiled PlanningPage,
-/// and the parent values its month cell template (gm) looks resources up in.
+/// and the parent values its month cell template (MonthCellTemplate) looks resources up in.
 /// </summary>
 public partial class PlanningPage
 {
-    private sealed partial class gm
+    private sealed partial class MonthCellTemplate
     {
         internal object[] parentValues;
     }
