@@ -79,13 +79,13 @@ public class HatchedCanvasView : SKCanvasView
             StrokeWidth = StrokeWidth,
         };
 
-        var altered = HatchSize;
+        var lineSpacing = HatchSize;
         var step = -info.Height;
 
         while (step < info.Width)
         {
             canvas.DrawLine(step, 0, step + info.Height, info.Height, paint);
-            step += altered;
+            step += lineSpacing;
         }
     }
 }

@@ -36,19 +36,19 @@ namespace Lanrobex.App.Controls
 
         public async Task Show(Page parentPage)
         {
-            FileResult fileResult = await GetAskAndGetPhotoAsync(parentPage);
+            FileResult fileResult = await AskAndGetPhotoAsync(parentPage);
             if (fileResult == null)
             {
-                viewModel.Faiure?.Invoke();
+                viewModel.Failure?.Invoke();
                 return;
             }
 
             viewModel.FileResult = fileResult;
-            ImageCropperPage crop = new ImageCropperPage(viewModel);
-            await IoC.Resolve<INavigationService>().PushAsync(crop, true);
+            ImageCropperPage cropperPage = new ImageCropperPage(viewModel);
+            await IoC.Resolve<INavigationService>().PushAsync(cropperPage, true);
         }
 
-        public async Task<FileResult> GetAskAndGetPhotoAsync(Page page)
+        public async Task<FileResult> AskAndGetPhotoAsync(Page page)
         {
             try
             {

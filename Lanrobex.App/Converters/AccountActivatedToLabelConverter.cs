@@ -8,8 +8,8 @@ public class AccountActivatedToLabelConverter : IValueConverter
 {
     public object? Convert(object? value, Type targetType, object? parameter, CultureInfo culture)
     {
-        if (value is AccountActivationStateEnum closedEnum)   
-            return closedEnum.GetLabel();       
+        if (value is AccountActivationStateEnum accountActivationState)   
+            return accountActivationState.GetLabel();       
 
         return null;
     }

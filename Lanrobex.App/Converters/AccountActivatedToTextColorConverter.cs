@@ -6,13 +6,13 @@ namespace Lanrobex.App.Converters;
 
 public class AccountActivatedToTextColorConverter : IValueConverter
 {
-    private Color? activedColor = App.CurrentApp.GetColorFromRessource("SecondaryColor");
+    private Color? activatedColor = App.CurrentApp.GetColorFromRessource("SecondaryColor");
     private Color? notActivatedColor = App.CurrentApp.GetColorFromRessource("TextColorSub");
 
     public object? Convert(object? value, Type targetType, object? parameter, CultureInfo culture)
     {
-        if (value is AccountActivationStateEnum closedEnum)
-            return this.ToTextColor(closedEnum);
+        if (value is AccountActivationStateEnum accountActivationState)
+            return this.ToTextColor(accountActivationState);
 
         return null;
     }
@@ -22,7 +22,7 @@ public class AccountActivatedToTextColorConverter : IValueConverter
         return accountActivationStateEnum switch
         {
             AccountActivationStateEnum.NotActivated => notActivatedColor,
-            AccountActivationStateEnum.Activated => activedColor,
+            AccountActivationStateEnum.Activated => activatedColor,
             AccountActivationStateEnum.CannotActivate => notActivatedColor,
             _ => throw new NotImplementedException($"Unexpected accountActivationStateEnum '{accountActivationStateEnum}'")
         };

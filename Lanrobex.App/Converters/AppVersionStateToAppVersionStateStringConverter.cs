@@ -8,8 +8,8 @@ public class AppVersionStateToAppVersionStateStringConverter : IValueConverter
 {
     public object? Convert(object? value, Type targetType, object? parameter, CultureInfo culture)
     {
-        if (value is AppVersionState value1)
-            return value1.AppVersionStateEnum.GetDbCode();
+        if (value is AppVersionState appVersionState)
+            return appVersionState.AppVersionStateEnum.GetDbCode();
         return null;
     }
 

@@ -35,7 +35,7 @@ namespace Lanrobex.App.ViewModels
         /// <summary>
         /// Called when no photo could be chosen.
         /// </summary>
-        public Action Faiure { get; set; }
+        public Action Failure { get; set; }
 
         public string PageTitle => Resources_Strings.ImageCropper_PageTitle;
 
@@ -69,7 +69,7 @@ namespace Lanrobex.App.ViewModels
             using var bitmap = SKBitmap.Decode(croppedImageStream);
             if (bitmap == null)
             {
-                Faiure?.Invoke();
+                Failure?.Invoke();
                 return Task.CompletedTask;
             }
 

@@ -14,9 +14,9 @@ public partial class RegisterPage : ContentPage
         InitializeComponent();
         this.ExecuteWithTrackingOnEachAppearance(() =>
         {
-            var c = Content;
+            var content = Content;
             Content = null;
-            Content = c;
+            Content = content;
             return ViewModel.InitializeAsync();
         });
     }

@@ -13,7 +13,7 @@ namespace Lanrobex.App.Views.Clients.Import
             internal object LoadDataTemplate()
             {
                 var cancelButton = new Button();
-                var validateButton = new Button();
+                var nextButton = new Button();
                 var stackLayout = new StackLayout();
 
                 stackLayout.Orientation = StackOrientation.Horizontal;
@@ -31,10 +31,10 @@ namespace Lanrobex.App.Views.Clients.Import
 
                 var nextText = new TranslateExtension();
                 nextText.Text = "Generic_Next";
-                validateButton.SetBinding(Button.TextProperty, ((IMarkupExtension<BindingBase>)nextText).ProvideValue(null));
-                validateButton.HorizontalOptions = LayoutOptions.FillAndExpand;
-                validateButton.SetBinding(Button.CommandProperty, nameof(ImportViewModel.GoToNextCommand));
-                stackLayout.Children.Add(validateButton);
+                nextButton.SetBinding(Button.TextProperty, ((IMarkupExtension<BindingBase>)nextText).ProvideValue(null));
+                nextButton.HorizontalOptions = LayoutOptions.FillAndExpand;
+                nextButton.SetBinding(Button.CommandProperty, nameof(ImportViewModel.GoToNextCommand));
+                stackLayout.Children.Add(nextButton);
 
                 return stackLayout;
             }

@@ -28,17 +28,17 @@ public partial class ImportPage : ContentPage, IAwaitablePage<OKCancelEnum>
             buttonNext.SetBinding(Button.TextProperty, Translate("Generic_Next"));
             buttonNext.SetBinding(Button.CommandProperty, new Binding(nameof(ImportViewModel.GoToNextCommand)));
 
-            var scb = new StackLayout
+            var buttonsLayout = new StackLayout
             {
                 Orientation = StackOrientation.Horizontal,
                 Spacing = 20,
                 Margin = new Thickness(0, 20, 0, 0)
             };
-            scb.SetBinding(BindableObject.BindingContextProperty, new Binding("BindingContext", source: RelativeBindingSource.Self));
-            scb.Children.Add(buttonBack);
-            scb.Children.Add(buttonNext);
+            buttonsLayout.SetBinding(BindableObject.BindingContextProperty, new Binding("BindingContext", source: RelativeBindingSource.Self));
+            buttonsLayout.Children.Add(buttonBack);
+            buttonsLayout.Children.Add(buttonNext);
 
-            return scb;
+            return buttonsLayout;
         }
 
         private static BindingBase Translate(string key)

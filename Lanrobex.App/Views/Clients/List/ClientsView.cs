@@ -47,13 +47,13 @@ public class ClientsView : ContentView
 
     public ClientsViewModel ViewModel => BindingContext as ClientsViewModel;
 
-    private readonly SfListView collectionView = new SfListView();
+    private readonly SfListView listView = new SfListView();
 
     public ClientsView()
     {
-        collectionView.SetBinding(SfListView.ItemsSourceProperty, new Binding(nameof(ClientsViewModel.Clients)));
-        collectionView.ItemTemplate = new DataTemplate(typeof(ClientItemView));
-        Content = collectionView;
+        listView.SetBinding(SfListView.ItemsSourceProperty, new Binding(nameof(ClientsViewModel.Clients)));
+        listView.ItemTemplate = new DataTemplate(typeof(ClientItemView));
+        Content = listView;
     }
 
     protected override void OnBindingContextChanged()
@@ -65,7 +65,7 @@ public class ClientsView : ContentView
             WeakReferenceMessenger.Default.Register<ScrollToClientItemMessage, MessageToken>(this, ViewModel.MessageToken, (r, message) =>
             {
                 var clientItem = message.Value;
-                collectionView.ScrollTo(clientItem, ScrollToPosition.Center, true);
+                listView.ScrollTo(clientItem, ScrollToPosition.Center, true);
             });
 
             WeakReferenceMessenger.Default.Unregister<SelectionChanged, MessageToken>(this, ViewModel.MessageToken);

@@ -21,24 +21,24 @@ public partial class ExpiredMembershipChartView : Microsoft.Maui.Controls.Conten
             TrueColor = FindResource<Microsoft.Maui.Graphics.Color>("Color_ExpiredMembership_Chart"), FalseColor = FindResource<Microsoft.Maui.Graphics.Color>("Color_NoData_Chart")
         } );
 
-        var cfv = new ChartFrameView();
+        var chartFrameView = new ChartFrameView();
 
-        cfv.SetBinding(
+        chartFrameView.SetBinding(
             ChartFrameView.FrameBackgroundColorProperty,
             new Binding("HasData", converter: (IValueConverter)Resources["FrameColorConverter"]));
 
-        cfv.SetBinding(
+        chartFrameView.SetBinding(
             ChartFrameView.TitleProperty,
             Translate("Dashboard_ExpiredMembership_Title"));
 
-        cfv.SetBinding(
+        chartFrameView.SetBinding(
             ChartFrameView.DescriptionProperty,
             Translate("Dashboard_ExpiredMembership_Description"));
 
-        var vsVertical = new Microsoft.Maui.Controls.VerticalStackLayout();
-        var hsContainer = new Microsoft.Maui.Controls.HorizontalStackLayout();
-        vsVertical.SetValue(Microsoft.Maui.Controls.StackBase.SpacingProperty, (double)10.0);
-        hsContainer.SetValue(Microsoft.Maui.Controls.StackBase.SpacingProperty, (double)5.0);
+        var bodyLayout = new Microsoft.Maui.Controls.VerticalStackLayout();
+        var startDateLayout = new Microsoft.Maui.Controls.HorizontalStackLayout();
+        bodyLayout.SetValue(Microsoft.Maui.Controls.StackBase.SpacingProperty, (double)10.0);
+        startDateLayout.SetValue(Microsoft.Maui.Controls.StackBase.SpacingProperty, (double)5.0);
 
         var legendBorder = new Microsoft.Maui.Controls.Border();
         legendBorder.SetValue(
@@ -80,7 +80,7 @@ public partial class ExpiredMembershipChartView : Microsoft.Maui.Controls.Conten
             (Microsoft.Maui.Controls.View)sfEffectsView);
 
 
-        hsContainer.Children.Add((Microsoft.Maui.Controls.View)legendBorder);
+        startDateLayout.Children.Add((Microsoft.Maui.Controls.View)legendBorder);
 
         var startDateRangeLabel = new Microsoft.Maui.Controls.Label();
         startDateRangeLabel.SetBinding(
@@ -95,10 +95,10 @@ public partial class ExpiredMembershipChartView : Microsoft.Maui.Controls.Conten
             Microsoft.Maui.Controls.LayoutOptions.Start);
 
 
-        hsContainer.Children.Add((Microsoft.Maui.Controls.View)startDateRangeLabel);
+        startDateLayout.Children.Add((Microsoft.Maui.Controls.View)startDateRangeLabel);
 
 
-        vsVertical.Children.Add((Microsoft.Maui.Controls.View)hsContainer);
+        bodyLayout.Children.Add((Microsoft.Maui.Controls.View)startDateLayout);
 
         var vsData = new Microsoft.Maui.Controls.VerticalStackLayout();
         vsData.SetValue(Microsoft.Maui.Controls.StackBase.SpacingProperty, (double)5.0);
@@ -106,17 +106,17 @@ public partial class ExpiredMembershipChartView : Microsoft.Maui.Controls.Conten
             Microsoft.Maui.Controls.VisualElement.IsVisibleProperty,
             new Binding("HasData"));
 
-        var vsContainer = new Microsoft.Maui.Controls.Grid();
-        vsContainer.SetValue(
+        var legendGrid = new Microsoft.Maui.Controls.Grid();
+        legendGrid.SetValue(
             Microsoft.Maui.Controls.Grid.RowDefinitionsProperty,
             new Microsoft.Maui.Controls.RowDefinitionCollection() {
                 new Microsoft.Maui.Controls.RowDefinition()
                 {
                     Height = (Microsoft.Maui.GridLength) Microsoft.Maui.GridLength.Auto } });
-        vsContainer.SetValue(
+        legendGrid.SetValue(
             Microsoft.Maui.Controls.View.MarginProperty,
             new Microsoft.Maui.Thickness(left: (double)0.0, top: (double)20.0, right: (double)0.0, bottom: (double)0.0));
-        vsContainer.SetValue(
+        legendGrid.SetValue(
             Microsoft.Maui.Controls.Grid.ColumnDefinitionsProperty,
             new Microsoft.Maui.Controls.ColumnDefinitionCollection() {
                 new Microsoft.Maui.Controls.ColumnDefinition()
@@ -144,7 +144,7 @@ public partial class ExpiredMembershipChartView : Microsoft.Maui.Controls.Conten
             Microsoft.Maui.Controls.VisualElement.StyleProperty,
             FindResource<Microsoft.Maui.Controls.Style>("EllipseDayStyle"));
 
-        vsContainer.Children.Add((Microsoft.Maui.Controls.View)colorEllipseNumberOfDaysLeft);
+        legendGrid.Children.Add((Microsoft.Maui.Controls.View)colorEllipseNumberOfDaysLeft);
 
         var labelNumberOfDaysLeft = new Microsoft.Maui.Controls.Label();
         labelNumberOfDaysLeft.SetValue(
@@ -161,7 +161,7 @@ public partial class ExpiredMembershipChartView : Microsoft.Maui.Controls.Conten
         labelNumberOfDaysLeft.SetValue(
             Microsoft.Maui.Controls.VisualElement.StyleProperty,
             FindResource<Microsoft.Maui.Controls.Style>("LegendLabelStyle"));
-        vsContainer.Children.Add((Microsoft.Maui.Controls.View)labelNumberOfDaysLeft);
+        legendGrid.Children.Add((Microsoft.Maui.Controls.View)labelNumberOfDaysLeft);
 
         var colorEllipseNumberOfUnitLeft = new Microsoft.Maui.Controls.Shapes.Ellipse();
         colorEllipseNumberOfUnitLeft.SetValue(
@@ -174,7 +174,7 @@ public partial class ExpiredMembershipChartView : Microsoft.Maui.Controls.Conten
             Microsoft.Maui.Controls.VisualElement.StyleProperty,
             FindResource<Microsoft.Maui.Controls.Style>("EllipseUnitStyle"));
 
-        vsContainer.Children.Add((Microsoft.Maui.Controls.View)colorEllipseNumberOfUnitLeft);
+        legendGrid.Children.Add((Microsoft.Maui.Controls.View)colorEllipseNumberOfUnitLeft);
 
         var labelNumberOfUnitLeft = new Microsoft.Maui.Controls.Label();
         labelNumberOfUnitLeft.SetValue(
@@ -191,30 +191,30 @@ public partial class ExpiredMembershipChartView : Microsoft.Maui.Controls.Conten
         labelNumberOfUnitLeft.SetValue(
             Microsoft.Maui.Controls.VisualElement.StyleProperty,
             FindResource<Microsoft.Maui.Controls.Style>("LegendLabelStyle"));
-        vsContainer.Children.Add((Microsoft.Maui.Controls.View)labelNumberOfUnitLeft);
+        legendGrid.Children.Add((Microsoft.Maui.Controls.View)labelNumberOfUnitLeft);
 
 
-        vsData.Children.Add((Microsoft.Maui.Controls.View)vsContainer);
+        vsData.Children.Add((Microsoft.Maui.Controls.View)legendGrid);
 
-        var bvlTable = new Microsoft.Maui.Controls.VerticalStackLayout();
-        bvlTable.SetBinding(
+        var detailsLayout = new Microsoft.Maui.Controls.VerticalStackLayout();
+        detailsLayout.SetBinding(
             Microsoft.Maui.Controls.BindableLayout.ItemsSourceProperty,
             new Binding("Details"));
-        bvlTable.SetValue(
+        detailsLayout.SetValue(
             Microsoft.Maui.Controls.View.MarginProperty,
             new Microsoft.Maui.Thickness(left: (double)0.0, top: (double)20.0, right: (double)0.0, bottom: (double)0.0));
-        bvlTable.SetValue(
+        detailsLayout.SetValue(
             Microsoft.Maui.Controls.StackBase.SpacingProperty,
             (double)5.0);
 
         var dataTemplate = new Microsoft.Maui.Controls.DataTemplate();
         dataTemplate.LoadTemplate = LoadDataTemplate;
 
-        bvlTable.SetValue(
+        detailsLayout.SetValue(
             Microsoft.Maui.Controls.BindableLayout.ItemTemplateProperty,
             (Microsoft.Maui.Controls.DataTemplate)dataTemplate);
 
-        vsData.Children.Add((Microsoft.Maui.Controls.View)bvlTable);
+        vsData.Children.Add((Microsoft.Maui.Controls.View)detailsLayout);
 
         var btnViewMore = new Microsoft.Maui.Controls.Button();
         btnViewMore.SetBinding(
@@ -234,12 +234,12 @@ public partial class ExpiredMembershipChartView : Microsoft.Maui.Controls.Conten
         var gridContent = new Microsoft.Maui.Controls.Grid();
         gridContent.Children.Add((Microsoft.Maui.Controls.View)vsData);
 
-        var vbNoData = new Microsoft.Maui.Controls.Border();
-        vbNoData.SetBinding(
+        var noDataBorder = new Microsoft.Maui.Controls.Border();
+        noDataBorder.SetBinding(
             Microsoft.Maui.Controls.VisualElement.IsVisibleProperty,
             new Binding("HasData", converter: FindResource<IValueConverter>("InverseBoolConverter")));
 
-        vbNoData.SetValue(
+        noDataBorder.SetValue(
             Microsoft.Maui.Controls.VisualElement.StyleProperty,
             FindResource<Microsoft.Maui.Controls.Style>("NoDataBorderStyle"));
 
@@ -251,18 +251,18 @@ public partial class ExpiredMembershipChartView : Microsoft.Maui.Controls.Conten
         lblNoData.SetValue(
             Microsoft.Maui.Controls.VisualElement.StyleProperty,
             FindResource<Microsoft.Maui.Controls.Style>("NoDataLabelStyle"));
-        vbNoData.SetValue(
+        noDataBorder.SetValue(
             Microsoft.Maui.Controls.Border.ContentProperty,
             (Microsoft.Maui.Controls.View)lblNoData);
-        gridContent.Children.Add((Microsoft.Maui.Controls.View)vbNoData);
+        gridContent.Children.Add((Microsoft.Maui.Controls.View)noDataBorder);
 
-        vsVertical.Children.Add((Microsoft.Maui.Controls.View)gridContent);
+        bodyLayout.Children.Add((Microsoft.Maui.Controls.View)gridContent);
 
-        cfv.InnerContent = vsVertical;
+        chartFrameView.InnerContent = bodyLayout;
 
         this.SetValue(
             Microsoft.Maui.Controls.ContentView.ContentProperty,
-            (Microsoft.Maui.Controls.View)cfv);
+            (Microsoft.Maui.Controls.View)chartFrameView);
     }
 
     private T FindResource<T>(string key)

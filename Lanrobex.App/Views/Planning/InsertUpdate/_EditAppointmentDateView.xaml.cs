@@ -9,13 +9,13 @@ public partial class _EditAppointmentDateView : ContentView
 	{
 		InitializeComponent();
 
-		if (BindingContext is EditAppointmentDateViewModel viewMode)
+		if (BindingContext is EditAppointmentDateViewModel viewModel)
 		{
-			viewMode.IsRepeated = false;
-			viewMode.IsDateReadonly = false;
+			viewModel.IsRepeated = false;
+			viewModel.IsDateReadonly = false;
 
 			if (Switch != null) Switch.IsToggled = false;
-			if (btEdit != null) btEdit.IsEnabled = viewMode.IsDateReadonly;
+			if (btEdit != null) btEdit.IsEnabled = viewModel.IsDateReadonly;
 		}
 	}
 }

@@ -85,8 +85,8 @@ public partial class PlanningPage : ContentPage, IInvalidatablePage
             case SchedulerElement.Appointment:
                 if (e.Appointments.Any())
                 {
-                    var tapp = e.Appointments.First() as ScheduleAppointmentViewModel;
-                    var (appointment, date) = GetAppointmentWithInstanceDate(sender as SfScheduler, tapp);
+                    var tappedAppointment = e.Appointments.First() as ScheduleAppointmentViewModel;
+                    var (appointment, date) = GetAppointmentWithInstanceDate(sender as SfScheduler, tappedAppointment);
                     OnAppointmentsTapped(appointment, date);
                 }
                 break;

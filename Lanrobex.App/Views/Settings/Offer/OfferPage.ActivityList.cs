@@ -70,23 +70,23 @@ public partial class OfferPage : ContentPage, IAwaitablePage<ContentActionExEnum
                         }
                         if(child.GetType() == typeof(StackLayout))
                         {
-                            var btnList = ((StackLayout)child).GetVisualTreeDescendants();
+                            var descendants = ((StackLayout)child).GetVisualTreeDescendants();
 
-                            foreach (var btn in btnList)
+                            foreach (var btn in descendants)
                             {
                                 if (btn.GetType() == typeof(Button))
                                 {
-                                    var b = (Button)btn;
+                                    var button = (Button)btn;
                                     
-                                    if (b.CommandParameter is not null && ((int)b.CommandParameter) == VM.ActivityList.Count)
+                                    if (button.CommandParameter is not null && ((int)button.CommandParameter) == VM.ActivityList.Count)
                                     {
-                                        b.IsVisible = true;
-                                        EnableButton(b);
+                                        button.IsVisible = true;
+                                        EnableButton(button);
                                     }
                                     else
                                     {
-                                        b.IsVisible = false;
-                                        DisableButton(b);
+                                        button.IsVisible = false;
+                                        DisableButton(button);
                                     }
                                 }
                             }   

@@ -1,12 +1,11 @@
 using Lanrobex.App.Extensions;
 using Microsoft.Maui.Controls.Xaml;
-using BaseView = Microsoft.Maui.Controls.ContentPage;
 
 namespace Lanrobex.App.Views.Settings.ReservationConfiguration
 {
 
     [XamlCompilation(XamlCompilationOptions.Compile)]
-    public partial class DefaultReservationQuotaPage : BaseView
+    public partial class DefaultReservationQuotaPage : ContentPage
     {
         private ViewModels.Settings.ReservationConfiguration.DefaultReservationQuotaViewModel ViewModel => BindingContext as ViewModels.Settings.ReservationConfiguration.DefaultReservationQuotaViewModel;
 

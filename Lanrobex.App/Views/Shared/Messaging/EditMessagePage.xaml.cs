@@ -77,16 +77,16 @@ public partial class EditMessagePage : ContentPage, IAwaitablePage<ChangedEnum>
 
 		try
 		{
-			var ep = _ServiceProvider.GetService<IEditMessagePage>();
-			if (ep == null) return;
+			var editMessagePage = _ServiceProvider.GetService<IEditMessagePage>();
+			if (editMessagePage == null) return;
 
-			var dummy = new Domain.Model.OP.Message
+			var replyMessage = new Domain.Model.OP.Message
 			{
 				Id         = Guid.Empty,
 				Recipients = System.Text.Json.JsonSerializer.Serialize(new List<Domain.Model.OP.Person> { VM.Sender })
 			};
-			ep.SetForEdit(dummy);
-			await ep.Run();
+			editMessagePage.SetForEdit(replyMessage);
+			await editMessagePage.Run();
 		}
 		catch (Exception ex)
 		{
