@@ -12,12 +12,12 @@ public class ConnectedUserInfoDao:BaseDao<ConnectedUserInfo>
 
     public async Task<bool> ReinitializeCurrentUserJWT()
     {
-        var singletonAsync = await GetSingletonAsync();
+        var connectedUserInfo = await GetSingletonAsync();
         var newRecordCount=0;
-        if (singletonAsync != null)
+        if (connectedUserInfo != null)
         {
-            singletonAsync.JwtToken = string.Empty;
-            newRecordCount = await Connection.InsertOrReplaceAsync(singletonAsync);
+            connectedUserInfo.JwtToken = string.Empty;
+            newRecordCount = await Connection.InsertOrReplaceAsync(connectedUserInfo);
         }
 
         return newRecordCount>0;

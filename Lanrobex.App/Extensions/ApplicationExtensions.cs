@@ -148,7 +148,7 @@ public static class AppCollectionExtensions
 
 
 
-    public static Dictionary<TKey, List<T>> GroupByWithIndex<T, TKey>(this IEnumerable<T> items, Func<T, TKey> keySelector)
+    public static Dictionary<TKey, List<T>> ToGroupDictionary<T, TKey>(this IEnumerable<T> items, Func<T, TKey> keySelector)
     {
         return items.GroupBy(keySelector).ToDictionary(group => group.Key, group => group.ToList());
     }

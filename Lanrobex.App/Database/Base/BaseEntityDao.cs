@@ -58,9 +58,9 @@ namespace Lanrobex.App.Database.Base
                 {
                     foreach (Guid id in ids)
                     {
-                        bool wasOperationSucccessfull = await this.DeleteAsync(id, isDeleted, localTransaction);
+                        bool wasOperationSuccessful = await this.DeleteAsync(id, isDeleted, localTransaction);
 
-                        deletedCount += wasOperationSucccessfull ? 1 : 0;
+                        deletedCount += wasOperationSuccessful ? 1 : 0;
                     }
                 });
             }
@@ -68,9 +68,9 @@ namespace Lanrobex.App.Database.Base
             {
                 foreach (Guid id in ids)
                 {
-                    bool wasOperationSucccessfull = await this.DeleteAsync(id, isDeleted, transaction);
+                    bool wasOperationSuccessful = await this.DeleteAsync(id, isDeleted, transaction);
 
-                    deletedCount += wasOperationSucccessfull ? 1 : 0;
+                    deletedCount += wasOperationSuccessful ? 1 : 0;
                 }
             }
 

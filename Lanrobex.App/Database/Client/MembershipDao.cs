@@ -216,16 +216,16 @@ where {tableAlias}.Id in ('{string.Join("','", clientIds.Select(id => id.ToStrin
         {
             try
             {
-                var tableAlias = "membershipActivity";
-                var tableAlias2 = "membership";
+                var membershipActivityAlias = "membershipActivity";
+                var membershipAlias = "membership";
                 StringBuilder sql = new StringBuilder($@"
                     select ActivityId as '{nameof(DatabaseEntities.CountById.Id)}', count(*) as '{nameof(DatabaseEntities.CountById.Count)}' FROM
                     (
                         Select distinct
-                            {tableAlias}.ActivityId, 
-                            {tableAlias2}.ClientId
-                        from {nameof(MembershipActivityEntity)} {tableAlias}
-                        inner join {nameof(MembershipEntity)} {tableAlias2} ON {tableAlias}.MembershipId = {tableAlias2}.Id
+                            {membershipActivityAlias}.ActivityId, 
+                            {membershipAlias}.ClientId
+                        from {nameof(MembershipActivityEntity)} {membershipActivityAlias}
+                        inner join {nameof(MembershipEntity)} {membershipAlias} ON {membershipActivityAlias}.MembershipId = {membershipAlias}.Id
                         where 1 = 1 ");
                 switch (membershipStatus)
                 {

@@ -76,7 +76,7 @@ public class AccountService : IAccountService
     {
         OrganisationEntity organisation = await GetSavedAccountOrganisationAsync();
 
-        return PhoneHelper.FilterMobilePhonesAsync(phoneNumbers, organisation?.IsoCountryCode);
+        return PhoneHelper.FilterMobilePhones(phoneNumbers, organisation?.IsoCountryCode);
     }
 
     #endregion

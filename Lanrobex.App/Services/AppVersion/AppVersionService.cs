@@ -32,8 +32,8 @@ public class AppVersionService : IAppVersionService
                 AppVersionState oldState = appVersionState;
                 appVersionState = value;
 
-                var changedFeatureStatusMessage = new AppVersionStateChanged(oldState, value);
-                WeakReferenceMessenger.Default.Send(new ViewModels.Base.MessageKeys.AppVersionStateChangedMessage(changedFeatureStatusMessage));
+                var appVersionStateChanged = new AppVersionStateChanged(oldState, value);
+                WeakReferenceMessenger.Default.Send(new ViewModels.Base.MessageKeys.AppVersionStateChangedMessage(appVersionStateChanged));
             }
         }
     }
@@ -49,23 +49,23 @@ public class AppVersionService : IAppVersionService
     private async Task<AppVersionState> CalculateVersionStateAsync()
     {
         // async load
-        var configurationService = await ConfigurationService.GetSavedServerAppConfigurationAsync();
+        var serverAppConfiguration = await ConfigurationService.GetSavedServerAppConfigurationAsync();
 
-        var currentBuildNbr = AppInfo.BuildString;
+        var currentBuildNumber = AppInfo.BuildString;
 
         AppVersionState appVersionState;
-        var lastSupportedBuildNumber = PlatformHelper.GetValue(configurationService.LastSupportedBuildNumberAndroid, configurationService.LastSupportedBuildNumberiOS, configurationService.LastSupportedBuildNumberWinUI, configurationService.LastSupportedBuildNumberMacCatalyst);
-        var lastWarningBuildNumber = PlatformHelper.GetValue(configurationService.LastWarningBuildNumberAndroid, configurationService.LastWarningBuildNumberiOS, configurationService.LastWarningBuildNumberWinUI, configurationService.LastWarningBuildNumberMacCatalyst);
-        var recommendedBuildNumber = PlatformHelper.GetValue(configurationService.RecommendedBuildNumberAndroid, configurationService.RecommendedBuildNumberiOS, configurationService.RecommendedBuildNumberWinUI, configurationService.RecommendedBuildNumberMacCatalyst);
-        if (!string.IsNullOrEmpty(lastSupportedBuildNumber) && CompareBuildNumbers(lastSupportedBuildNumber, currentBuildNbr) > 0)
+        var lastSupportedBuildNumber = PlatformHelper.GetValue(serverAppConfiguration.LastSupportedBuildNumberAndroid, serverAppConfiguration.LastSupportedBuildNumberiOS, serverAppConfiguration.LastSupportedBuildNumberWinUI, serverAppConfiguration.LastSupportedBuildNumberMacCatalyst);
+        var lastWarningBuildNumber = PlatformHelper.GetValue(serverAppConfiguration.LastWarningBuildNumberAndroid, serverAppConfiguration.LastWarningBuildNumberiOS, serverAppConfiguration.LastWarningBuildNumberWinUI, serverAppConfiguration.LastWarningBuildNumberMacCatalyst);
+        var recommendedBuildNumber = PlatformHelper.GetValue(serverAppConfiguration.RecommendedBuildNumberAndroid, serverAppConfiguration.RecommendedBuildNumberiOS, serverAppConfiguration.RecommendedBuildNumberWinUI, serverAppConfiguration.RecommendedBuildNumberMacCatalyst);
+        if (!string.IsNullOrEmpty(lastSupportedBuildNumber) && CompareBuildNumbers(lastSupportedBuildNumber, currentBuildNumber) > 0)
         {
             appVersionState = AppVersionState.NotSupportedAnymore();
         }
-        else if (!string.IsNullOrEmpty(lastWarningBuildNumber) && (CompareBuildNumbers(lastWarningBuildNumber, currentBuildNbr) >= 0))
+        else if (!string.IsNullOrEmpty(lastWarningBuildNumber) && (CompareBuildNumbers(lastWarningBuildNumber, currentBuildNumber) >= 0))
         {
             appVersionState = AppVersionState.UpdateRecommended_WithWarning();
         }
-        else if (!string.IsNullOrEmpty(recommendedBuildNumber) && CompareBuildNumbers(recommendedBuildNumber, currentBuildNbr) > 0)
+        else if (!string.IsNullOrEmpty(recommendedBuildNumber) && CompareBuildNumbers(recommendedBuildNumber, currentBuildNumber) > 0)
         {
             appVersionState = AppVersionState.UpdateRecommended();
         }

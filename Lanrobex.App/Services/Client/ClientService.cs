@@ -108,8 +108,8 @@ public class ClientService : IClientService
         var success = await clientDao.UpdateIsEnabledAsync(clientId, isEnabled);
         if (shouldCascadeUpdate)
         {
-            var allByClientIdAsync = await DogService.GetAllByClientIdAsync(clientId, true);
-            List<Guid> dogIds = allByClientIdAsync
+            var clientDogs = await DogService.GetAllByClientIdAsync(clientId, true);
+            List<Guid> dogIds = clientDogs
                 .Where(dog => dog.IsEnabled != isEnabled)
                 .Select(dog => dog.Id)
                 .ToList();

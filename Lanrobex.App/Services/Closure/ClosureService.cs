@@ -28,11 +28,11 @@ public class ClosureService : IClosureService
             throw new UnexpectedResultException($"Cannot find organisation with Id = '{organisationId}'");
         }
 
-        string tempStartDateClosure = null;
-        string tempEndDateClosure = null;
+        string startDateLabel = null;
+        string endDateLabel = null;
         if (closureRange.HasValue)
         {
-            (tempStartDateClosure, tempEndDateClosure) =
+            (startDateLabel, endDateLabel) =
                 DateTimeRangeHelper.GetDateLongLabels(closureRange.Value);
         }
 
@@ -40,8 +40,8 @@ public class ClosureService : IClosureService
                 Regex.Replace(
                     Regex.Replace(
                         Regex.Replace(
-                            Regex.Replace(messageFormat, Resources_Strings.ClosureReason_DynamicField_StartDateClosure.EscapeForRegexReplace(), tempStartDateClosure ?? "??", RegexOptions.IgnoreCase),
-                                Resources_Strings.ClosureReason_DynamicField_EndDateClosure.EscapeForRegexReplace(), tempEndDateClosure ?? "??", RegexOptions.IgnoreCase),
+                            Regex.Replace(messageFormat, Resources_Strings.ClosureReason_DynamicField_StartDateClosure.EscapeForRegexReplace(), startDateLabel ?? "??", RegexOptions.IgnoreCase),
+                                Resources_Strings.ClosureReason_DynamicField_EndDateClosure.EscapeForRegexReplace(), endDateLabel ?? "??", RegexOptions.IgnoreCase),
                                 Resources_Strings.ClosureReason_DynamicField_OrganisationName.EscapeForRegexReplace(), organisation.Name ?? "??", RegexOptions.IgnoreCase),
                                 Resources_Strings.ClosureReason_DynamicField_OrganisationPhone.EscapeForRegexReplace(), organisation.Phone ?? "??", RegexOptions.IgnoreCase),
                                 Resources_Strings.ClosureReason_DynamicField_OrganisationEmailContact.EscapeForRegexReplace(), organisation.EmailContact ?? "??", RegexOptions.IgnoreCase);
@@ -56,10 +56,10 @@ public class ClosureService : IClosureService
 
         var closureDateTimeRange = new DateTimeRange(closure.StartDate, closure.EndDate);
 
-        (string dateFullLabel, string dateTimeFullLabel) = DateTimeRangeHelper.GetDateFullLabels(
+        (string startLabel, string endLabel) = DateTimeRangeHelper.GetDateFullLabels(
             closureDateTimeRange);
 
-        string subject = $"{(string.IsNullOrWhiteSpace(organisation.Name) ? string.Empty : "[" + organisation.Name + "] ")}{closureReason.GetLabel()} {Resources_Strings.Generic_From.ToLower()} {dateFullLabel} {Resources_Strings.Generic_To.ToLower()} {dateTimeFullLabel})";
+        string subject = $"{(string.IsNullOrWhiteSpace(organisation.Name) ? string.Empty : "[" + organisation.Name + "] ")}{closureReason.GetLabel()} {Resources_Strings.Generic_From.ToLower()} {startLabel} {Resources_Strings.Generic_To.ToLower()} {endLabel})";
 
         string message = closure.Message ?? await FormatMessageAsync(closureMessage?.MessageFormat ??
             closureReason.GetDefaultMessageFormat(), closureDateTimeRange, organisation.Id);

@@ -133,8 +133,8 @@ public class ConfigurationService : IConfigurationService
 
     private async Task<int> SaveOrganisationFieldConfigurationsLocallyAsync(IEnumerable<OrganisationFieldConfigurationEntity> entities)
     {
-        var organisationFieldconfigurationDao = new OrganisationFieldConfigurationDao();
-        return await organisationFieldconfigurationDao.InsertOrReplaceAllAsync(entities);
+        var organisationFieldConfigurationDao = new OrganisationFieldConfigurationDao();
+        return await organisationFieldConfigurationDao.InsertOrReplaceAllAsync(entities);
     }
 
     #endregion
@@ -145,7 +145,7 @@ public class ConfigurationService : IConfigurationService
         return await dao.GetAllByTableNameAsync(tableName);
     }
 
-    public async Task<(string officialWebsiteString, string reservationWebsiteString)> GetUrlsAsync(string loginToken = null)
+    public async Task<(string clientConnectionUrl, string reservationPageUrl)> GetUrlsAsync(string loginToken = null)
     {
         ServerAppConfigurationEntity serverAppConfiguration = await GetSavedServerAppConfigurationAsync();
 
@@ -155,7 +155,7 @@ public class ConfigurationService : IConfigurationService
         );
     }
 
-    public async Task<(string officialWebsiteString, string reservationWebsiteString)> GetHtmlsAsync()
+    public async Task<(string clientConnectionHtml, string reservationPageHtml)> GetHtmlsAsync()
     {
         ServerAppConfigurationEntity serverAppConfiguration = await GetSavedServerAppConfigurationAsync();
 

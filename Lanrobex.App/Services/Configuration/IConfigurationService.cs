@@ -80,13 +80,13 @@ public interface IConfigurationService
     /// </summary>
     /// <param name="loginToken">An optional login token that will be appended to the redirect tutorials URI and the forgot password URI.</param>
     /// <returns>A task that represents the asynchronous operation. The task result is a tuple containing the retrieved Uris for the redirect tutorials and the forgot password page.</returns>
-    Task<(string officialWebsiteString, string reservationWebsiteString)> GetUrlsAsync(string loginToken = null);
+    Task<(string clientConnectionUrl, string reservationPageUrl)> GetUrlsAsync(string loginToken = null);
 
     ///<summary>
     /// Asynchronously retrieves the HTMLs of the redirect tutorials and forgot password pages.
     /// </summary>
     /// <returns>A task that represents the asynchronous operation. The task result is a tuple containing the retrieved HTMLs for the redirect tutorials and the forgot password page.</returns>
-    Task<(string officialWebsiteString, string reservationWebsiteString)> GetHtmlsAsync();
+    Task<(string clientConnectionHtml, string reservationPageHtml)> GetHtmlsAsync();
 
     /// <summary>
     /// Asynchronously retrieves the image source for a Lanrobex URL.

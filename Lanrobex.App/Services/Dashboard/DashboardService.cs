@@ -17,8 +17,8 @@ namespace Lanrobex.App.Services.Dashboard
         public async Task<ReservationChartData> CalculateReservationChartAsync(ReservationChartParameter parameter)
         {
             var dao = new ReservationChartDataDao();
-            var serieActiveActiveParameter = new ReservationSerieParameter(parameter.OrganisationId, parameter.StartDate, parameter.EndDate, parameter.DateIntervalEnum, isCanceled: false);
-            var serieActiveData = await dao.GetDataAsync(serieActiveActiveParameter);
+            var serieActiveParameter = new ReservationSerieParameter(parameter.OrganisationId, parameter.StartDate, parameter.EndDate, parameter.DateIntervalEnum, isCanceled: false);
+            var serieActiveData = await dao.GetDataAsync(serieActiveParameter);
             var serieNotActiveParameter = new ReservationSerieParameter(parameter.OrganisationId, parameter.StartDate, parameter.EndDate, parameter.DateIntervalEnum, isCanceled: true);
             var serieNotActiveData = await dao.GetDataAsync(serieNotActiveParameter);
             var (minDate, maxDate) = GetMinMaxPeriodStartDates(serieActiveData, serieNotActiveData);
@@ -50,8 +50,8 @@ namespace Lanrobex.App.Services.Dashboard
             var membershipValidities = await membershipDao.CalculateAllMembershipValiditiesAsync(serieParameterActive.OrganisationId);
             var clientsWithReservation = await dao.GetClientsWithReservationAsync(serieParameterActive);
 
-            var activeMemberResevations = new List<DateNumberPoint>();
-            var nonActiveMemberResevations = new List<DateNumberPoint>();
+            var activeMemberReservations = new List<DateNumberPoint>();
+            var nonActiveMemberReservations = new List<DateNumberPoint>();
             var currentDateStart = GetStartIntervalDate(parameter.StartDate, parameter.DateIntervalEnum);
             while (currentDateStart < parameter.EndDate)
             {
@@ -59,20 +59,20 @@ namespace Lanrobex.App.Services.Dashboard
                 var activeClientIdsDuringInterval = clientsWithReservation
                     .Where(clientWithReservation => clientWithReservation.PeriodStartDate == currentDateStart)
                     .Select(clientWithReservation => clientWithReservation.ClientId);
-                activeMemberResevations.Add(new DateNumberPoint(currentDateStart, currentDateStart, clientsWithReservation.Count(o => o.PeriodStartDate == currentDateStart)));
+                activeMemberReservations.Add(new DateNumberPoint(currentDateStart, currentDateStart, clientsWithReservation.Count(o => o.PeriodStartDate == currentDateStart)));
 
-                var otherCientIdsDuringInterval = membershipValidities
+                var otherClientIdsDuringInterval = membershipValidities
                     .Where(membershipValidity =>
                         membershipValidity.MembershipStartDate < currentDateEnd
                         && (membershipValidity.MembershipActualEndDate == null || membershipValidity.MembershipActualEndDate >= currentDateStart)
                         && !activeClientIdsDuringInterval.Any(clientId => clientId == membershipValidity.ClientId))
                     .Select(validity => validity.ClientId)
                     .Distinct();
-                nonActiveMemberResevations.Add(new DateNumberPoint(currentDateStart, currentDateStart, otherCientIdsDuringInterval.Count()));
+                nonActiveMemberReservations.Add(new DateNumberPoint(currentDateStart, currentDateStart, otherClientIdsDuringInterval.Count()));
 
                 currentDateStart = currentDateEnd;
             }
-            return new MemberReservationChartData(activeMemberResevations, nonActiveMemberResevations, parameter.StartDate, parameter.EndDate);
+            return new MemberReservationChartData(activeMemberReservations, nonActiveMemberReservations, parameter.StartDate, parameter.EndDate);
         }
 
         public async Task<ExpiringMembershipChartData> CalculateExpiringMembershipChartAsync(ExpiringMembershipChartParameter parameter)
@@ -92,10 +92,10 @@ namespace Lanrobex.App.Services.Dashboard
         {
             var membershipDao = new MembershipDao();
             var clientDao = new ClientDao();
-            var serieParameter = await membershipDao.CalculateAllMembershipValiditiesAsync(parameter.OrganisationId, parameter.StartDate, parameter.EndDate, true, parameter.MaxDetailCount);
+            var membershipValidities = await membershipDao.CalculateAllMembershipValiditiesAsync(parameter.OrganisationId, parameter.StartDate, parameter.EndDate, true, parameter.MaxDetailCount);
 
             var expiredMemberships = new List<ExpiredMembershipData>();
-            foreach (var expiredCalcMembership in serieParameter.Where(calc => calc.MembershipActualEndDate != null).OrderBy(calc => calc.MembershipActualEndDate!))
+            foreach (var expiredCalcMembership in membershipValidities.Where(calc => calc.MembershipActualEndDate != null).OrderBy(calc => calc.MembershipActualEndDate!))
             {
                 var membership = await membershipDao.FindAsync(expiredCalcMembership.MembershipId);
                 var client = await clientDao.FindAsync(expiredCalcMembership.ClientId);
@@ -117,15 +117,15 @@ namespace Lanrobex.App.Services.Dashboard
             var serieParameter = new TopReservationSerieParameter(parameter.OrganisationId, parameter.StartDate, parameter.EndDate, parameter.MaxRankCount);
             var serieData = await dao.GetDataAsync(serieParameter);
             var serie = new List<TopReservationData>();
-            var medelNext = MedalEnum.Gold;
+            var nextMedal = MedalEnum.Gold;
             foreach (var topReservationEntities in serieData.GroupBy(topReservation => topReservation.ReservationCount).OrderByDescending(topReservation => topReservation.Key))
             {
                 var reservationCount = topReservationEntities.Key;
-                serie.Add(new TopReservationData(medelNext,
+                serie.Add(new TopReservationData(nextMedal,
                     topReservationEntities.Select(topReservation => DisplayHelper.GetFullName(topReservation.ClientFirstName, topReservation.ClientLastName, typeEnum: DisplayHelper.FullNameTypeEnum.FirstNameLastName)).OrderBy(fullName => fullName).ToList(),
                     topReservationEntities.Select(topReservation => topReservation.ClientId).ToList(),
                     reservationCount));
-                medelNext = medelNext.Next();
+                nextMedal = nextMedal.Next();
             }
             return new TopReservationChartData(serie);
         }
@@ -260,12 +260,12 @@ namespace Lanrobex.App.Services.Dashboard
 
         public DateTime GetChartStartDate(DateIntervalEnum dateInterval)
         {
-            var today = DateTime.Today.AddYears(-1);
+            var oneYearAgo = DateTime.Today.AddYears(-1);
             switch (dateInterval)
             {
-                case DateIntervalEnum.Day: return today;
-                case DateIntervalEnum.Week: return DateTimeExtensions.FirstDateOfWeekISO8601(today.Year, today.GetIso8601WeekOfYear());
-                case DateIntervalEnum.Month: return new DateTime(today.Year, today.Month, 1);
+                case DateIntervalEnum.Day: return oneYearAgo;
+                case DateIntervalEnum.Week: return DateTimeExtensions.FirstDateOfWeekISO8601(oneYearAgo.Year, oneYearAgo.GetIso8601WeekOfYear());
+                case DateIntervalEnum.Month: return new DateTime(oneYearAgo.Year, oneYearAgo.Month, 1);
                 default: throw new NotImplementedException($"Unexpected dateInterval '{dateInterval}'");
             }
         }

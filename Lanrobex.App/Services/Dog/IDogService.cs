@@ -87,18 +87,18 @@ public interface IDogService
     /// Deletes a dog and all its related entities asynchronously.
     /// </summary>
     /// <param name="dogId">The ID of the dog to delete.</param>
-    /// <param name="isEnabled">A boolean indicating whether the dog is enabled.</param>
+    /// <param name="isDeleted">True to delete the dog, false to restore it.</param>
     /// <returns>A task representing the asynchronous operation. The task result contains a boolean indicating the success of the deletion.</returns>
-    Task<bool> DeleteWithChildrenAsync(Guid dogId, bool isEnabled);
+    Task<bool> DeleteWithChildrenAsync(Guid dogId, bool isDeleted);
 
     /// <summary>
     /// Deletes a dog with all its children asynchronously.
     /// </summary>
     /// <param name="dogId">The ID of the dog to delete.</param>
-    /// <param name="isEnabled">Indicates whether the dog is enabled or not.</param>
+    /// <param name="isDeleted">True to delete the dog, false to restore it.</param>
     /// <param name="transaction">The SQLite connection transaction.</param>
     /// <returns>A task representing the asynchronous operation.</returns>
-    Task<bool> DeleteWithChildrenAsync(Guid dogId, bool isEnabled, SQLiteConnection transaction);
+    Task<bool> DeleteWithChildrenAsync(Guid dogId, bool isDeleted, SQLiteConnection transaction);
 
     /// <summary>
     /// Deletes a dog level asynchronously.
@@ -143,9 +143,9 @@ public interface IDogService
     /// <summary>
     /// Finds all dog level entities with the specified dog level IDs.
     /// </summary>
-    /// <param name="enumerable">The dog level IDs to search for.</param>
+    /// <param name="dogLevelIds">The dog level IDs to search for.</param>
     /// <returns>A list of dog level entities that match the specified dog level IDs.</returns>
-    Task<List<DogLevelEntity>> FindAllDogLevelAsync(IEnumerable<Guid> enumerable);
+    Task<List<DogLevelEntity>> FindAllDogLevelAsync(IEnumerable<Guid> dogLevelIds);
 
     /// <summary>
     /// Saves a dog level asynchronously.

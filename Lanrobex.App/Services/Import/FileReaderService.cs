@@ -203,7 +203,7 @@ public class FileReaderService
 
     #region Contact
 
-    public string GetEmailNormalizedAsync(IRange row, FileColumn fileColumn)
+    public string GetEmailNormalized(IRange row, FileColumn fileColumn)
     {
         return TryGetEmailNormalized(row, fileColumn, out string email, out _) ? email : null;
     }
@@ -226,7 +226,7 @@ public class FileReaderService
         return true;
     }
 
-    public string GetPhoneNormalizedAsync(IRange row, FileColumn fileColumn, string isoCountryCode)
+    public string GetPhoneNormalized(IRange row, FileColumn fileColumn, string isoCountryCode)
     {
         return TryGetPhoneNormalized(row, fileColumn, isoCountryCode, out string phone, out _) ? phone : null;
     }

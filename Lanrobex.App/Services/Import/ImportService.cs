@@ -215,12 +215,12 @@ namespace Lanrobex.App.Services.Import
             var associatedColumns = new AssociatedColumnsResult();
 
             return await ExecuteInWorksheet(file,
-                _ =>
+                worksheet =>
                 {
                     // Read all columns
                     var supportedColumns = BuildSupportedColumns(MaxDogCount, MaxMembershipCount);
 
-                    var fileColumns = ReadFileColumns(_);
+                    var fileColumns = ReadFileColumns(worksheet);
                     associatedColumns.AllFileColumns = fileColumns;
 
                     // Automatic match by data saved
@@ -330,8 +330,8 @@ namespace Lanrobex.App.Services.Import
             });
 
             // Find the nearest in matrix of distances
-            var iterationCounter = 0;
-            while (dataTable.Rows.Count > 0 && dataTable.Columns.Count > 0 && iterationCounter <= MaxDistanceThreshold)
+            var lastMinDistance = 0;
+            while (dataTable.Rows.Count > 0 && dataTable.Columns.Count > 0 && lastMinDistance <= MaxDistanceThreshold)
             {
                 var (minDistance, minRow, minColumn) = LevenshteinHelper.FindMinDistance(dataTable);
 
@@ -343,7 +343,7 @@ namespace Lanrobex.App.Services.Import
                     dataTable.Columns.Remove(minColumn);
                 }
 
-                iterationCounter = minDistance;
+                lastMinDistance = minDistance;
             }
 
             return associatedColumnsDico.Values.ToList();
@@ -552,8 +552,8 @@ namespace Lanrobex.App.Services.Import
                         // Memberships
                         //
                         var membershipResults = await TryReadMembershipsAsync(row, fileReaderService, fileExplorerService, allMemberships, clientResult.Client);
-                        var resultsU = membershipResults.Where(membershipResult => membershipResult.Infos.UsesDefaultActivities).Select(membershipResult => membershipResult.Infos);
-                        membershipsUsingDefaultActivities.AddRange(resultsU);
+                        var membershipInfosUsingDefaultActivities = membershipResults.Where(membershipResult => membershipResult.Infos.UsesDefaultActivities).Select(membershipResult => membershipResult.Infos);
+                        membershipsUsingDefaultActivities.AddRange(membershipInfosUsingDefaultActivities);
 
                         prepareImportResult.AddMembershipResults(membershipResults, clientResult.IsNewClient);
 
@@ -606,8 +606,8 @@ namespace Lanrobex.App.Services.Import
 
         private async Task<PrepareImportMembershipResult> TryReadMembershipAsync(IRange row, FileReaderService fileReaderService, IEnumerable<AssociatedColumn> categoryAssociatedColumnsWithFile, List<MembershipEntity> allMemberships, ClientEntity client)
         {
-            var membershipName = categoryAssociatedColumnsWithFile.First(o => o.SupportedColumn.FieldLabel == Resources_Strings.FieldLabel_Memberships_Name);
-            var name = FileReaderService.GetDisplayText(row, membershipName.FileColumn);
+            var membershipNameColumn = categoryAssociatedColumnsWithFile.First(o => o.SupportedColumn.FieldLabel == Resources_Strings.FieldLabel_Memberships_Name);
+            var name = FileReaderService.GetDisplayText(row, membershipNameColumn.FileColumn);
             var rowName = AsRowName(row.Row);
 
             var membershipImportReferenceColumn = categoryAssociatedColumnsWithFile.FirstOrDefault(o => o.SupportedColumn.FieldLabel == Resources_Strings.FieldLabel_Memberships_ImportReference);
@@ -655,9 +655,9 @@ namespace Lanrobex.App.Services.Import
 
             await ReadMembershipAsync(membership, row, client, fileReaderService, categoryAssociatedColumnsWithFile);
 
-            var infosMessage = new ImportMembershipInfo(isNewMembership, areDefaultMembershipActivities, rowName, membership.Name);
+            var membershipInfo = new ImportMembershipInfo(isNewMembership, areDefaultMembershipActivities, rowName, membership.Name);
 
-            return new PrepareImportMembershipResult(true, null, membership, infosMessage, membershipActivities, null);
+            return new PrepareImportMembershipResult(true, null, membership, membershipInfo, membershipActivities, null);
         }
 
         private List<MembershipEntity> FindMatchingMemberships(List<MembershipEntity> allMemberships, string name, string importReference, Guid clientId)
@@ -810,11 +810,11 @@ namespace Lanrobex.App.Services.Import
         private async Task<PrepareImportDogResult> TryReadDogAsync(IRange row, FileReaderService fileReaderService, 
             IEnumerable<AssociatedColumn> categoryAssociatedColumnsWithFile, List<DogEntity> allDogs, ClientEntity client)
         {
-            var dogName = categoryAssociatedColumnsWithFile.First(o => o.SupportedColumn.FieldLabel == Resources_Strings.FieldLabel_Dogs_Name);
-            var dogBirthDate = categoryAssociatedColumnsWithFile.FirstOrDefault(o => o.SupportedColumn.FieldLabel == Resources_Strings.FieldLabel_Dogs_BirthDate);
+            var dogNameColumn = categoryAssociatedColumnsWithFile.First(o => o.SupportedColumn.FieldLabel == Resources_Strings.FieldLabel_Dogs_Name);
+            var dogBirthDateColumn = categoryAssociatedColumnsWithFile.FirstOrDefault(o => o.SupportedColumn.FieldLabel == Resources_Strings.FieldLabel_Dogs_BirthDate);
 
-            var name = FileReaderService.GetDisplayText(row, dogName.FileColumn);
-            var birthDate = dogBirthDate == null ? (DateTime?)null : FileReaderService.GetDateTime(row, dogBirthDate.FileColumn);
+            var name = FileReaderService.GetDisplayText(row, dogNameColumn.FileColumn);
+            var birthDate = dogBirthDateColumn == null ? (DateTime?)null : FileReaderService.GetDateTime(row, dogBirthDateColumn.FileColumn);
 
             var matchedDogs = FindMatchingDogs(allDogs, client.Id, name, birthDate);
             if (matchedDogs.Count > 1 && birthDate.HasValue)
@@ -1027,13 +1027,13 @@ namespace Lanrobex.App.Services.Import
 
         private PrepareImportClientResult TryReadClient(IRange row, FileReaderService fileReaderService, IEnumerable<ClientEntity> allClients, OrganisationEntity organisation, IEnumerable<AssociatedColumn> clientAssociatedColumnsWithFile)
         {
-            var firstName = clientAssociatedColumnsWithFile.First(o => o.SupportedColumn.FieldLabel == Resources_Strings.FieldLabel_Clients_FirstName);
-            var lastName = clientAssociatedColumnsWithFile.First(o => o.SupportedColumn.FieldLabel == Resources_Strings.FieldLabel_Clients_LastName);
-            var birthDate = clientAssociatedColumnsWithFile.FirstOrDefault(o => o.SupportedColumn.FieldLabel == Resources_Strings.FieldLabel_Clients_BirthDate);
+            var firstNameColumn = clientAssociatedColumnsWithFile.First(o => o.SupportedColumn.FieldLabel == Resources_Strings.FieldLabel_Clients_FirstName);
+            var lastNameColumn = clientAssociatedColumnsWithFile.First(o => o.SupportedColumn.FieldLabel == Resources_Strings.FieldLabel_Clients_LastName);
+            var birthDateColumn = clientAssociatedColumnsWithFile.FirstOrDefault(o => o.SupportedColumn.FieldLabel == Resources_Strings.FieldLabel_Clients_BirthDate);
 
-            var clientFirstName = FileReaderService.GetDisplayText(row, firstName.FileColumn);
-            var clientLastName = FileReaderService.GetDisplayText(row, lastName.FileColumn);
-            var clientBirthDate = birthDate == null ? (DateTime?) null : FileReaderService.GetDateTime(row, birthDate.FileColumn);
+            var clientFirstName = FileReaderService.GetDisplayText(row, firstNameColumn.FileColumn);
+            var clientLastName = FileReaderService.GetDisplayText(row, lastNameColumn.FileColumn);
+            var clientBirthDate = birthDateColumn == null ? (DateTime?) null : FileReaderService.GetDateTime(row, birthDateColumn.FileColumn);
 
             List<ClientEntity> matchedEntities = allClients.Where(anyClient =>
                 anyClient.FirstName.ToLowerNoAccent() == clientFirstName.ToLowerNoAccent() &&
@@ -1140,7 +1140,7 @@ namespace Lanrobex.App.Services.Import
                 }
                 else if (fieldLabel == Resources_Strings.FieldLabel_Clients_Email)
                 {
-                    client.Email = fileReaderService.GetEmailNormalizedAsync(row, fileColumn);
+                    client.Email = fileReaderService.GetEmailNormalized(row, fileColumn);
                 }
                 else if (fieldLabel == Resources_Strings.FieldLabel_Clients_ExternalId)
                 {
@@ -1148,11 +1148,11 @@ namespace Lanrobex.App.Services.Import
                 }
                 else if (fieldLabel == Resources_Strings.FieldLabel_Clients_Phone1)
                 {
-                    client.Phone1 = fileReaderService.GetPhoneNormalizedAsync(row, fileColumn, organisation.IsoCountryCode);
+                    client.Phone1 = fileReaderService.GetPhoneNormalized(row, fileColumn, organisation.IsoCountryCode);
                 }
                 else if (fieldLabel == Resources_Strings.FieldLabel_Clients_Phone2)
                 {
-                    client.Phone2 = fileReaderService.GetPhoneNormalizedAsync(row, fileColumn, organisation.IsoCountryCode);
+                    client.Phone2 = fileReaderService.GetPhoneNormalized(row, fileColumn, organisation.IsoCountryCode);
                 }
                 else if (fieldLabel == Resources_Strings.FieldLabel_Clients_PrivateComment)
                 {

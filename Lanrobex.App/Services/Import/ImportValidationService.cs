@@ -275,16 +275,16 @@ public class ImportValidationService(IWorksheet worksheet, List<AssociatedColumn
         AssociatedColumn? associatedColumn = AssociatedColumns
             .FirstOrDefault(o => o.FileColumn != null && o.SupportedColumn.FieldLabel == Resources_Strings.FieldLabel_Clients_Email);
 
-        List<AssociatedColumn> emailComplumns = new List<AssociatedColumn>();
-        emailComplumns.AddIfNotNull(associatedColumn);
+        List<AssociatedColumn> emailColumns = new List<AssociatedColumn>();
+        emailColumns.AddIfNotNull(associatedColumn);
 
-        if (emailComplumns.Count == 0)
+        if (emailColumns.Count == 0)
             return ImportResult.Success();
 
         List<CellValue> cellsWithError = new List<CellValue>();
         await FileReaderService.ForeachRowAsync(row =>
         {
-            foreach (AssociatedColumn emailColumn in emailComplumns)
+            foreach (AssociatedColumn emailColumn in emailColumns)
             {
                 if (!FileReaderService.TryGetEmailNormalized(row, emailColumn.FileColumn, out string? _, out string? error))
                 {
@@ -311,17 +311,17 @@ public class ImportValidationService(IWorksheet worksheet, List<AssociatedColumn
         AssociatedColumn? associatedColumnPhone2 = AssociatedColumns
             .FirstOrDefault(o => o.FileColumn != null && o.SupportedColumn.FieldLabel == Resources_Strings.FieldLabel_Clients_Phone2);
 
-        List<AssociatedColumn> phoneComplumns = new List<AssociatedColumn>();
-        phoneComplumns.AddIfNotNull(associatedColumnPhone1);
-        phoneComplumns.AddIfNotNull(associatedColumnPhone2);
+        List<AssociatedColumn> phoneColumns = new List<AssociatedColumn>();
+        phoneColumns.AddIfNotNull(associatedColumnPhone1);
+        phoneColumns.AddIfNotNull(associatedColumnPhone2);
 
-        if (phoneComplumns.Count == 0)
+        if (phoneColumns.Count == 0)
             return ImportResult.Success();
 
         List<CellValue> cellsWithError = new List<CellValue>();
         await FileReaderService.ForeachRowAsync(row =>
         {
-            foreach (AssociatedColumn phoneColumn in phoneComplumns)
+            foreach (AssociatedColumn phoneColumn in phoneColumns)
             {
                 if (!FileReaderService.TryGetPhoneNormalized(row, phoneColumn.FileColumn, isoCountryCode, out _, out string? errorOrComment))
                 {
@@ -617,12 +617,12 @@ public class ImportValidationService(IWorksheet worksheet, List<AssociatedColumn
         await FileReaderService.ForeachRowAsync(row =>
         {
             // For each exported row, check that content of required columns is not empty
-            IEnumerable<AssociatedColumn> rowNotEmptyRequiredcolumns = alwaysRequiredAssociatedColumns
+            IEnumerable<AssociatedColumn> rowEmptyRequiredColumns = alwaysRequiredAssociatedColumns
                 .Where(associatedColumn =>
                     string.IsNullOrWhiteSpace(FileReaderService.GetDisplayText(row, associatedColumn.FileColumn)));
-            if (rowNotEmptyRequiredcolumns.Count() > 0)
+            if (rowEmptyRequiredColumns.Count() > 0)
             {
-                AssociatedColumn missingColumn = rowNotEmptyRequiredcolumns.First();
+                AssociatedColumn missingColumn = rowEmptyRequiredColumns.First();
                 result = ImportResult.Fail(string.Format(Resources_Strings.Import_Error_RequiredValueNotDefined, missingColumn.SupportedColumn.FullName, ImportService.AsRowName(row.Row), missingColumn.FileColumn.Name));
                 return Task.FromResult(true); // stop the loop
             }
@@ -739,7 +739,7 @@ public class ImportValidationService(IWorksheet worksheet, List<AssociatedColumn
         List<string> associatedMembershipsCategoryNames = FileExplorerService.AssociatedOptionalMembershipCategoryNames;
 
         //Find the columns to validate
-        IEnumerable<AssociatedColumn> importReferenceAssociatedColumnPairs = AssociatedColumns.Where(associatedColumn =>
+        IEnumerable<AssociatedColumn> importReferenceColumns = AssociatedColumns.Where(associatedColumn =>
                         associatedMembershipsCategoryNames.Contains(associatedColumn.SupportedColumn.CategoryName)
                         && associatedColumn.SupportedColumn.FieldLabel == Resources_Strings.FieldLabel_Memberships_ImportReference);
 
@@ -748,7 +748,7 @@ public class ImportValidationService(IWorksheet worksheet, List<AssociatedColumn
 
         await FileReaderService.ForeachRowAsync(row =>
         {
-            foreach (AssociatedColumn importReferenceColumn in importReferenceAssociatedColumnPairs)
+            foreach (AssociatedColumn importReferenceColumn in importReferenceColumns)
             {
                 string? importReference = FileReaderService.GetDisplayText(row, importReferenceColumn.FileColumn);
                 if (string.IsNullOrWhiteSpace(importReference))

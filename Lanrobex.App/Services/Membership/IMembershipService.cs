@@ -19,18 +19,18 @@ public interface IMembershipService
     /// Deletes a membership and its child entities asynchronously.
     /// </summary>
     /// <param name="membershipId">The ID of the membership to delete.</param>
-    /// <param name="isEnabled">A boolean indicating whether the membership is enabled.</param>
+    /// <param name="isDeleted">True to delete the membership, false to restore it.</param>
     /// <returns>A task representing the asynchronous operation. The task result contains a boolean indicating the success of the deletion.</returns>
-    Task<bool> DeleteWithChildrenAsync(Guid membershipId, bool isEnabled);
+    Task<bool> DeleteWithChildrenAsync(Guid membershipId, bool isDeleted);
 
     /// <summary>
     /// Deletes a membership and its associated child entities asynchronously.
     /// </summary>
     /// <param name="membershipId">The ID of the membership to delete.</param>
-    /// <param name="isEnabled">A boolean value indicating whether the membership is enabled.</param>
+    /// <param name="isDeleted">True to delete the membership, false to restore it.</param>
     /// <param name="transaction">The database transaction.</param>
     /// <returns>A task representing the asynchronous operation. The task result contains a boolean value indicating the success of the deletion.</returns>
-    Task<bool> DeleteWithChildrenAsync(Guid membershipId, bool isEnabled, SQLiteConnection transaction);
+    Task<bool> DeleteWithChildrenAsync(Guid membershipId, bool isDeleted, SQLiteConnection transaction);
 
     /// <summary>
     /// Deletes all memberships with their children by their IDs.

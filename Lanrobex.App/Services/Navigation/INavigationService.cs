@@ -107,5 +107,5 @@ public interface INavigationService
     /// </summary>
     /// <param name="animate">Whether to animate the transition.</param>
     /// <returns>The result of the navigation operation.</returns>
-    Task PopModalSync(bool animate = true);
+    Task PopModalAsync(bool animate = true);
 }

@@ -134,7 +134,7 @@ public class NavigationService : INavigationService
         });
     }
 
-    public Task PopModalSync(bool animate = true)
+    public Task PopModalAsync(bool animate = true)
     {
         return App.CurrentApp.Dispatcher.DispatchAsync(async () =>
         {

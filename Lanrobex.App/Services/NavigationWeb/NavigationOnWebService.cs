@@ -83,7 +83,7 @@ public class NavigationOnWebService : INavigationOnWebService
     public async Task GoToOrganisationConnectionWithAutoLogin()
     {
         var response = await AuthentificationService.TryPrepareLoginPasswordlessOnlineAsync();
-		var url = (await ConfigurationService.GetUrlsAsync(response?.LoginToken)).officialWebsiteString;
+		var url = (await ConfigurationService.GetUrlsAsync(response?.LoginToken)).clientConnectionUrl;
 
 		await OpenUrlService.OpenUrlAsync(url);
     }

@@ -177,9 +177,9 @@ public class OpenUrlService : IOpenUrlService
         // The CancellationToken.None is a placeholder for a CancellationToken, to allow the user to cancel the saving process if needed in the future.
         if (OperatingSystem.IsAndroid() || (OperatingSystem.IsIOS() && OperatingSystem.IsIOSVersionAtLeast(14)) || OperatingSystem.IsWindows())
         {
-            var extension = Path.GetFileName(filePath);
+            var fileName = Path.GetFileName(filePath);
             using Stream fileStream = new FileStream(filePath, FileMode.Open, FileAccess.Read);
-            return await FileSaver.Default.SaveAsync(extension, fileStream, CancellationToken.None);
+            return await FileSaver.Default.SaveAsync(fileName, fileStream, CancellationToken.None);
         }
         else
         {

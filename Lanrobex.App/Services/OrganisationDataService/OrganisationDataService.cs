@@ -117,7 +117,7 @@ public class OrganisationDataService : IOrganisationDataService
     public Task<ResultDto> UpdateReservationConfigurationOnlineAsync(ReservationConfigurationEntity reservationConfigurationEntity)
     {
         return SyncService
-            .ExecuteAndSyncOnlineFeature(() => WebServiceOrganisationData.UpdateOrganisationConfigurationAsync(ReservationConfigurationEntity.ConvertToDto(reservationConfigurationEntity)));
+            .ExecuteAndSyncOnlineFeature(() => WebServiceOrganisationData.UpdateReservationConfigurationAsync(ReservationConfigurationEntity.ConvertToDto(reservationConfigurationEntity)));
     }
 
     public Task<List<LevelEntity>> GetAllLevelsAsync(LevelFilter filter)

@@ -41,11 +41,11 @@ namespace Lanrobex.App.Services.Premium
             else
             {
                 var savedServerAppConfiguration = await ConfigurationService.GetSavedServerAppConfigurationAsync();
-                var firstActiveClients = await ClientService.GetAllAsync(new ClientFilter()
+                var mostRecentClients = await ClientService.GetAllAsync(new ClientFilter()
                 {
                     IncludeDeleted = false
                 }, ClientSortEnum.CreationDate_Descending, savedServerAppConfiguration.FreeAccountMaxCustomerCount);
-                unlockedClientIds = firstActiveClients.Select(o => o.Id).ToList();
+                unlockedClientIds = mostRecentClients.Select(o => o.Id).ToList();
             }
 
             var lockedClientsReport = new LockedClientsReport(unlockedClientIds);

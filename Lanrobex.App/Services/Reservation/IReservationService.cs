@@ -16,8 +16,8 @@ namespace Lanrobex.App.Services.Reservation
 {
     public interface IReservationService
     {
-        Task<bool> DeleteWithChildrenAsync(Guid reservationId, bool isEnabled);
-        Task<bool> DeleteWithChildrenAsync(Guid reservationId, bool isEnabled, SQLiteConnection transaction);
+        Task<bool> DeleteWithChildrenAsync(Guid reservationId, bool isDeleted);
+        Task<bool> DeleteWithChildrenAsync(Guid reservationId, bool isDeleted, SQLiteConnection transaction);
         Task DeleteAllWithChildrenAsync(IEnumerable<Guid> reservationIds, bool isDeleted, SQLiteConnection transaction);
         Task<List<ReservationEntity>> GetAllByClientIdAsync(Guid clientId, bool includeDisabled, bool includeDeleted = false, SQLiteConnection transaction = null, int maxResultCount = 0);
         Task<List<ReservationEntity>> GetAllAsync(ReservationFilter filter, SQLiteConnection transaction = null, int maxResultCount = 0);
@@ -30,7 +30,7 @@ namespace Lanrobex.App.Services.Reservation
         Task<ResultDto<MembershipApplicableToAppointmentResponse>> FindUsableMembershipActivityOnlineAsync(MembershipApplicableToAppointmentRequest request);
         Task<List<RegularAppointmentEntity>> FindAllRegularAppointmentsAsync(IEnumerable<Guid> regularAppointmentIds, SQLiteConnection transaction = null);
         Task<RegularAppointmentEntity> FindRegularAppointmentAsync(Guid appointmentId, SQLiteConnection transaction = null);
-        Task<ResultDto> CreateMultipleIndividualAppointmentsRequestOnline(CreateMultipleIndividualAppointmentsRequest request);
+        Task<ResultDto> CreateMultipleIndividualAppointmentsOnlineAsync(CreateMultipleIndividualAppointmentsRequest request);
         Task<RecurringAppointmentEntity> FindRecurringAppointmentAsync(Guid appointmentId, SQLiteConnection transaction = null);
         Task<List<AppointmentBaseEntity>> GetAllAppointmentBaseAsync(AppointmentBaseFilter filter, int maxResultCount = 0);
         Task<AppointmentBaseEntity> FindAppointmentBaseAsync(AppointmentTypeEnum appointmentType, Guid appointmentId);
@@ -43,7 +43,7 @@ namespace Lanrobex.App.Services.Reservation
         Task<ResultDto> UncancelAppointmentOnlineAsync(UncancelAppointmentRequest request);
         Task<ResultDto> DeleteAppointmentOnlineAsync(DeleteAppointmentRequest request);
         Task<ResultDto> DeleteAllAppointmentsWithoutReservationOnlineAsync(DeleteAllAppointmentsWithoutReservationRequest request);
-        Task<AppointmentBaseEntity> GetLastUsedAppoinmentAsync(string appointmentName);
+        Task<AppointmentBaseEntity> GetLastUsedAppointmentAsync(string appointmentName);
         Task<AppointmentBaseEntity> GetLastUsedIndividualAppointmentAsync();
         Color ToScheduleColor(string scheduleColorHex);
         Task<CreateIndividualAppointmentRequest> GetCreateIndividualAppointmentRequestAsync(string name, DateTime startDate, int durationInMinutes, Guid? locationId, string scheduleColorHex, Guid clientId, Guid? dogId, Guid? membershipActivityId, int costInUnit, decimal? price);

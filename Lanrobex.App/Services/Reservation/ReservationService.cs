@@ -161,10 +161,10 @@ public class ReservationService : IReservationService
         return regularAppointmentDao.FindAsync(appointmentId, transaction);
     }
 
-    public Task<ResultDto> CreateMultipleIndividualAppointmentsRequestOnline(CreateMultipleIndividualAppointmentsRequest request)
+    public Task<ResultDto> CreateMultipleIndividualAppointmentsOnlineAsync(CreateMultipleIndividualAppointmentsRequest request)
     {
         return SyncService.ExecuteAndSyncOnlineFeature(() =>
-        WebServiceReservation.CreateMultipleIndividualAppointmentsRequest(request));
+        WebServiceReservation.CreateMultipleIndividualAppointmentsAsync(request));
     }
     #endregion // RegularAppointment
 
@@ -457,7 +457,7 @@ public class ReservationService : IReservationService
             WebServiceReservation.DeleteAllAppointmentsWithoutReservationAsync(request));
     }
 
-    public async Task<AppointmentBaseEntity> GetLastUsedAppoinmentAsync(string appointmentName)
+    public async Task<AppointmentBaseEntity> GetLastUsedAppointmentAsync(string appointmentName)
     {
         if (string.IsNullOrEmpty(appointmentName))
         {

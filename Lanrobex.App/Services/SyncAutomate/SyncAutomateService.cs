@@ -74,11 +74,11 @@ namespace Lanrobex.App.Services.SyncAutomate
             cancellation = new CancellationTokenSource();
             var cts = cancellation;
 
-            var d = App.CurrentApp?.Dispatcher;
-            if (d == null)
+            var dispatcher = App.CurrentApp?.Dispatcher;
+            if (dispatcher == null)
                 throw new OperationException("Cannot initialize SyncAutomateService because no Dispatcher in current app could be found.");
 
-            d.StartTimer(TimeSpan.FromSeconds(DelayBetweenChecksInSeconds), () =>
+            dispatcher.StartTimer(TimeSpan.FromSeconds(DelayBetweenChecksInSeconds), () =>
             {
                 Task.Factory.StartNew(async () =>
                 {

@@ -41,9 +41,9 @@ namespace Lanrobex.App.Services.UserSetting
         public async Task<bool> IsFingerprintShownOnStartupAsync()
         {
             var userSettings = await GetUserSettingsAsync();
-            var isfingerprintShown = userSettings.IsFingerprintShownOnStartup && userSettings.IsFingerprintEnabled;
+            var isFingerprintShown = userSettings.IsFingerprintShownOnStartup && userSettings.IsFingerprintEnabled;
 
-            return isfingerprintShown && await CrossFingerprint.Current.IsAvailableAsync(false);
+            return isFingerprintShown && await CrossFingerprint.Current.IsAvailableAsync(false);
         }
 
         public async Task<bool> IsFingerprintEnabledAsync()

@@ -8,7 +8,7 @@ public interface IWebServiceOrganisationData
 {
     Task<ResultDto> DeleteOrganisationImageAsync(Guid organisationImageId);
     Task<ResultDto> InsertOrUpdateOrganisationImageAsync(OrganisationImageDto organisationImageDto);
-    Task<ResultDto> UpdateOrganisationConfigurationAsync(ReservationConfigurationDto reservationConfigurationDto);
+    Task<ResultDto> UpdateReservationConfigurationAsync(ReservationConfigurationDto reservationConfigurationDto);
     Task<ResultDto> DeleteLevelAsync(Guid levelId);
     Task<ResultDto> CanUpdateLevelIsEnabledAsync(Guid levelId, bool isEnabled);
     Task<ResultDto> InsertOrUpdateLevelAsync(LevelDto level);

@@ -13,7 +13,7 @@ public interface IWebServiceReservation
     Task<ResultDto> DeleteAppointmentAsync(DeleteAppointmentRequest request);
     Task<ResultDto<ReservationDto>> CreateClientReservationAsync(CreateClientReservationRequest request);
     Task<ResultDto> CreateIndividualAppointmentAsync(CreateIndividualAppointmentRequest request);
-    Task<ResultDto> CreateMultipleIndividualAppointmentsRequest(CreateMultipleIndividualAppointmentsRequest request);
+    Task<ResultDto> CreateMultipleIndividualAppointmentsAsync(CreateMultipleIndividualAppointmentsRequest request);
     Task<ResultDto<MembershipApplicableToAppointmentResponse>> FindUsableMembershipActivityOnlineAsync(MembershipApplicableToAppointmentRequest request);
     Task<ResultDto> DeleteAllAppointmentsWithoutReservationAsync(DeleteAllAppointmentsWithoutReservationRequest request);
 }

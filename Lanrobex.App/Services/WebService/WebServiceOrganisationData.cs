@@ -22,7 +22,7 @@ public class WebServiceOrganisationData : WebServiceBase, IWebServiceOrganisatio
         return PostAsync<ResultDto>(url, organisationImageDto);
     }
 
-    public Task<ResultDto> UpdateOrganisationConfigurationAsync(ReservationConfigurationDto reservationConfigurationDto)
+    public Task<ResultDto> UpdateReservationConfigurationAsync(ReservationConfigurationDto reservationConfigurationDto)
     {
         string url = this.configurationService.GetStaticAppConfiguration().WebServiceURL + "/v1/ReservationConfiguration";
         return PostAsync<ResultDto>(url, reservationConfigurationDto);

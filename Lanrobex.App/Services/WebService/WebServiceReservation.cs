@@ -55,7 +55,7 @@ public class WebServiceReservation : WebServiceBase, IWebServiceReservation
         return PostAsync<ResultDto>(url, request);
     }
 
-    public Task<ResultDto> CreateMultipleIndividualAppointmentsRequest(CreateMultipleIndividualAppointmentsRequest request)
+    public Task<ResultDto> CreateMultipleIndividualAppointmentsAsync(CreateMultipleIndividualAppointmentsRequest request)
     {
         string url = this.configurationService.GetStaticAppConfiguration().WebServiceURL + "/v1/Reservation/MultipleIndividual";
         return PostAsync<ResultDto>(url, request);

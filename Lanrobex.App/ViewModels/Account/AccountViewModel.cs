@@ -238,7 +238,7 @@ public class AccountViewModel : ViewModelBase
 
     #endregion
 
-    #region bllling
+    #region billing
     async Task ManageBillingInformationAsync()
     {
        await AccountService.OpenManageBillingInformationAsync(accountEntity.UserId);
@@ -326,9 +326,9 @@ public class AccountViewModel : ViewModelBase
             await IoC.Resolve<IAnalyticsService>().TrackPageOpenedAsync("PopupDeleteAccount");
             _PopUpDeleteAccount popup = new _PopUpDeleteAccount();
             await NavigationService.PushPopupAsync(popup, true);
-            var someoneClickedValidate = await popup.PopupClosedTask;
+            var deleteAccountResult = await popup.PopupClosedTask;
 
-            if (someoneClickedValidate == PopUpDeleteAccountViewModel.DeleteAccountResultEnum.Confirmed)
+            if (deleteAccountResult == PopUpDeleteAccountViewModel.DeleteAccountResultEnum.Confirmed)
             {
                 await DeleteAccountConfirmed();
             }

@@ -126,7 +126,7 @@ public class OnBoardingViewModel : ViewModelBase
 
     private async Task ExitOnBoardingAsync()
     {
-        await NavigationService.PopModalSync(true);
+        await NavigationService.PopModalAsync(true);
     }
 
     private void MoveToPosition(int position)

@@ -243,9 +243,9 @@ namespace Lanrobex.App.ViewModels.Appointments.Detail
 
 
 
-        private async Task<(Guid appointmentId, DateTime startDate)> GetAppointmentDataAsync(AppointmentTypeEnum result)
+        private async Task<(Guid appointmentId, DateTime startDate)> GetAppointmentDataAsync(AppointmentTypeEnum appointmentType)
         {
-            switch (result)
+            switch (appointmentType)
             {
                 case AppointmentTypeEnum.Regular:
                     // click appointment id is the individual id (or the one for the group)
@@ -265,7 +265,7 @@ namespace Lanrobex.App.ViewModels.Appointments.Detail
                     break;
             }
 
-            throw new NotImplementedException($"Unexpected AppointmentTypeEnum combination '{result}' + '{this.Appointment!.AppointmentType}'.");
+            throw new NotImplementedException($"Unexpected AppointmentTypeEnum combination '{appointmentType}' + '{this.Appointment!.AppointmentType}'.");
         }
 
 

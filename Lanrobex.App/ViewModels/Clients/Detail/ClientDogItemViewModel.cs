@@ -4,10 +4,10 @@ namespace Lanrobex.App.ViewModels.Clients.Detail;
 
 public class ClientDogItemViewModel
 {
-	public ClientDogItemViewModel(AvatarItemWithTextViewModel dogAvatar, ImageSource doglevelImageSource)
+	public ClientDogItemViewModel(AvatarItemWithTextViewModel dogAvatar, ImageSource dogLevelImageSource)
 	{
 		DogAvatar = dogAvatar;
-		DogLevelImageSource = doglevelImageSource;
+		DogLevelImageSource = dogLevelImageSource;
 	}
 
 	public AvatarItemWithTextViewModel DogAvatar { get; }

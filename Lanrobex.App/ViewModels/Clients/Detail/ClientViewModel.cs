@@ -740,9 +740,9 @@ namespace Lanrobex.App.ViewModels.Clients.Detail
                 var dogEntity = dogEntities.First(o => o.Id == avatar.Id);
                 var dogLevelEntity = await DogService.FindDogLevelAsync(dogEntity.CurrentDogLevelId);
                 var levelEntity = await OrganisationDataService.FindLevelAsync(dogLevelEntity.LevelId);
-                var organisiationImageEntity = await OrganisationDataService.FindOrganisationImageAsync(levelEntity.OrganisationImageId);
+                var organisationImageEntity = await OrganisationDataService.FindOrganisationImageAsync(levelEntity.OrganisationImageId);
 
-                var imageSource = ImageHelper.Base64ToImageSource(organisiationImageEntity.ImageBase64);
+                var imageSource = ImageHelper.Base64ToImageSource(organisationImageEntity.ImageBase64);
                 var dog = new ClientDogItemViewModel(avatar, imageSource);
                 dogs.Add(dog);
             }

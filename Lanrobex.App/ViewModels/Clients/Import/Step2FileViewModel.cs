@@ -79,7 +79,7 @@ namespace Lanrobex.App.ViewModels.Clients.Import
         {
             try
             {
-                var fileEnding = await DialogService.ExecuteWithPopupLoadingAsync(async () =>
+                var filePath = await DialogService.ExecuteWithPopupLoadingAsync(async () =>
                 {
 					return await ImportService.GenerateDummyFileAsync();
 				},
@@ -89,7 +89,7 @@ namespace Lanrobex.App.ViewModels.Clients.Import
 						ImageSource = ResourceHelper.GetImageSource("undraw_studying_re_deca.png")
 					}
 				);
-				await OpenUrlService.OpenFileAsync(fileEnding);
+				await OpenUrlService.OpenFileAsync(filePath);
 			}
             catch (Exception err)
             {
@@ -101,7 +101,7 @@ namespace Lanrobex.App.ViewModels.Clients.Import
         {
             try
             {
-                var fileEnding = await DialogService.ExecuteWithPopupLoadingAsync(async () =>
+                var filePath = await DialogService.ExecuteWithPopupLoadingAsync(async () =>
                 {
                     return await ImportService.GenerateDummyFileAsync();
                 },
@@ -111,7 +111,7 @@ namespace Lanrobex.App.ViewModels.Clients.Import
                         ImageSource = ResourceHelper.GetImageSource("undraw_studying_re_deca.png")
                     }
                 );
-                await OpenUrlService.ShareFileAsync(fileEnding);
+                await OpenUrlService.ShareFileAsync(filePath);
             }
             catch (Exception err)
             {

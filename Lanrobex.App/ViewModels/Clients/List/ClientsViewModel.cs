@@ -122,14 +122,14 @@ public class ClientsViewModel : ViewModelBase
         {
             ClientFilterViewModel filterModel = new();
             await filterModel.InitializeAsync(defaultFilter, this.Filter);
-            OKCancelEnum srcResult = await DialogService.ShowModalFilterPageAsync(new Lanrobex.App.Views.Shared._PopupFilterPage(new Lanrobex.App.Views.Clients.List.ClientFilterView(filterModel)));
-            if (srcResult == OKCancelEnum.OK)
+            OKCancelEnum result = await DialogService.ShowModalFilterPageAsync(new Lanrobex.App.Views.Shared._PopupFilterPage(new Lanrobex.App.Views.Clients.List.ClientFilterView(filterModel)));
+            if (result == OKCancelEnum.OK)
             {
-                ClientFilter testFilter = await filterModel.GetFilterAsync();
+                ClientFilter newFilter = await filterModel.GetFilterAsync();
 
-                if (testFilter.Equals(Filter) == false)
+                if (newFilter.Equals(Filter) == false)
                 {
-                    Filter = testFilter;
+                    Filter = newFilter;
 
                     _ = SearchAndFilterInBackgroundAsync(true);
                 }
@@ -172,9 +172,9 @@ public class ClientsViewModel : ViewModelBase
         {
             CreateClientPage page = new();
 
-            OKCancelEnum srcResult = await NavigationService.PushWithResultAsync<OKCancelEnum>(page, true);
+            OKCancelEnum result = await NavigationService.PushWithResultAsync<OKCancelEnum>(page, true);
 
-            if(srcResult == OKCancelEnum.OK)
+            if(result == OKCancelEnum.OK)
             {
                 if (page.ViewModel.ClientIdResult.HasValue == false)
                     throw new UnexpectedResultException("No clientId result found.");
@@ -197,9 +197,9 @@ public class ClientsViewModel : ViewModelBase
         try
         {
             ImportPage page = new(new Import.ImportViewModel());
-            OKCancelEnum srcResult = await NavigationService.PushWithResultAsync<OKCancelEnum>(page, true);
+            OKCancelEnum result = await NavigationService.PushWithResultAsync<OKCancelEnum>(page, true);
 
-            if (srcResult == OKCancelEnum.OK)
+            if (result == OKCancelEnum.OK)
             {
                 await ExecuteRefreshCommandAsync();
             }
@@ -390,12 +390,12 @@ public class ClientsViewModel : ViewModelBase
         List<MembershipStatusClient> membershipStatus = await MembershipService.CalculateAllMembershipStatusByClientsAsync(clientsIds);
         List<UserEntity> users = await UserService.FindAllAsync(clientEntities.Where(client => client.UserId.HasValue).Select(client => client.UserId.Value));
 
-        Dictionary<Guid, List<Lanrobex.App.DatabaseEntities.Dog.DogEntity>> dogsByClientId = dogs.GroupByWithIndex(entity => entity.ClientIdOwner);
+        Dictionary<Guid, List<Lanrobex.App.DatabaseEntities.Dog.DogEntity>> dogsByClientId = dogs.ToGroupDictionary(entity => entity.ClientIdOwner);
         Dictionary<Guid, MembershipStatusClient> membershipStatusByClientId = membershipStatus.ToDictionary(o => o.ClientId);
 
 
         //Calcul view model
-        List<ClientItemViewModel> ret = new();
+        List<ClientItemViewModel> items = new();
         foreach (ClientEntity clientEntity in clientEntities)
         {
             List<Lanrobex.App.DatabaseEntities.Dog.DogEntity> clientDogs = dogsByClientId.GetByKey(clientEntity.Id, new List<Lanrobex.App.DatabaseEntities.Dog.DogEntity>());
@@ -412,10 +412,10 @@ public class ClientsViewModel : ViewModelBase
         
             ClientItemViewModel item = new();
             FillItemViewModel(item, clientEntity, clientDogs, clientMembershipStatus, isLocked, isAccountActivated);
-            ret.Add(item);
+            items.Add(item);
         }
 
-        return ret;
+        return items;
     }
     private static void FillItemViewModel(ClientItemViewModel viewModel, ClientEntity clientEntity, List<Lanrobex.App.DatabaseEntities.Dog.DogEntity> dogs, MembershipStatusClient membershipStatus, bool isLocked, bool isAccountActivated)
     {
@@ -484,16 +484,16 @@ public class ClientsViewModel : ViewModelBase
     }
     private IEnumerable<ClientItemViewModel> SearchItems(IEnumerable<ClientItemViewModel> models)
     {
-        List<ClientItemViewModel> ret = new List<ClientItemViewModel>();
-        foreach (var m in models)
+        List<ClientItemViewModel> items = new List<ClientItemViewModel>();
+        foreach (var client in models)
         {
             bool isFullNameHighlighted; 
-            m.FullName = StringToHighlightFormattedStringConverter.ReplaceHighlight(m.FullName, SearchText, out isFullNameHighlighted);
+            client.FullName = StringToHighlightFormattedStringConverter.ReplaceHighlight(client.FullName, SearchText, out isFullNameHighlighted);
 
             bool isDogNameHighlighted; 
-            m.DogNames = StringToHighlightFormattedStringConverter.ReplaceHighlight(m.DogNames, SearchText, out isDogNameHighlighted);
+            client.DogNames = StringToHighlightFormattedStringConverter.ReplaceHighlight(client.DogNames, SearchText, out isDogNameHighlighted);
 
-            SearchMatch? searchMatch = SearchEngineHiddenField.SearchFirst(m, SearchText);
+            SearchMatch? searchMatch = SearchEngineHiddenField.SearchFirst(client, SearchText);
 
             string? searchMatchString = null;
             if (searchMatch is not null)
@@ -502,15 +502,15 @@ public class ClientsViewModel : ViewModelBase
                 searchMatchString = searchMatch.Label + " : " + StringToHighlightFormattedStringConverter.ReplaceHighlight(searchMatch.ValueAsString, SearchText, out isSearchMatchStringHighlighted);
             }
 
-            m.SearchMatch = searchMatchString; 
+            client.SearchMatch = searchMatchString; 
 
             if (string.IsNullOrEmpty(SearchText) || isFullNameHighlighted || isDogNameHighlighted || searchMatch is not null)
             {
-                ret.Add(m);
+                items.Add(client);
             }
         }
 
-        return ret;
+        return items;
     }
     public async Task<ContentActionEnum?> TryOpenClientPageAsync(ClientItemViewModel? clientItemViewModel)
     { 

@@ -218,7 +218,7 @@ public class DogsViewModel : ViewModelBase
         }
     });
 
-    #region Seach
+    #region Search
 
     public string SearchText
     {

@@ -165,7 +165,7 @@ public class CreateMultipleIndividualAppointmentsViewModel : ViewModelBase
             }
 
             CreateMultipleIndividualAppointmentsRequest request = await CreateRequestAsync();
-            Application.Responses.ResultDto successDto = await ReservationService.CreateMultipleIndividualAppointmentsRequestOnline(request);
+            Application.Responses.ResultDto successDto = await ReservationService.CreateMultipleIndividualAppointmentsOnlineAsync(request);
             if (!successDto.Succeeded)
             {
                 await DialogService.ShowModalOkAsync(

@@ -23,7 +23,7 @@ public class EditAppointmentRepetitionViewModel : ViewModelBase
 
     public Action<bool>? OnIsRepeatedChanged { get; set; }
 
-    public string? InitialRecurrencePropertiesWatermak;
+    public string? InitialRecurrencePropertiesWatermark;
 
     #region Bindable Properties
 
@@ -113,7 +113,7 @@ public class EditAppointmentRepetitionViewModel : ViewModelBase
         InitialStartDate = startDate;
 
         SchedulerRecurrenceInfo = schedulerRecurrenceInfo;
-        InitialRecurrencePropertiesWatermak = schedulerRecurrenceInfo.GetWatermark();
+        InitialRecurrencePropertiesWatermark = schedulerRecurrenceInfo.GetWatermark();
 
         PropertyChanged += (sender, e) =>
         {
@@ -157,7 +157,7 @@ public class EditAppointmentRepetitionViewModel : ViewModelBase
     }
 
     public bool RecurrencePropertiesHasChanged()
-        => InitialRecurrencePropertiesWatermak != SchedulerRecurrenceInfo.GetWatermark();
+        => InitialRecurrencePropertiesWatermark != SchedulerRecurrenceInfo.GetWatermark();
 
     #endregion
 }

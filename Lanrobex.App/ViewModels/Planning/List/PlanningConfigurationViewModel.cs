@@ -104,9 +104,9 @@ namespace Lanrobex.App.ViewModels.Planning.List
 
                     try
                     {
-                        var organisation = await AccountService.GetSavedAccountEntityAsync();
+                        var account = await AccountService.GetSavedAccountEntityAsync();
                         var result = await ReservationService.DeleteAllAppointmentsWithoutReservationOnlineAsync(new
-                        Application.Requests.Reservation.DeleteAllAppointmentsWithoutReservationRequest(organisation.OrganisationId));
+                        Application.Requests.Reservation.DeleteAllAppointmentsWithoutReservationRequest(account.OrganisationId));
 
                         if (result.Succeeded)
                         {

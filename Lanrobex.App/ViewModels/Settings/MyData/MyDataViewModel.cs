@@ -63,11 +63,11 @@ public class MyDataViewModel : ViewModelBase
             {
                 return;
             }
-            var (exportFormat, includeOrgClientsDisabled) = popUpOption.ViewModel.GetResult();
+            var (exportFormat, includeDisabledClients) = popUpOption.ViewModel.GetResult();
             IsExporting = true;
             try
             {
-                var result = await ExportService.ExportAllAsync(exportFormat, includeOrgClientsDisabled);
+                var result = await ExportService.ExportAllAsync(exportFormat, includeDisabledClients);
                 LastExportedFilePath = result ?? throw new UnexpectedResultException("Not file exported");
 
             }
@@ -190,12 +190,12 @@ public class MyDataViewModel : ViewModelBase
 
         try
         {
-            var respone = await DialogService.ShowModalOkCancelAsync(
+            var response = await DialogService.ShowModalOkCancelAsync(
                 Resources_Strings.MyData_ClearLocalDataConfirmTitle,
                 Resources_Strings.MyData_ClearLocalDataConfirmText,
                 okText: Resources_Strings.MyData_ClearLocalDataConfirmButtonText,
                 okStyleEnum: ButtonStyleEnum.Delete);
-            if (respone != OKCancelEnum.OK)
+            if (response != OKCancelEnum.OK)
             {
                 return;
             }

@@ -65,7 +65,7 @@ public class PopupExportOptionsViewModel : ViewModelBase
 
     });
 
-    public (ExportFormatEnum exportFormat, bool includeOrgClientsDisabled) GetResult()
+    public (ExportFormatEnum exportFormat, bool includeDisabledClients) GetResult()
     {
 
         if (SelectedFormat == Format_Csv)

@@ -304,11 +304,11 @@ namespace Lanrobex.App.ViewModels.Settings.Offer
         {
             Func<ValidationContext> offerNameValidationContextDelegate = () =>
             {
-                OfferDto schoolDto = new ()
+                OfferDto offerDto = new ()
                 {
                     Name = this.name.Value,
                 };
-                var validationContext = new ValidationContext(schoolDto) { MemberName = "Name", DisplayName = Resources_Strings.Offer_Name };
+                var validationContext = new ValidationContext(offerDto) { MemberName = "Name", DisplayName = Resources_Strings.Offer_Name };
                 return validationContext;
             };
             this.Name.Validations.Add(new DataAnnotationValidationRule<string>(offerNameValidationContextDelegate));

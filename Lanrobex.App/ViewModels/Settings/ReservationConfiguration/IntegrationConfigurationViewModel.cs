@@ -125,10 +125,10 @@ public class IntegrationConfigurationViewModel : ViewModelBase
 
         try
         {
-            (string htmlClientConnectionUri, string htmlReservationPageUri) = await ConfigurationService.GetHtmlsAsync();
+            (string clientConnectionHtml, string reservationPageHtml) = await ConfigurationService.GetHtmlsAsync();
 
-            HtmlClientConnection.Value = htmlClientConnectionUri;
-            HtmlReservationPage.Value = htmlReservationPageUri;
+            HtmlClientConnection.Value = clientConnectionHtml;
+            HtmlReservationPage.Value = reservationPageHtml;
             IntegrationLoginImageSource = await ConfigurationService.GetLanrobexUrlImageSource("forapp_integration_login_page_{cultureName}.png");
             IntegrationReservationImageSource = await ConfigurationService.GetLanrobexUrlImageSource("forapp_integration_reservation_page_{cultureName}.png");
             GeneralDescriptionImageSource = await ConfigurationService.GetLanrobexUrlImageSource("forapp_integration_exemple_{cultureName}.png");

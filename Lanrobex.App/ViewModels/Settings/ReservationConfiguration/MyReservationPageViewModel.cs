@@ -63,9 +63,9 @@ public class MyReservationPageViewModel : ViewModelBase
     {
         try
         {
-            var vm = new IntegrationConfigurationPage();
+            var page = new IntegrationConfigurationPage();
 
-            await NavigationService.PushAsync(vm, true);
+            await NavigationService.PushAsync(page, true);
         }
         catch (System.Exception ex)
         {
@@ -81,8 +81,8 @@ public class MyReservationPageViewModel : ViewModelBase
         try
         {
             await OrganisationDataService.GetReservationConfigurationAsync();
-            (string htmlClientConnectionUri, _) = await ConfigurationService.GetUrlsAsync();
-            UrlClientConnection = htmlClientConnectionUri;
+            (string clientConnectionUrl, _) = await ConfigurationService.GetUrlsAsync();
+            UrlClientConnection = clientConnectionUrl;
         }
         catch (System.Exception ex)
         {

@@ -29,9 +29,9 @@ public class ReservationConfigurationViewModel : ViewModelBase
     {
         try
         {
-            var vm = new MyReservationPage();
+            var page = new MyReservationPage();
 
-            await NavigationService.PushAsync(vm, true);
+            await NavigationService.PushAsync(page, true);
         }
         catch (System.Exception ex)
         {
@@ -43,9 +43,9 @@ public class ReservationConfigurationViewModel : ViewModelBase
     {
         try
         {
-            var vm = new CustomizeReservationPage();
+            var page = new CustomizeReservationPage();
 
-            await NavigationService.PushAsync(vm, true);
+            await NavigationService.PushAsync(page, true);
         }
         catch (System.Exception ex)
         {
@@ -57,9 +57,9 @@ public class ReservationConfigurationViewModel : ViewModelBase
     {
         try
         {
-            var vm = new DefaultReservationDelayPage();
+            var page = new DefaultReservationDelayPage();
 
-            await NavigationService.PushAsync(vm, true);
+            await NavigationService.PushAsync(page, true);
         }
         catch (System.Exception ex)
         {
@@ -71,9 +71,9 @@ public class ReservationConfigurationViewModel : ViewModelBase
     {
         try
         {
-            var vm = new DefaultReservationQuotaPage();
+            var page = new DefaultReservationQuotaPage();
 
-            await NavigationService.PushAsync(vm, true);
+            await NavigationService.PushAsync(page, true);
         }
         catch (System.Exception ex)
         {
@@ -85,9 +85,9 @@ public class ReservationConfigurationViewModel : ViewModelBase
     {
         try
         {
-            var vm = new IntegrationConfigurationPage();
+            var page = new IntegrationConfigurationPage();
 
-            await NavigationService.PushAsync(vm, true);
+            await NavigationService.PushAsync(page, true);
         }
         catch (System.Exception ex)
         {

@@ -42,11 +42,11 @@ public class CreateReservationViewModel : ViewModelBase
 
     public CreateReservationContentViewModel ReservationContentViewModel
     {
-        get => resevrationContentViewModel;
-        set => SetProperty(ref resevrationContentViewModel, value);
+        get => reservationContentViewModel;
+        set => SetProperty(ref reservationContentViewModel, value);
     }
 
-    public CreateReservationContentViewModel resevrationContentViewModel;
+    public CreateReservationContentViewModel reservationContentViewModel;
 
     public string SelectedClientFullName => StringToHighlightFormattedStringConverter.ClearHighlight(SelectClientViewModel?.SelectedClient?.FullName);
 
