@@ -40,11 +40,11 @@ namespace Lanrobex.Application.Helpers
             return d[n, m];
         }
 
-        public static (int minDistance, DataRow namedValueRow, DataColumn columnWitMinDistance) FindMinDistance(this DataTable dataTable)
+        public static (int minDistance, DataRow namedValueRow, DataColumn columnWithMinDistance) FindMinDistance(this DataTable dataTable)
         {
             int minDistance = int.MaxValue;
             DataRow namedValueRow = null;
-            DataColumn columnWitMinDistance = null;
+            DataColumn columnWithMinDistance = null;
 
             foreach (DataRow row in dataTable.Rows)
             {
@@ -54,12 +54,12 @@ namespace Lanrobex.Application.Helpers
                     {
                         minDistance = distance;
                         namedValueRow = row;
-                        columnWitMinDistance = column;
+                        columnWithMinDistance = column;
                     }
                 }
             }
 
-            return (minDistance, namedValueRow, columnWitMinDistance);
+            return (minDistance, namedValueRow, columnWithMinDistance);
         }
     }
 }

@@ -36,7 +36,7 @@ namespace Lanrobex.Application.Helpers
 			}
 		}
 
-		public static List<string> FilterMobilePhonesAsync(IEnumerable<string> phoneNumbers, string threeLetterIsoCountryCode)
+		public static List<string> FilterMobilePhones(IEnumerable<string> phoneNumbers, string threeLetterIsoCountryCode)
 		{
 			var twoLetterIsoCountryCode = CountryHelper.ConvertToTwoLetterIsoCode(threeLetterIsoCountryCode);
 			PhoneNumberUtil phoneNumberUtil = PhoneNumberUtil.GetInstance();

@@ -6,18 +6,18 @@ public class RequiredIfAttribute : RequiredAttribute
     private string PropertyName { get; set; }
     private object DesiredValue { get; set; }
 
-    public RequiredIfAttribute(string propertyName, object desiredvalue)
+    public RequiredIfAttribute(string propertyName, object desiredValue)
     {
         PropertyName = propertyName;
-        DesiredValue = desiredvalue;
+        DesiredValue = desiredValue;
     }
 
     protected override ValidationResult IsValid(object value, ValidationContext context)
     {
         object instance = context.ObjectInstance;
         var type = instance.GetType();
-        var proprtyvalue = type.GetProperty(PropertyName).GetValue(instance, null);
-        if (proprtyvalue?.ToString() == DesiredValue?.ToString())
+        var propertyValue = type.GetProperty(PropertyName).GetValue(instance, null);
+        if (propertyValue?.ToString() == DesiredValue?.ToString())
         {
             ValidationResult result = base.IsValid(value, context);
             return result;

@@ -20,11 +20,11 @@ public class SubscriptionLanrobexUpdateInfoModel : BaseModel
     /// <summary>
     /// Constructor
     /// </summary>
-    public SubscriptionLanrobexUpdateInfoModel(Guid id, Guid userId, DateTimeOffset lastCheckDate) : base()
+    public SubscriptionLanrobexUpdateInfoModel(Guid id, Guid userId, DateTimeOffset lastUpdateDate) : base()
     {
         Id = id;
         UserId = userId;
-        LastUpdateDate = lastCheckDate;
+        LastUpdateDate = lastUpdateDate;
     }
 
     #endregion Constructors

@@ -122,8 +122,6 @@ namespace Microsoft.Maui.Controls
         public float CornerRadius { get => (float)GetValue(CornerRadiusProperty); set => SetValue(CornerRadiusProperty, value); }
     }
 
-    public enum ScrollBarVisibilityDefault { }
-
     [ContentProperty(nameof(Content))]
     public class ScrollView : Compatibility.Layout, IScrollView
     {

@@ -8,7 +8,7 @@ namespace Microsoft.Maui.Controls
     public class ResourceDictionary : IDictionary<string, object>
     {
         readonly Dictionary<string, object> inner = new();
-        readonly ObservableCollectionOfDictionaries merged = new();
+        readonly MergedDictionaryCollection merged = new();
 
         public ICollection<ResourceDictionary> MergedDictionaries => merged;
         public Uri Source { get; set; }
@@ -64,7 +64,7 @@ namespace Microsoft.Maui.Controls
 
         public void SetAndLoadSource(Uri value, string resourcePath, System.Reflection.Assembly assembly, System.Xml.IXmlLineInfo lineInfo) => Source = value;
 
-        sealed class ObservableCollectionOfDictionaries : System.Collections.ObjectModel.Collection<ResourceDictionary> { }
+        sealed class MergedDictionaryCollection : System.Collections.ObjectModel.Collection<ResourceDictionary> { }
     }
 
     [ContentProperty(nameof(Setters))]

@@ -289,7 +289,6 @@ namespace Microsoft.Maui.Controls
         public const string LabelStyle = "FlyoutItemLabelStyle";
         public const string ImageStyle = "FlyoutItemImageStyle";
         public const string LayoutStyle = "FlyoutItemLayoutStyle";
-        public static readonly BindableProperty IsVisibleProperty2 = IsVisibleProperty;
         public static bool GetIsVisible(BindableObject obj) => Shell.GetFlyoutItemIsVisible(obj);
         public static void SetIsVisible(BindableObject obj, bool isVisible) => Shell.SetFlyoutItemIsVisible(obj, isVisible);
     }

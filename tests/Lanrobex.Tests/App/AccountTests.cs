@@ -80,7 +80,7 @@ public class AccountTests
     }
 
     [Fact]
-    public async Task AWrongPassword_IsRefused_WithTheAppsMessage_AndTheFingerprintDeclines_ThenTheRightOneLogsIn()
+    public async Task AWrongPassword_IsRefused_WithTheAppsMessage()
     {
         var session = await AppSession.RegisteredAsync();
         await AppSession.RunAsync(AppSession.Page<RegisterCompletedViewModel>().GoBackToLoginCommand);

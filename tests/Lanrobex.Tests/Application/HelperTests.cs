@@ -27,7 +27,7 @@ public class HelperTests
     {
         Assert.Equal("0612345678", PhoneHelper.Normalize("06 12-34.56 78"));
         Assert.Equal("00 33 6 12 34 56 78", PhoneHelper.FormatOutOfCountryCallingNumber("+33612345678", "CHE"));
-        Assert.Equal(["06 12 34 56 78"], PhoneHelper.FilterMobilePhonesAsync(["06 12 34 56 78", "01 23 45 67 89"], "FRA"));
+        Assert.Equal(["06 12 34 56 78"], PhoneHelper.FilterMobilePhones(["06 12 34 56 78", "01 23 45 67 89"], "FRA"));
         Assert.False(PhoneHelper.IsValidNumber("12", "FRA"));
     }
 
