@@ -26,7 +26,7 @@ public class EventToCommandBehavior : Behavior<VisualElement>
 
     public object CommandParameter
     {
-        get => (object)GetValue(CommandParameterProperty);
+        get => GetValue(CommandParameterProperty);
         set => SetValue(CommandParameterProperty, value);
     }
 

@@ -23,7 +23,7 @@ public class BorderedPicker : ContentView
 
     public object SelectedItem
     {
-        get => (object)GetValue(SelectedItemProperty);
+        get => GetValue(SelectedItemProperty);
         set => SetValue(SelectedItemProperty, value);
     }
 

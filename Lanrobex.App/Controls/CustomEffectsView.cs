@@ -27,7 +27,7 @@ public class CustomEffectsView : SfEffectsView
 
     public object TouchUpShortCommandParameter
     {
-        get => (object)GetValue(TouchUpShortCommandParameterProperty);
+        get => GetValue(TouchUpShortCommandParameterProperty);
         set => SetValue(TouchUpShortCommandParameterProperty, value);
     }
 }

@@ -46,7 +46,7 @@ public class LabeledImage : ContentView
 
     public object ClickedCommandParameter
     {
-        get => (object)GetValue(ClickedCommandParameterProperty);
+        get => GetValue(ClickedCommandParameterProperty);
         set => SetValue(ClickedCommandParameterProperty, value);
     }
 

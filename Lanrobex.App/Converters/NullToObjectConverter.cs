@@ -11,7 +11,7 @@ public class NullToObjectConverter : BindableConverterBase
 
     public object NullValue
     {
-        get => (object)GetValue(NullValueProperty);
+        get => GetValue(NullValueProperty);
         set => SetValue(NullValueProperty, value);
     }
 
@@ -19,7 +19,7 @@ public class NullToObjectConverter : BindableConverterBase
 
     public object NotNullValue
     {
-        get => (object)GetValue(NotNullValueProperty);
+        get => GetValue(NotNullValueProperty);
         set => SetValue(NotNullValueProperty, value);
     }
 

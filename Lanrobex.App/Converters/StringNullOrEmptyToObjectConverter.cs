@@ -11,7 +11,7 @@ public class StringNullOrEmptyToObjectConverter : BindableConverterBase
 
     public object TrueValue
     {
-        get => (object)GetValue(TrueValueProperty);
+        get => GetValue(TrueValueProperty);
         set => SetValue(TrueValueProperty, value);
     }
 
@@ -19,7 +19,7 @@ public class StringNullOrEmptyToObjectConverter : BindableConverterBase
 
     public object FalseValue
     {
-        get => (object)GetValue(FalseValueProperty);
+        get => GetValue(FalseValueProperty);
         set => SetValue(FalseValueProperty, value);
     }
 

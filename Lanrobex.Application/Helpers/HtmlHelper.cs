@@ -13,10 +13,9 @@ namespace Lanrobex.Application.Helpers
 
 		public static string Linkify(this string text, string linkClass = "")
 		{
-			var newString = Regex.Replace(text, 
+			return Regex.Replace(text, 
                 "((http|https|ftp)\\://[a-zA-Z0-9\\-\\.]+(\\.[a-zA-Z]{2,3})?(:[a-zA-Z0-9]*)?/?([a-zA-Z0-9\\-\\._\\?\\,\\'/\\\\\\+&amp;%\\$#\\=~])*)", 
                 "<a class=\"" + linkClass + "\" target=\"_blank\" href=\"$1\">$1</a>");
-			return newString;
 		}
 		
 		public static string AsHtml(this string text)

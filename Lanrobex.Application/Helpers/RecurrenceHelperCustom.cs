@@ -28,9 +28,7 @@ public static class RecurrenceHelperCustom
         var recurrenceDates = RecurrenceHelper.GetRecurrenceDateTimeCollection(fixedRRule, recStartDate, ToStringExceptionDates(exceptionDates)); // Local
 
         // Las fecha fin es total. Si el evento es el 1 de Dic, si la fecha fin esta a 2 de Dic 00:00:00 sera constante. Caso eventos todo el dia
-        var searchResults = recurrenceDates.Where(date => date >= startDate && date < endDate).ToList().AsQueryable();
-
-        return searchResults;
+        return recurrenceDates.Where(date => date >= startDate && date < endDate).ToList().AsQueryable();
     }
 
     public static string ToStringExceptionDates(IEnumerable<DateTime> dates)
@@ -45,7 +43,6 @@ public static class RecurrenceHelperCustom
 
     public static string ToStringRecurrenceHelperDate(DateTime localDateTime)
     {
-        var result = localDateTime.ToUniversalTime().ToString("yyyyMMdd'T'HHmmss'Z'");
-        return result;
+        return localDateTime.ToUniversalTime().ToString("yyyyMMdd'T'HHmmss'Z'");
     }
 }

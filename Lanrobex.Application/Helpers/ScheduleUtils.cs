@@ -8,8 +8,7 @@ public class ScheduleUtils
     {
         firstDayOfWeek = (firstDayOfWeek - (int)date.DayOfWeek + (-7)) % 7;
 
-        DateTime checkDate = date.AddDays(firstDayOfWeek);
-        return checkDate;
+        return date.AddDays(firstDayOfWeek);
     }
 
     internal static DateTime FirstDateOfMonth(DateTime date)

@@ -19,8 +19,7 @@ public class RequiredIfAttribute : RequiredAttribute
         var propertyValue = type.GetProperty(PropertyName).GetValue(instance, null);
         if (propertyValue?.ToString() == DesiredValue?.ToString())
         {
-            ValidationResult result = base.IsValid(value, context);
-            return result;
+            return base.IsValid(value, context);
         }
         return ValidationResult.Success;
     }

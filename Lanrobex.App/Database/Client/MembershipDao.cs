@@ -362,7 +362,7 @@ from {nameof(MembershipEntity)} membership where membership.Id in ('{string.Join
             {(maxResultCount <= 0 ? "" : $"LIMIT {maxResultCount}")}
             ";
 
-            return await Connection.QueryAsync<MembershipCalcValidityEntity>(sql.ToString());
+            return await Connection.QueryAsync<MembershipCalcValidityEntity>(sql);
         }
         #endregion
         #endregion

@@ -25,6 +25,6 @@ public class DogLevelChartDataDao : DashboardDaoBase
             group by level.Name
             order by level.rank
             ";
-        return await Connection.QueryAsync<StringNumberPointEntity>(query.ToString());
+        return await Connection.QueryAsync<StringNumberPointEntity>(query);
     }
 }

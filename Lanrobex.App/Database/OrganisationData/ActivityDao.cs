@@ -12,12 +12,11 @@ namespace Lanrobex.App.Database.OrganisationData
 
         public async Task<List<ActivityEntity>> GetAllAsync(ActivityFilter filter)
         {
-            var nullAlias = null as string;
             var query = $"SELECT * from {nameof(ActivityEntity)} WHERE 1=1 ";
 
             if (filter != null)
             {
-                query += GetBaseFilter(filter, nullAlias);
+                query += GetBaseFilter(filter);
 
                 if (filter.OrganisationId != null)
                 {

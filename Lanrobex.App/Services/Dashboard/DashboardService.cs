@@ -197,7 +197,7 @@ namespace Lanrobex.App.Services.Dashboard
         {
             var currentSerie = new List<DateNumberPoint>();
             var previousSerie = new List<DateNumberPoint>();
-            var endDate = (DateTime?)serie.LastOrDefault()?.PeriodStartDate;
+            var endDate = serie.LastOrDefault()?.PeriodStartDate;
             foreach (var point in serie)
             {
                 if (point.PeriodStartDate >= currentStartDate)

@@ -46,38 +46,25 @@ public class DialogService : IDialogService
                 ActionButtonTextColor = App.CurrentApp.GetColorFromRessource("AccentColor")
             };
 
-            SnackbarOptions o;
             if (MopupService.Instance.PopupStack.Any())
             {
                 var popupPage = MopupService.Instance.PopupStack[0];
-                var msg = content.Message;
-                var s = string.Empty;
-                o = options;
-
-#pragma warning disable IDE0007 // Utiliser 'var' à la place de types explicites
                 await popupPage.DisplaySnackbar(
-                    msg,
+                    content.Message,
                     default,
-                    s,
+                    string.Empty,
                     default,
-                    o);
-#pragma warning restore IDE0007 // Utiliser 'var' à la place de types explicites
+                    options);
             }
             else if (Shell.Current?.CurrentPage != null)
             {
-                var s = Shell.Current.CurrentPage;
-                var msg = content.Message;
-                var ss = string.Empty; 
-                o = options;
-
-#pragma warning disable IDE0007 // Utiliser 'var' à la place de types explicites
-                await s.DisplaySnackbar(
-                    msg,
+                var page = Shell.Current.CurrentPage;
+                await page.DisplaySnackbar(
+                    content.Message,
                     default,
-                    ss,
+                    string.Empty,
                     default,
-                    o);
-#pragma warning restore IDE0007 // Utiliser 'var' à la place de types explicites
+                    options);
             }
         });
 
@@ -220,9 +207,7 @@ public class DialogService : IDialogService
         var popupLoading = await ShowPopupLoadingAsync(viewModel);
         try
         {
-            var result = await task();
-
-            return result;
+            return await task();
         }
         finally
         {

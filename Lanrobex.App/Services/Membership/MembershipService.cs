@@ -404,8 +404,7 @@ public class MembershipService : IMembershipService
             return null;
         }
 
-        int maxAppointment = remainingUnitCount.Value / costInUnit;
-        return maxAppointment;
+        return remainingUnitCount.Value / costInUnit;
     }
 
     public async Task<ResultDto> ExtendMembershipsAsync(ExtendMembershipRequest request)

@@ -48,8 +48,7 @@ namespace Lanrobex.App.Services.Premium
                 unlockedClientIds = mostRecentClients.Select(o => o.Id).ToList();
             }
 
-            var lockedClientsReport = new LockedClientsReport(unlockedClientIds);
-            return lockedClientsReport;
+            return new LockedClientsReport(unlockedClientIds);
         }
 
         public async Task<LockedDogsReport> GetLockedDogsAsync()
@@ -71,8 +70,7 @@ namespace Lanrobex.App.Services.Premium
                 unlockedDogIds = dogsWithValidCount.Where(dog => lockedClientsReport.IsLocked(dog.ClientIdOwner) == false).Select(o => o.Id).ToList();
             }
 
-            var lockedDogsReport = new LockedDogsReport(unlockedDogIds); ;
-            return lockedDogsReport;
+            return new LockedDogsReport(unlockedDogIds);
         }
 
         public async Task ShowDialogLockedClientFeature()

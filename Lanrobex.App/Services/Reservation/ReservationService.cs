@@ -41,15 +41,13 @@ public class ReservationService : IReservationService
     public async Task<List<ReservationEntity>> GetAllAsync(ReservationFilter filter, SQLiteConnection transaction = null, int maxResultCount = 0)
     {
         var reservationDao = new ReservationDao();
-        var allReservations = await reservationDao.GetAllAsync(filter, transaction, maxResultCount);
-        return allReservations;
+        return await reservationDao.GetAllAsync(filter, transaction, maxResultCount);
     }
 
     public async Task<List<ReservationEntity>> FindAllReservationsAsync(IEnumerable<Guid> reservationIds)
     {
         var reservationDao = new ReservationDao();
-        var reservations = await reservationDao.FindAllAsync(reservationIds);
-        return reservations;
+        return await reservationDao.FindAllAsync(reservationIds);
     }
 
     public async Task<List<ReservationEntity>> GetAllByClientIdAsync(Guid clientId, bool includeDisabled, bool includeDeleted = false, SQLiteConnection transaction = null, int maxResultCount = 0)
@@ -61,8 +59,7 @@ public class ReservationService : IReservationService
             IncludeDisabled = includeDisabled,
             IncludeDeleted = includeDeleted,
         };
-        var allReservations = await reservationDao.GetAllAsync(filter, transaction, maxResultCount);
-        return allReservations;
+        return await reservationDao.GetAllAsync(filter, transaction, maxResultCount);
     }
 
     public async Task<bool> DeleteWithChildrenAsync(Guid reservationId, bool isDeleted)
@@ -79,8 +76,7 @@ public class ReservationService : IReservationService
     public async Task<bool> DeleteWithChildrenAsync(Guid reservationId, bool isDeleted, SQLiteConnection transaction)
     {
         var reservationDao = new ReservationDao();
-        bool result = await reservationDao.DeleteAsync(reservationId, isDeleted, transaction);
-        return result;
+        return await reservationDao.DeleteAsync(reservationId, isDeleted, transaction);
     }
 
     public async Task DeleteAllWithChildrenAsync(IEnumerable<Guid> reservationIds, bool isDeleted, SQLiteConnection transaction)
@@ -468,8 +464,7 @@ public class ReservationService : IReservationService
             IncludeDeleted = false,
             Name = appointmentName,
         };
-        var result = await GetFirstAppointmentAsync(appointmentBaseFilter);
-        return result;
+        return await GetFirstAppointmentAsync(appointmentBaseFilter);
     }
 
     public async Task<AppointmentBaseEntity> GetLastUsedIndividualAppointmentAsync()
@@ -479,8 +474,7 @@ public class ReservationService : IReservationService
             IncludeDeleted = false,
             IsIndividual = true,
         };
-        var result = await GetFirstAppointmentAsync(appointmentBaseFilter);
-        return result;
+        return await GetFirstAppointmentAsync(appointmentBaseFilter);
     }
 
     private async Task<AppointmentBaseEntity> GetFirstAppointmentAsync(AppointmentBaseFilter appointmentBaseFilter)
@@ -497,8 +491,7 @@ public class ReservationService : IReservationService
         var recurringAppointmentFilter = new RecurringAppointmentFilter(appointmentBaseFilter);
         var recurringAppointmentDao = new RecurringAppointmentDao();
         var recurringAppointments = await recurringAppointmentDao.GetAllAsync(recurringAppointmentFilter, null, RecurringAppointmentSortEnum.CreationDateDesc, maxResultCount: 1);
-        var firstRecurringAppointment = recurringAppointments.FirstOrDefault();
-        return firstRecurringAppointment;
+        return recurringAppointments.FirstOrDefault();
     }
     #endregion // AppointmentBase
 

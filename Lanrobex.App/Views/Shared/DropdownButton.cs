@@ -25,7 +25,7 @@ public class DropdownButton : ContentView
 
     public object TertiaryIconCommandParameter
     {
-        get => (object)GetValue(TertiaryIconCommandParameterProperty);
+        get => GetValue(TertiaryIconCommandParameterProperty);
         set => SetValue(TertiaryIconCommandParameterProperty, value);
     }
 }

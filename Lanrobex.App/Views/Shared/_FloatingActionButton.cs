@@ -25,7 +25,7 @@ public class _FloatingActionButton : ContentView
 
     public object ClickedCommandParameter
     {
-        get => (object)GetValue(ClickedCommandParameterProperty);
+        get => GetValue(ClickedCommandParameterProperty);
         set => SetValue(ClickedCommandParameterProperty, value);
     }
 

@@ -63,7 +63,7 @@ public class _ImageButton : ContentView
 
     public object ClickedCommandParameter
     {
-        get => (object)GetValue(ClickedCommandParameterProperty);
+        get => GetValue(ClickedCommandParameterProperty);
         set => SetValue(ClickedCommandParameterProperty, value);
     }
 
@@ -81,7 +81,7 @@ public class _ImageButton : ContentView
 
     public object ImageAnimation
     {
-        get => (object)GetValue(ImageAnimationProperty);
+        get => GetValue(ImageAnimationProperty);
         set => SetValue(ImageAnimationProperty, value);
     }
 

@@ -199,8 +199,7 @@ namespace Lanrobex.App.ViewModels.Appointments.Detail
                 return null;
             }
 
-            var individualClient = await ClientService.FindAsync(reservationEntity.ClientId);
-            return individualClient;
+            return await ClientService.FindAsync(reservationEntity.ClientId);
 
         }
 

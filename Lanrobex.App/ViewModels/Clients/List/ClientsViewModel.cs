@@ -382,11 +382,11 @@ public class ClientsViewModel : ViewModelBase
     private async Task<List<ClientItemViewModel>> BuildAllClientsViewModelAsync()
     {
         // -> Get all clients
-        List<ClientEntity> clientEntities = (await ClientService.GetAllAsync(this.Filter)).ToList();
+        List<ClientEntity> clientEntities = await ClientService.GetAllAsync(this.Filter);
         List<Guid> clientsIds = clientEntities.Select(entity => entity.Id).ToList();
 
         LockedClientsReport lockedClients = await PremiumService.GetLockedClientsAsync();
-        List<DogEntity> dogs = (await DogService.GetAllByClientIdsAsync(clientsIds, true)).ToList();
+        List<DogEntity> dogs = await DogService.GetAllByClientIdsAsync(clientsIds, true);
         List<MembershipStatusClient> membershipStatus = await MembershipService.CalculateAllMembershipStatusByClientsAsync(clientsIds);
         List<UserEntity> users = await UserService.FindAllAsync(clientEntities.Where(client => client.UserId.HasValue).Select(client => client.UserId.Value));
 

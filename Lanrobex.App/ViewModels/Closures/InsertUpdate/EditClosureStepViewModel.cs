@@ -282,10 +282,10 @@ public class EditClosureStepViewModel : ViewModelBase
             else
             {
                 // defaults
-                DateTime? now = DateTime.Today;
+                DateTime today = DateTime.Today;
                 DateTimeRange = null;
                 Message.Value = null;
-                var messageStartDateItems = GetMessageStartDateItems(now.Value, now.Value);
+                var messageStartDateItems = GetMessageStartDateItems(today, today);
                 MessageStartDateItem = messageStartDateItems[0];
                 ShouldShowClosureMessage = false;
                 ClosureReason = ClosureReasons.FirstOrDefault(o => o.Value.LabelFr == InitialContent.ClosureReason_01_Label) ?? ClosureReasons.First();

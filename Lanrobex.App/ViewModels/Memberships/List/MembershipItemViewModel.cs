@@ -47,9 +47,7 @@ namespace Lanrobex.App.ViewModels.Memberships.List
             };
 
             var memberships = await membershipService.GetAllAsync(filter);
-            var membershipItems = await BuildMembershipItemsAsync(memberships);
-
-            return membershipItems;
+            return await BuildMembershipItemsAsync(memberships);
         }
 
         public static async Task<List<MembershipItemViewModel>> BuildMembershipItemsAsync(List<MembershipEntity> memberships)
@@ -179,8 +177,7 @@ namespace Lanrobex.App.ViewModels.Memberships.List
         {
             get {
                 var converter = new MembershipStatusToFrameColorConverter(ClickedCommand == null ? Colors.Transparent : App.CurrentApp.GetColorFromRessource("WhiteColor"));
-                var bgColor = converter.GetBackgroundColor(MembershipStatus);
-            return bgColor;
+                return converter.GetBackgroundColor(MembershipStatus);
                 
             }
         }

@@ -112,8 +112,7 @@ public class ShoppingItemViewModel : ViewModelBase
     {
         var customizationViewModel = CustomizationViewModel ?? await CreateCustomizationAsync(OfferId);
 
-        var membershipChange = await customizationViewModel.EditMembershipViewModel.GetMembershipChangeAsync(clientId);
-        return membershipChange;
+        return await customizationViewModel.EditMembershipViewModel.GetMembershipChangeAsync(clientId);
     }
     
     public async Task<MembershipItemViewModel> ConvertToMembershipItemViewModelAsync()

@@ -101,8 +101,7 @@ public class ShoppingListPageViewModel : ViewModelBase
         var membershipChange = await ShoppingListViewModel.GetAllMembershipChangeAsync(ClientId);
         if (membershipChange != null)
         {
-            var result = await MembershipService.SaveAsync(membershipChange);
-            return result;
+            return await MembershipService.SaveAsync(membershipChange);
         }
 
         return ResultDto.Success();

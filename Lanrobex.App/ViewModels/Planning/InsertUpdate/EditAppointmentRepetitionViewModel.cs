@@ -143,8 +143,7 @@ public class EditAppointmentRepetitionViewModel : ViewModelBase
 
         if (editRepetitionResult == OKCancelEnum.OK)
         {
-            var sri = popup.ViewModel.GetRecurrence();
-            SchedulerRecurrenceInfo = sri;
+            SchedulerRecurrenceInfo = popup.ViewModel.GetRecurrence();
         }
 
         return editRepetitionResult;

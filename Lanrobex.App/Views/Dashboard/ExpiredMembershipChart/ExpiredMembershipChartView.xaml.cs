@@ -37,8 +37,8 @@ public partial class ExpiredMembershipChartView : Microsoft.Maui.Controls.Conten
 
         var bodyLayout = new Microsoft.Maui.Controls.VerticalStackLayout();
         var startDateLayout = new Microsoft.Maui.Controls.HorizontalStackLayout();
-        bodyLayout.SetValue(Microsoft.Maui.Controls.StackBase.SpacingProperty, (double)10.0);
-        startDateLayout.SetValue(Microsoft.Maui.Controls.StackBase.SpacingProperty, (double)5.0);
+        bodyLayout.SetValue(Microsoft.Maui.Controls.StackBase.SpacingProperty, 10.0);
+        startDateLayout.SetValue(Microsoft.Maui.Controls.StackBase.SpacingProperty, 5.0);
 
         var legendBorder = new Microsoft.Maui.Controls.Border();
         legendBorder.SetValue(
@@ -72,15 +72,15 @@ public partial class ExpiredMembershipChartView : Microsoft.Maui.Controls.Conten
             Microsoft.Maui.Controls.LayoutOptions.Start);
         sfEffectsView.SetValue(
             Syncfusion.Maui.Core.SfContentView.ContentProperty,
-            (Microsoft.Maui.Controls.View)startDateLabel);
+            startDateLabel);
 
 
         legendBorder.SetValue(
             Microsoft.Maui.Controls.Border.ContentProperty,
-            (Microsoft.Maui.Controls.View)sfEffectsView);
+            sfEffectsView);
 
 
-        startDateLayout.Children.Add((Microsoft.Maui.Controls.View)legendBorder);
+        startDateLayout.Children.Add(legendBorder);
 
         var startDateRangeLabel = new Microsoft.Maui.Controls.Label();
         startDateRangeLabel.SetBinding(
@@ -95,13 +95,13 @@ public partial class ExpiredMembershipChartView : Microsoft.Maui.Controls.Conten
             Microsoft.Maui.Controls.LayoutOptions.Start);
 
 
-        startDateLayout.Children.Add((Microsoft.Maui.Controls.View)startDateRangeLabel);
+        startDateLayout.Children.Add(startDateRangeLabel);
 
 
-        bodyLayout.Children.Add((Microsoft.Maui.Controls.View)startDateLayout);
+        bodyLayout.Children.Add(startDateLayout);
 
         var vsData = new Microsoft.Maui.Controls.VerticalStackLayout();
-        vsData.SetValue(Microsoft.Maui.Controls.StackBase.SpacingProperty, (double)5.0);
+        vsData.SetValue(Microsoft.Maui.Controls.StackBase.SpacingProperty, 5.0);
         vsData.SetBinding(
             Microsoft.Maui.Controls.VisualElement.IsVisibleProperty,
             new Binding("HasData"));
@@ -112,47 +112,47 @@ public partial class ExpiredMembershipChartView : Microsoft.Maui.Controls.Conten
             new Microsoft.Maui.Controls.RowDefinitionCollection() {
                 new Microsoft.Maui.Controls.RowDefinition()
                 {
-                    Height = (Microsoft.Maui.GridLength) Microsoft.Maui.GridLength.Auto } });
+                    Height = Microsoft.Maui.GridLength.Auto } });
         legendGrid.SetValue(
             Microsoft.Maui.Controls.View.MarginProperty,
-            new Microsoft.Maui.Thickness(left: (double)0.0, top: (double)20.0, right: (double)0.0, bottom: (double)0.0));
+            new Microsoft.Maui.Thickness(left: 0.0, top: 20.0, right: 0.0, bottom: 0.0));
         legendGrid.SetValue(
             Microsoft.Maui.Controls.Grid.ColumnDefinitionsProperty,
             new Microsoft.Maui.Controls.ColumnDefinitionCollection() {
                 new Microsoft.Maui.Controls.ColumnDefinition()
                 {
-                    Width = (Microsoft.Maui.GridLength) new Microsoft.Maui.GridLength((double)16.0)},
+                    Width = new Microsoft.Maui.GridLength(16.0)},
                 new Microsoft.Maui.Controls.ColumnDefinition()
                 {
-                    Width = (Microsoft.Maui.GridLength) Microsoft.Maui.GridLength.Auto },
+                    Width = Microsoft.Maui.GridLength.Auto },
                 new Microsoft.Maui.Controls.ColumnDefinition()
                 {
-                    Width = (Microsoft.Maui.GridLength) new Microsoft.Maui.GridLength((double)16.0)},
+                    Width = new Microsoft.Maui.GridLength(16.0)},
                 new Microsoft.Maui.Controls.ColumnDefinition()
                 {
-                    Width = (Microsoft.Maui.GridLength) Microsoft.Maui.GridLength.Auto }});
+                    Width = Microsoft.Maui.GridLength.Auto }});
 
         var colorEllipseNumberOfDaysLeft = new Microsoft.Maui.Controls.Shapes.Ellipse();
         colorEllipseNumberOfDaysLeft.SetValue(
             Microsoft.Maui.Controls.Grid.RowProperty,
-            (int)0);
+            0);
         colorEllipseNumberOfDaysLeft.SetValue(
             Microsoft.Maui.Controls.Grid.ColumnProperty,
-            (int)0);
+            0);
 
         colorEllipseNumberOfDaysLeft.SetValue(
             Microsoft.Maui.Controls.VisualElement.StyleProperty,
             FindResource<Microsoft.Maui.Controls.Style>("EllipseDayStyle"));
 
-        legendGrid.Children.Add((Microsoft.Maui.Controls.View)colorEllipseNumberOfDaysLeft);
+        legendGrid.Children.Add(colorEllipseNumberOfDaysLeft);
 
         var labelNumberOfDaysLeft = new Microsoft.Maui.Controls.Label();
         labelNumberOfDaysLeft.SetValue(
             Microsoft.Maui.Controls.Grid.RowProperty,
-            (int)0);
+            0);
         labelNumberOfDaysLeft.SetValue(
             Microsoft.Maui.Controls.Grid.ColumnProperty,
-            (int)1);
+            1);
 
         labelNumberOfDaysLeft.SetBinding(
             Microsoft.Maui.Controls.Label.TextProperty,
@@ -161,28 +161,28 @@ public partial class ExpiredMembershipChartView : Microsoft.Maui.Controls.Conten
         labelNumberOfDaysLeft.SetValue(
             Microsoft.Maui.Controls.VisualElement.StyleProperty,
             FindResource<Microsoft.Maui.Controls.Style>("LegendLabelStyle"));
-        legendGrid.Children.Add((Microsoft.Maui.Controls.View)labelNumberOfDaysLeft);
+        legendGrid.Children.Add(labelNumberOfDaysLeft);
 
         var colorEllipseNumberOfUnitLeft = new Microsoft.Maui.Controls.Shapes.Ellipse();
         colorEllipseNumberOfUnitLeft.SetValue(
             Microsoft.Maui.Controls.Grid.RowProperty,
-            (int)0);
+            0);
         colorEllipseNumberOfUnitLeft.SetValue(
             Microsoft.Maui.Controls.Grid.ColumnProperty,
-            (int)2);
+            2);
         colorEllipseNumberOfUnitLeft.SetValue(
             Microsoft.Maui.Controls.VisualElement.StyleProperty,
             FindResource<Microsoft.Maui.Controls.Style>("EllipseUnitStyle"));
 
-        legendGrid.Children.Add((Microsoft.Maui.Controls.View)colorEllipseNumberOfUnitLeft);
+        legendGrid.Children.Add(colorEllipseNumberOfUnitLeft);
 
         var labelNumberOfUnitLeft = new Microsoft.Maui.Controls.Label();
         labelNumberOfUnitLeft.SetValue(
             Microsoft.Maui.Controls.Grid.RowProperty,
-            (int)0);
+            0);
         labelNumberOfUnitLeft.SetValue(
             Microsoft.Maui.Controls.Grid.ColumnProperty,
-            (int)3);
+            3);
 
         labelNumberOfUnitLeft.SetBinding(
             Microsoft.Maui.Controls.Label.TextProperty,
@@ -191,10 +191,10 @@ public partial class ExpiredMembershipChartView : Microsoft.Maui.Controls.Conten
         labelNumberOfUnitLeft.SetValue(
             Microsoft.Maui.Controls.VisualElement.StyleProperty,
             FindResource<Microsoft.Maui.Controls.Style>("LegendLabelStyle"));
-        legendGrid.Children.Add((Microsoft.Maui.Controls.View)labelNumberOfUnitLeft);
+        legendGrid.Children.Add(labelNumberOfUnitLeft);
 
 
-        vsData.Children.Add((Microsoft.Maui.Controls.View)legendGrid);
+        vsData.Children.Add(legendGrid);
 
         var detailsLayout = new Microsoft.Maui.Controls.VerticalStackLayout();
         detailsLayout.SetBinding(
@@ -202,19 +202,19 @@ public partial class ExpiredMembershipChartView : Microsoft.Maui.Controls.Conten
             new Binding("Details"));
         detailsLayout.SetValue(
             Microsoft.Maui.Controls.View.MarginProperty,
-            new Microsoft.Maui.Thickness(left: (double)0.0, top: (double)20.0, right: (double)0.0, bottom: (double)0.0));
+            new Microsoft.Maui.Thickness(left: 0.0, top: 20.0, right: 0.0, bottom: 0.0));
         detailsLayout.SetValue(
             Microsoft.Maui.Controls.StackBase.SpacingProperty,
-            (double)5.0);
+            5.0);
 
         var dataTemplate = new Microsoft.Maui.Controls.DataTemplate();
         dataTemplate.LoadTemplate = LoadDataTemplate;
 
         detailsLayout.SetValue(
             Microsoft.Maui.Controls.BindableLayout.ItemTemplateProperty,
-            (Microsoft.Maui.Controls.DataTemplate)dataTemplate);
+            dataTemplate);
 
-        vsData.Children.Add((Microsoft.Maui.Controls.View)detailsLayout);
+        vsData.Children.Add(detailsLayout);
 
         var btnViewMore = new Microsoft.Maui.Controls.Button();
         btnViewMore.SetBinding(
@@ -229,10 +229,10 @@ public partial class ExpiredMembershipChartView : Microsoft.Maui.Controls.Conten
         btnViewMore.SetBinding(
             Microsoft.Maui.Controls.Button.CommandProperty,
             new Binding("ViewMoreCommand"));
-        vsData.Children.Add((Microsoft.Maui.Controls.View)btnViewMore);
+        vsData.Children.Add(btnViewMore);
 
         var gridContent = new Microsoft.Maui.Controls.Grid();
-        gridContent.Children.Add((Microsoft.Maui.Controls.View)vsData);
+        gridContent.Children.Add(vsData);
 
         var noDataBorder = new Microsoft.Maui.Controls.Border();
         noDataBorder.SetBinding(
@@ -253,16 +253,16 @@ public partial class ExpiredMembershipChartView : Microsoft.Maui.Controls.Conten
             FindResource<Microsoft.Maui.Controls.Style>("NoDataLabelStyle"));
         noDataBorder.SetValue(
             Microsoft.Maui.Controls.Border.ContentProperty,
-            (Microsoft.Maui.Controls.View)lblNoData);
-        gridContent.Children.Add((Microsoft.Maui.Controls.View)noDataBorder);
+            lblNoData);
+        gridContent.Children.Add(noDataBorder);
 
-        bodyLayout.Children.Add((Microsoft.Maui.Controls.View)gridContent);
+        bodyLayout.Children.Add(gridContent);
 
         chartFrameView.InnerContent = bodyLayout;
 
         this.SetValue(
             Microsoft.Maui.Controls.ContentView.ContentProperty,
-            (Microsoft.Maui.Controls.View)chartFrameView);
+            chartFrameView);
     }
 
     private T FindResource<T>(string key)

@@ -48,7 +48,7 @@ public partial class PlanningPage : ContentPage, IInvalidatablePage
         {
             Dispatcher.Dispatch(() =>
             {
-                var parameter = (PlanningMoveToDateParameter)message.Value;
+                var parameter = message.Value;
 
                 var moveToDate = parameter.MoveToDate;
                 var displayDate = moveToDate;

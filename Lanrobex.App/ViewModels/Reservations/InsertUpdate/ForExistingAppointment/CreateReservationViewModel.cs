@@ -231,9 +231,7 @@ public class CreateReservationViewModel : ViewModelBase
             price: reservationContentChange.Price, 
             reservationChannel: reservationContentChange.ReservationChannel);
         
-        var createResult = await ReservationService.CreateClientReservationOnlineAsync( request);
-
-        return createResult;
+        return await ReservationService.CreateClientReservationOnlineAsync( request);
     }
     #endregion
 
