@@ -287,7 +287,7 @@ namespace Lanrobex.App.Services.Startup
 
                 if (result.Succeeded == false)
                 {
-                    if (result.MessageCode == 401)
+                    if (result.MessageCode == (int)System.Net.HttpStatusCode.Unauthorized)
                     {
                         await RedirectToLoginWithForceReconnectWarningAsync();
                         return;

@@ -132,7 +132,7 @@ public class SyncService : ISyncService
                 ResultDto failure = await WebService.GetResponseResultAsync(response);
                 if (response.HttpStatusCode == HttpStatusCode.Unauthorized)
                 {
-                    failure.MessageCode = 401;
+                    failure.MessageCode = (int)HttpStatusCode.Unauthorized;
                 }
                 SyncState = SyncState.Error(failure.Message);
                 return failure;

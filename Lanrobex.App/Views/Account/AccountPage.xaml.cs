@@ -37,7 +37,7 @@ public partial class AccountPage
 	{
 		try
 		{
-			Lanrobex.App.Controls.ImageCropper.Show(1, 1, 200, 200, (cropResult) =>
+			Lanrobex.App.Controls.ImageCropper.Show(1, 1, ViewModels.Account.AccountViewModel.AvatarMaxCropedWidth, ViewModels.Account.AccountViewModel.AvatarMaxCropedHeight, (cropResult) =>
 			{
 				Dispatcher.Dispatch(() =>
 				{ 

@@ -36,7 +36,7 @@ public partial class OrganisationPage : ContentPage, IAwaitablePage<ChangedEnum>
         {
             try
             {
-                ImageCropper.Show(2, 1, 600, 300, cropResult => {
+                ImageCropper.Show(2, 1, OrganisationViewModel.LogoOrganisationMaxCropedWidth, OrganisationViewModel.LogoOrganisationMaxCropedHeight, cropResult => {
 
                     ViewModel.SetNewLogoOrganisation(cropResult);
 

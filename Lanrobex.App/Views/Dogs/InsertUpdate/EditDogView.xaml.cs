@@ -23,7 +23,7 @@ public partial class EditDogView : ContentView
     {
         try
         {
-            Controls.ImageCropper.Show(1, 1, 200, 200, cropResult => { ViewModel.SetNewPhotoAsync(cropResult); }, this.GetParentPage());
+            Controls.ImageCropper.Show(1, 1, EditDogViewModel.PhotoMaxCropedWidth, EditDogViewModel.PhotoMaxCropedHeight, cropResult => { ViewModel.SetNewPhotoAsync(cropResult); }, this.GetParentPage());
         }
         catch (Exception exception)
         {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Lanrobex.App.Controls;
 using Lanrobex.App.Converters;
 using Lanrobex.App.Extensions;
+using Lanrobex.App.ViewModels.Reservations.InsertUpdate.Shared;
 using LocalizationResourceManager.Maui;
 using Microsoft.Maui;
 using Microsoft.Maui.Controls;
@@ -61,7 +62,7 @@ public partial class _CreateReservationContentMembershipView : ContentView
 
 		// Membership payment
 		var membershipSection = new StackLayout();
-		membershipSection.SetBinding(VisualElement.IsVisibleProperty, new Binding("SelectedPaymentTypeIndex", converter: (IValueConverter)FindResource("EqualConverter"), converterParameter: 0));
+		membershipSection.SetBinding(VisualElement.IsVisibleProperty, new Binding("SelectedPaymentTypeIndex", converter: (IValueConverter)FindResource("EqualConverter"), converterParameter: CreateReservationContentViewModel.PaymentTypeIndexMembership));
 
 		var membershipTitleLabel = new Label();
 		membershipTitleLabel.SetBinding(VisualElement.IsVisibleProperty, new Binding("Memberships", converter: (IValueConverter)FindResource("CollectionToBoolConverter")));
@@ -151,7 +152,7 @@ public partial class _CreateReservationContentMembershipView : ContentView
 				new RowDefinition(GridLength.Auto)),
 			RowSpacing = 0d
 		};
-		paidGrid.SetBinding(VisualElement.IsVisibleProperty, new Binding("SelectedPaymentTypeIndex", converter: (IValueConverter)FindResource("EqualConverter"), converterParameter: 1));
+		paidGrid.SetBinding(VisualElement.IsVisibleProperty, new Binding("SelectedPaymentTypeIndex", converter: (IValueConverter)FindResource("EqualConverter"), converterParameter: CreateReservationContentViewModel.PaymentTypeIndexPaid));
 
 		var paidTitleLabel = new Label();
 		Grid.SetRow(paidTitleLabel, 0);
@@ -198,7 +199,7 @@ public partial class _CreateReservationContentMembershipView : ContentView
 			ColumnDefinitions = new ColumnDefinitionCollection(new ColumnDefinition(GridLength.Auto)),
 			RowDefinitions = new RowDefinitionCollection(new RowDefinition(GridLength.Auto))
 		};
-		freeGrid.SetBinding(VisualElement.IsVisibleProperty, new Binding("SelectedPaymentTypeIndex", converter: (IValueConverter)FindResource("EqualConverter"), converterParameter: 2));
+		freeGrid.SetBinding(VisualElement.IsVisibleProperty, new Binding("SelectedPaymentTypeIndex", converter: (IValueConverter)FindResource("EqualConverter"), converterParameter: CreateReservationContentViewModel.PaymentTypeIndexFree));
 
 		var freeTitleLabel = new Label();
 		Grid.SetRow(freeTitleLabel, 0);
