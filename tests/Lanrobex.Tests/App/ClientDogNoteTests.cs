@@ -28,7 +28,7 @@ namespace Lanrobex.Tests.App;
 [Collection("App")]
 public class ClientDogNoteTests
 {
-    // D2 D3 D4 D7 D10 D12 D13 D5 D6
+    // A client created through the wizard (leaving it asks first), opened, edited, contacted, given notes, archived and deleted.
     [Fact]
     public async Task Client_Create_Detail_Edit_Contact_Notes_Archive_Delete()
     {
@@ -119,7 +119,7 @@ public class ClientDogNoteTests
         NoError();
     }
 
-    // D1 search and filters (activity, status), D9 pre-filtered list, D8 message a selection, D5/D6 archive and delete a selection
+    // Search and filters (activity, status), a pre-filtered list, messaging a selection, archiving and deleting a selection
     [Fact]
     public async Task ClientList_Search_Filter_Selection()
     {
@@ -182,8 +182,8 @@ public class ClientDogNoteTests
         NoError();
     }
 
-    // E2 create a dog for an existing and for a new client, E1 list/search/filter, E5 detail with vaccine/licence ticked,
-    // E4 edit, E8 levels, E9 reservation history, E6 archive/unarchive, E7 delete, E3 add a dog from the client's page
+    // Create a dog for an existing and for a new client, list/search/filter, detail with vaccine/licence ticked,
+    // edit, levels, reservation history, archive/unarchive, delete, add a dog from the client's page
     [Fact]
     public async Task Dog_Create_List_Detail_Edit_Levels_Archive_Delete()
     {
@@ -264,7 +264,7 @@ public class ClientDogNoteTests
         await Taps.RunAndConfirmAsync(dogsPage.ArchiveSelectionCommand);
         Assert.True(await AppStart.WaitForAsync(() => dogs.DogCount == 0));
 
-        // E3: the client's page adds a dog
+        // The client's page adds a dog
         clients = await OpenClientsAsync();
         await AppStart.WaitForAsync(() => clients.ClientsViewModel.ClientCount == 2);
         var client = await OpenClientAsync(clients, clients.ClientsViewModel.Clients.IndexOf(clients.ClientsViewModel.Clients.Single(c => c.FullName.Contains("Martin"))));

@@ -21,7 +21,7 @@ namespace Lanrobex.Tests.App;
 [Collection("App")]
 public class DashboardTests
 {
-    // G1-G4, G7, G9-G11: two reservations this week of a member in Lyon, a prospect and a dog, as the dashboard's charts show them.
+    // Two reservations this week of a member in Lyon, a prospect and a dog, as the dashboard's charts show them.
     [Fact]
     public async Task Dashboard_ShowsReservationsMembersClientTypesDogLevelsAndTheMap()
     {
@@ -61,7 +61,7 @@ public class DashboardTests
         Assert.Equal(("Martin", 45.76), (map.Pins.Single().Label, map.Pins.Single().Location.Latitude));
     }
 
-    // G5, G6, G8: a member with 2 units left is expiring, then not under a threshold of 1; a membership ended 2 days ago is expired;
+    // A member with 2 units left is expiring, then not under a threshold of 1; a membership ended 2 days ago is expired;
     // a member without reservation since his membership began 30 days ago is the least active.
     [Fact]
     public async Task Dashboard_ShowsExpiringExpiredAndLeastActiveMemberships()

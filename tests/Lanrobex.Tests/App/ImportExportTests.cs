@@ -34,7 +34,7 @@ public class ImportExportTests
         GetFullName(Membership1, Resources_Strings.FieldLabel_Memberships_Activities),
     ];
 
-    // D11: a workbook of two families (client, dogs, membership) and a client without a dog is imported through the four
+    // A workbook of two families (client, dogs, membership) and a client without a dog is imported through the four
     // steps; the app warns of the client without a dog, saves all and pushes them; the free tier locks the second dog.
     // A date typed as text is read in the app's date format, with or without leading zeros.
     [Fact]
@@ -74,7 +74,7 @@ public class ImportExportTests
         Assert.Equal(city, Microsoft.Maui.Storage.Preferences.Get($"Import_{city}", null));
     }
 
-    // D11: a file without the first-name column is refused with the app's error; the template is a workbook of the supported columns.
+    // A file without the first-name column is refused with the app's error; the template is a workbook of the supported columns.
     [Fact]
     public async Task Import_RefusesAFileMissingARequiredColumn_AndTheTemplateIsAWorkbookOfTheColumns()
     {
@@ -99,7 +99,7 @@ public class ImportExportTests
         Assert.Equal(Resources_Strings.Import_ReferenceData_Breeds, workbook.Worksheet(2).Cell(1, 1).GetString());
     }
 
-    // H12: from the settings, My data exports all data as .xlsx (one sheet, localised headers, a row per client) and as CSV with the same rows; the file opens on the device.
+    // From the settings, My data exports all data as .xlsx (one sheet, localised headers, a row per client) and as CSV with the same rows; the file opens on the device.
     [Fact]
     public async Task Export_WritesAWorkbookWithLocalisedHeaders_AndACsvOfTheSameRows()
     {

@@ -28,7 +28,7 @@ namespace Lanrobex.Tests.App;
 [Collection("App")]
 public class MembershipTests
 {
-    // F1, F6: memberships picked from the offers, one customised, show their remaining units, reach the server and the client's list.
+    // Memberships picked from the offers, one customised, show their remaining units, reach the server and the client's list.
     [Fact]
     public async Task AddMemberships_FromOffers_OneCustomised_ShowTheirUnitsAndReachTheServer()
     {
@@ -47,7 +47,7 @@ public class MembershipTests
         Assert.Equal(client.Memberships.Select(o => o.MembershipId).Order(), list.Memberships.Select(o => o.MembershipId).Order());
     }
 
-    // F2, F3: modifying a membership (an activity added through the activity popup, its validity limit removed) is saved
+    // Modifying a membership (an activity added through the activity popup, its validity limit removed) is saved
     // online and listed in its history.
     [Fact]
     public async Task ModifyMembership_AddsAnActivity_AndTheHistoryListsTheModification()
@@ -82,7 +82,7 @@ public class MembershipTests
         Assert.Contains(detail.MembershipHistories.First().ChangesDescriptions, o => o.ChangeTypeEnum == MembershipChangeTypeEnum.ActivityAdded);
     }
 
-    // F4: suspending then resuming a membership changes its status, on the server too.
+    // Suspending then resuming a membership changes its status, on the server too.
     [Fact]
     public async Task SuspendAndResume_ChangeTheMembershipStatus()
     {
@@ -98,7 +98,7 @@ public class MembershipTests
         Assert.True(session.Store.Find<MembershipDto>(session.OrganisationId, detail.MembershipId).IsEnabled);
     }
 
-    // F5: the server refuses to delete a membership with reservations; one without is deleted, here and on the server.
+    // The server refuses to delete a membership with reservations; one without is deleted, here and on the server.
     [Fact]
     public async Task Delete_IsRefusedWithReservations_AndDoneWithout()
     {
@@ -121,7 +121,7 @@ public class MembershipTests
         Assert.True(await AppStart.WaitForAsync(() => client.Memberships.Count == 0, 5));
     }
 
-    // C5: extending the memberships a closure interrupts moves their end dates by the closure's length.
+    // Extending the memberships a closure interrupts moves their end dates by the closure's length.
     [Fact]
     public async Task ExtendMemberships_OverAClosure_MovesTheEndDatesByItsLength()
     {

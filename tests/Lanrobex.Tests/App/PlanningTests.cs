@@ -115,7 +115,7 @@ public class PlanningTests
         return agenda.Appointments.Select(o => o.Name).ToList();
     }
 
-    // B3, B1, B7: a weekly group appointment shows on next week's day, not on a deleted occurrence; moves and views.
+    // A weekly group appointment shows on next week's day, not on a deleted occurrence; moves and views.
     [Fact]
     public async Task WeeklyAppointment_ShowsNextWeek_NotOnTheDeletedOccurrence()
     {
@@ -152,7 +152,7 @@ public class PlanningTests
         Assert.Equal(SchedulerView.Month, planning.ScheduleView);
     }
 
-    // B2, B4, B6, B5: modifying one occurrence leaves the series; cancel and uncancel it; modify and duplicate the series.
+    // Modifying one occurrence leaves the series; cancel and uncancel it; modify and duplicate the series.
     [Fact]
     public async Task ModifyingOneOccurrence_LeavesTheSeries_CancelUncancel_Duplicate()
     {
@@ -210,7 +210,7 @@ public class PlanningTests
         Assert.Equal(["Agility", "Agility moved"], (await AgendaAsync(planning, Start.AddDays(7))).Order()); // the duplicate and the moved occurrence
     }
 
-    // B5: a one-off appointment made weekly is replaced by the series, not shown twice on its day.
+    // A one-off appointment made weekly is replaced by the series, not shown twice on its day.
     [Fact]
     public async Task OneOffAppointment_MadeWeekly_IsReplacedByTheSeries()
     {
@@ -234,7 +234,7 @@ public class PlanningTests
         Assert.Equal(["Obedience"], await AgendaAsync(planning, Start.AddDays(7)));
     }
 
-    // B10, B13, B11, B17: booking a client spends a unit of the membership the server picks; messaging the participants; clearing the planning removes only
+    // Booking a client spends a unit of the membership the server picks; messaging the participants; clearing the planning removes only
     // the appointments without reservations; cancelling the reservation gives the unit back.
     [Fact]
     public async Task Booking_SpendsAUnit_ClearingKeepsBookedAppointments_CancellingGivesTheUnitBack()
@@ -300,7 +300,7 @@ public class PlanningTests
         return membershipActivity;
     }
 
-    // C6, C2, C1, C4, C3: the reason's message template, a closure in three steps over a weekly appointment (its occurrence
+    // The reason's message template, a closure in three steps over a weekly appointment (its occurrence
     // without reservation is hidden, no appointment can start in it), listed, its enabled clients with an ongoing membership
     // messaged, then deleted (the occurrence is back).
     [Fact]
@@ -380,7 +380,7 @@ public class PlanningTests
         await running;
     }
 
-    // B8, B14, B12, B9: an individual appointment with its reservation paid by the membership; contact the client; a note on
+    // An individual appointment with its reservation paid by the membership; contact the client; a note on
     // the reservation; the appointment repeated on two more dates, each spending a unit.
     [Fact]
     public async Task IndividualAppointment_WithItsReservation_RepeatedOnOtherDates()
@@ -430,7 +430,7 @@ public class PlanningTests
         Assert.Equal(2, Row<MembershipActivityDto>(session, membershipActivity.Id).RemainingUnitCount);
     }
 
-    // B16, B15, and the rule that an appointment without a name or an activity is refused with the app's message.
+    // The planning's display hours, the web portal, and the rule that an appointment without a name or an activity is refused with the app's message.
     [Fact]
     public async Task DisplayHours_WebPortal_AndAnAppointmentWithoutNameOrActivityIsRefused()
     {

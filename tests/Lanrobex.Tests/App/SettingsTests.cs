@@ -63,7 +63,7 @@ public class SettingsTests
         return settings;
     }
 
-    // H1, H2: the settings hub counts what is active; an activity is refused without a name, created, archived,
+    // The settings hub counts what is active; an activity is refused without a name, created, archived,
     // kept while a membership uses it, deleted when nothing does.
     [Fact]
     public async Task Activities_AreCreated_Archived_AndDeletedOnlyWhenUnused()
@@ -119,7 +119,7 @@ public class SettingsTests
 
     private const string Png = "iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mP8z8BQDwAEhQGAhKmMIQAAAABJRU5ErkJggg==";
 
-    // H3, H10: a level icon is added, re-cropped, its deletion refused while a level uses it; a new default puppy
+    // A level icon is added, re-cropped, its deletion refused while a level uses it; a new default puppy
     // level takes over the default (the one a new puppy gets); a default level can't be archived; an unused one is deleted.
     [Fact]
     public async Task Levels_WithTheirIcons_AndTheDefaultPuppyLevel()
@@ -190,7 +190,7 @@ public class SettingsTests
         return viewModel;
     }
 
-    // H4: a new default location takes the default; archived, it leaves the appointment editor's choices; deleted.
+    // A new default location takes the default; archived, it leaves the appointment editor's choices; deleted.
     [Fact]
     public async Task Locations_CreatedAsDefault_Archived_LeaveTheAppointmentEditor_AndDeleted()
     {
@@ -223,7 +223,7 @@ public class SettingsTests
         Assert.True(session.Store.Find<LocationDto>(session.OrganisationId, park.Id).IsDeleted);
     }
 
-    // H5, H6: an offer with an activity and its unit count; archived, deleted with its activities. A payment mode
+    // An offer with an activity and its unit count; archived, deleted with its activities. A payment mode
     // created; its deletion refused while an appointment uses it.
     [Fact]
     public async Task Offers_WithTheirActivities_AndPaymentModes()
@@ -276,7 +276,7 @@ public class SettingsTests
         Assert.False(session.Store.Find<PaymentModeDto>(organisationId, cheque.Id).IsDeleted);
     }
 
-    // H7, H8: online booking enabled, its default delays, quotas and level display stored on the server; the booking
+    // Online booking enabled, its default delays, quotas and level display stored on the server; the booking
     // page's URL and HTML to share.
     [Fact]
     public async Task ReservationConfiguration_IsStoredOnTheServer_AndTheBookingPageIsShared()
@@ -312,7 +312,7 @@ public class SettingsTests
         await AppSession.RunAsync(integration.CopyHtmlReservationPageCommand);
     }
 
-    // H9: a client field hidden from the client editor's "more fields" page is hidden in the editor and on the server.
+    // A client field hidden from the client editor's "more fields" page is hidden in the editor and on the server.
     [Fact]
     public async Task AHiddenClientField_IsHiddenInTheClientEditor()
     {
@@ -333,7 +333,7 @@ public class SettingsTests
         Assert.False(session.Store.All<OrganisationFieldConfigurationDto>(session.OrganisationId).Single(o => o.ColumnName == "Address1").IsVisible);
     }
 
-    // H11: the organisation profile saved on the server and synced back.
+    // The organisation profile saved on the server and synced back.
     [Fact]
     public async Task OrganisationProfile_IsSavedOnTheServer()
     {
@@ -354,7 +354,7 @@ public class SettingsTests
         Assert.Equal("Happy Dogs", (await new OrganisationDao().FindAsync(session.OrganisationId)).Name);
     }
 
-    // H13, H14: reset empties the organisation on the server (users and organisation kept); purge empties the local
+    // Reset empties the organisation on the server (users and organisation kept); purge empties the local
     // database and logs out.
     [Fact]
     public async Task MyData_ResetEmptiesTheOrganisation_PurgeLogsOut()
@@ -383,7 +383,7 @@ public class SettingsTests
         Assert.Null(await new UserDao().FindAsync(session.User.User.Id));
     }
 
-    // I2, I3, I4: the tutorial's checklist ticks the steps the data meets (the seeded offers are not the user's, a group
+    // The tutorial's checklist ticks the steps the data meets (the seeded offers are not the user's, a group
     // appointment is not an individual one); the contact form, after its warning, and the videos open in the browser.
     [Fact]
     public async Task Tutorial_TicksTheStepsDone_ContactAndVideosOpen()
