@@ -57,15 +57,9 @@ public partial class _PopUpExceptionView : PopupPage
         TinyIoC.IoC.Resolve<Services.Navigation.INavigationService>().PopAllPopupsAsync();
         if(BackToLogin)
         {
-            _ = LogoutThenGoToLoginAsync();
+            _ = CloseAllPopupAsync();
         }
         return false;
-    }
-
-    private async Task LogoutThenGoToLoginAsync()
-    {
-        await AuthentificationService.LogoutAsync();
-        await TinyIoC.IoC.Resolve<Services.Navigation.INavigationService>().GoToLoginWithoutFingerprintAsync();
     }
 
     async Task CloseAllPopupAsync()
