@@ -32,6 +32,7 @@ public class ExpiringMembershipChartDataDao : DashboardDaoBase
 				inner join ClientEntity client on client.Id = membership.ClientId
 				where membership.IsDeleted = 0
 				and client.IsDeleted = 0
+				and client.OrganisationId = '{parameter.OrganisationId:D}'
 				and membership.EndDate is not null 
 				and membership.EndDate < {parameter.MembershipMaxEndDate.AddDays(1).Ticks} 
 				and membership.EndDate >= {parameter.MembershipMinEndDate.Ticks}
@@ -62,6 +63,7 @@ public class ExpiringMembershipChartDataDao : DashboardDaoBase
 				inner join ClientEntity client on client.Id = membership.ClientId
 				where membership.IsDeleted = 0
 				and client.IsDeleted = 0
+				and client.OrganisationId = '{parameter.OrganisationId:D}'
 				-- Find active = Date is running
 				and (membership.EndDate is null or membership.EndDate >= {parameter.MembershipMinEndDate.Ticks}) -- Ticks of Today
 				and MembershipRemainingUnitCount <= {parameter.MembershipMaxRemainingUnitCount}

@@ -34,6 +34,7 @@ using Lanrobex.Application.Resources;
 using Lanrobex.Application.Responses;
 using Lanrobex.Application.Responses.Sync;
 using Lanrobex.Domain.Enum;
+using Newtonsoft.Json;
 
 namespace Lanrobex.App.Services.Sync;
 
@@ -162,7 +163,7 @@ public class SyncService : ISyncService
     }
 
     /// <summary>
-    /// Writes the rows sent by the server, marks the pushed rows as synchronised and records the new row version.
+    /// Writes the rows sent by the server, marks the pushed rows as synchronised (a row changed again meanwhile stays to push) and records the new row version.
     /// </summary>
     private async Task ApplySyncResponseAsync(SyncResponse response, PushData pushedData, SyncInfo syncInfo)
     {
@@ -170,16 +171,17 @@ public class SyncService : ISyncService
 
         await Connection.RunTaskInTransactionAsync(async transaction =>
         {
-            // The pushed rows are now on the server
-            await ClearPendingChangesAsync(new ClientDao(), pushedData.Clients.Select(o => o.Id), transaction);
-            await ClearPendingChangesAsync(new DogDao(), pushedData.Dogs.Select(o => o.Id), transaction);
-            await ClearPendingChangesAsync(new DogLevelDao(), pushedData.DogLevels.Select(o => o.Id), transaction);
-            await ClearPendingChangesAsync(new OrganisationImageDao(), pushedData.OrganisationImages.Select(o => o.Id), transaction);
-            await ClearPendingChangesAsync(new OrganisationFieldConfigurationDao(), pushedData.OrganisationFieldConfigurations.Select(o => o.Id), transaction);
-            await ClearPendingChangesAsync(new MembershipDao(), pushedData.Memberships.Select(o => o.Id), transaction);
-            await ClearPendingChangesAsync(new MembershipActivityDao(), pushedData.MembershipActivities.Select(o => o.Id), transaction);
-            await ClearPendingChangesAsync(new NoteDao(), pushedData.Notes.Select(o => o.Id), transaction);
-            await ClearPendingChangesAsync(new ClosureMessageDao(), pushedData.ClosureMessages.Select(o => o.Id), transaction);
+            // The pushed rows are now on the server; a row changed again since it was read for the push keeps that change (written back below)
+            var changedSincePush = new List<Func<Task>>();
+            await ClearPendingChangesAsync(new ClientDao(), pushedData.Clients, o => o.Id, o => ClientEntity.ConvertToDto(o), changedSincePush, transaction);
+            await ClearPendingChangesAsync(new DogDao(), pushedData.Dogs, o => o.Id, o => DogEntity.ConvertToDto(o), changedSincePush, transaction);
+            await ClearPendingChangesAsync(new DogLevelDao(), pushedData.DogLevels, o => o.Id, DogLevelEntity.ConvertToDto, changedSincePush, transaction);
+            await ClearPendingChangesAsync(new OrganisationImageDao(), pushedData.OrganisationImages, o => o.Id, o => OrganisationImageEntity.ConvertToDto(o), changedSincePush, transaction);
+            await ClearPendingChangesAsync(new OrganisationFieldConfigurationDao(), pushedData.OrganisationFieldConfigurations, o => o.Id, OrganisationFieldConfigurationEntity.ConvertToDto, changedSincePush, transaction);
+            await ClearPendingChangesAsync(new MembershipDao(), pushedData.Memberships, o => o.Id, o => MembershipEntity.ConvertToDto(o), changedSincePush, transaction);
+            await ClearPendingChangesAsync(new MembershipActivityDao(), pushedData.MembershipActivities, o => o.Id, o => MembershipActivityEntity.ConvertToDto(o), changedSincePush, transaction);
+            await ClearPendingChangesAsync(new NoteDao(), pushedData.Notes, o => o.Id, NoteEntity.ConvertToDto, changedSincePush, transaction);
+            await ClearPendingChangesAsync(new ClosureMessageDao(), pushedData.ClosureMessages, o => o.Id, o => ClosureMessageEntity.ConvertToDto(o), changedSincePush, transaction);
 
             // The rows changed on the server since the last sync
             SyncResponseData data = response.Data ?? new SyncResponseData();
@@ -223,6 +225,9 @@ public class SyncService : ISyncService
             await new RegularAppointmentPaymentModeDao().InsertOrReplaceAllAsync(data.RegularAppointmentPaymentModes.Select(RegularAppointmentPaymentModeEntity.ConvertToEntity), transaction);
             await new ReservationDao().InsertOrReplaceAllAsync(data.Reservations.Select(ReservationEntity.ConvertToEntity), transaction);
 
+            // A row changed while the sync was under way keeps that change over the server's copy of the pushed row, still to push
+            foreach (Func<Task> keepChange in changedSincePush) { await keepChange(); }
+
             // Where the next sync starts from
             SyncInfo newSyncInfo = syncInfo ?? new SyncInfo { Id = Guid.NewGuid() };
             newSyncInfo.MaxRowVersion = response.MaxRowVersion ?? newSyncInfo.MaxRowVersion;
@@ -232,11 +237,15 @@ public class SyncService : ISyncService
         });
     }
 
-    private static async Task ClearPendingChangesAsync<T>(BaseEntityDao<T> dao, IEnumerable<Guid> ids, global::SQLite.SQLiteConnection transaction) where T : BaseEntity, new()
+    private static async Task ClearPendingChangesAsync<T, TDto>(BaseEntityDao<T> dao, List<TDto> pushedRows, Func<TDto, Guid> idOf, Func<T, TDto> convertToDto, List<Func<Task>> changedSincePush, global::SQLite.SQLiteConnection transaction) where T : BaseEntity, new()
     {
-        foreach (T entity in await dao.FindAllAsync(ids, transaction))
+        HashSet<string> pushedVersions = pushedRows.Select(o => JsonConvert.SerializeObject(o)).ToHashSet();
+        foreach (T entity in await dao.FindAllAsync(pushedRows.Select(idOf), transaction))
         {
-            await dao.UpdateAsync(entity.ClearPendingChanges(), transaction);
+            if (pushedVersions.Contains(JsonConvert.SerializeObject(convertToDto(entity))))
+                await dao.UpdateAsync(entity.ClearPendingChanges(), transaction);
+            else
+                changedSincePush.Add(() => dao.InsertOrReplaceAsync(entity, transaction));
         }
     }
 

@@ -101,7 +101,7 @@ public class SyncBarViewModel : ViewModelBase
         {
             if (CurrentState?.SyncStateEnum == SyncStateEnum.Error)
             {
-                await DialogService.ShowPopupErrorAsync(Resources_Strings.Sync_ErrorTitle, CurrentState.ErrorMessage, OnExceptionActionEnum.CloseApp);
+                await DialogService.ShowPopupErrorAsync(Resources_Strings.Sync_ErrorTitle, CurrentState.ErrorMessage, OnExceptionActionEnum.Nothing);
             }
         }
         catch (Exception ex)

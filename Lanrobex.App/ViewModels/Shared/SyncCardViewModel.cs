@@ -274,7 +274,7 @@ namespace Lanrobex.App.ViewModels.Shared
             {
                 if (this.CurrentState.SyncStateEnum == SyncStateEnum.Error)
                 {
-                    await base.DialogService.ShowPopupErrorAsync(Resources_Strings.Sync_ErrorTitle, this.CurrentState.ErrorMessage, OnExceptionActionEnum.CloseApp);
+                    await base.DialogService.ShowPopupErrorAsync(Resources_Strings.Sync_ErrorTitle, this.CurrentState.ErrorMessage, OnExceptionActionEnum.Nothing);
                 }
             }
             catch (Exception exc)

@@ -218,6 +218,27 @@ public class AccountTests
         Assert.False((await new ClientDao().FindAsync(offline.Id)).HasPendingInsert);
         Assert.Equal(SyncStateEnum.NoPendingChanges, states.Last().NewState.SyncStateEnum);
 
+        // Renamed, then edited again while the sync pushing the new name is under way (the server holds the request):
+        // the second edit is kept and pushed by the next sync
+        using (var held = new ManualResetEventSlim())
+        using (var release = new ManualResetEventSlim())
+        {
+            new Thread(() => { lock (session.Store.Gate) { held.Set(); release.Wait(); } }).Start();
+            held.Wait();
+            offline.LastName = "Renamed";
+            await new ClientDao().InsertOrReplaceAsync(offline);
+            var syncing = AppSession.RunAsync(SyncBarViewModel.Current.SyncCommand);
+            await AppStart.WaitForAsync(() => states.Last().NewState.SyncStateEnum == SyncStateEnum.Synchronizing);
+            await Task.Delay(1000);
+            offline.LastName = "Edited";
+            await new ClientDao().InsertOrReplaceAsync(offline);
+            release.Set();
+            await syncing;
+        }
+        Assert.Equal("Edited", (await new ClientDao().FindAsync(offline.Id)).LastName);
+        await AppSession.RunAsync(SyncBarViewModel.Current.SyncCommand);
+        Assert.Equal("Edited", session.Store.Find<ClientDto>(session.OrganisationId, offline.Id).LastName);
+
         ClientDto Written(string name) => session.Store.Upsert(session.OrganisationId, new ClientDto { Id = Guid.NewGuid(), OrganisationId = session.OrganisationId, LastName = name, Phone1 = "0601020304", IsEnabled = true, CreationDate = DateTimeOffset.Now });
         var fromServer = Written("Pulled");
         await Shell.Current.GoToAsync("//tabRoute/ClientsPage");
@@ -226,5 +247,13 @@ public class AccountTests
 
         var byTimer = Written("Timer");
         Assert.True(await AppStart.WaitForAsync(() => new ClientDao().FindAsync(byTimer.Id).Result != null, 20));
+
+        // A sync error's details are read in a popup that closes, and does not close the app
+        IoC.Resolve<Lanrobex.App.Services.SyncAutomate.ISyncAutomateService>().StopSyncingAutomatically();
+        await session.Server.StopAsync();
+        await AppSession.RunAsync(SyncBarViewModel.Current.SyncCommand);
+        await AppSession.RunAsync(SyncBarViewModel.Current.ShowErrorCommand);
+        var error = AppSession.Popup<Lanrobex.App.Views._PopUpExceptionView>();
+        Assert.Equal((Resources_Strings.Error_UnhandledError, true, false), (error.PopUpBody, error.DoNothing, error.CloseApp));
     }
 }

@@ -1,3 +1,5 @@
+using Lanrobex.App.Database.Client;
+using Lanrobex.App.DatabaseEntities.Client;
 using Lanrobex.App.Services.Dog;
 using Lanrobex.App.Services.Sync;
 using Lanrobex.App.TinyIoC;
@@ -76,6 +78,12 @@ public class DashboardTests
         });
         var durand = await MembershipTests.OpenNewClientAsync("Durand");
         await MembershipTests.AddMembershipAsync(durand, 0, membership => (membership.StartDate.Value, membership.EndDate.Value) = (DateTime.Today.AddDays(-40), DateTime.Today.AddDays(-2)));
+        // A client of another organisation on this device (a data manager who acted as another trainer), with 1 unit left
+        var otherClient = new ClientEntity { Id = Guid.NewGuid(), OrganisationId = Guid.NewGuid(), LastName = "Other", IsEnabled = true };
+        var otherMembership = new MembershipEntity { Id = Guid.NewGuid(), ClientId = otherClient.Id, Name = "Other", StartDate = DateTime.Today, IsEnabled = true };
+        await new ClientDao().InsertOrReplaceAsync(otherClient);
+        await new MembershipDao().InsertOrReplaceAsync(otherMembership);
+        await new MembershipActivityDao().InsertOrReplaceAsync(new MembershipActivityEntity { Id = Guid.NewGuid(), MembershipId = otherMembership.Id, ActivityId = Guid.NewGuid(), RemainingUnitCount = 1, IsEnabled = true });
 
         var dashboard = await OpenDashboardAsync();
 

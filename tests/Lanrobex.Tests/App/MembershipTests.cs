@@ -28,7 +28,8 @@ namespace Lanrobex.Tests.App;
 [Collection("App")]
 public class MembershipTests
 {
-    // Memberships picked from the offers, one customised, show their remaining units, reach the server and the client's list.
+    // Memberships picked from the offers, one customised (a second customisation cancelled), show their remaining units,
+    // reach the server and the client's list.
     [Fact]
     public async Task AddMemberships_FromOffers_OneCustomised_ShowTheirUnitsAndReachTheServer()
     {
@@ -36,7 +37,8 @@ public class MembershipTests
         var client = await OpenNewClientAsync("Martin");
 
         var plain = await AddMembershipAsync(client);
-        await AddMembershipAsync(client, 1, membership => { foreach (var activity in membership.MemberShipActivities) (activity.HasLimitedUnits, activity.RemainingUnitCount.Value) = (true, "3"); });
+        await AddMembershipAsync(client, 1, membership => { foreach (var activity in membership.MemberShipActivities) (activity.HasLimitedUnits, activity.RemainingUnitCount.Value) = (true, "3"); },
+            membership => { foreach (var activity in membership.MemberShipActivities) activity.RemainingUnitCount.Value = "9"; });
 
         Assert.Equal(2, client.Memberships.Count);
         Assert.All(client.Memberships.SelectMany(o => o.MembershipActivities), o => Assert.True(o.RemainingUnitCount > 0));
@@ -167,19 +169,19 @@ public class MembershipTests
         return client;
     }
 
-    /// <summary>The client's "add membership": an offer added, customised first when asked, and saved.</summary>
-    internal static async Task<ShoppingItemViewModel> AddMembershipAsync(ClientViewModel client, int offer = 0, Action<EditMembershipViewModel> customise = null)
+    /// <summary>The client's "add membership": an offer added, customised first when asked (then edited again and cancelled when asked), and saved.</summary>
+    internal static async Task<ShoppingItemViewModel> AddMembershipAsync(ClientViewModel client, int offer = 0, Action<EditMembershipViewModel> customise = null, Action<EditMembershipViewModel> cancelledEdit = null)
     {
         var adding = AppSession.RunAsync(client.AddMembershipCommand);
         var shopping = await AppSession.WaitForPageAsync<ShoppingListPageViewModel>();
         await AppStart.WaitForAsync(() => shopping.IsInitialized);
         var item = shopping.ShoppingListViewModel.ShoppingItems.Where(o => o.IsBasedOnOffer).ElementAt(offer);
-        if (customise != null)
+        foreach (var (edit, ok) in new[] { (customise, true), (cancelledEdit, false) }.Where(o => o.Item1 != null))
         {
             var customizing = AppSession.RunAsync(item.CustomizeCommand);
             var customization = await AppSession.WaitForPageAsync<EditShoppingPageViewModel>();
-            customise(customization.EditMembershipViewModel);
-            await AppSession.RunAsync(customization.OkCommand);
+            edit(customization.EditMembershipViewModel);
+            await AppSession.RunAsync(ok ? customization.OkCommand : customization.CancelCommand);
             await customizing;
         }
         await AppSession.RunAsync(item.AddCommand);

@@ -89,7 +89,8 @@ public class ShoppingItemViewModel : ViewModelBase
         {
             try
             {
-                var customizationViewModel = CustomizationViewModel ?? await CreateCustomizationAsync(OfferId);
+                // Eine vorhandene Anpassung wird auf einer Kopie bearbeitet, damit ein Abbruch sie unverändert lässt
+                var customizationViewModel = IsCustomized ? await CopyCustomizationAsync(CustomizationViewModel) : await CreateCustomizationAsync(OfferId);
                 if (!IsCustomized && IsBasedOnOffer)
                 {
                     // Falls dies das erste Anpassen an einem angebotsbasierten Eintrag ist, den Namen ändern
@@ -213,6 +214,29 @@ public class ShoppingItemViewModel : ViewModelBase
         var customizationViewModel = new EditShoppingPageViewModel(null, offerId);
         await customizationViewModel.InitializeAsync();
         return customizationViewModel;
+    }
+
+    private async Task<EditShoppingPageViewModel> CopyCustomizationAsync(EditShoppingPageViewModel customizationViewModel)
+    {
+        var copy = await CreateCustomizationAsync(OfferId);
+        var editMembershipViewModel = customizationViewModel.EditMembershipViewModel;
+        var editMembershipViewModelCopy = copy.EditMembershipViewModel;
+        editMembershipViewModelCopy.Name.Value = editMembershipViewModel.Name.Value;
+        editMembershipViewModelCopy.StartDate.Value = editMembershipViewModel.StartDate.Value;
+        editMembershipViewModelCopy.EndDate.Value = editMembershipViewModel.EndDate.Value;
+        editMembershipViewModelCopy.HasValidityLimit = editMembershipViewModel.HasValidityLimit;
+        editMembershipViewModelCopy.Message.Value = editMembershipViewModel.Message.Value;
+        editMembershipViewModelCopy.MemberShipActivities = new ObservableCollection<EditMembershipActivityViewModel>(editMembershipViewModel.MemberShipActivities
+            .Select(membershipActivity => new EditMembershipActivityViewModel
+            {
+                ActivityId = membershipActivity.ActivityId,
+                ActivityName = membershipActivity.ActivityName,
+                MembershipActivity = membershipActivity.MembershipActivity,
+                HasLimitedUnits = membershipActivity.HasLimitedUnits,
+                IsDeleted = membershipActivity.IsDeleted,
+                RemainingUnitCount = { Value = membershipActivity.RemainingUnitCount.Value }
+            }));
+        return copy;
     }
 
     public bool ValidateAll(out string errorMessage)

@@ -54,13 +54,13 @@ public partial class ImportPage : ContentPage, IAwaitablePage<OKCancelEnum>
 
 		var tcs = new TaskCompletionSource<OKCancelEnum>();
 
-		if (!Mopups.Services.MopupService.Instance.PopupStack.Any(x => x == (object)this))
-			tcs.SetResult(result);
+		if (!Shell.Current.Navigation.NavigationStack.Contains(this) && !Shell.Current.Navigation.ModalStack.Contains(this))
+			tcs.SetResult(Result);
 
-		Mopups.Services.MopupService.Instance.Popped += (sender, args) =>
+		Shell.Current.Navigated += (sender, args) =>
 		{
-			if (!Mopups.Services.MopupService.Instance.PopupStack.Any(x => x == (object)this))
-				tcs.TrySetResult(result);
+			if (!Shell.Current.Navigation.NavigationStack.Contains(this) && !Shell.Current.Navigation.ModalStack.Contains(this))
+				tcs.TrySetResult(Result);
 		};
 
 		GoNextTriggered += (sender, args) =>
